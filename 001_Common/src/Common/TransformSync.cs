@@ -1,0 +1,53 @@
+using UnityEngine;
+
+namespace Common
+{
+    public class TransformSync : MonoBehaviour
+    {
+        [SerializeField]
+        protected bool m_SafeMode = true;
+
+        [SerializeField]
+        protected Transform m_Target;
+
+        [SerializeField]
+        protected Transform m_Source;
+
+        public Transform target
+        {
+            get => m_Target;
+            set => m_Target = value;
+        }
+
+        public Transform source
+        {
+            get => m_Source;
+            set => m_Source = value;
+        }
+
+        void Awake()
+        {
+            if (!m_Target)
+            {
+                m_Target = transform;
+            }
+        }
+
+        /// <summary>
+        /// Copies in LateUpdate so the source's Update movement for the frame is included. In safe
+        /// mode a missing or destroyed source disables this component until it is enabled again.
+        /// </summary>
+        void LateUpdate()
+        {
+            if (m_SafeMode && !m_Source)
+            {
+                enabled = false;
+                return;
+            }
+
+            // Only world position and rotation are copied. Scale is left as it is.
+            m_Target.position = m_Source.position;
+            m_Target.rotation = m_Source.rotation;
+        }
+    }
+}

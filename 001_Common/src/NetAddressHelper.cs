@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class NetAddressHelper : MonoBehaviour
+{
+    public static string GetUserAddress()
+    {
+        return "";
+    }
+}

@@ -1,0 +1,11 @@
+namespace PoolSystem
+{
+    /// <summary>
+    /// AutoRespawn is the default value.
+    /// </summary>
+    public enum RuntimeComponentsSpawnMode
+    {
+        AutoRespawn,
+        ManualRespawn,
+    }
+}

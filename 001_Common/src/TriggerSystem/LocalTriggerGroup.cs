@@ -1,0 +1,76 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+namespace TriggerSystem
+{
+    public class LocalTriggerGroup : LocalTrigger
+    {
+        public List<ILocalTrigger> mLocalTriggers = new List<ILocalTrigger>();
+
+        public override List<ILocalTrigger> ChildrenTriggers => this.mLocalTriggers;
+
+        public override void OnAwakeTrigger()
+        {
+            // Base call assigns this group's id and disables it before children are collected.
+            base.OnAwakeTrigger();
+            int childCount = this.transform.childCount;
+            Transform transform = this.transform;
+            List<ILocalTrigger> childrenTriggers = this.ChildrenTriggers;
+            for (int index = 0; index < childCount; ++index)
+            {
+                // Every direct child is added, even one lacking LocalTrigger, which adds a null
+                // entry that later loops call into.
+                LocalTrigger component = transform.GetChild(index).GetComponent<LocalTrigger>();
+                childrenTriggers.Add(component);
+            }
+        }
+
+        public override void OnEnter(ITriggerContact obj) => base.OnEnter(obj);
+
+        /// <summary>
+        /// Leaving the group also leaves any children the contact had entered.
+        /// </summary>
+        public override void OnLeave(ITriggerContact obj)
+        {
+            base.OnLeave(obj);
+            for (int index = 0; index < this.mLocalTriggers.Count; ++index)
+            {
+                if (this.mLocalTriggers[index].WasEntered(obj))
+                    this.mLocalTriggers[index].OnLeave(obj);
+            }
+        }
+
+        public override void OnExit(ITriggerContact obj)
+        {
+            base.OnExit(obj);
+            for (int index = 0; index < this.mLocalTriggers.Count; ++index)
+                this.mLocalTriggers[index].OnExit(obj);
+        }
+
+        public override void OnTouchingSelf(ITriggerContact ga)
+        {
+            // Child checks run only while the contact is inside the group's own radius.
+            if (this.ChildrenTriggers == null)
+                return;
+            this.OnTouchingChild(ga);
+        }
+
+        protected virtual void OnTouchingChild(ITriggerContact ga)
+        {
+            List<ILocalTrigger> childrenTriggers = this.ChildrenTriggers;
+            for (int index = 0; index < childrenTriggers.Count; ++index)
+                childrenTriggers[index].OnTouching(ga);
+        }
+
+        /// <summary>
+        /// Picks colours but draws nothing.
+        /// </summary>
+        public void OnDrawGizmos()
+        {
+            Color yellow = Color.yellow;
+            if (this.mEnterCount <= 0)
+                return;
+            Color red = Color.red;
+        }
+    }
+}

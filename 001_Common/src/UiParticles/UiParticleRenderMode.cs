@@ -1,0 +1,12 @@
+namespace UiParticles
+{
+    public enum UiParticleRenderMode
+    {
+        /// <summary>
+        /// Billboard is the default value.
+        /// </summary>
+        Billboard,
+        StreachedBillboard,
+        Mesh
+    }
+}

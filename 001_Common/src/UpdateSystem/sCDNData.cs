@@ -1,0 +1,12 @@
+namespace UpdateSystem
+{
+    /// <summary>
+    /// serverVersion is compared to decide whether to update.
+    /// </summary>
+    struct sCDNData
+    {
+        public string cdnUrl;
+        public int serverVersion;
+        public string ResourceList;
+    }
+}

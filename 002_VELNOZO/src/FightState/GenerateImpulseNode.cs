@@ -1,0 +1,62 @@
+using System;
+using UnityEngine;
+using XNode;
+
+namespace FightState
+{
+    /// <summary>
+    /// 震动类型
+    /// </summary>
+    public enum eSignalTypo
+    {
+        /// <summary>
+        /// The only member, with the explicit value 6. This number is what gets written out as the
+        /// signal type.
+        /// </summary>
+        Impulse_6          = 6
+    }
+
+    /// <summary>
+    /// 镜头震动
+    /// </summary>
+    [System.Serializable,
+    XNode.Node.CreateNodeMenu("镜头/方向性震动[战]", 100)]
+    public class GenerateImpulseNode : FightBaseNode
+    {
+        [Input(ShowBackingValue.Unconnected, ConnectionType.Multiple), HideInInspector]
+        public Empty enter;     //输入端口
+        [Output(ShowBackingValue.Never, ConnectionType.Override), HideInInspector]
+        public Empty exit;//输出端口
+        /// <summary>
+        /// Uses the same key as GenerateImpulseExNode.
+        /// </summary>
+        public override FightNodeTypo NodeTypo { get { return FightNodeTypo.GenerateImpulse; } }
+
+        protected override void Init()
+        {
+            tag = "方向性震动[战]";
+            base.Init();
+        }
+        /// <summary>
+        /// Since the enum has a single member, this always holds Impulse_6 unless the value is cast
+        /// from elsewhere.
+        /// </summary>
+        public eSignalTypo shakeTypo;
+        public Vector3 velocity;
+        /// <summary>
+        /// Frequency, defaulting to 1.
+        /// </summary>
+        public float frequency =1;
+        public bool randomize;
+        /// <summary>
+        /// Unlike the Ex variant, these times are entered directly rather than derived from cycles.
+        /// </summary>
+        public float attackTime;
+        public float sustainTime;
+        public float decayTime;
+        /// <summary>
+        /// Whether the impulse stops once it completes.
+        /// </summary>
+        public bool stopOnComplete;
+    }
+}

@@ -1,0 +1,63 @@
+using UnityEngine;
+using XNode;
+
+
+namespace FightState
+{
+    /// <summary>
+    /// OrgPos uses -1 while To uses 0. Stored graphs keep these numbers, so they must stay fixed.
+    /// </summary>
+    public enum MoveToType
+    {
+        /// <summary>
+        /// 移动到目标处
+        /// </summary>
+        To = 0,
+        /// <summary>
+        /// 移动回起始处
+        /// </summary>
+        OrgPos = -1,
+    }
+
+    /// <summary>
+    /// 移动状态节点
+    /// </summary>
+    [System.Serializable,
+    XNode.Node.CreateNodeMenu("移动/指定时间移动位置[战]", 10)]
+    public class MoveToByTimeNode : FightBaseNode//继承图基节点类
+    {
+        [Input(ShowBackingValue.Unconnected, ConnectionType.Multiple), HideInInspector]
+        public Empty enter;     //输入端口
+        [Output(ShowBackingValue.Never, ConnectionType.Override), HideInInspector]
+        public Empty exit;//输出端口
+        /// <summary>
+        /// Timed variant; MoveToNode uses speed instead.
+        /// </summary>
+        public override FightNodeTypo NodeTypo { get { return FightNodeTypo.MoveToByTime; } }
+        protected override void Init()
+        {
+            tag = "指定时间移动位置[战]";
+            base.Init();
+        }
+        /// <summary>
+        /// Target position selector; it defaults to moving to the target.
+        /// </summary>
+        public MoveToType moveToType = MoveToType.To;
+        /// <summary>
+        /// 指定的时间
+        /// </summary>
+        public float duration = 1;
+        /// <summary>
+        /// 移动位置的偏移
+        /// </summary>
+        public Vector3 offset = Vector3.zero;
+        /// <summary>
+        /// Whether the unit turns toward the direction of movement.
+        /// </summary>
+        public bool faceTo;
+        /// <summary>
+        /// Forces execution.
+        /// </summary>
+        public bool mustExe;//强制执行
+    }
+}

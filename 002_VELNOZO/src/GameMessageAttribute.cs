@@ -1,0 +1,9 @@
+using GameDLL;
+using BehaviorDesigner.Runtime.Tasks;
+
+/// <summary>
+/// Marker attribute for a Behavior Designer field drawer, with no data.
+/// </summary>
+public class GameMessageAttribute : ObjectDrawerAttribute
+{
+}

@@ -1,0 +1,91 @@
+using DG.Tweening;
+using Sirenix.OdinInspector;
+using UnityEngine.EventSystems;
+using Engine.Interface;
+using UnityEngine.UI;
+using System;
+using Random = System.Random;
+using ApplicationSystem;
+using Newtonsoft.Json;
+using UnityEngine;
+using Object = UnityEngine.Object;
+
+namespace Helpers
+{
+    /// <summary>
+    /// Singleton adapter that forwards service events to Lua through one shared callback.
+    /// </summary>
+    public class NGAPCHelper : ISDKProxy
+    {
+        private System.Action<string, string> luaCallback;
+        private string quitting;
+
+        private static NGAPCHelper _instance;
+        /// <summary>
+        /// Lazily creates the instance on first access, without locking.
+        /// </summary>
+        public static NGAPCHelper Insance
+        {
+            get
+            {
+                if (_instance == null)
+                {
+                    _instance = new NGAPCHelper();
+                }
+                return _instance;
+            }
+        }
+        public static void Init(string inDebugStr)
+        {
+
+        }
+        public void Update()
+        {
+
+        }
+        
+        /// <summary>
+        /// If SetCallbacks has not run, the event is dropped silently.
+        /// </summary>
+        private static void OnOtherEvent(string arg1, string arg2)
+        {
+            Debug.Log("OnOtherEvent" + arg1);
+            Insance.luaCallback?.Invoke(arg1, arg2);
+        }
+
+        /// <summary>
+        /// Only logs the command name. No command is dispatched.
+        /// </summary>
+        public static void ExecCmd(string funcName, string jsonStr)
+        {
+            Debug.Log("ExecCmd：" + funcName);
+        }
+        private void PortRoleUpLv(string str) { }
+        private void PortEnterGame(string str) { }
+        private void CreateCharacter(string str) { }
+        private static void payCallback()
+        {
+            Debug.Log("payCallback: 收到回调");
+            // Doubled braces are format escapes, giving {"jsonStr":{"result":"true"}}.
+            var str = String.Format("{{\"jsonStr\":{{\"result\":\"true\"}}}}");
+            OnOtherEvent("onPay", str);
+        }
+        void reqPay(string str)
+        {
+        }
+        /// <summary>
+        /// Overwrites any previous Lua callback.
+        /// </summary>
+        public static void SetCallbacks(Action<string, string> luaCallback)
+        {
+            Insance.luaCallback = luaCallback;
+        }
+
+        public void CallLuaApplicationQuit()
+        {
+            // The quit notice always reports success.
+            string Json = "{\"IsSuccess\":true}";
+            Insance.luaCallback?.Invoke("OnApplicationQuit", Json);
+        }
+    }
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Empty subclass of InputField.
+/// </summary>
+public class InputFieldEx : InputField
+{
+}

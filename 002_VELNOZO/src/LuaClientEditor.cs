@@ -1,0 +1,61 @@
+using System.IO;
+using LuaInterface;
+using UnityEngine;
+
+/// <summary>
+/// Hosts a throwaway Lua state for checking scripts from disk instead of asset bundles.
+/// </summary>
+public class LuaClientEditor
+{
+	public LuaState luaState;
+
+	private bool loadFromBundle;
+
+	/// <summary>
+	/// Saves the global bundle flag so Fini can restore it; Init and Fini must be called as a pair.
+	/// </summary>
+	public void Init(string path, string script)
+	{
+		loadFromBundle = LuaConst.loadFromBundle;
+		LuaConst.loadFromBundle = false;
+		luaState = new LuaState();
+		luaState.AddSearchPath(path);
+		luaState.Start();
+		// Appends path/?.lua to package.path so require resolves modules under the same folder.
+		string text = "package.path = package.path .. \";\" .. \"" + path + "/?.lua\"";
+		Debug.Log(text);
+		luaState.DoString(text, "LuaState.cs");
+		if (script != null)
+		{
+			luaState.DoString(script, "LuaState.cs");
+		}
+	}
+
+	public void Fini()
+	{
+		luaState?.Dispose();
+		LuaConst.loadFromBundle = loadFromBundle;
+	}
+
+	/// <summary>
+	/// Compiles every .lua file under the folder without running it; a syntax error is logged and
+	/// the scan continues with the next file.
+	/// </summary>
+	public void CheckAllLuaFiles(string directory)
+	{
+		string[] files = Directory.GetFiles(directory, "*.lua", SearchOption.AllDirectories);
+		foreach (string text in files)
+		{
+			string text2 = File.ReadAllText(text);
+			try
+			{
+				luaState.LoadString(text2, text);
+				Debug.Log("语法检查通过: " + text);
+			}
+			catch (LuaException ex)
+			{
+				Debug.LogError("文件 " + text + " 存在语法错误: " + ex.Message);
+			}
+		}
+	}
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+namespace obdeRex
+{
+    /// <summary>
+    /// Marker type with no behaviour of its own.
+    /// </summary>
+    public class MountEntity : MoveableEntity
+    {
+    }
+
+}

@@ -1,0 +1,8 @@
+namespace obdeRex
+{
+    /***************** 其它单位 *****************/
+    public class OtherEntity : MoveableEntity
+    {
+
+    }
+}

@@ -1,0 +1,8 @@
+namespace obdeRex
+{
+    /***************** 宠物 *****************/
+    public class PetEntity : MoveableEntity
+    {
+
+    }
+}

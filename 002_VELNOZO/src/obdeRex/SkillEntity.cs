@@ -1,0 +1,8 @@
+namespace obdeRex
+{
+    /***************** 技能 *****************/
+    public class SkillEntity : MoveableEntity
+    {
+
+    }
+}

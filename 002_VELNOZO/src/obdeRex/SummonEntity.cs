@@ -1,0 +1,8 @@
+namespace obdeRex
+{
+    /***************** 召唤物 *****************/
+    public class SummonEntity : MoveableEntity
+    {
+
+    }
+}

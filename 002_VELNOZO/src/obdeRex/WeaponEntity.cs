@@ -1,0 +1,8 @@
+namespace obdeRex
+{
+    /***************** 武器 *****************/
+    public class WeaponEntity : MoveableEntity
+    {
+
+    }
+}
