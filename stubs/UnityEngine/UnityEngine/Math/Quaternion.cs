@@ -117,7 +117,7 @@ namespace UnityEngine
             angle %= 360f;
             if (angle < 0f) angle += 360f;
             if (angle >= 360f) angle -= 360f;
-            return angle;
+            return angle + 0f; // turns -0 into 0
         }
 
         // The rotation whose forward (z) axis points along forward, with y as close to upwards as it can.
