@@ -1,0 +1,65 @@
+// Stand-in for UnityEngine.Audio (AudioMixer, AudioMixerGroup, AudioMixerSnapshot): mixes nothing;
+// a mixer keeps its exposed parameters, groups and snapshots, and the snapshot last moved to.
+using System.Collections.Generic;
+
+namespace UnityEngine.Audio
+{
+    public enum AudioMixerUpdateMode { Normal = 0, UnscaledTime = 1 }
+
+    public partial class AudioMixer : Object
+    {
+        readonly Dictionary<string, float> m_Params = new Dictionary<string, float>();
+        internal readonly List<AudioMixerGroup> m_Groups = new List<AudioMixerGroup>();
+        internal readonly List<AudioMixerSnapshot> m_Snapshots = new List<AudioMixerSnapshot>();
+
+        public AudioMixerUpdateMode updateMode { get; set; }
+        public AudioMixerGroup outputAudioMixerGroup { get; set; }
+        public AudioMixerSnapshot currentSnapshot { get; internal set; }
+
+        // Only exposed parameters can be set; a mixer asset's parameters are not here, so any name is
+        // taken as exposed once set.
+        public bool SetFloat(string name, float value)
+        {
+            m_Params[name] = value;
+            return true;
+        }
+
+        public bool GetFloat(string name, out float value) => m_Params.TryGetValue(name, out value);
+
+        public bool ClearFloat(string name) => m_Params.Remove(name);
+
+        // Groups whose path ("Master/Music") contains the sub-path.
+        public AudioMixerGroup[] FindMatchingGroups(string subPath)
+        {
+            var result = new List<AudioMixerGroup>();
+            foreach (var g in m_Groups)
+                if (string.IsNullOrEmpty(subPath) || g.name.Contains(subPath))
+                    result.Add(g);
+            return result.ToArray();
+        }
+
+        public AudioMixerSnapshot FindSnapshot(string name) => m_Snapshots.Find(s => s.name == name);
+
+        public void TransitionToSnapshots(AudioMixerSnapshot[] snapshots, float[] weights, float timeToReach)
+        {
+            if (snapshots != null && snapshots.Length > 0)
+                currentSnapshot = snapshots[0];
+        }
+    }
+
+    public partial class AudioMixerGroup : Object
+    {
+        public AudioMixer audioMixer { get; internal set; }
+    }
+
+    public partial class AudioMixerSnapshot : Object
+    {
+        public AudioMixer audioMixer { get; internal set; }
+
+        public void TransitionTo(float timeToReach)
+        {
+            if (audioMixer != null)
+                audioMixer.currentSnapshot = this;
+        }
+    }
+}

@@ -1,0 +1,50 @@
+// Stand-in for UnityEngine.U2D.SpriteAtlas: a named set of sprites (asset data, filled by whoever loads
+// the atlas); GetSprite gives a copy of the packed sprite, as Unity does, named without "(Clone)".
+using System.Collections.Generic;
+
+namespace UnityEngine.U2D
+{
+    public partial class SpriteAtlas : Object
+    {
+        internal readonly List<Sprite> m_Sprites = new List<Sprite>();
+
+        public string tag { get; set; } = "";
+        public bool isVariant => false;
+        public int spriteCount => m_Sprites.Count;
+
+        public bool CanBindTo(Sprite sprite) => sprite != null && m_Sprites.Exists(s => s.name == sprite.name);
+
+        public Sprite GetSprite(string name)
+        {
+            var s = m_Sprites.Find(x => x.name == name);
+            if (s == null)
+                return null;
+            var copy = Sprite.Create(s.texture, s.rect, new Vector2(s.pivot.x / s.rect.width, s.pivot.y / s.rect.height), s.pixelsPerUnit, 0, SpriteMeshType.Tight, s.border);
+            copy.name = s.name;
+            return copy;
+        }
+
+        public int GetSprites(Sprite[] sprites)
+        {
+            int n = System.Math.Min(sprites.Length, m_Sprites.Count);
+            for (int i = 0; i < n; i++)
+                sprites[i] = GetSprite(m_Sprites[i].name);
+            return n;
+        }
+
+        public int GetSprites(Sprite[] sprites, string name)
+        {
+            int n = 0;
+            foreach (var s in m_Sprites)
+                if (s.name == name && n < sprites.Length)
+                    sprites[n++] = GetSprite(name);
+            return n;
+        }
+    }
+
+    public static partial class SpriteAtlasManager
+    {
+        public static event System.Action<string, System.Action<SpriteAtlas>> atlasRequested;
+        public static event System.Action<SpriteAtlas> atlasRegistered;
+    }
+}

@@ -1,0 +1,51 @@
+// Stand-in for UnityEngine.SortingLayer. The layers are project settings, which are not in the source:
+// "Default" is id 0, and every other name the game uses is a layer, numbered in the order first named.
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public partial struct SortingLayer
+    {
+        static readonly List<string> s_Names = new List<string> { "Default" };
+
+        public int id => m_Id;
+        int m_Id;
+
+        public string name => IDToName(m_Id);
+
+        public int value => GetLayerValueFromID(m_Id);
+
+        public static SortingLayer[] layers
+        {
+            get
+            {
+                var result = new SortingLayer[s_Names.Count];
+                for (int i = 0; i < result.Length; i++)
+                    result[i].m_Id = i;
+                return result;
+            }
+        }
+
+        public static int NameToID(string name)
+        {
+            if (string.IsNullOrEmpty(name))
+                return 0;
+            int i = s_Names.IndexOf(name);
+            if (i < 0)
+            {
+                i = s_Names.Count;
+                s_Names.Add(name);
+            }
+            return i;
+        }
+
+        public static string IDToName(int id) => id >= 0 && id < s_Names.Count ? s_Names[id] : "<unknown layer>";
+
+        public static bool IsValid(int id) => id >= 0 && id < s_Names.Count;
+
+        // The layer's place in the drawing order.
+        public static int GetLayerValueFromID(int id) => IsValid(id) ? id : 0;
+
+        public static int GetLayerValueFromName(string name) => GetLayerValueFromID(NameToID(name));
+    }
+}
