@@ -38,6 +38,10 @@ namespace UnityEngine
             }
         }
 
+        /// <summary>The scenes by name, each a builder that makes the scene's objects: scenes are engine
+        /// data, so the host (the Launcher) describes them in code. Loading a scene runs its builder.</summary>
+        public static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>();
+
         /// <summary>Seconds of game time per frame; 0 takes 1/Application.targetFrameRate (1/60 when unset).</summary>
         public static float frameTime { get; set; }
 
