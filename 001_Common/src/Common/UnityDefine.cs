@@ -425,17 +425,6 @@ namespace Common
         void Call<T1, T2, T3>(T1 arg1, T2 arg2, T3 arg3);
         void Call<T1, T2, T3, T4>(T1 arg1, T2 arg2, T3 arg3, T4 arg4);
     }
-    public interface IObjectLookup
-    {
-        void OnUpdate();
-    }
-
-    public interface IObjectLookupItem
-    {
-        int objectLookupID { get; set; }
-
-    }
-
     public interface ISceneMapListener
     {
         void EnterSceneMap(bool param);

@@ -97,7 +97,7 @@ namespace PoolSystem
 
         protected virtual void OnRespawnTransform(Transform t)
         {
-            t.Reset();
+            TransformUtil.Reset(t);
         }
 
         protected PooledTransformList<TKey> _FreeMonoBehaviour(TKey id, Transform component)

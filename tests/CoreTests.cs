@@ -1,0 +1,134 @@
+using System.Collections.Generic;
+using Common;
+using PoolSystem;
+using UnityEngine;
+using Xunit;
+
+// The engine stand-in's world is static: tests that step frames must not run side by side.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Tests
+{
+    /// <summary>The game's components that rest on the engine core, run over frames of 0.25 s.</summary>
+    public class CoreTests
+    {
+        public CoreTests()
+        {
+            EngineLoop.Reset();
+            EngineLoop.frameTime = 0.25f;
+        }
+
+        [Fact]
+        public void TimerCallsBackOnceAnIntervalUntilItsCountIsUsedUp()
+        {
+            TimerComponent timer = new GameObject("timer").AddComponent<TimerComponent>();
+            List<uint> counts = new List<uint>();
+            timer.StartTimer(0.5f, 3, (id, time, count) => counts.Add(count));
+            EngineLoop.Run(1);
+            Assert.Empty(counts);
+            EngineLoop.Run(20);
+            Assert.Equal(new uint[] { 3, 2, 1 }, counts);
+        }
+
+        [Fact]
+        public void SchedulerRunsADelayedCallbackAfterItsTimeThenSleeps()
+        {
+            Scheduler scheduler = new GameObject("scheduler").AddComponent<Scheduler>();
+            int fired = 0;
+            scheduler.AddDelayCallback(0.5f, () => fired++);
+            EngineLoop.Run(2);
+            Assert.Equal(0, fired);
+            EngineLoop.Run(1);
+            Assert.Equal(1, fired);
+            Assert.True(scheduler.enabled);
+            EngineLoop.Run(1);
+            Assert.False(scheduler.enabled);
+        }
+
+        [Fact]
+        public void DelayActiveObjHidesItselfAndShowsAfterItsTime()
+        {
+            GameObject go = new GameObject("delayed");
+            go.SetActive(false);
+            go.AddComponent<DelayActiveObj>().ActiveTime = 0.5f;
+            go.SetActive(true);
+            Assert.False(go.activeSelf);
+            EngineLoop.Run(1);
+            Assert.False(go.activeSelf);
+            EngineLoop.Run(1);
+            Assert.True(go.activeSelf);
+        }
+
+        private class Pooled : MonoBehaviour, IPoolableMonoBehaviour<int>
+        {
+            public int respawns;
+            public int poolGroup { get; set; }
+            public int poolID { get; set; }
+            public void OnDespawn() { }
+            public void OnRespawn() { respawns++; }
+            public void DeleteSelf() { }
+            public void DeleteSelf(float delay) { }
+        }
+
+        private static Pooled NewPooled(int key)
+        {
+            return new GameObject("item" + key).AddComponent<Pooled>();
+        }
+
+        [Fact]
+        public void PoolParksADespawnedObjectAndHandsItOutAgainReset()
+        {
+            TransformPool<int> pool = new GameObject("pool").AddComponent<TransformPool<int>>();
+            Pooled item = pool.Spawn<Pooled>(7, NewPooled);
+            item.transform.position = new Vector3(1f, 2f, 3f);
+            pool.Despawn(item);
+            Assert.False(item.gameObject.activeSelf);
+            Assert.Same(pool.transform, item.transform.parent);
+
+            Pooled again = pool.Spawn<Pooled>(7, NewPooled);
+            Assert.Same(item, again);
+            Assert.True(again.gameObject.activeSelf);
+            Assert.Equal(Vector3.zero, again.transform.position);
+            Assert.Equal(1, again.respawns);
+        }
+
+        [Fact]
+        public void PoolDespawnWithDelayParksTheObjectWhenTheDelayIsOver()
+        {
+            TransformPool<int> pool = new GameObject("pool").AddComponent<TransformPool<int>>();
+            Pooled item = pool.Spawn<Pooled>(1, NewPooled);
+            pool.Despawn(item, 0.5f);
+            Assert.Same(pool.transform, item.transform.parent);
+            EngineLoop.Run(1);
+            Assert.True(item.gameObject.activeSelf);
+            EngineLoop.Run(1);
+            Assert.False(item.gameObject.activeSelf);
+            Assert.Equal(1, pool.TransformCount);
+        }
+
+        [Fact]
+        public void PoolDestroysParkedObjectsAboveItsLimitAPassEachDelay()
+        {
+            TransformPool<int> pool = new GameObject("pool").AddComponent<TransformPool<int>>();
+            pool.cullAbove = 1;
+            pool.cullDelay = 1;
+            List<Pooled> items = new List<Pooled>();
+            for (int i = 0; i < 4; i++)
+            {
+                items.Add(pool.Spawn<Pooled>(1, NewPooled));
+            }
+            foreach (Pooled item in items)
+            {
+                pool.Despawn(item);
+            }
+            EngineLoop.Run(3);
+            Assert.Equal(4, pool.TransformCount);
+            EngineLoop.Run(1);
+            Assert.Equal(2, pool.TransformCount);
+            Assert.Equal(2, items.FindAll(i => i == null).Count);
+            EngineLoop.Run(4);
+            Assert.Equal(1, pool.TransformCount);
+            Assert.Equal(3, items.FindAll(i => i == null).Count);
+        }
+    }
+}
