@@ -3,6 +3,7 @@
 // identity, frame rate, Quit (ends EngineLoop.Run), the log and low-memory events. OpenURL opens
 // nothing.
 using System;
+using System.Collections.Concurrent;
 using System.IO;
 using System.Runtime.InteropServices;
 
@@ -26,6 +27,8 @@ namespace UnityEngine
         internal static bool s_QuitRequested;
 
         private static string s_TempPath;
+
+        private static readonly ConcurrentQueue<(string, string, LogType)> s_PendingLogs = new ConcurrentQueue<(string, string, LogType)>();
 
         public static string dataPath { get; set; } = AppContext.BaseDirectory.TrimEnd('/', '\\');
 
@@ -85,12 +88,23 @@ namespace UnityEngine
             return RuntimePlatform.LinuxPlayer;
         }
 
+        /// <summary>logMessageReceived runs on the main thread only (the one that steps the frames):
+        /// a message logged on another thread waits for the next frame.</summary>
         internal static void RaiseLog(string condition, string stackTrace, LogType type)
         {
-            LogCallback handler = logMessageReceived;
-            if (handler != null)
+            if (!EngineLoop.OnMainThread)
             {
-                handler(condition, stackTrace, type);
+                s_PendingLogs.Enqueue((condition, stackTrace, type));
+                return;
+            }
+            logMessageReceived?.Invoke(condition, stackTrace, type);
+        }
+
+        internal static void RaisePendingLogs()
+        {
+            while (s_PendingLogs.TryDequeue(out (string condition, string stackTrace, LogType type) log))
+            {
+                logMessageReceived?.Invoke(log.condition, log.stackTrace, log.type);
             }
         }
 
@@ -107,6 +121,7 @@ namespace UnityEngine
         internal static void ResetState()
         {
             logMessageReceived = null;
+            s_PendingLogs.Clear();
             lowMemory = null;
             quitting = null;
             s_QuitRequested = false;

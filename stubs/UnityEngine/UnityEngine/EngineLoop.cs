@@ -23,6 +23,13 @@ namespace UnityEngine
         private static int s_FixedSerial;
         private static float s_FixedAccumulator;
         private static bool s_QuitDone;
+        private static int s_MainThread;
+
+        /// <summary>True on the thread that steps the frames (and on any thread before the first frame).</summary>
+        internal static bool OnMainThread
+        {
+            get { return s_MainThread == 0 || s_MainThread == Environment.CurrentManagedThreadId; }
+        }
 
         internal sealed class DelayedCall
         {
@@ -42,6 +49,10 @@ namespace UnityEngine
         /// data, so the host (the Launcher) describes them in code. Loading a scene runs its builder.</summary>
         public static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>();
 
+        /// <summary>For other parts of the stand-in (asynchronous operations, ...): runs at the start of
+        /// every frame, after Time has advanced and before any script. Kept by Reset.</summary>
+        internal static event Action frameStarted;
+
         /// <summary>Seconds of game time per frame; 0 takes 1/Application.targetFrameRate (1/60 when unset).</summary>
         public static float frameTime { get; set; }
 
@@ -60,7 +71,10 @@ namespace UnityEngine
         /// end-of-frame coroutines, then the destroys that are due.</summary>
         public static void Step()
         {
+            s_MainThread = Environment.CurrentManagedThreadId;
+            Application.RaisePendingLogs();
             Time.BeginFrame(CurrentFrameTime());
+            frameStarted?.Invoke();
             RunStarts();
             RunFixedSteps();
             RunStarts();
@@ -176,6 +190,7 @@ namespace UnityEngine
             s_DestroyQueue.Clear();
             s_FixedAccumulator = 0f;
             s_QuitDone = false;
+            s_MainThread = 0;
             frameTime = 0f;
             Time.ResetClock();
             Application.ResetState();
