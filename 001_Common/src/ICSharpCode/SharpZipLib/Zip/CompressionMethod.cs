@@ -1,7 +1,6 @@
 using those = ICSharpCode.SharpZipLib.BZip2;
 using ICSharpCode.SharpZipLib.Core;
 using ICSharpCode.SharpZipLib.Checksums;
-using zlib;
 
 namespace ICSharpCode.SharpZipLib.Zip
 {
