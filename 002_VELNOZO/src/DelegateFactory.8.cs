@@ -1,0 +1,865 @@
+using System;
+using LuaInterface;
+
+/// <summary>
+/// Generated: for each delegate type of DelegateFactory, the LuaDelegate whose Call/CallWithSelf calls the Lua function.
+/// </summary>
+public partial class DelegateFactory
+{
+	class System_Action_Event : LuaDelegate
+	{
+		public System_Action_Event(LuaFunction func) : base(func) { }
+		public System_Action_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+		public void Call()
+		{
+			func.BeginPCall();
+			func.PCall();
+			func.EndPCall();
+		}
+
+		public void CallWithSelf()
+		{
+			func.BeginPCall();
+			func.Push(self);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+
+	class System_Predicate_int_Event : LuaDelegate
+	{
+		public System_Predicate_int_Event(LuaFunction func) : base(func) { }
+		public System_Predicate_int_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+		public System.Boolean Call(System.Int32 param0)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.PCall();
+			System.Boolean ret = func.CheckValue<System.Boolean>();
+			func.EndPCall();
+			return ret;
+		}
+
+		public System.Boolean CallWithSelf(System.Int32 param0)
+		{
+			func.BeginPCall();
+			func.Push(self);
+			func.Push(param0);
+			func.PCall();
+			System.Boolean ret = func.CheckValue<System.Boolean>();
+			func.EndPCall();
+			return ret;
+		}
+	}
+
+	class System_Action_int_Event : LuaDelegate
+	{
+		public System_Action_int_Event(LuaFunction func) : base(func) { }
+		public System_Action_int_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+		public void Call(System.Int32 param0)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.PCall();
+			func.EndPCall();
+		}
+
+		public void CallWithSelf(System.Int32 param0)
+		{
+			func.BeginPCall();
+			func.Push(self);
+			func.Push(param0);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+
+	class System_Comparison_int_Event : LuaDelegate
+	{
+		public System_Comparison_int_Event(LuaFunction func) : base(func) { }
+		public System_Comparison_int_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+		public System.Int32 Call(System.Int32 param0, System.Int32 param1)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.Push(param1);
+			func.PCall();
+			System.Int32 ret = func.CheckValue<System.Int32>();
+			func.EndPCall();
+			return ret;
+		}
+
+		public System.Int32 CallWithSelf(System.Int32 param0, System.Int32 param1)
+		{
+			func.BeginPCall();
+			func.Push(self);
+			func.Push(param0);
+			func.Push(param1);
+			func.PCall();
+			System.Int32 ret = func.CheckValue<System.Int32>();
+			func.EndPCall();
+			return ret;
+		}
+	}
+
+	class System_Func_int_int_Event : LuaDelegate
+	{
+		public System_Func_int_int_Event(LuaFunction func) : base(func) { }
+		public System_Func_int_int_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+		public System.Int32 Call(System.Int32 param0)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.PCall();
+			System.Int32 ret = func.CheckValue<System.Int32>();
+			func.EndPCall();
+			return ret;
+		}
+
+		public System.Int32 CallWithSelf(System.Int32 param0)
+		{
+			func.BeginPCall();
+			func.Push(self);
+			func.Push(param0);
+			func.PCall();
+			System.Int32 ret = func.CheckValue<System.Int32>();
+			func.EndPCall();
+			return ret;
+		}
+	}
+
+	class System_Action_string_int_Event : LuaDelegate
+	{
+		public System_Action_string_int_Event(LuaFunction func) : base(func) { }
+		public System_Action_string_int_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+		public void Call(System.String param0, System.Int32 param1)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.Push(param1);
+			func.PCall();
+			func.EndPCall();
+		}
+
+		public void CallWithSelf(System.String param0, System.Int32 param1)
+		{
+			func.BeginPCall();
+			func.Push(self);
+			func.Push(param0);
+			func.Push(param1);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+
+	class System_Action_bool_Event : LuaDelegate
+	{
+		public System_Action_bool_Event(LuaFunction func) : base(func) { }
+		public System_Action_bool_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+		public void Call(System.Boolean param0)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.PCall();
+			func.EndPCall();
+		}
+
+		public void CallWithSelf(System.Boolean param0)
+		{
+			func.BeginPCall();
+			func.Push(self);
+			func.Push(param0);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+
+	class System_Func_int_bool_Event : LuaDelegate
+	{
+		public System_Func_int_bool_Event(LuaFunction func) : base(func) { }
+		public System_Func_int_bool_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+		public System.Boolean Call(System.Int32 param0)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.PCall();
+			System.Boolean ret = func.CheckValue<System.Boolean>();
+			func.EndPCall();
+			return ret;
+		}
+
+		public System.Boolean CallWithSelf(System.Int32 param0)
+		{
+			func.BeginPCall();
+			func.Push(self);
+			func.Push(param0);
+			func.PCall();
+			System.Boolean ret = func.CheckValue<System.Boolean>();
+			func.EndPCall();
+			return ret;
+		}
+	}
+
+	class System_Func_bool_Event : LuaDelegate
+	{
+		public System_Func_bool_Event(LuaFunction func) : base(func) { }
+		public System_Func_bool_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+		public System.Boolean Call()
+		{
+			func.BeginPCall();
+			func.PCall();
+			System.Boolean ret = func.CheckValue<System.Boolean>();
+			func.EndPCall();
+			return ret;
+		}
+
+		public System.Boolean CallWithSelf()
+		{
+			func.BeginPCall();
+			func.Push(self);
+			func.PCall();
+			System.Boolean ret = func.CheckValue<System.Boolean>();
+			func.EndPCall();
+			return ret;
+		}
+	}
+
+	class System_Action_bool_bool_Event : LuaDelegate
+	{
+		public System_Action_bool_bool_Event(LuaFunction func) : base(func) { }
+		public System_Action_bool_bool_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+		public void Call(System.Boolean param0, System.Boolean param1)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.Push(param1);
+			func.PCall();
+			func.EndPCall();
+		}
+
+		public void CallWithSelf(System.Boolean param0, System.Boolean param1)
+		{
+			func.BeginPCall();
+			func.Push(self);
+			func.Push(param0);
+			func.Push(param1);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+
+	class System_Action_int_int_long_Event : LuaDelegate
+	{
+		public System_Action_int_int_long_Event(LuaFunction func) : base(func) { }
+		public System_Action_int_int_long_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+		public void Call(System.Int32 param0, System.Int32 param1, System.Int64 param2)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.Push(param1);
+			func.Push(param2);
+			func.PCall();
+			func.EndPCall();
+		}
+
+		public void CallWithSelf(System.Int32 param0, System.Int32 param1, System.Int64 param2)
+		{
+			func.BeginPCall();
+			func.Push(self);
+			func.Push(param0);
+			func.Push(param1);
+			func.Push(param2);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+
+	class System_Action_string_Event : LuaDelegate
+	{
+		public System_Action_string_Event(LuaFunction func) : base(func) { }
+		public System_Action_string_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+		public void Call(System.String param0)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.PCall();
+			func.EndPCall();
+		}
+
+		public void CallWithSelf(System.String param0)
+		{
+			func.BeginPCall();
+			func.Push(self);
+			func.Push(param0);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+
+	class System_Action_string_string_Event : LuaDelegate
+	{
+		public System_Action_string_string_Event(LuaFunction func) : base(func) { }
+		public System_Action_string_string_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+		public void Call(System.String param0, System.String param1)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.Push(param1);
+			func.PCall();
+			func.EndPCall();
+		}
+
+		public void CallWithSelf(System.String param0, System.String param1)
+		{
+			func.BeginPCall();
+			func.Push(self);
+			func.Push(param0);
+			func.Push(param1);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+
+	class System_Action_bool_string_Event : LuaDelegate
+	{
+		public System_Action_bool_string_Event(LuaFunction func) : base(func) { }
+		public System_Action_bool_string_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+		public void Call(System.Boolean param0, System.String param1)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.Push(param1);
+			func.PCall();
+			func.EndPCall();
+		}
+
+		public void CallWithSelf(System.Boolean param0, System.String param1)
+		{
+			func.BeginPCall();
+			func.Push(self);
+			func.Push(param0);
+			func.Push(param1);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+
+	class System_Action_string_string_string_int_string_Event : LuaDelegate
+	{
+		public System_Action_string_string_string_int_string_Event(LuaFunction func) : base(func) { }
+		public System_Action_string_string_string_int_string_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+		public void Call(System.String param0, System.String param1, System.String param2, System.Int32 param3, System.String param4)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.Push(param1);
+			func.Push(param2);
+			func.Push(param3);
+			func.Push(param4);
+			func.PCall();
+			func.EndPCall();
+		}
+
+		public void CallWithSelf(System.String param0, System.String param1, System.String param2, System.Int32 param3, System.String param4)
+		{
+			func.BeginPCall();
+			func.Push(self);
+			func.Push(param0);
+			func.Push(param1);
+			func.Push(param2);
+			func.Push(param3);
+			func.Push(param4);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+
+	class System_Func_int_string_Event : LuaDelegate
+	{
+		public System_Func_int_string_Event(LuaFunction func) : base(func) { }
+		public System_Func_int_string_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+		public System.String Call(System.Int32 param0)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.PCall();
+			System.String ret = func.CheckValue<System.String>();
+			func.EndPCall();
+			return ret;
+		}
+
+		public System.String CallWithSelf(System.Int32 param0)
+		{
+			func.BeginPCall();
+			func.Push(self);
+			func.Push(param0);
+			func.PCall();
+			System.String ret = func.CheckValue<System.String>();
+			func.EndPCall();
+			return ret;
+		}
+	}
+
+	class System_Action_int_float_Event : LuaDelegate
+	{
+		public System_Action_int_float_Event(LuaFunction func) : base(func) { }
+		public System_Action_int_float_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+		public void Call(System.Int32 param0, System.Single param1)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.Push(param1);
+			func.PCall();
+			func.EndPCall();
+		}
+
+		public void CallWithSelf(System.Int32 param0, System.Single param1)
+		{
+			func.BeginPCall();
+			func.Push(self);
+			func.Push(param0);
+			func.Push(param1);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+
+	class System_Action_int_int_int_int_Event : LuaDelegate
+	{
+		public System_Action_int_int_int_int_Event(LuaFunction func) : base(func) { }
+		public System_Action_int_int_int_int_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+		public void Call(System.Int32 param0, System.Int32 param1, System.Int32 param2, System.Int32 param3)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.Push(param1);
+			func.Push(param2);
+			func.Push(param3);
+			func.PCall();
+			func.EndPCall();
+		}
+
+		public void CallWithSelf(System.Int32 param0, System.Int32 param1, System.Int32 param2, System.Int32 param3)
+		{
+			func.BeginPCall();
+			func.Push(self);
+			func.Push(param0);
+			func.Push(param1);
+			func.Push(param2);
+			func.Push(param3);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+
+	class System_Action_int_int_Event : LuaDelegate
+	{
+		public System_Action_int_int_Event(LuaFunction func) : base(func) { }
+		public System_Action_int_int_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+		public void Call(System.Int32 param0, System.Int32 param1)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.Push(param1);
+			func.PCall();
+			func.EndPCall();
+		}
+
+		public void CallWithSelf(System.Int32 param0, System.Int32 param1)
+		{
+			func.BeginPCall();
+			func.Push(self);
+			func.Push(param0);
+			func.Push(param1);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+
+	class System_Action_string_int_int_Event : LuaDelegate
+	{
+		public System_Action_string_int_int_Event(LuaFunction func) : base(func) { }
+		public System_Action_string_int_int_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+		public void Call(System.String param0, System.Int32 param1, System.Int32 param2)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.Push(param1);
+			func.Push(param2);
+			func.PCall();
+			func.EndPCall();
+		}
+
+		public void CallWithSelf(System.String param0, System.Int32 param1, System.Int32 param2)
+		{
+			func.BeginPCall();
+			func.Push(self);
+			func.Push(param0);
+			func.Push(param1);
+			func.Push(param2);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+
+	class System_Action_float_string_float_Event : LuaDelegate
+	{
+		public System_Action_float_string_float_Event(LuaFunction func) : base(func) { }
+		public System_Action_float_string_float_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+		public void Call(System.Single param0, System.String param1, System.Single param2)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.Push(param1);
+			func.Push(param2);
+			func.PCall();
+			func.EndPCall();
+		}
+
+		public void CallWithSelf(System.Single param0, System.String param1, System.Single param2)
+		{
+			func.BeginPCall();
+			func.Push(self);
+			func.Push(param0);
+			func.Push(param1);
+			func.Push(param2);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+
+	class System_Action_string_string_string_uint_Event : LuaDelegate
+	{
+		public System_Action_string_string_string_uint_Event(LuaFunction func) : base(func) { }
+		public System_Action_string_string_string_uint_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+		public void Call(System.String param0, System.String param1, System.String param2, System.UInt32 param3)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.Push(param1);
+			func.Push(param2);
+			func.Push(param3);
+			func.PCall();
+			func.EndPCall();
+		}
+
+		public void CallWithSelf(System.String param0, System.String param1, System.String param2, System.UInt32 param3)
+		{
+			func.BeginPCall();
+			func.Push(self);
+			func.Push(param0);
+			func.Push(param1);
+			func.Push(param2);
+			func.Push(param3);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+
+	class System_Action_int_string_string_Event : LuaDelegate
+	{
+		public System_Action_int_string_string_Event(LuaFunction func) : base(func) { }
+		public System_Action_int_string_string_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+		public void Call(System.Int32 param0, System.String param1, System.String param2)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.Push(param1);
+			func.Push(param2);
+			func.PCall();
+			func.EndPCall();
+		}
+
+		public void CallWithSelf(System.Int32 param0, System.String param1, System.String param2)
+		{
+			func.BeginPCall();
+			func.Push(self);
+			func.Push(param0);
+			func.Push(param1);
+			func.Push(param2);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+
+	class System_Action_float_Event : LuaDelegate
+	{
+		public System_Action_float_Event(LuaFunction func) : base(func) { }
+		public System_Action_float_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+		public void Call(System.Single param0)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.PCall();
+			func.EndPCall();
+		}
+
+		public void CallWithSelf(System.Single param0)
+		{
+			func.BeginPCall();
+			func.Push(self);
+			func.Push(param0);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+
+	class System_Action_string_string_string_Event : LuaDelegate
+	{
+		public System_Action_string_string_string_Event(LuaFunction func) : base(func) { }
+		public System_Action_string_string_string_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+		public void Call(System.String param0, System.String param1, System.String param2)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.Push(param1);
+			func.Push(param2);
+			func.PCall();
+			func.EndPCall();
+		}
+
+		public void CallWithSelf(System.String param0, System.String param1, System.String param2)
+		{
+			func.BeginPCall();
+			func.Push(self);
+			func.Push(param0);
+			func.Push(param1);
+			func.Push(param2);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+
+	class System_Action_string_string_float_Event : LuaDelegate
+	{
+		public System_Action_string_string_float_Event(LuaFunction func) : base(func) { }
+		public System_Action_string_string_float_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+		public void Call(System.String param0, System.String param1, System.Single param2)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.Push(param1);
+			func.Push(param2);
+			func.PCall();
+			func.EndPCall();
+		}
+
+		public void CallWithSelf(System.String param0, System.String param1, System.Single param2)
+		{
+			func.BeginPCall();
+			func.Push(self);
+			func.Push(param0);
+			func.Push(param1);
+			func.Push(param2);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+
+	class System_Action_objects_Event : LuaDelegate
+	{
+		public System_Action_objects_Event(LuaFunction func) : base(func) { }
+		public System_Action_objects_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+		public void Call(System.Object[] param0)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.PCall();
+			func.EndPCall();
+		}
+
+		public void CallWithSelf(System.Object[] param0)
+		{
+			func.BeginPCall();
+			func.Push(self);
+			func.Push(param0);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+
+	class System_Func_int_int_string_bool_Event : LuaDelegate
+	{
+		public System_Func_int_int_string_bool_Event(LuaFunction func) : base(func) { }
+		public System_Func_int_int_string_bool_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+		public System.Boolean Call(System.Int32 param0, System.Int32 param1, System.String param2)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.Push(param1);
+			func.Push(param2);
+			func.PCall();
+			System.Boolean ret = func.CheckValue<System.Boolean>();
+			func.EndPCall();
+			return ret;
+		}
+
+		public System.Boolean CallWithSelf(System.Int32 param0, System.Int32 param1, System.String param2)
+		{
+			func.BeginPCall();
+			func.Push(self);
+			func.Push(param0);
+			func.Push(param1);
+			func.Push(param2);
+			func.PCall();
+			System.Boolean ret = func.CheckValue<System.Boolean>();
+			func.EndPCall();
+			return ret;
+		}
+	}
+
+	class System_Action_string_float_Event : LuaDelegate
+	{
+		public System_Action_string_float_Event(LuaFunction func) : base(func) { }
+		public System_Action_string_float_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+		public void Call(System.String param0, System.Single param1)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.Push(param1);
+			func.PCall();
+			func.EndPCall();
+		}
+
+		public void CallWithSelf(System.String param0, System.Single param1)
+		{
+			func.BeginPCall();
+			func.Push(self);
+			func.Push(param0);
+			func.Push(param1);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+
+	class System_Action_int_int_int_Event : LuaDelegate
+	{
+		public System_Action_int_int_int_Event(LuaFunction func) : base(func) { }
+		public System_Action_int_int_int_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+		public void Call(System.Int32 param0, System.Int32 param1, System.Int32 param2)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.Push(param1);
+			func.Push(param2);
+			func.PCall();
+			func.EndPCall();
+		}
+
+		public void CallWithSelf(System.Int32 param0, System.Int32 param1, System.Int32 param2)
+		{
+			func.BeginPCall();
+			func.Push(self);
+			func.Push(param0);
+			func.Push(param1);
+			func.Push(param2);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+
+	class System_Action_uint_Event : LuaDelegate
+	{
+		public System_Action_uint_Event(LuaFunction func) : base(func) { }
+		public System_Action_uint_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+		public void Call(System.UInt32 param0)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.PCall();
+			func.EndPCall();
+		}
+
+		public void CallWithSelf(System.UInt32 param0)
+		{
+			func.BeginPCall();
+			func.Push(self);
+			func.Push(param0);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+
+	class System_Func_float_Event : LuaDelegate
+	{
+		public System_Func_float_Event(LuaFunction func) : base(func) { }
+		public System_Func_float_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+		public System.Single Call()
+		{
+			func.BeginPCall();
+			func.PCall();
+			System.Single ret = func.CheckValue<System.Single>();
+			func.EndPCall();
+			return ret;
+		}
+
+		public System.Single CallWithSelf()
+		{
+			func.BeginPCall();
+			func.Push(self);
+			func.PCall();
+			System.Single ret = func.CheckValue<System.Single>();
+			func.EndPCall();
+			return ret;
+		}
+	}
+
+	class System_Action_bool_bytes_string_Event : LuaDelegate
+	{
+		public System_Action_bool_bytes_string_Event(LuaFunction func) : base(func) { }
+		public System_Action_bool_bytes_string_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+		public void Call(System.Boolean param0, System.Byte[] param1, System.String param2)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.Push(param1);
+			func.Push(param2);
+			func.PCall();
+			func.EndPCall();
+		}
+
+		public void CallWithSelf(System.Boolean param0, System.Byte[] param1, System.String param2)
+		{
+			func.BeginPCall();
+			func.Push(self);
+			func.Push(param0);
+			func.Push(param1);
+			func.Push(param2);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+}
