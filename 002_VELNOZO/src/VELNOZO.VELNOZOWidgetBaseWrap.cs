@@ -6,7 +6,7 @@ using LuaInterface;
 /// its arguments by stack position, where position 1 is the widget itself, and returns the number
 /// of values it pushed back to Lua.
 /// </summary>
-public class VELNOZO_VELNOZOWidgetBaseWrap
+public partial class VELNOZO_VELNOZOWidgetBaseWrap
 {
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int GetChildCloneWidgetByKey(IntPtr L)
