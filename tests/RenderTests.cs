@@ -1,0 +1,128 @@
+using Common;
+using Rendering;
+using UnityEngine;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>The game's rendering, animation and camera helpers over the engine stand-in's kept
+    /// state, run over frames of 0.25 s.</summary>
+    public class RenderTests
+    {
+        public RenderTests()
+        {
+            EngineLoop.Reset();
+            EngineLoop.frameTime = 0.25f;
+        }
+
+        [Fact]
+        public void WaterWaveDistortWritesItsCurvesIntoTheRenderersPropertyBlock()
+        {
+            GameObject go = new GameObject("water");
+            go.AddComponent<MeshRenderer>();
+            WaterWaveDistort distort = go.AddComponent<WaterWaveDistort>();
+            distort.xAmCurve = AnimationCurve.Linear(0f, 0f, 1f, 2f);
+            distort.yAmCurve = AnimationCurve.Linear(0f, 1f, 1f, 1f);
+            distort.xSpeedCurve = AnimationCurve.EaseInOut(0f, 0f, 1f, 1f);
+            distort.ySpeedCurve = new AnimationCurve(new Keyframe(0f, 3f), new Keyframe(2f, 5f));
+            distort.alphaCurve = AnimationCurve.Linear(0f, 1f, 1f, 0f);
+
+            EngineLoop.Run(2);
+
+            MaterialPropertyBlock block = new MaterialPropertyBlock();
+            go.GetComponent<Renderer>().GetPropertyBlock(block);
+            Vector4 heat = block.GetVector(Shader.PropertyToID("_HeatTime"));
+            Assert.Equal(1f, heat.z, 4);
+            Assert.Equal(1f, heat.w, 4);
+            Assert.Equal(0.5f, heat.x, 4);
+            // Keys made with flat tangents ease: a quarter of the way in time is 5/32 of the way up.
+            Assert.Equal(3.3125f, heat.y, 4);
+            Assert.Equal(0.5f, block.GetFloat("_Alpha"), 4);
+
+            // Past the last key the curves hold their end values.
+            EngineLoop.Run(8);
+            go.GetComponent<Renderer>().GetPropertyBlock(block);
+            Assert.Equal(2f, block.GetVector(Shader.PropertyToID("_HeatTime")).z, 4);
+            Assert.Equal(0f, block.GetFloat("_Alpha"), 4);
+        }
+
+        [Fact]
+        public void PropertyBlockColourLerpKeepsTheRenderersOtherOverrides()
+        {
+            MeshRenderer renderer = new GameObject("body").AddComponent<MeshRenderer>();
+            MaterialPropertyBlock block = new MaterialPropertyBlock();
+            block.SetFloat("_Cutoff", 0.3f);
+            renderer.SetPropertyBlock(block);
+            MaterialPropertyBlockColor color = new MaterialPropertyBlockColor
+            {
+                nameId = Shader.PropertyToID("_TintColor"),
+                startColor = Color.black,
+                endColor = Color.white,
+                renderer = renderer,
+            };
+
+            color.SetLerpColor(new MaterialPropertyBlock(), 0.25f);
+
+            renderer.GetPropertyBlock(block);
+            Assert.Equal(new Color(0.25f, 0.25f, 0.25f, 1f), block.GetColor(color.nameId));
+            Assert.Equal(0.3f, block.GetFloat("_Cutoff"));
+
+            // A destroyed renderer is left alone.
+            Object.DestroyImmediate(renderer.gameObject);
+            color.SetColor(new MaterialPropertyBlock(), Color.red);
+        }
+
+        private class EndListener : MonoBehaviour, IAnimationStateEvents
+        {
+            public int ended = -1;
+            public ActorStateMachineControllerBase.MonoOnEndOfAnimation monoOnEndOfAnimation => id => ended = id;
+        }
+
+        [Fact]
+        public void EndOfClipIsReportedOnceThePlayedStateHasRunItsLength()
+        {
+            ActorStateMachineControllerBase.InitActionKeyHash();
+            GameObject go = new GameObject("actor");
+            Animator animator = go.AddComponent<Animator>();
+            EndListener listener = go.AddComponent<EndListener>();
+            EndAnimationWhenAnimClipEnd behaviour = ScriptableObject.CreateInstance<EndAnimationWhenAnimClipEnd>();
+            behaviour.EndOfAnimationStateID = -1;
+            animator.SetInteger(ActorStateMachineControllerBase.stateIDHash, 7);
+            animator.speed = 2f;
+            animator.Play("attack");
+
+            EngineLoop.Run(1);
+            behaviour.OnStateUpdate(animator, animator.GetCurrentAnimatorStateInfo(0), 0);
+            Assert.Equal(-1, listener.ended);
+            Assert.True(animator.GetCurrentAnimatorStateInfo(0).IsName("attack"));
+
+            // A state without a clip lasts one second; at speed 2 it ends after half a second.
+            EngineLoop.Run(1);
+            behaviour.OnStateUpdate(animator, animator.GetCurrentAnimatorStateInfo(0), 0);
+            Assert.Equal(7, listener.ended);
+
+            // Playing it again from the start begins a new run.
+            animator.Play("attack", 0, 0f);
+            Assert.Equal(0f, animator.GetCurrentAnimatorStateInfo(0).normalizedTime);
+        }
+
+        [Fact]
+        public void OrthographicSizeShrinksToFitTheDesignWidthOnANarrowScreen()
+        {
+            Screen.SetResolution(1080, 2160, true);
+            GameObject go = new GameObject("camera");
+            go.SetActive(false);
+            Camera camera = go.AddComponent<Camera>();
+            camera.orthographic = true;
+            camera.orthographicSize = 1200f;
+            go.AddComponent<OrthographicCameraSizeContoller>().DesignWidth = 1080f;
+            go.SetActive(true);
+
+            Assert.Equal(1080f, camera.orthographicSize);
+            // With that size, the screen's right edge at mid height is 540 units right of the camera.
+            go.transform.position = new Vector3(10f, 0f, -10f);
+            Assert.Equal(new Vector3(550f, 0f, -5f), camera.ScreenToWorldPoint(new Vector3(1080f, 1080f, 5f)));
+            Assert.Equal(new Vector3(1080f, 1080f, 5f), camera.WorldToScreenPoint(new Vector3(550f, 0f, -5f)));
+        }
+    }
+}
