@@ -124,5 +124,30 @@ namespace Tests
             Assert.Equal(new Vector3(550f, 0f, -5f), camera.ScreenToWorldPoint(new Vector3(1080f, 1080f, 5f)));
             Assert.Equal(new Vector3(1080f, 1080f, 5f), camera.WorldToScreenPoint(new Vector3(550f, 0f, -5f)));
         }
+
+        [Fact]
+        public void CullingHidesAMeshTurnedAwayFromTheCameraAfterItsDelayAndShowsItAtOnce()
+        {
+            Camera camera = new GameObject("camera").AddComponent<Camera>();
+            camera.transform.position = new Vector3(0f, 0f, -5f);
+            CullableManager manager = new GameObject("culling").AddComponent<CullableManager>();
+            manager.Init(camera, 100f);
+            GameObject body = new GameObject("body");
+            MeshRenderer mesh = body.AddComponent<MeshRenderer>();
+            CullableObject cullable = body.AddComponent<CullableObject>();
+            cullable.SetCullableManager(manager);
+            cullable.StartCulling(mesh);
+
+            camera.transform.rotation = Quaternion.Euler(0f, 180f, 0f);
+            EngineLoop.Run(4);
+            Assert.True(mesh.enabled);
+            // The delay is 10 s plus up to 5 s more.
+            EngineLoop.Run(60);
+            Assert.False(mesh.enabled);
+
+            camera.transform.rotation = Quaternion.identity;
+            EngineLoop.Run(1);
+            Assert.True(mesh.enabled);
+        }
     }
 }

@@ -1,8 +1,10 @@
 // Stand-in for UnityEngine.Video (VideoPlayer, VideoClip): no video is decoded or shown. The player
 // keeps its source and settings; preparing a local file that is not there reports an error, anything
 // else is prepared at once; playing runs its time on the game clock (times playbackSpeed), and frame
-// is that time at the clip's frame rate (30 when unknown).
+// is that time at the clip's frame rate (30 when unknown). At the start of each frame a playing clip
+// that has reached its length raises loopPointReached, then starts over or stops.
 using System;
+using System.Collections.Generic;
 using System.IO;
 
 namespace UnityEngine.Video
@@ -32,6 +34,27 @@ namespace UnityEngine.Video
         public event EventHandler started;
         public event ErrorEventHandler errorReceived;
         public event FrameReadyEventHandler frameReady;
+
+        static readonly List<VideoPlayer> s_Playing = new List<VideoPlayer>();
+
+        static VideoPlayer() => EngineLoop.frameStarted += Tick;
+
+        static void Tick()
+        {
+            foreach (var player in s_Playing.ToArray())
+            {
+                if (player == null || !player.isPlaying || player.clip == null || player.clip.length <= 0 || player.time < player.clip.length)
+                    continue;
+                player.loopPointReached?.Invoke(player);
+                if (player.isLooping)
+                    player.m_Time -= player.clip.length;
+                else
+                {
+                    player.m_Playing = false;
+                    s_Playing.Remove(player);
+                }
+            }
+        }
 
         bool m_Playing, m_Paused;
         double m_Time, m_LastSync;
@@ -106,6 +129,8 @@ namespace UnityEngine.Video
             bool wasPlaying = isPlaying;
             m_Playing = true;
             m_Paused = false;
+            if (!s_Playing.Contains(this))
+                s_Playing.Add(this);
             if (!wasPlaying)
                 started?.Invoke(this);
         }
@@ -119,6 +144,7 @@ namespace UnityEngine.Video
 
         public void Stop()
         {
+            s_Playing.Remove(this);
             m_Playing = false;
             m_Paused = false;
             m_Time = 0;

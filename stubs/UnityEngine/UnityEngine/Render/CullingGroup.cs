@@ -1,7 +1,9 @@
 // Stand-in for UnityEngine.CullingGroup, BoundingSphere and CullingGroupEvent: the group keeps its
 // spheres and distance bands. A sphere counts as visible when it lies (at least partly) inside the
-// target camera's view, which is computed, not rendered.
+// target camera's view, which is computed, not rendered. At the start of each frame an enabled group
+// tells onStateChanged of each sphere whose visibility or distance band changed, as Unity does.
 using System;
+using System.Collections.Generic;
 
 namespace UnityEngine
 {
@@ -45,6 +47,47 @@ namespace UnityEngine
         Vector3 m_ReferencePoint;
         Transform m_ReferenceTransform;
 
+        static readonly List<CullingGroup> s_Live = new List<CullingGroup>();
+        bool[] m_WasVisible = new bool[0];
+        int[] m_WasDistance = new int[0];
+
+        static CullingGroup() => EngineLoop.frameStarted += Tick;
+
+        public CullingGroup() => s_Live.Add(this);
+
+        static void Tick()
+        {
+            foreach (var group in s_Live.ToArray())
+                group.Report();
+        }
+
+        // Each sphere starts unseen and in the farthest band, so the first frame reports the seen ones.
+        void Report()
+        {
+            if (!enabled || onStateChanged == null)
+                return;
+            if (m_WasVisible.Length < m_Count)
+            {
+                Array.Resize(ref m_WasVisible, m_Count);
+                int old = m_WasDistance.Length;
+                Array.Resize(ref m_WasDistance, m_Count);
+                for (int i = old; i < m_Count; i++)
+                    m_WasDistance[i] = m_Distances.Length;
+            }
+            for (int i = 0; i < m_Count; i++)
+            {
+                bool visible = IsVisible(i);
+                int distance = GetDistance(i);
+                if (visible != m_WasVisible[i] || distance != m_WasDistance[i])
+                {
+                    var evt = new CullingGroupEvent(i, visible, m_WasVisible[i], distance, m_WasDistance[i]);
+                    m_WasVisible[i] = visible;
+                    m_WasDistance[i] = distance;
+                    onStateChanged?.Invoke(evt);
+                }
+            }
+        }
+
         public bool enabled { get; set; } = true;
         public Camera targetCamera { get; set; }
         public StateChanged onStateChanged { get; set; }
@@ -63,6 +106,11 @@ namespace UnityEngine
             if (index < 0 || index >= m_Count)
                 return;
             m_Spheres[index] = m_Spheres[m_Count - 1];
+            if (m_Count - 1 < m_WasVisible.Length)
+            {
+                m_WasVisible[index] = m_WasVisible[m_Count - 1];
+                m_WasDistance[index] = m_WasDistance[m_Count - 1];
+            }
             m_Count--;
         }
 
@@ -99,6 +147,7 @@ namespace UnityEngine
 
         public void Dispose()
         {
+            s_Live.Remove(this);
             m_Spheres = new BoundingSphere[0];
             m_Count = 0;
             onStateChanged = null;
