@@ -1,5 +1,7 @@
 using System;
+using System.IO;
 using LuaInterface;
+using UnityEngine;
 using Xunit;
 
 namespace Tests
@@ -43,6 +45,42 @@ namespace Tests
                 LuaException e = Assert.Throws<LuaException>(() => state.DoString("Throw()", "chunk"));
                 Assert.StartsWith("[string \"chunk\"]:1: thrown", e.Message);
                 Assert.Equal(0, state.LuaGetTop());
+            }
+        }
+    
+        [Fact]
+        public void ClientBindsTheGeneratedWrapsRunsMainAndResumesScriptCoroutines()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "luatest-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(Path.Combine(dir, "main.lua"), @"
+                function Main()
+                    obdeRex.EntityDefines.MOVE_OFFSET = 2.5
+                    doubled = obdeRex.EntityDefines.MOVE_OFFSET * 2
+                    local ok, err = pcall(function() obdeRex.EntityDefines.MOVE_OFFSET = 'far' end)
+                    refused = err
+                    coroutine.start(function() WaitForEndOfFrame() resumed = true end)
+                end");
+            string oldDir = LuaConst.luaDir;
+            LuaConst.luaDir = dir;
+            GameObject go = new GameObject("lua");
+            try
+            {
+                go.AddComponent<LuaClient>();
+                LuaState state = LuaClient.GetMainState();
+                Assert.Equal(5.0, state["doubled"]);
+                Assert.Equal(2.5f, obdeRex.EntityDefines.MOVE_OFFSET);
+                Assert.Equal("main.lua:5: bad argument #2 (number expected, got string)", state["refused"]);
+                Assert.Null(state["resumed"]);
+                EngineLoop.Step();
+                EngineLoop.Step();
+                Assert.Equal(true, state["resumed"]);
+            }
+            finally
+            {
+                UnityEngine.Object.DestroyImmediate(go);
+                LuaConst.luaDir = oldDir;
+                Directory.Delete(dir, true);
             }
         }
     }

@@ -233,6 +233,29 @@ public partial class DelegateFactory
 		}
 	}
 
+	class System_Action_UnityEngine_GameObject_Event : LuaDelegate
+	{
+		public System_Action_UnityEngine_GameObject_Event(LuaFunction func) : base(func) { }
+		public System_Action_UnityEngine_GameObject_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+		public void Call(UnityEngine.GameObject param0)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.PCall();
+			func.EndPCall();
+		}
+
+		public void CallWithSelf(UnityEngine.GameObject param0)
+		{
+			func.BeginPCall();
+			func.Push(self);
+			func.Push(param0);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+
 	class System_Action_bool_bool_Event : LuaDelegate
 	{
 		public System_Action_bool_bool_Event(LuaFunction func) : base(func) { }
@@ -280,6 +303,162 @@ public partial class DelegateFactory
 			func.Push(param0);
 			func.Push(param1);
 			func.Push(param2);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+
+	class System_Action_int_UnityEngine_Vector3_Event : LuaDelegate
+	{
+		public System_Action_int_UnityEngine_Vector3_Event(LuaFunction func) : base(func) { }
+		public System_Action_int_UnityEngine_Vector3_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+		public void Call(System.Int32 param0, UnityEngine.Vector3 param1)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.Push(param1);
+			func.PCall();
+			func.EndPCall();
+		}
+
+		public void CallWithSelf(System.Int32 param0, UnityEngine.Vector3 param1)
+		{
+			func.BeginPCall();
+			func.Push(self);
+			func.Push(param0);
+			func.Push(param1);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+
+	class System_Action_int_UnityEngine_Vector2_Event : LuaDelegate
+	{
+		public System_Action_int_UnityEngine_Vector2_Event(LuaFunction func) : base(func) { }
+		public System_Action_int_UnityEngine_Vector2_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+		public void Call(System.Int32 param0, UnityEngine.Vector2 param1)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.Push(param1);
+			func.PCall();
+			func.EndPCall();
+		}
+
+		public void CallWithSelf(System.Int32 param0, UnityEngine.Vector2 param1)
+		{
+			func.BeginPCall();
+			func.Push(self);
+			func.Push(param0);
+			func.Push(param1);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+
+	class System_Action_int_UnityEngine_Vector2_float_Event : LuaDelegate
+	{
+		public System_Action_int_UnityEngine_Vector2_float_Event(LuaFunction func) : base(func) { }
+		public System_Action_int_UnityEngine_Vector2_float_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+		public void Call(System.Int32 param0, UnityEngine.Vector2 param1, System.Single param2)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.Push(param1);
+			func.Push(param2);
+			func.PCall();
+			func.EndPCall();
+		}
+
+		public void CallWithSelf(System.Int32 param0, UnityEngine.Vector2 param1, System.Single param2)
+		{
+			func.BeginPCall();
+			func.Push(self);
+			func.Push(param0);
+			func.Push(param1);
+			func.Push(param2);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+
+	class System_Action_UnityEngine_Vector3_UnityEngine_Vector3_Event : LuaDelegate
+	{
+		public System_Action_UnityEngine_Vector3_UnityEngine_Vector3_Event(LuaFunction func) : base(func) { }
+		public System_Action_UnityEngine_Vector3_UnityEngine_Vector3_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+		public void Call(UnityEngine.Vector3 param0, UnityEngine.Vector3 param1)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.Push(param1);
+			func.PCall();
+			func.EndPCall();
+		}
+
+		public void CallWithSelf(UnityEngine.Vector3 param0, UnityEngine.Vector3 param1)
+		{
+			func.BeginPCall();
+			func.Push(self);
+			func.Push(param0);
+			func.Push(param1);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+
+	class System_Action_UnityEngine_Vector3_UnityEngine_Vector3_float_float_float_Event : LuaDelegate
+	{
+		public System_Action_UnityEngine_Vector3_UnityEngine_Vector3_float_float_float_Event(LuaFunction func) : base(func) { }
+		public System_Action_UnityEngine_Vector3_UnityEngine_Vector3_float_float_float_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+		public void Call(UnityEngine.Vector3 param0, UnityEngine.Vector3 param1, System.Single param2, System.Single param3, System.Single param4)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.Push(param1);
+			func.Push(param2);
+			func.Push(param3);
+			func.Push(param4);
+			func.PCall();
+			func.EndPCall();
+		}
+
+		public void CallWithSelf(UnityEngine.Vector3 param0, UnityEngine.Vector3 param1, System.Single param2, System.Single param3, System.Single param4)
+		{
+			func.BeginPCall();
+			func.Push(self);
+			func.Push(param0);
+			func.Push(param1);
+			func.Push(param2);
+			func.Push(param3);
+			func.Push(param4);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+
+	class System_Action_UnityEngine_Vector3_Event : LuaDelegate
+	{
+		public System_Action_UnityEngine_Vector3_Event(LuaFunction func) : base(func) { }
+		public System_Action_UnityEngine_Vector3_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+		public void Call(UnityEngine.Vector3 param0)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.PCall();
+			func.EndPCall();
+		}
+
+		public void CallWithSelf(UnityEngine.Vector3 param0)
+		{
+			func.BeginPCall();
+			func.Push(self);
+			func.Push(param0);
 			func.PCall();
 			func.EndPCall();
 		}
@@ -682,6 +861,31 @@ public partial class DelegateFactory
 		}
 	}
 
+	class System_Action_string_UnityEngine_GameObject_Event : LuaDelegate
+	{
+		public System_Action_string_UnityEngine_GameObject_Event(LuaFunction func) : base(func) { }
+		public System_Action_string_UnityEngine_GameObject_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+		public void Call(System.String param0, UnityEngine.GameObject param1)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.Push(param1);
+			func.PCall();
+			func.EndPCall();
+		}
+
+		public void CallWithSelf(System.String param0, UnityEngine.GameObject param1)
+		{
+			func.BeginPCall();
+			func.Push(self);
+			func.Push(param0);
+			func.Push(param1);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+
 	class System_Action_objects_Event : LuaDelegate
 	{
 		public System_Action_objects_Event(LuaFunction func) : base(func) { }
@@ -736,6 +940,31 @@ public partial class DelegateFactory
 		}
 	}
 
+	class System_Action_UnityEngine_Vector3_int_Event : LuaDelegate
+	{
+		public System_Action_UnityEngine_Vector3_int_Event(LuaFunction func) : base(func) { }
+		public System_Action_UnityEngine_Vector3_int_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+		public void Call(UnityEngine.Vector3 param0, System.Int32 param1)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.Push(param1);
+			func.PCall();
+			func.EndPCall();
+		}
+
+		public void CallWithSelf(UnityEngine.Vector3 param0, System.Int32 param1)
+		{
+			func.BeginPCall();
+			func.Push(self);
+			func.Push(param0);
+			func.Push(param1);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+
 	class System_Action_string_float_Event : LuaDelegate
 	{
 		public System_Action_string_float_Event(LuaFunction func) : base(func) { }
@@ -777,6 +1006,33 @@ public partial class DelegateFactory
 		}
 
 		public void CallWithSelf(System.Int32 param0, System.Int32 param1, System.Int32 param2)
+		{
+			func.BeginPCall();
+			func.Push(self);
+			func.Push(param0);
+			func.Push(param1);
+			func.Push(param2);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+
+	class Common_TimerComponent_TimeDelegate_Event : LuaDelegate
+	{
+		public Common_TimerComponent_TimeDelegate_Event(LuaFunction func) : base(func) { }
+		public Common_TimerComponent_TimeDelegate_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+		public void Call(System.UInt32 param0, System.Single param1, System.UInt32 param2)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.Push(param1);
+			func.Push(param2);
+			func.PCall();
+			func.EndPCall();
+		}
+
+		public void CallWithSelf(System.UInt32 param0, System.Single param1, System.UInt32 param2)
 		{
 			func.BeginPCall();
 			func.Push(self);
@@ -852,6 +1108,110 @@ public partial class DelegateFactory
 		}
 
 		public void CallWithSelf(System.Boolean param0, System.Byte[] param1, System.String param2)
+		{
+			func.BeginPCall();
+			func.Push(self);
+			func.Push(param0);
+			func.Push(param1);
+			func.Push(param2);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+
+	class System_Func_UnityEngine_LogType_object_bool_Event : LuaDelegate
+	{
+		public System_Func_UnityEngine_LogType_object_bool_Event(LuaFunction func) : base(func) { }
+		public System_Func_UnityEngine_LogType_object_bool_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+		public System.Boolean Call(UnityEngine.LogType param0, System.Object param1)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.Push(param1);
+			func.PCall();
+			System.Boolean ret = func.CheckValue<System.Boolean>();
+			func.EndPCall();
+			return ret;
+		}
+
+		public System.Boolean CallWithSelf(UnityEngine.LogType param0, System.Object param1)
+		{
+			func.BeginPCall();
+			func.Push(self);
+			func.Push(param0);
+			func.Push(param1);
+			func.PCall();
+			System.Boolean ret = func.CheckValue<System.Boolean>();
+			func.EndPCall();
+			return ret;
+		}
+	}
+
+	class UnityEngine_Application_AdvertisingIdentifierCallback_Event : LuaDelegate
+	{
+		public UnityEngine_Application_AdvertisingIdentifierCallback_Event(LuaFunction func) : base(func) { }
+		public UnityEngine_Application_AdvertisingIdentifierCallback_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+		public void Call(System.String param0, System.Boolean param1, System.String param2)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.Push(param1);
+			func.Push(param2);
+			func.PCall();
+			func.EndPCall();
+		}
+
+		public void CallWithSelf(System.String param0, System.Boolean param1, System.String param2)
+		{
+			func.BeginPCall();
+			func.Push(self);
+			func.Push(param0);
+			func.Push(param1);
+			func.Push(param2);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+
+	class UnityEngine_Application_LowMemoryCallback_Event : LuaDelegate
+	{
+		public UnityEngine_Application_LowMemoryCallback_Event(LuaFunction func) : base(func) { }
+		public UnityEngine_Application_LowMemoryCallback_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+		public void Call()
+		{
+			func.BeginPCall();
+			func.PCall();
+			func.EndPCall();
+		}
+
+		public void CallWithSelf()
+		{
+			func.BeginPCall();
+			func.Push(self);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+
+	class UnityEngine_Application_LogCallback_Event : LuaDelegate
+	{
+		public UnityEngine_Application_LogCallback_Event(LuaFunction func) : base(func) { }
+		public UnityEngine_Application_LogCallback_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+		public void Call(System.String param0, System.String param1, UnityEngine.LogType param2)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.Push(param1);
+			func.Push(param2);
+			func.PCall();
+			func.EndPCall();
+		}
+
+		public void CallWithSelf(System.String param0, System.String param1, UnityEngine.LogType param2)
 		{
 			func.BeginPCall();
 			func.Push(self);

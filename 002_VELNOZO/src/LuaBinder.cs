@@ -10,6 +10,15 @@ public static class LuaBinder
 	public static IEnumerator Bind(LuaState L)
 	{
 		L.BeginModule(null);
+		TouchHelperWrap.Register(L);
+		L.BeginModule("Vuplex");
+			L.BeginModule("WebView");
+				Vuplex_WebView_BaseWebViewPrefabWrap.Register(L);
+			L.EndModule();
+		L.EndModule();
+		L.BeginModule("obdeRex");
+			obdeRex_EntityDefinesWrap.Register(L);
+		L.EndModule();
 		L.EndModule();
 		yield break;
 	}

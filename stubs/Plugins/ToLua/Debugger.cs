@@ -1,4 +1,4 @@
-// Stand-in for ToLua's Debugger: its log (to the console until the engine's Debug is in the build).
+// Stand-in for ToLua's Debugger: its log goes to the engine's Debug.
 using System;
 
 namespace LuaInterface
@@ -7,12 +7,18 @@ namespace LuaInterface
     {
         public static void Log(string msg, params object[] args)
         {
-            Console.WriteLine(args.Length > 0 ? string.Format(msg, args) : msg);
+            UnityEngine.Debug.Log(args.Length > 0 ? string.Format(msg, args) : msg);
+        }
+
+        public static void LogWarning(string msg, params object[] args)
+        {
+            UnityEngine.Debug.LogWarning(args.Length > 0 ? string.Format(msg, args) : msg);
         }
 
         public static void LogError(string msg, params object[] args)
         {
-            Console.Error.WriteLine(args.Length > 0 ? string.Format(msg, args) : msg);
+            UnityEngine.Debug.LogError(args.Length > 0 ? string.Format(msg, args) : msg);
         }
     }
+
 }
