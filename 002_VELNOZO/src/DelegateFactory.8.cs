@@ -133,6 +133,31 @@ public partial class DelegateFactory
 		}
 	}
 
+	class System_Action_UnityEngine_AudioSource_float_Event : LuaDelegate
+	{
+		public System_Action_UnityEngine_AudioSource_float_Event(LuaFunction func) : base(func) { }
+		public System_Action_UnityEngine_AudioSource_float_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+		public void Call(UnityEngine.AudioSource param0, System.Single param1)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.Push(param1);
+			func.PCall();
+			func.EndPCall();
+		}
+
+		public void CallWithSelf(UnityEngine.AudioSource param0, System.Single param1)
+		{
+			func.BeginPCall();
+			func.Push(self);
+			func.Push(param0);
+			func.Push(param1);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+
 	class System_Action_string_int_Event : LuaDelegate
 	{
 		public System_Action_string_int_Event(LuaFunction func) : base(func) { }
