@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 
 namespace Launcher
 {
@@ -63,7 +64,7 @@ namespace Launcher
                 Application.Quit();
             };
             Scenes.Register(start);
-            EngineLoop.scenes[Scenes.First]();
+            SceneManager.LoadScene(Scenes.First);
             int ran = EngineLoop.Run(frames, true);
             EngineLoop.Shutdown();
             Console.WriteLine("Launcher: stopped after " + ran + " frames");
