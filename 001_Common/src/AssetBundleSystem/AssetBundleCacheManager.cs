@@ -12,7 +12,6 @@ using ListDictionary;
 using UpdateSystem;
 using MessageSystem;
 using UnityEngine.Networking;
-using UpdateSystem.Interface;
 
 
 

@@ -4,7 +4,6 @@ using System.Text;
 using System.IO;
 using UnityEngine;
 using UnityEngine.Networking;
-using AssetBundles;
 using LitJson;
 namespace UpdateSystem
 {   

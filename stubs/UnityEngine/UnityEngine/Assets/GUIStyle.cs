@@ -1,0 +1,16 @@
+// Stand-in for UnityEngine.GUIStyle and GUIStyleState (the immediate-mode GUI's styles): nothing is
+// drawn, the style keeps its state. Written here because WWWLoader, a loader of this area, makes one.
+namespace UnityEngine
+{
+    public partial class GUIStyle
+    {
+        public GUIStyleState normal { get; set; } = new GUIStyleState();
+    }
+
+    public partial class GUIStyleState
+    {
+        public Color textColor { get; set; }
+
+        public Texture2D background { get; set; }
+    }
+}
