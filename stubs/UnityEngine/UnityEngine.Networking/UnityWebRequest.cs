@@ -32,7 +32,8 @@ namespace UnityEngine.Networking
 
         const int ChunkSize = 64 * 1024;
 
-        static readonly HttpClient s_Http = new HttpClient(new HttpClientHandler { UseCookies = false }) { Timeout = Timeout.InfiniteTimeSpan };
+        // No proxy and no redirects followed by .NET, so that no request leaves this machine.
+        static readonly HttpClient s_Http = new HttpClient(new HttpClientHandler { UseCookies = false, UseProxy = false, AllowAutoRedirect = false }) { Timeout = Timeout.InfiniteTimeSpan };
 
         readonly Dictionary<string, string> m_RequestHeaders = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
         readonly ConcurrentQueue<byte[]> m_Received = new ConcurrentQueue<byte[]>();
@@ -236,6 +237,10 @@ namespace UnityEngine.Networking
             catch (Exception e) when (e is HttpRequestException || e is IOException || e is UnauthorizedAccessException)
             {
                 EndTransfer(Result.ConnectionError, "Cannot connect to destination host");
+            }
+            catch (Exception e)
+            {
+                EndTransfer(Result.ConnectionError, e.Message);
             }
         }
 
