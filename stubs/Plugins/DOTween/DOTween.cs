@@ -203,10 +203,10 @@ namespace DG.Tweening
             return TweenManager.ForEach(null, DoFlip);
         }
 
-        /// <summary>Kills every tween and resets the engine's settings.</summary>
+        /// <summary>Drops every tween (no callbacks) and resets the engine's settings.</summary>
         public static void Clear(bool destroy = false)
         {
-            TweenManager.KillAll();
+            TweenManager.Clear();
             timeScale = 1f;
             defaultRecyclable = false;
             if (destroy) TweenManager.DestroyUpdater();

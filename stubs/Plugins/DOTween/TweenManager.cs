@@ -85,9 +85,16 @@ namespace DG.Tweening.Core
             return count;
         }
 
-        internal static void KillAll()
+        /// <summary>Drops every tween without calling its callbacks.</summary>
+        internal static void Clear()
         {
-            foreach (Tween t in Select(null)) t.Kill();
+            foreach (Tween t in tweens)
+            {
+                t.active = false;
+                t.isPlaying = false;
+                t.OnKilled();
+            }
+
             tweens.Clear();
         }
     }
