@@ -52,7 +52,7 @@ namespace DG.Tweening.Core
         /// <summary>An error in a callback, getter or setter is reported and does not stop the other tweens.</summary>
         internal static void LogCallbackError(Exception e)
         {
-            Debug.LogWarning("DOTween: an error in a tween callback was caught: " + e);
+            Debug.LogWarning("DOTween: an error in a tween (callback, getter or setter) was caught: " + e);
         }
     }
 }

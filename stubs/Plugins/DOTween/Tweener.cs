@@ -103,7 +103,15 @@ namespace DG.Tweening.Core
                 return;
             }
 
-            plugin.Evaluate(this, eased, increments, time);
+            try
+            {
+                plugin.Evaluate(this, eased, increments, time);
+            }
+            catch (System.Exception e)
+            {
+                TweenManager.LogCallbackError(e);
+                Kill();
+            }
         }
     }
 
