@@ -6,11 +6,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using LuaInterface;
 using Common;
-using GameFramework.WebStream;
-using GameFramework.Scene;
-using Pathfinding;
-using Cinemachine;
-using BestHTTP.SecureProtocol.Org.BouncyCastle.Utilities;
 using GameLogic;
 using DG.Tweening;
 

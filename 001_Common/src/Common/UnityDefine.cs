@@ -1,6 +1,7 @@
 using System;
 using System.Text;
 using UnityEngine;
+using UnityEngine.U2D;
 
 //
 //Unity 与Client相关的Interface，Delegate等，统一归档在此文件内
