@@ -59,7 +59,7 @@ namespace FightState
             HashSet<int> effectLst = new HashSet<int>(); //去重
             HashSet<int> soundLst = new HashSet<int>(); //去重
             sb.Append("{");
-            sb.Append(string.Format("{0},", ((int)fightNodeTypo.Sequence)));
+            sb.Append(string.Format("{0},", ((int)FightNodeTypo.Sequence)));
             sb.Append("{");
             for (int i = 0; i < nodes.Count; i++)
             {
@@ -135,7 +135,7 @@ namespace FightState
             HashSet<int> effectLst = new HashSet<int>(); //去重
             HashSet<int> soundLst = new HashSet<int>(); //去重
             sb.Append("{");
-            sb.Append(string.Format("{0},", ((int)fightNodeTypo.Parallel)));
+            sb.Append(string.Format("{0},", ((int)FightNodeTypo.Parallel)));
             sb.Append("{");
             for (int i = 0; i < nodes.Count; i++)
             {

@@ -20,7 +20,7 @@ namespace FightState
         /// <summary>
         /// The runtime reads this key to decide how to handle the node.
         /// </summary>
-        public override FightNodeTypo NodeTypo { get { return FightNodeTypo.FightEntityFilpX; } }
+        public override FightNodeTypo NodeTypo { get { return FightNodeTypo.FightPlaySceneEffectObjAnim; } }
         protected override void Init()
         {
             // The label is assigned before the base setup.

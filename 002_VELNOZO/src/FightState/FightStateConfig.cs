@@ -113,14 +113,6 @@ namespace FightState
         TargetTeamUnit = 8,         //目标阵营行或列
     }
     /// <summary>
-    /// 震动方式
-    /// </summary>
-    public enum ShakeType
-    {
-        Position = 1,   //位置
-        Rotaion = 2,    //旋转
-    }
-    /// <summary>
     /// 地图位移动画方式
     /// </summary>
     public enum MoveToType

@@ -5,18 +5,6 @@ using XNode;
 namespace FightState
 {
     /// <summary>
-    /// 震动类型
-    /// </summary>
-    public enum eSignalTypo
-    {
-        /// <summary>
-        /// The only member, with the explicit value 6. This number is what gets written out as the
-        /// signal type.
-        /// </summary>
-        Impulse_6          = 6
-    }
-
-    /// <summary>
     /// 镜头震动
     /// </summary>
     [System.Serializable,

@@ -5,21 +5,6 @@ using XNode;
 namespace FightState
 {
     /// <summary>
-    /// OrgPos uses -1 while To uses 0. Stored graphs keep these numbers, so they must stay fixed.
-    /// </summary>
-    public enum MoveToType
-    {
-        /// <summary>
-        /// 移动到目标处
-        /// </summary>
-        To = 0,
-        /// <summary>
-        /// 移动回起始处
-        /// </summary>
-        OrgPos = -1,
-    }
-
-    /// <summary>
     /// 移动状态节点
     /// </summary>
     [System.Serializable,

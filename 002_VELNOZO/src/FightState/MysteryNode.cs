@@ -4,8 +4,6 @@ using XNode;
 using UnityEngine;
 using FightState;
 using Sirenix.OdinInspector;
-using StateBaseRes;
-using PELDEREN;
 using static UnityEngine.UI.GridLayoutGroup;
 
 namespace FightState

@@ -5,36 +5,6 @@ using System.Collections.Generic;
 namespace FightState
 {
     /// <summary>
-    /// pos类型
-    /// </summary>
-    public enum PosTypo
-    {
-        /// <summary>
-        /// 自己的位置
-        /// </summary>
-        Self = 0,
-        /// <summary>
-        /// 目标的位置
-        /// </summary>
-        Target = 1,
-
-        /// <summary>
-        /// 目标位置的挂点坐标  已废弃
-        /// </summary>
-        TargetHang = 2,
-
-        /// <summary>
-        /// 自己的挂点位置
-        /// </summary>
-        SelfHang = 3,
-
-        /// <summary>
-        /// 目标NPC中心坐标
-        /// </summary>
-        TargetCenter = 4,
-    }
-
-    /// <summary>
     /// 实体位置播放特效节点
     /// </summary>
     [System.Serializable, 

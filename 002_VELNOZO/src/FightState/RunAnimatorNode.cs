@@ -1,4 +1,3 @@
-using StateBaseRes;
 using System;
 using XNode;
 using UnityEngine;

@@ -50,6 +50,9 @@ namespace FightStateReport
         OneTwo,             //1 排 2 列  玩家 对战 NPC
         TwoOne,             //2 排 1 列  玩家 对战 NPC
         OnePos,             //1 单机           远古战场机位
+        PVE,
+        PVP1,
+        PVP2,
     }
     public enum EntityPos                            //战斗实体站位
     {
