@@ -118,5 +118,35 @@ namespace Tests
             Assert.False(marker.activeSelf);
             Assert.Equal(1, ends);
         }
+
+        [Fact]
+        public void SelectorFallsBackUntilTheSentEventArrives()
+        {
+            var onEvent = new Sequence();
+            onEvent.AddChild(new HasReceivedEvent { eventName = "hit", storedValue1 = new SharedString { Name = "who" } });
+            onEvent.AddChild(new RandomArrayNumber { ArrayOfInteger = new List<int> { 3 }, storeResult = new SharedInt { Name = "N" } });
+            var root = new Selector();
+            root.AddChild(onEvent);
+            root.AddChild(new RandomArrayNumber { ArrayOfInteger = new List<int> { 9 }, storeResult = new SharedInt { Name = "N" } });
+            var tree = new GameObject("waiter").AddComponent<BehaviorTree>();
+            tree.RootTask = root;
+
+            EngineLoop.Step();   // started by StartWhenEnabled; no event yet: the second branch runs
+            Assert.Equal(TaskStatus.Success, tree.ExecutionStatus);
+            Assert.Equal(9, tree.GetVariable("N").GetValue());
+
+            tree.SendEvent("hit", "me");
+            tree.EnableBehavior();
+            EngineLoop.Step();
+            Assert.Equal(3, tree.GetVariable("N").GetValue());
+            Assert.Equal("me", tree.GetVariable("who").GetValue());
+
+            tree.EnableBehavior();
+            tree.DisableBehavior(true);
+            EngineLoop.Step();   // paused: nothing runs
+            Assert.Equal(TaskStatus.Running, tree.ExecutionStatus);
+            tree.DisableBehavior();
+            Assert.Equal(TaskStatus.Inactive, tree.ExecutionStatus);
+        }
     }
 }
