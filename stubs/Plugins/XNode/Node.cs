@@ -8,11 +8,10 @@ namespace XNode
 {
     public abstract partial class Node : ScriptableObject
     {
-        public enum ShowBackingValue { Never, Unconnected, Always }
+        public enum ShowBackingValue { Never, Unconnected }
         public enum ConnectionType { Multiple, Override }
 
         public NodeGraph graph;
-        public Vector2 position;
 
         private Dictionary<string, NodePort> ports;
 
@@ -60,11 +59,11 @@ namespace XNode
                     var output = field.GetCustomAttribute<OutputAttribute>();
                     if (input != null)
                     {
-                        ports.Add(field.Name, new NodePort(field.Name, field.FieldType, NodePort.IO.Input, input.connectionType, this));
+                        ports.Add(field.Name, new NodePort(field.Name, NodePort.IO.Input, input.connectionType, this));
                     }
                     else if (output != null)
                     {
-                        ports.Add(field.Name, new NodePort(field.Name, field.FieldType, NodePort.IO.Output, output.connectionType, this));
+                        ports.Add(field.Name, new NodePort(field.Name, NodePort.IO.Output, output.connectionType, this));
                     }
                 }
             }

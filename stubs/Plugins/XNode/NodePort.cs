@@ -1,5 +1,4 @@
 // Stand-in for xNode's NodePort: one input or output of a node, with its connections.
-using System;
 using System.Collections.Generic;
 
 namespace XNode
@@ -11,7 +10,6 @@ namespace XNode
         private readonly List<NodePort> connections = new List<NodePort>();
 
         public string fieldName { get; private set; }
-        public Type ValueType { get; private set; }
         public IO direction { get; private set; }
         public Node.ConnectionType connectionType { get; private set; }
         public Node node { get; private set; }
@@ -27,10 +25,9 @@ namespace XNode
             get { return connections.Count > 0 ? connections[0] : null; }
         }
 
-        public NodePort(string fieldName, Type type, IO direction, Node.ConnectionType connectionType, Node node)
+        public NodePort(string fieldName, IO direction, Node.ConnectionType connectionType, Node node)
         {
             this.fieldName = fieldName;
-            ValueType = type;
             this.direction = direction;
             this.connectionType = connectionType;
             this.node = node;
