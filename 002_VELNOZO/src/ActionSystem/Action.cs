@@ -82,6 +82,13 @@ namespace ActionSystem
             Singleton<ActionPool>.Instance().Free(this);
         }
 
+        /// <summary>
+        /// Adds a child node; only parent actions keep children, so a leaf ignores it.
+        /// </summary>
+        public virtual void Append(Action action)
+        {
+        }
+
         public virtual void ReadActionData(ActionData data)
         {
             m_SharedVariableIndex = data.sharedVariables;

@@ -24,6 +24,7 @@ namespace ActionSystem
             eTypeInt32List,//List<int>
             eTypeVector4,
             eTypeGameObject,
+            eTypeNull,
         }//action 变量类型
          //property names map from string to enumerate property id.
         public static Dictionary<string, int> sPropertyNameMap;

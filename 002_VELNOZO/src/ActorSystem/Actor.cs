@@ -3,15 +3,8 @@ using System;
 using System.Collections.Generic;
 using Common;
 using EffectSystem;
-using PathFinding;
 using AssetBundleSystem.Loader;
-using SkillSystem;
-using BattleFramework;
-using game.data;
-using TAEffect;
 using CustomShaders;
-using SkillFormula;
-using ConfigData.SkillContext;
 using UnityEngine.Rendering;
 using UnityEngine.Events;
 using DG.Tweening;
@@ -1360,6 +1353,86 @@ namespace ActorSystem
 		#region IActor
 
 		public void SetGray(bool gray)
+		{
+		}
+
+		public void GUILoadBody(int bodyID, int[] slots, float scale, bool isSoftClip = false, float fadeInTime = -1f, System.Action onLoadFinish = null)
+		{
+			LoadBody(bodyID, slots, true, scale, isSoftClip, onLoadFinish);
+		}
+
+		public void LoadBody(string bodyName, List<string> slotComponnets, bool isGUI, float scale, System.Action onLoadFinish = null, bool small = false)
+		{
+		}
+
+		public void LoadSlot(string targetSlot, int slotID, bool small = false)
+		{
+			LoadAttachment(ActorModelBuilder.GetPartEnum(targetSlot), slotID);
+		}
+
+		public void HideSlot(string slotName)
+		{
+			HideAttchmentPoint(true, slotName);
+		}
+
+		public void SetSortingOrder(int sortOrder)
+		{
+			SetOrderInLayer(sortOrder);
+		}
+
+		public float GetScale()
+		{
+			return m_Scale;
+		}
+
+		public bool GetFlipX()
+		{
+			return isFlipX;
+		}
+
+		public Vector3 GetHudOffset()
+		{
+			return Vector3.zero;
+		}
+
+		public Vector3 GetBottomHudOffset()
+		{
+			return Vector3.zero;
+		}
+
+		public void ChangeSlotDisplay(string targetSlotName, string slotName, int id)
+		{
+		}
+
+		public void AddSkeletonSlot(string targetSlotName, string separatorSlotName, int id)
+		{
+		}
+
+		public void ChangeFollowActorSlotDisplay(string followSlotName, string slotName, string attachmentName, int id)
+		{
+		}
+
+		public void ChangeSlotImage(string slotName, string iconName)
+		{
+		}
+
+		public void SetSlotInheritColor(string slotName, string subSlotName, bool inherit)
+		{
+		}
+
+		public void Twinkle(float duration, Color color, Ease ease = Ease.Flash)
+		{
+		}
+
+		public void DOLocalMove(Vector3 targetValue, float loopTime)
+		{
+		}
+
+		public void DOLocalMove(Vector3 targetValue, float speed, int ease)
+		{
+		}
+
+		public void StopLocalMove()
 		{
 		}
 

@@ -255,7 +255,7 @@ namespace EntitySystem
         {
             if (Is3DActor)
             {
-                m_IActor.LoadBody(bodyID, slots, isGUI, scale, small);
+                m_IActor.LoadBody(bodyID, slots, isGUI, scale, false, null, small);
             } 
             else if(IsSpine)
             {
@@ -282,7 +282,7 @@ namespace EntitySystem
                 }
                 else
                 {
-                    m_IActor.LoadBody(bodyID, slots, isGUI, scale, small);
+                    m_IActor.LoadBody(bodyID, slots, isGUI, scale, false, null, small);
                 }
             }
             else
@@ -308,7 +308,7 @@ namespace EntitySystem
                 }
                 else
                 {
-                    m_IActor.LoadBody(bodyID, slots, isGUI, scale, small);
+                    m_IActor.LoadBody(bodyID, slots, isGUI, scale, false, null, small);
                 }
                     return;
             }

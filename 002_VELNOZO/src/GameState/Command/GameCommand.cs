@@ -54,6 +54,7 @@ namespace GameState.Command
         /// eInvalid is -1, so 0 stays eAnyCommand; eMax counts types and must stay last.
         /// </summary>
         eInvalid = -1,              //无效的指令
+        eNone = eInvalid,
         eAnyCommand = 0,            //任意类型指令
         eAnyCommandEXT = 1,         //任意类型扩展指令
         eAnyCommandMove = 2,        //任意类型可移动指令
