@@ -1,5 +1,6 @@
 // Stand-in for Unity's UnityEngine.SystemInfo: what this machine is (model, operating system, memory,
-// processor, a stable device id); no GPU, so no image effects and no texture copies; no battery.
+// processor, a stable device id); no GPU, so no image effects and no texture copies; no battery;
+// the texture formats are those the Texture2D stand-in keeps.
 using System;
 using System.IO;
 using System.Runtime.InteropServices;
@@ -72,6 +73,12 @@ namespace UnityEngine
         public static CopyTextureSupport copyTextureSupport
         {
             get { return CopyTextureSupport.None; }
+        }
+
+        /// <summary>The formats that the stand-in's Texture2D knows (it keeps any of them in memory).</summary>
+        public static bool SupportsTextureFormat(TextureFormat format)
+        {
+            return Enum.IsDefined(typeof(TextureFormat), format);
         }
 
         private static string ReadFirstLine(string path)
