@@ -7,8 +7,8 @@ namespace Launcher
 {
     /// <summary>
     /// The host's part of the player: points the engine stand-in's Application paths at this checkout
-    /// (Assets/StreamingAssets) and at a writable folder, loads the first scene and runs the frame loop
-    /// until Application.Quit (or Ctrl+C) or the given number of frames.
+    /// (Assets/StreamingAssets) and at a writable folder, loads the first scene (built on the first
+    /// frame) and runs the frame loop until Application.Quit (or Ctrl+C) or the given number of frames.
     ///   --start TYPE     the start component (default ApplicationSystem.MainEntry)
     ///   --frames N       stop after N frames (default: run until the game quits)
     ///   --writable DIR   the writable folder (default Launcher/writable in the checkout)
