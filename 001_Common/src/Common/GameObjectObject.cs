@@ -6,7 +6,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using LuaInterface;
 using Common;
-using GameLogic;
 using DG.Tweening;
 
 namespace Common
