@@ -106,6 +106,31 @@ namespace Tests
         }
 
         [Fact]
+        public void ACameraCanvasLiesBeforeItsCameraAndMapsScreenPointsToIt()
+        {
+            MakeCanvas();
+            var camera = new GameObject("Camera").AddComponent<Camera>();
+            camera.transform.position = new Vector3(10f, 0f, -50f);
+            camera.orthographic = true;
+            camera.orthographicSize = 3f;
+            var canvas = new GameObject("CameraCanvas", typeof(RectTransform), typeof(Canvas), typeof(GraphicRaycaster)).GetComponent<Canvas>();
+            canvas.renderMode = RenderMode.ScreenSpaceCamera;
+            canvas.worldCamera = camera;
+            RectTransform rt = MakeRect("Item", canvas.transform, new Vector2(100f, 100f), new Vector2(200f, 0f));
+            rt.gameObject.AddComponent<Image>();
+            var results = new List<RaycastResult>();
+
+            EventSystem.current.RaycastAll(new PointerEventData(EventSystem.current) { position = new Vector2(620f, 320f) }, results);
+            Vector2 local;
+            RectTransformUtility.ScreenPointToLocalPointInRectangle(rt, new Vector2(630f, 310f), camera, out local);
+
+            Assert.Equal(new Vector3(10f, 0f, 50f), canvas.transform.position);
+            Assert.Single(results);
+            Assert.True(local == new Vector2(30f, 10f));
+            Assert.True(RectTransformUtility.WorldToScreenPoint(camera, rt.position) == new Vector2(600f, 300f));
+        }
+
+        [Fact]
         public void UnityEventCallsListenersInOrderAndForgetsRemovedOnes()
         {
             var e = new OnNumberHandler();
