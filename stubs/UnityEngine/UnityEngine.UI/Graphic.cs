@@ -1,12 +1,22 @@
-// Stand-in for UnityEngine.UI.Graphic and MaskableGraphic: the base of the drawn UI elements. It
-// keeps colour, material and raycast settings, answers raycasts inside its rectangle (asking the
-// raycast filters above it), and builds its mesh through OnPopulateMesh and the mesh effects when
-// its geometry is updated. Nothing is drawn.
+// Stand-in for UnityEngine.UI.Graphic, MaskableGraphic and CanvasUpdate: the base of the drawn
+// UI elements. It keeps colour, material and raycast settings, answers raycasts inside its
+// rectangle (asking the raycast filters above it), and builds its mesh through OnPopulateMesh and
+// the mesh effects when its geometry is updated. Nothing is drawn.
 using System.Collections.Generic;
 using UnityEngine.EventSystems;
 
 namespace UnityEngine.UI
 {
+    public enum CanvasUpdate
+    {
+        Prelayout = 0,
+        Layout = 1,
+        PostLayout = 2,
+        PreRender = 3,
+        LatePreRender = 4,
+        MaxUpdateValue = 5,
+    }
+
     [RequireComponent(typeof(RectTransform))]
     [RequireComponent(typeof(CanvasRenderer))]
     public abstract partial class Graphic : UIBehaviour
@@ -132,6 +142,17 @@ namespace UnityEngine.UI
         protected virtual void UpdateMaterial()
         {
             m_MaterialDirty = false;
+        }
+
+        // The pre-render step of a canvas update: the dirty mesh and material are brought up to date.
+        public virtual void Rebuild(CanvasUpdate update)
+        {
+            if (update != CanvasUpdate.PreRender)
+                return;
+            if (m_VertsDirty)
+                UpdateGeometry();
+            if (m_MaterialDirty)
+                UpdateMaterial();
         }
 
         // Builds the mesh: OnPopulateMesh, then each mesh effect on the object in turn.
