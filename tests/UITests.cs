@@ -94,11 +94,18 @@ namespace Tests
             MakeRect("A", back.transform, new Vector2(100f, 100f), Vector2.zero).gameObject.AddComponent<Image>();
             Image b = MakeRect("B", front.transform, new Vector2(100f, 100f), Vector2.zero).gameObject.AddComponent<Image>();
             Image c = MakeRect("C", front.transform, new Vector2(100f, 100f), Vector2.zero).gameObject.AddComponent<Image>();
+            RectTransform nested = MakeRect("Nested", front.transform, new Vector2(100f, 100f), Vector2.zero);
+            nested.gameObject.AddComponent<Canvas>();
+            MakeRect("D", nested, new Vector2(100f, 100f), Vector2.zero).gameObject.AddComponent<Image>();
             var results = new List<RaycastResult>();
 
             EventSystem.current.RaycastAll(new PointerEventData(EventSystem.current) { position = new Vector2(400f, 300f) }, results);
-
             Assert.Equal(new[] { "C", "B", "A" }, results.ConvertAll(r => r.gameObject.name));
+            nested.gameObject.AddComponent<GraphicRaycaster>();
+            EventSystem.current.RaycastAll(new PointerEventData(EventSystem.current) { position = new Vector2(400f, 300f) }, results);
+            Assert.Equal(new[] { "D", "C", "B", "A" }, results.ConvertAll(r => r.gameObject.name));
+            nested.gameObject.SetActive(false);
+
             c.raycastTarget = false;
             b.gameObject.AddComponent<CanvasGroup>().blocksRaycasts = false;
             EventSystem.current.RaycastAll(new PointerEventData(EventSystem.current) { position = new Vector2(400f, 300f) }, results);

@@ -119,13 +119,13 @@ namespace UnityEngine.UI
             base.OnDisable();
         }
 
-        // The place in its canvas's drawing order (-1 when it is drawn by no canvas).
+        // The place in the drawing order of its canvas (-1 when no canvas draws it).
         public int depth
         {
             get
             {
                 Canvas c = canvas;
-                return c != null ? GraphicRegistry.GetGraphicsForCanvas(c).IndexOf(this) : -1;
+                return c != null ? GraphicRegistry.DrawOrder(c).IndexOf(this) : -1;
             }
         }
 

@@ -42,10 +42,9 @@ namespace UnityEngine.UI
             Vector2 point = eventData.position;
             Ray ray = cam != null ? cam.ScreenPointToRay(point) : new Ray(new Vector3(point.x, point.y, -100f), Vector3.forward);
             var hits = new List<KeyValuePair<Graphic, int>>();
-            IList<Graphic> graphics = GraphicRegistry.GetGraphicsForCanvas(c);
-            for (int depth = 0; depth < graphics.Count; depth++)
+            List<Graphic> drawn = GraphicRegistry.DrawOrder(c);
+            foreach (Graphic graphic in GraphicRegistry.GetGraphicsForCanvas(c))
             {
-                Graphic graphic = graphics[depth];
                 if (!graphic.raycastTarget)
                     continue;
                 if (Vector3.Dot(graphic.transform.rotation * Vector3.forward, ray.direction) <= 0f)
@@ -53,9 +52,10 @@ namespace UnityEngine.UI
                 if (!RectTransformUtility.RectangleContainsScreenPoint(graphic.rectTransform, point, cam))
                     continue;
                 if (graphic.Raycast(point, cam))
-                    hits.Add(new KeyValuePair<Graphic, int>(graphic, depth));
+                    hits.Add(new KeyValuePair<Graphic, int>(graphic, drawn.IndexOf(graphic)));
             }
-            for (int i = hits.Count - 1; i >= 0; i--)
+            hits.Sort((a, b) => b.Value.CompareTo(a.Value));
+            for (int i = 0; i < hits.Count; i++)
             {
                 Graphic graphic = hits[i].Key;
                 Vector3 forward = graphic.transform.rotation * Vector3.forward;
@@ -84,16 +84,26 @@ namespace UnityEngine.UI
         {
             var graphics = new List<Graphic>();
             if (canvas != null && canvas.isActiveAndEnabled)
-                Collect(canvas.transform, canvas, graphics);
+                Collect(canvas.transform, canvas, graphics, c => false);
             return graphics;
         }
 
-        static void Collect(Transform t, Canvas canvas, List<Graphic> graphics)
+        // The graphics drawn together with the canvas's, in drawing order: those of its sorting
+        // root and of the canvases nested in it that do not sort on their own.
+        internal static List<Graphic> DrawOrder(Canvas canvas)
+        {
+            var graphics = new List<Graphic>();
+            Canvas root = canvas.sortingRoot;
+            Collect(root.transform, root, graphics, c => !c.overrideSorting);
+            return graphics;
+        }
+
+        static void Collect(Transform t, Canvas canvas, List<Graphic> graphics, System.Predicate<Canvas> enter)
         {
             if (!t.gameObject.activeInHierarchy)
                 return;
             Canvas own = t.GetComponent<Canvas>();
-            if (own != null && own != canvas && own.enabled)
+            if (own != null && own != canvas && own.enabled && !enter(own))
                 return;
             foreach (Graphic graphic in t.GetComponents<Graphic>())
             {
@@ -101,7 +111,7 @@ namespace UnityEngine.UI
                     graphics.Add(graphic);
             }
             for (int i = 0; i < t.childCount; i++)
-                Collect(t.GetChild(i), canvas, graphics);
+                Collect(t.GetChild(i), canvas, graphics, enter);
         }
     }
 }

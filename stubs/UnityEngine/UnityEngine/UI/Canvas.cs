@@ -70,10 +70,17 @@ namespace UnityEngine
         // sorting, otherwise that of the canvas it is nested in.
         internal int drawOrder
         {
+            get { return sortingRoot.sortingOrder; }
+        }
+
+        // The canvas whose sorting this one draws with: itself when it is a root or overrides
+        // sorting, otherwise that of the canvas it is nested in.
+        internal Canvas sortingRoot
+        {
             get
             {
                 Canvas up = ParentCanvas();
-                return up == null || overrideSorting ? sortingOrder : up.drawOrder;
+                return up == null || overrideSorting ? this : up.sortingRoot;
             }
         }
 
