@@ -270,6 +270,20 @@ namespace Tests
         }
 
         [Fact]
+        public void GameLayoutTextSizesItselfToItsWrappedText()
+        {
+            var text = new GameObject("Label", typeof(RectTransform)).AddComponent<LayoutText>();
+            text.fontSize = 20;
+            text.mWidth = 100f;
+            text.isLayoutWidth = true;
+
+            text.text = "abcd";
+            Assert.Equal(new Vector2(40f, 20f), text.rectTransform.sizeDelta);
+            text.text = "abcdefghijklmnopqrstuvwxyz";
+            Assert.Equal(new Vector2(100f, 60f), text.rectTransform.sizeDelta);
+        }
+
+        [Fact]
         public void GridLayoutPlacesTheGameListViewItemsInRows()
         {
             var list = new GameObject("List", typeof(RectTransform)).AddComponent<ListView>();
