@@ -249,24 +249,46 @@ namespace Tests
         }
 
         [Fact]
-        public void ScrollRectKeepsItsNormalizedPositionAndReportsMoves()
+        public void DraggingAScrollViewToItsBottomRaisesTheGameEdgeEventAndKeepsItsPosition()
         {
             Canvas canvas = MakeCanvas();
             RectTransform view = MakeRect("View", canvas.transform, new Vector2(100f, 100f), Vector2.zero);
+            view.pivot = new Vector2(0.5f, 1f);
+            view.anchoredPosition = new Vector2(0f, 50f);
+            view.gameObject.SetActive(false);
             var scroll = view.gameObject.AddComponent<ScrollRect>();
             RectTransform content = MakeRect("Content", view, new Vector2(100f, 500f), Vector2.zero);
-            content.pivot = new Vector2(0.5f, 1f);
+            content.anchorMin = content.anchorMax = content.pivot = new Vector2(0.5f, 1f);
+            content.anchoredPosition = Vector2.zero;
+            content.gameObject.AddComponent<Image>();
             scroll.content = content;
+            var edge = view.gameObject.AddComponent<VELNOZOScrollEdgeEvent>();
+            edge.scroll_rect = scroll;
+            edge.content = content;
+            int edges = 0;
+            edge.edgeEvent.AddListener(() => edges++);
+            view.gameObject.SetActive(true);
             var moves = new List<Vector2>();
-            EngineLoop.Step();
             scroll.onValueChanged.AddListener(moves.Add);
-
-            scroll.verticalNormalizedPosition = 0.25f;
             EngineLoop.Step();
 
-            Assert.Equal(0.25f, scroll.verticalNormalizedPosition, 3);
-            Assert.Single(moves);
-            Assert.Equal(0.25f, moves[0].y, 3);
+            Input.mousePosition = new Vector2(400f, 300f);
+            Input.SetMouseButton(0, true);
+            foreach (float y in new[] { 300f, 330f, 500f, 720f })
+            {
+                Input.mousePosition = new Vector2(400f, y);
+                EngineLoop.Step();
+            }
+            Input.SetMouseButton(0, false);
+            for (int i = 0; i < 120; i++)
+                EngineLoop.Step();
+
+            Assert.Equal(1, edges);
+            Assert.NotEmpty(moves);
+            Assert.Equal(400f, content.localPosition.y, 1);
+            Assert.Equal(0f, scroll.verticalNormalizedPosition, 3);
+            scroll.verticalNormalizedPosition = 0.25f;
+            Assert.Equal(300f, content.localPosition.y, 3);
         }
 
         [Fact]
