@@ -150,10 +150,9 @@ namespace UnityEngine.UI
                 return false;
             Rect r = GetPixelAdjustedRect();
             Rect texRect = activeSprite.textureRect;
-            Texture2D texture = activeSprite.texture;
             float x = texRect.x + (local.x - r.x) / r.width * texRect.width;
             float y = texRect.y + (local.y - r.y) / r.height * texRect.height;
-            return texture.GetPixelBilinear(x / texture.width, y / texture.height).a >= alphaHitTestMinimumThreshold;
+            return activeSprite.texture.GetPixel(Mathf.FloorToInt(x), Mathf.FloorToInt(y)).a >= alphaHitTestMinimumThreshold;
         }
     }
 }

@@ -1,5 +1,4 @@
-// Stand-in for the UnityEngine text enums: TextAnchor, FontStyle, HorizontalWrapMode and
-// VerticalWrapMode.
+// Stand-in for the UnityEngine text enums: TextAnchor, HorizontalWrapMode and VerticalWrapMode.
 namespace UnityEngine
 {
     public enum TextAnchor
@@ -13,14 +12,6 @@ namespace UnityEngine
         LowerLeft = 6,
         LowerCenter = 7,
         LowerRight = 8,
-    }
-
-    public enum FontStyle
-    {
-        Normal = 0,
-        Bold = 1,
-        Italic = 2,
-        BoldAndItalic = 3,
     }
 
     public enum HorizontalWrapMode
