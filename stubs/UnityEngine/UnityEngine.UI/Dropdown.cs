@@ -16,9 +16,9 @@ namespace UnityEngine.UI
             [SerializeField] Image m_Image;
             [SerializeField] Toggle m_Toggle;
 
-            public Text text { get { return m_Text; } set { m_Text = value; } }
-            public Image image { get { return m_Image; } set { m_Image = value; } }
-            public Toggle toggle { get { return m_Toggle; } set { m_Toggle = value; } }
+            public Text text { get { return m_Text; } }
+            public Image image { get { return m_Image; } }
+            public Toggle toggle { get { return m_Toggle; } }
         }
 
         [Serializable]
