@@ -151,7 +151,7 @@ public abstract class PooledRenderableBehaviour :
 		// A group is still created when renderers aren't cached, so OnDestroy and
 		// SetRendererEnable always find one.
 		if (cacheRenderer) CacheRenderers();
-		else rendererGroup = Common.RendererGroup.Create();
+		else rendererGroup = RendererGroup.Create();
     }
 
 
@@ -184,7 +184,7 @@ public abstract class PooledRenderableBehaviour :
 
         if (rendererGroup != null)
         {
-	        Common.RendererGroup.Recycle(rendererGroup);
+	        RendererGroup.Recycle(rendererGroup);
 	        rendererGroup = null;
         }
     }

@@ -6,6 +6,7 @@ public class PositionRotateAboutAxis : MonoBehaviour
     {
         eRotateAround,
         eRotateSelfAndAround,
+        BothAxis = eRotateSelfAndAround,
     }
     public RotateMode mode;
     public Vector3 axisVector = Vector3.forward;

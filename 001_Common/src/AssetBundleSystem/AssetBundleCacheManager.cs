@@ -984,6 +984,9 @@ namespace AssetBundleSystem
             Object,
             GameObject,
             ObjectArray,
+            // The names of another naming scheme that callers use, each the type it names.
+            eGameObject = GameObject,
+            eAssetArray = ObjectArray,
         }
     }
 }

@@ -40,6 +40,7 @@ namespace AssetBundleSystem
         UnloadAssetBundleTrue = 0,          // 默认，当清空的时候自动Unload
         UnloadAssetBundleFalse = 1,         // True时当清空的时候会保留AssetBundle
         DestroyAssetImmediate = 2,			// 销毁一个内存资源
+        eLazyUnloadOnce = UnloadAssetBundleTrue, // a caller's name: unloaded with its assets once released
     }
 
     //平台相关的setting类型
@@ -103,6 +104,23 @@ namespace AssetBundleSystem.Loader
         eLowest = 6,  // 最低优先级
         eRetry = 7,  // 重试
         _eDownload = 8,  // 当成下载器
+
+        // The names of another naming scheme that callers use, each the priority it names.
+        urgent = eImportant,
+        Max_Priority = eImportant,
+        UI = eImportant,
+        VERY_HIGH = eHighest,
+        High = eHigh,
+        Hight_Priority = eHigh,
+        HIGHER = eHigh,
+        AB_PRIORITY_HIGH = eHigh,
+        PreInstru = eHigh,
+        Normal = eMid,
+        Medium = eMid,
+        Common = eMid,
+        useWorld = eMid,
+        Low = eLow,
+        eABPreload = eLow,
     }
     /// <summary>
     /// T0 is constrained to UnityEngine.Object, so these callbacks cannot be declared for plain C#

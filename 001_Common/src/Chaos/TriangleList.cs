@@ -5,11 +5,11 @@ namespace Chaos
     // 由多个三角形构成的列表
     public class TriangleList
     {
-        public List<Triangle> ListTriangles;
+        public List<StructTriangle> ListTriangles;
         public TriangleList(int capacity)
         {
             // Capacity only reserves space. The list starts empty, and a negative value throws.
-            ListTriangles = new List<Triangle>(capacity);
+            ListTriangles = new List<StructTriangle>(capacity);
         }
     }
 }

@@ -146,7 +146,7 @@ namespace CombineUtils
         public SpriteCombineCacheRequest CombineTextureAndGenerateSpriteRequest(Sprite sprite)
         {
             var spriteAtlasCombineConfig = GetTextureAtlasNameFromSpriteName(sprite.name);
-            var req = CombineUtils.Pools.ObjectRecyclablePool<SpriteCombineCacheRequest>.Get();
+            var req = Pools.ObjectRecyclablePool<SpriteCombineCacheRequest>.Get();
             req.Initialize(sprite, spriteAtlasCombineConfig.prefix, spriteAtlasCombineConfig.size);
             m_SpriteCombineCacheRequest.Enqueue(req);
             return req;
@@ -154,7 +154,7 @@ namespace CombineUtils
 
         public void Release(SpriteCombineCacheRequest req)
         {
-            CombineUtils.Pools.ObjectRecyclablePool<SpriteCombineCacheRequest>.Recycle(req);
+            Pools.ObjectRecyclablePool<SpriteCombineCacheRequest>.Recycle(req);
         }
 
         /// <summary>

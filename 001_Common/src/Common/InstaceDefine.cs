@@ -1,5 +1,3 @@
-using GameFramework.Event;
-using Logger;
 using PoolSystem;
 
 namespace Common

@@ -1,18 +1,10 @@
 using System;
 using GameFramework;
-using GameFramework.Resource;
-using GameFramework.Event;
-using GameFramework.Download;
-using GameFramework.Procedure;
-using PathologicalGames;
 using UnityEngine.Profiling;
 using UnityEngine;
 using LuaInterface;
-using GameFramework.WebStream;
 using Object = UnityEngine.Object;
 using PoolSystem;
-using Utility.Coroutine;
-using Logger;
 using Common;
 
 namespace Common

@@ -62,7 +62,7 @@ namespace EffectSystem
         private void Update()
         {
             // A distance of 0 or less never ends the motion. The object simply stays put.
-            if (m_Step == EMotionStep.eInvalid || mDistance <= 0)
+            if (m_Step == MoveStep.eNone || mDistance <= 0)
                 return;
 
             mPassedTime += Time.deltaTime;

@@ -352,6 +352,21 @@ namespace EffectSystem
             DestroySelf();
         }
 
+        /// <summary>
+        /// DeleteSelf after delay seconds (at once for none), through the delayed destroy that the
+        /// lifetime uses, which it replaces.
+        /// </summary>
+        public void DeleteSelf(float delay)
+        {
+            if (delay <= 0f)
+            {
+                DeleteSelf();
+                return;
+            }
+            StopDelayDestroyEffectCoroutine();
+            _mDelayDestroyEffectCoroutine = StartCoroutine(DelayDestroyEffect(delay));
+        }
+
         private void DestroySelf()
         {
             CleanupCoroutines();

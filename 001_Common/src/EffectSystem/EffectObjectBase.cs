@@ -14,6 +14,12 @@ namespace EffectSystem
     /// </summary>
     public class EffectObjectBase : MonoBehaviour
     {
+        /// <summary>How an effect is played, passed where PlayEffect takes its LOD level.</summary>
+        public enum eEffectPlayer : byte
+        {
+            Immediately,
+        }
+
         protected EffectPtr _mWeakPtr;
 
         #region 此段代码 用于在不执行预创建体特效时，提供粒子的sortlayer，sortorder 和renderlayer信息

@@ -1,8 +1,8 @@
 namespace MessageSystem
 {
     /// <summary>
-    /// Values follow declaration order, so inserting a member shifts every later value; append new
-    /// events just before EVT_MAX.
+    /// Values follow declaration order, so inserting a member shifts every later value; new events
+    /// are appended after EVT_MAX, so that no earlier number changes.
     /// </summary>
     public enum GlobalEventType
     {
@@ -87,8 +87,49 @@ namespace MessageSystem
         EVT_ENTITY_UNSELECTABLE,
         EVT_UIACTOR_SCENE_READY_FOR_DISPLAY,
         /// <summary>
-        /// Last member and so a count of events; keep it last for sizing tables.
+        /// The count of the events declared before it; the events after it are not counted.
         /// </summary>
         EVT_MAX,
+        APPLICATION_PRELOAD_FINISH,
+        APPLICATION_UPDATE_PROGRESS,
+        BOOK_BOSSBORN,
+        ENTERLOAD,
+        ENTER_GAMEMODE,
+        GAME_QUIT_TO_LOGIN_SUCCESS,
+        GENERATE_UUID,
+        INIT_EVT_UPDATE_STARTIUPRESOURCES,
+        LEAVE_GAMEMODE,
+        LModelShowEvent,
+        LOADING_INIT_FINISH,
+        LUA_UPDATEFINISH,
+        LoadSceneResult,
+        MSG_INSTALL_PROGRESS,
+        ON_APPLICATION_STARTUP,
+        ON_ENTER_LOAD,
+        PRE_ONLEVELLOAD,
+        PRE_ONSCENELOAD,
+        PRE_ONSCENELOADFINISH,
+        RESOLUTION_FITSCREEN,
+        RefreshDataInspector,
+        SCENE_EVT_ACTIVE_SCENE_CHANGED,
+        SCENE_EVT_AFTER_SCENE_ENTER,
+        SCENE_EVT_AFTER_SCENE_UNLOAD,
+        SCENE_EVT_LOADSCENE_PROCESS,
+        SCENE_EVT_SCENE_LOADED,
+        SCENE_EVT_SCENE_UNLOADED,
+        SERVER_SOCKET_COMMUNICATION,
+        SERVER_SOCKET_CONNECT,
+        SERVER_SSOCKET_ERROR,
+        STARTLOADINGUI,
+        START_NETGAME_PROGRESS,
+        SYNC_LOADING_PROGRESS,
+        TYPE_EVENT_LOAD,
+        TYPE_EVENT_LOAD_FINISH,
+        TYPE_EVENT_LOAD_PERCENT,
+        TYPE_EVENT_PRELOAD_SCENE,
+        UIScheduleEvent,
+        UI_WINDOWDESTROY,
+        UPDATE_RESOLUTION_ONLY_POSITION,
+        UpdateLoadingProgress,
     }
 }

@@ -251,6 +251,22 @@ namespace NetWorkUnit
         }
 
         /**
+         * @brief 写入浮点数 (the counterpart of ReadFloat)
+         */
+        public void WriteFloat(float number)
+        {
+            if (CanWrite(FLOAT_LEN))
+            {
+                FastBitConverter.GetBytes(m_DataBytes, Tell(), number);
+                AdvanceWriteOffset(FLOAT_LEN);
+            }
+            else
+            {
+                m_IsValid = false;
+            }
+        }
+
+        /**
          * @brief 写入64位整数,存储连接ID
          */
         public void WriteInt64(string number)

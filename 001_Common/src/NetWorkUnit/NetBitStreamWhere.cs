@@ -7,6 +7,7 @@ namespace NetWorkUnit
     {
         SEEK_SET = 0,
         SEEK_CUR = 1,
-        SEEK_END = 2
+        SEEK_END = 2,
+        Begin = SEEK_SET,
     }
 }

@@ -17,5 +17,9 @@ namespace PoolSystem
         Effect,
         CreateByCode,
         Attachment,
+        // The names of another naming scheme that callers use, each the type it names.
+        NORMAL = GameObject,
+        EFFECT = Effect,
+        ATTACHMENT = Attachment,
     }
 }

@@ -17,5 +17,10 @@ namespace PoolSystem{
         NoneOperation,
         CreateByCode,
         InActiveRoot,
+        // The names of another naming scheme that callers use: EVENT and NOOP name the pools above,
+        // STACK is a kind of its own.
+        STACK,
+        EVENT = SetActive,
+        NOOP = NoneOperation,
     }
 }

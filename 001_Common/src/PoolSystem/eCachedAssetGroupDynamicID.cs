@@ -10,5 +10,6 @@ namespace PoolSystem
         eUIAsset = 1,
         eSound = 1,
         eEntityPart = 1,
+        eCAGD_PLAYER = eEntityPart,
     }
 }

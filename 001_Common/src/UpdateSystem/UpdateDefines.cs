@@ -46,7 +46,7 @@ namespace UpdateSystem
 		const int responseCodeOK = 200;
 
 		// 可以区分 http error 和
-		public static bool IsUnityWebRequestFinishOK(this UnityWebRequest www, string url, out string error, bool isTextRequest)
+		public static bool IsUnityWebRequestFinishOK(this UnityWebRequest www, string url, out string error, bool isTextRequest = false)
 		{
 			if (www.result == UnityWebRequest.Result.ConnectionError)
 			{

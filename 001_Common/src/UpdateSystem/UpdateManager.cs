@@ -1406,7 +1406,7 @@ namespace UpdateSystem
 
             FileSystem.FileHelper.CheckFileSavePath(tmpPath);
 
-            downPath = downPath.ReplaceEx("\\", "/");
+            downPath = downPath.Replace("\\", "/");
             UpdateDefines.LogMsg("request down app：{0}", downPath);
             using(var www = UnityWebRequest.Get(downPath))
             {

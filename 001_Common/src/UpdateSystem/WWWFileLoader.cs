@@ -319,7 +319,7 @@ namespace UpdateSystem
                 FileSystem.FileHelper.CheckFileSavePath(tempFile);
                 // Backslashes from path-style input are turned into forward slashes before the URL
                 // is requested.
-                url = url.ReplaceEx(@"\", "/");
+                url = url.Replace(@"\", "/");
                 UpdateDefines.LogMsg("start seek res：{0}", url);
                 using (UnityWebRequest www = UnityWebRequest.Get(url))
                 {

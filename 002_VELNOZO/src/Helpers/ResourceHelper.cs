@@ -6,7 +6,6 @@ namespace Helpers
     using ConfigData;
     using DG.Tweening;
     using DragonBones;
-    using fastJSON;
     using FileSystem;
     using FileSystem.Compress;
     using GameDLL;
@@ -20,7 +19,6 @@ namespace Helpers
     using System.Collections.Generic;
     using System.IO;
     using System.Threading;
-    using UI.ShowPicture;
     using UIModelCache;
     using UnityEngine;
     using UnityEngine.Networking;
@@ -353,6 +351,21 @@ namespace Helpers
         }
 
         /// <summary>
+        /// SetDownloadGroup with progress told by file count: the callback hears the share of the
+        /// group's files downloaded (0 to 1), the current file and the speed.
+        /// </summary>
+        public static float SetDownloadGroupForFileCount(int groupid, bool checkFileExists, Action<float, string, float> progress, Action<string, int, int> result)
+        {
+            UpdateDefines.OnDownloadProgress onProgress = null;
+            if (progress != null)
+            {
+                onProgress = (downloadCount, maxCount, filename, fileSize, speed) => progress(maxCount > 0 ? (float)downloadCount / maxCount : 1f, filename, speed);
+            }
+            int fileCount;
+            return SetDownloadGroup(groupid, checkFileExists, onProgress, result, out fileCount);
+        }
+
+        /// <summary>
         /// 开始下载Group
         /// </summary>
         /// <param name="maxDownload">最大并行下载数</param>
@@ -655,7 +668,7 @@ namespace Helpers
             {
                 yield return www.SendWebRequest();
 
-                if (UpdateDefines.IsUnityWebRequestFinishOK(www, url, ref error, false))
+                if (UpdateDefines.IsUnityWebRequestFinishOK(www, url, out error, false))
                 {
                     byte[] data = www.downloadHandler.data;
 

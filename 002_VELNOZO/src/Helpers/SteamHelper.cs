@@ -1,6 +1,5 @@
 using System;
 using DG.Tweening;
-using Engine.Interface;
 using Random = System.Random;
 using UnityEngine;
 using UnityEngine.EventSystems;

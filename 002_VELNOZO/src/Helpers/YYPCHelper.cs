@@ -1,7 +1,6 @@
 using DG.Tweening;
 using Sirenix.OdinInspector;
 using UnityEngine.EventSystems;
-using Engine.Interface;
 using UnityEngine.UI;
 using System;
 using Random = System.Random;

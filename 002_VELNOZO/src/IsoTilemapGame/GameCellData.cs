@@ -10,6 +10,14 @@ namespace IsoTilemapGame
 {
 	public class GameCellData : CellData
 	{
+		/// <summary>The cover bits of a cell (index 0 stands for empty ground, see CheckCoverValueEx).</summary>
+		public enum ECoverType
+		{
+			Road = 1,
+			Wall,
+			Barrier,
+		}
+
 		#region 格子检查功能
 		public static Func<int, int, string, bool> checkCallback;
 

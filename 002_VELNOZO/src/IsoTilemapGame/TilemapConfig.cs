@@ -63,6 +63,7 @@ namespace IsoTilemapGame
         RoomData2,
         Entity,
         EntityTop,
+        Layer0 = Ground,
     }
     public enum GridType
     {
@@ -83,7 +84,8 @@ namespace IsoTilemapGame
         /// costs one step.
         /// </summary>
         ManhattanDistance,
-        ChebyshevDistance
+        ChebyshevDistance,
+        Manhattan = ManhattanDistance,
     }
     public enum MapHeightPaintType
     {

@@ -171,7 +171,7 @@ namespace Lua
             int iRet = 1;
 
             bool success = false;
-            AssetBundleSystem.UpdateSystem.AssetBundleInfo abInfo = null;
+            UpdateSystem.AssetBundleInfo abInfo = null;
             // success here means the bundle was found at a download URL, that is it still has to
             // be downloaded, not that the search succeeded.
             AssetBundleCacheManager.Instance.SearchAssetbundleURL(abname, out success, out abInfo);

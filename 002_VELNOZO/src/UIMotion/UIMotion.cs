@@ -27,6 +27,7 @@ namespace UIMotion
         FromConfig,
         Update,
         LateUpdate,
+        Default = FromConfig,
     }
     public enum ForceUpdateOnEnableMode
     {

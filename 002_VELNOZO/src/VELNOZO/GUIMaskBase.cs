@@ -85,5 +85,12 @@ namespace VELNOZO
     {
         bigWindow=1<<1,
         smallWindow = 1<<2,
+        WindowUI = 1<<3,
+        BottomUI = 1<<4,
+        SceneUI = 1<<5,
+        HUDFlow = 1<<6,
+        HUDName = 1<<7,
+        ModelAnd3DUI = 1<<8,
+        UISystemMsgTip = 1<<9,
     }
 }

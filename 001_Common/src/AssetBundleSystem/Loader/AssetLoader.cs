@@ -293,7 +293,7 @@ namespace AssetBundleSystem.Loader
 		/// <param name="syncLoad">sysn load</param>
 		/// <param name="cacheGroup">cacheStrategy</param>
 		/// <param name="callback"></param>
-		public static void LoadAsset<T>(object[] args, string assetbundleName, string assetName, bool syncLoad, int cacheGroup , LoadAssetRefCallback<T> callback, Action needDownloadCallback , eABLoadPriority priority=eABLoadPriority.eMid) where T:UnityEngine.Object
+		public static void LoadAsset<T>(object[] args, string assetbundleName, string assetName, bool syncLoad, int cacheGroup , LoadAssetRefCallback<T> callback, Action needDownloadCallback = null, eABLoadPriority priority=eABLoadPriority.eMid) where T:UnityEngine.Object
         {
 	        if (string.IsNullOrEmpty(assetbundleName))
                 return;

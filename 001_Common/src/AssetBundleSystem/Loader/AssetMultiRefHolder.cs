@@ -12,6 +12,12 @@ namespace AssetBundleSystem.Loader
         protected bool m_isDestroyed;
         public bool Sleeping { get; set; }
 
+        /// <summary>
+        /// IAssetRefHolder's single reference. This holder keeps its references by instance ID, so
+        /// the slot is only stored: it is neither retained nor released.
+        /// </summary>
+        public IAssetRef assetRef { get; set; }
+
         public void AddAssetRef(int instanceID, IAssetRef assetRef)
         {
             assetRef.Retain();

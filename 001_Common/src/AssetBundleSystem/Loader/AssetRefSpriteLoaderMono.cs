@@ -33,6 +33,11 @@ namespace AssetBundleSystem.Loader
             OnSpriteLoaded(result);
         }
 
+        /// <summary>Shows the loaded sprite (null when the load failed); the subclasses do it.</summary>
+        protected virtual void OnSpriteLoaded(Sprite sprite)
+        {
+        }
+
         public void CancelLoaded()
         {
             // This invalidates any pending load and releases the current reference.

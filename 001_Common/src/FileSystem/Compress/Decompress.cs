@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.IO;
-using JALVEDORUtility;
 using System;
 using ICSharpCode.SharpZipLib.Zip;
 

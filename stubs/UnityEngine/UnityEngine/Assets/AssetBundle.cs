@@ -152,7 +152,7 @@ namespace UnityEngine
             return all.ToArray();
         }
 
-        public AssetBundleRequest LoadAssetAsync<T>(string name) where T : Object
+        public AssetBundleRequest LoadAssetAsync<T>(string name)
         {
             return LoadAssetAsync(name, typeof(T));
         }
@@ -167,7 +167,7 @@ namespace UnityEngine
             return LoadAllAssetsAsync(typeof(Object));
         }
 
-        public AssetBundleRequest LoadAllAssetsAsync<T>() where T : Object
+        public AssetBundleRequest LoadAllAssetsAsync<T>()
         {
             return LoadAllAssetsAsync(typeof(T));
         }
