@@ -26,13 +26,14 @@ namespace PoolSystem
         public int limitAmount = 100;
         public bool limitFIFO;
 
-        public bool cullDespawned;
-        public int cullAbove = 50;
-        public int cullDelay = 60;
+        // The same defaults as PrefabPoolConfig's.
+        public bool cullDespawned = true;
+        public int cullAbove;
+        public int cullDelay = 30;
         public int cullMaxPerPass = 5;
-        public bool cullSelfWhenEmpty;
-        public int spawnCullDelay;
-        public int spawnCullDelayAbove;
+        public bool cullSelfWhenEmpty = true;
+        public int spawnCullDelay = 3;
+        public int spawnCullDelayAbove = 5;
 
         public bool logMessages;
 
