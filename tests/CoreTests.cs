@@ -1,7 +1,10 @@
 using System.Collections.Generic;
+using ApplicationSystem;
 using Common;
+using MessageSystem;
 using PoolSystem;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using Xunit;
 
 // The engine stand-in's world is static: tests that step frames must not run side by side.
@@ -16,6 +19,38 @@ namespace Tests
         {
             EngineLoop.Reset();
             EngineLoop.frameTime = 0.25f;
+        }
+
+        [Fact]
+        public void LooperDrivesTheDispatcherThatDeliversDelayedMessagesOneAFrame()
+        {
+            const int evt = 900001;
+            MsgDispatcher.Clear();
+            ManagerRoot.Create();
+            Looper.Create().AddLoopAble(MsgDispatcher.Instance);
+            List<object> got = new List<object>();
+            MsgDispatcher.AddEventListener(evt, parms => got.Add(parms[0]));
+            MsgDispatcher.SendMessageDelay(evt, "a");
+            MsgDispatcher.SendMessageDelay(evt, "b");
+            Assert.Empty(got);
+            EngineLoop.Step();
+            Assert.Equal(new object[] { "a" }, got);
+            EngineLoop.Step();
+            Assert.Equal(new object[] { "a", "b" }, got);
+        }
+
+        [Fact]
+        public void DispatcherAnnouncesALoadedSceneWithItsNameAndMode()
+        {
+            EngineLoop.scenes["CoreTestScene"] = () => new GameObject("in scene");
+            List<object[]> got = new List<object[]>();
+            MsgDispatcher.AddEventListener(GlobalEventType.EVT_UNITY_OnSceneLoaded, parms => got.Add(parms));
+            SceneManager.LoadScene("CoreTestScene");
+            EngineLoop.Step();
+            // Every dispatcher made so far relays the event to the current one (see MsgDispatcher).
+            Assert.NotEmpty(got);
+            Assert.All(got, parms => Assert.Equal(new object[] { "CoreTestScene", (int)LoadSceneMode.Single }, parms));
+            Assert.NotNull(GameObject.Find("in scene"));
         }
 
         [Fact]
