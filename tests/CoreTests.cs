@@ -22,6 +22,16 @@ namespace Tests
         }
 
         [Fact]
+        public void FirstSceneHoldsGuiRootAndTheStartComponentNamedOnTheCommandLine()
+        {
+            Launcher.Scenes.Register("Common.TimerComponent");
+            SceneManager.LoadScene(Launcher.Scenes.First);
+            EngineLoop.Step();
+            Assert.NotNull(GameObject.Find("GUI_ROOT"));
+            Assert.NotNull(Object.FindObjectOfType<TimerComponent>());
+        }
+
+        [Fact]
         public void LooperDrivesTheDispatcherThatDeliversDelayedMessagesOneAFrame()
         {
             const int evt = 900001;
