@@ -1,7 +1,6 @@
 using AssetBundleSystem;
 using AssetBundleSystem.Loader;
 using UnityEngine;
-using UnityEngine.Serialization;
 using UnityEngine.UI;
 
 namespace CustomShaders

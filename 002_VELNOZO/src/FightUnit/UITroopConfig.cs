@@ -1,7 +1,6 @@
 using System;
 using Spine.Unity;
 using UnityEngine;
-using UnityEngine.Serialization;
 
 namespace FightUnit
 {
