@@ -97,7 +97,7 @@ namespace VELNOZO
         {
             // After the wait, the close only goes ahead if no Show has switched the state back to
             // eShow in the meantime.
-            yield return Common.Yielders.GetWaitForSeconds(WindowKillTime);
+            yield return Yielders.GetWaitForSeconds(WindowKillTime);
             if (WindowAnimation == WindowBehaviorState.eHide)
             {
                 // Cleared before CloseSelf so that IsKilling reads false once the close has run.
