@@ -1,13 +1,14 @@
-// Stand-in for spine-unity's BoneFollower, SkeletonUtility and SkeletonUtilityBone: a follower
-// really takes its bone's place (and turn and flip) under the skeleton's transform after each
-// frame; SkeletonUtility really makes a GameObject for a bone (or the whole hierarchy).
+// Stand-in for spine-unity's BoneFollower (and what BoneFollowerGraphic shares with it),
+// SkeletonUtility and SkeletonUtilityBone: a follower really takes its bone's place (and turn and
+// flip) under the skeleton's transform after each frame; SkeletonUtility really makes a
+// GameObject for a bone (or the whole hierarchy).
 using UnityEngine;
 
 namespace Spine.Unity
 {
-    public partial class BoneFollower : MonoBehaviour
+    // What BoneFollower and BoneFollowerGraphic share: the bone to follow, and what to follow of it.
+    public abstract partial class BoneFollowerBase : MonoBehaviour
     {
-        public SkeletonRenderer skeletonRenderer;
         public string boneName;
         [System.NonSerialized] public Bone bone;
         public bool followXYPosition = true;
@@ -16,16 +17,20 @@ namespace Spine.Unity
         public bool followLocalScale;
         public bool followSkeletonFlip = true;
 
+        protected abstract Component SkeletonComponent { get; }
+        protected abstract Skeleton FollowedSkeleton { get; }
+        protected abstract float Scale { get; }
+
         public bool SetBone(string name)
         {
             boneName = name;
-            bone = skeletonRenderer != null && skeletonRenderer.Skeleton != null ? skeletonRenderer.Skeleton.FindBone(name) : null;
+            bone = SkeletonComponent != null && FollowedSkeleton != null ? FollowedSkeleton.FindBone(name) : null;
             return bone != null;
         }
 
         void LateUpdate()
         {
-            if (skeletonRenderer == null || skeletonRenderer.Skeleton == null)
+            if (SkeletonComponent == null || FollowedSkeleton == null)
             {
                 return;
             }
@@ -35,9 +40,29 @@ namespace Spine.Unity
             }
             if (bone != null)
             {
-                BoneFollowing.Follow(transform, skeletonRenderer.transform, skeletonRenderer.Skeleton, bone, 1f,
+                BoneFollowing.Follow(transform, SkeletonComponent.transform, FollowedSkeleton, bone, Scale,
                     followXYPosition, followZPosition, followBoneRotation, followSkeletonFlip);
             }
+        }
+    }
+
+    public partial class BoneFollower : BoneFollowerBase
+    {
+        public SkeletonRenderer skeletonRenderer;
+
+        protected override Component SkeletonComponent
+        {
+            get { return skeletonRenderer; }
+        }
+
+        protected override Skeleton FollowedSkeleton
+        {
+            get { return skeletonRenderer != null ? skeletonRenderer.Skeleton : null; }
+        }
+
+        protected override float Scale
+        {
+            get { return 1f; }
         }
     }
 

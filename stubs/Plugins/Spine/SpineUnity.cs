@@ -158,27 +158,28 @@ namespace Spine.Unity
             {
                 return;
             }
-            valid = false;
-            skeleton = null;
-            if (skeletonDataAsset == null)
-            {
-                return;
-            }
-            SkeletonData data = skeletonDataAsset.GetSkeletonData(quiet);
+            skeleton = NewSkeleton(skeletonDataAsset, initialSkinName, initialFlipX, initialFlipY, quiet);
+            valid = skeleton != null;
+        }
+
+        // A skeleton of the asset's data, with its initial skin and flips; null without data.
+        internal static Skeleton NewSkeleton(SkeletonDataAsset asset, string skinName, bool flipX, bool flipY, bool quiet)
+        {
+            SkeletonData data = asset != null ? asset.GetSkeletonData(quiet) : null;
             if (data == null)
             {
-                return;
+                return null;
             }
-            valid = true;
-            skeleton = new Skeleton(data);
-            skeleton.ScaleX = initialFlipX ? -1f : 1f;
-            skeleton.ScaleY = initialFlipY ? -1f : 1f;
-            if (!string.IsNullOrEmpty(initialSkinName) && initialSkinName != "default")
+            Skeleton skeleton = new Skeleton(data);
+            skeleton.ScaleX = flipX ? -1f : 1f;
+            skeleton.ScaleY = flipY ? -1f : 1f;
+            if (!string.IsNullOrEmpty(skinName) && skinName != "default")
             {
-                skeleton.SetSkin(initialSkinName);
+                skeleton.SetSkin(skinName);
             }
             skeleton.SetSlotsToSetupPose();
             skeleton.UpdateWorldTransform();
+            return skeleton;
         }
 
         protected void RaiseMaterialChange()
