@@ -1,5 +1,10 @@
+using System.Collections.Generic;
+using EM_Motion;
+using HedgehogTeam.EasyTouch;
 using Spine.Unity;
 using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
 using Xunit;
 
 namespace Tests
@@ -27,6 +32,24 @@ namespace Tests
         {
             EngineLoop.Reset();
             EngineLoop.frameTime = 0.25f;
+            Screen.width = 800;
+            Screen.height = 600;
+        }
+
+        // The left button pressed at the first point, dragged through the others (a frame each)
+        // and let go at the last.
+        static void Drag(params Vector2[] points)
+        {
+            Input.mousePosition = points[0];
+            Input.SetMouseButton(0, true);
+            EngineLoop.Step();
+            for (int i = 1; i < points.Length; ++i)
+            {
+                Input.mousePosition = points[i];
+                EngineLoop.Step();
+            }
+            Input.SetMouseButton(0, false);
+            EngineLoop.Step();
         }
 
         static SkeletonDataAsset SkeletonAsset()
@@ -70,6 +93,57 @@ namespace Tests
             DynamicBoneRuntimeConfig.enableUpdateGlobal = true;
 
             Assert.Equal(new Vector3(0f, 1f, 0f), bone.localPosition);
+        }
+
+        [Fact]
+        public void UINotifierTellsATouchEndingOnItsElementFromOneOnAnotherAndFromTheWorld()
+        {
+            new GameObject("EasyTouch").AddComponent<EasyTouch>();
+            new GameObject("EventSystem", typeof(EventSystem), typeof(StandaloneInputModule));
+            Canvas canvas = new GameObject("Canvas", typeof(RectTransform), typeof(Canvas), typeof(GraphicRaycaster)).GetComponent<Canvas>();
+            foreach (string name in new[] { "Ok", "Cancel" })
+            {
+                RectTransform button = new GameObject(name, typeof(RectTransform), typeof(Image)).GetComponent<RectTransform>();
+                button.SetParent(canvas.transform, false);
+                button.sizeDelta = new Vector2(100f, 40f);
+                button.anchoredPosition = new Vector2(name == "Ok" ? -200f : 200f, 0f);
+            }
+            UIEventNotifierName notifier = new GameObject("notifier").AddComponent<UIEventNotifierName>();
+            notifier.TouchingUIGameObjectNames = new List<string> { "Ok" };
+            List<string> heard = new List<string>();
+            notifier.onMatchUIElement = new UIEventNotifierBase.OnEventHandler();
+            notifier.onMisMatchUIElement = new UIEventNotifierBase.OnEventHandler();
+            notifier.onTouchWorld = new UIEventNotifierBase.OnEventHandler();
+            notifier.onMatchUIElement.AddListener(() => heard.Add("match"));
+            notifier.onMisMatchUIElement.AddListener(() => heard.Add("mismatch"));
+            notifier.onTouchWorld.AddListener(() => heard.Add("world"));
+            EngineLoop.Step();
+
+            Drag(new Vector2(200f, 300f));
+            Drag(new Vector2(600f, 300f));
+            Drag(new Vector2(400f, 100f));
+
+            Assert.Equal(new[] { "world", "match", "world", "mismatch", "world" }, heard);
+        }
+
+        [Fact]
+        public void SwipingRightTurnsTheModelTheOtherWayRound()
+        {
+            new GameObject("EasyTouch").AddComponent<EasyTouch>();
+            GameObject model = new GameObject("model");
+            model.SetActive(false);
+            EM_RotateAroundWithEasyTouch rotate = model.AddComponent<EM_RotateAroundWithEasyTouch>();
+            rotate.m_AxisTransform = new GameObject("axis").transform;
+            rotate.m_RotateSpeed = 1f;
+            rotate.m_SmoothTime = 1f;
+            rotate.m_MaxSpeed = 1000f;
+            model.SetActive(true);
+            EngineLoop.Step();
+
+            Drag(new Vector2(100f, 100f), new Vector2(150f, 100f), new Vector2(200f, 100f));
+
+            Assert.True(rotate.m_CurrentAngle < 0f);
+            Assert.True(Vector3.SignedAngle(Vector3.forward, model.transform.forward, Vector3.up) < 0f);
         }
     }
 }
