@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Reflection;
 using UnityEngine;
 
@@ -6,49 +7,124 @@ namespace Launcher
 {
     /// <summary>
     /// The scenes that the game loads, as code: for each scene name, the objects and components that
-    /// the game's code expects it to hold, and no more. Registered in EngineLoop.scenes, where the
-    /// scene manager finds them.
+    /// the game's code expects it to hold, with their inspector fields, and no more. Registered in
+    /// EngineLoop.scenes, where the scene manager finds them. Components are named, not referenced, so
+    /// a scene leaves out (with a note) what is not in the build yet.
     /// </summary>
     public static class Scenes
     {
         /// <summary>The first scene, which the player loads by itself.</summary>
         public const string First = "Main";
 
+        /// <summary>The string table that MainEntry hands CSTRING (its inspector field), in the streaming assets.</summary>
+        public const string StringTable = "cstring_cn.txt";
+
         public static void Register(string startType)
         {
             EngineLoop.scenes[First] = () => BuildFirst(startType);
+            // ApplicationStateController: eInstall.
+            EngineLoop.scenes["FirstInstall"] = BuildFirstInstall;
+            // ApplicationStateController: eStartGameLogEntry (MainEntry: "then the Main Update scene").
+            EngineLoop.scenes["MainUpdate"] = BuildMainUpdate;
+            // ApplicationStateController: eLoading; the loading work is LoadingScript's, added by UpdateScript.
+            EngineLoop.scenes["Loading"] = () => { };
         }
 
-        /// <summary>GUI_ROOT (MainEntryState finds it by name and keeps it) and the start component.</summary>
+        /// <summary>
+        /// GUI_ROOT, which MainEntryState finds by name and keeps, with what the code looks up on it:
+        /// VELNOZOManager (with its default canvas, where toasts and error boxes go) and ScreenSlash; then
+        /// the start component (MainEntry, or another start by name) with its string table.
+        /// </summary>
         private static void BuildFirst(string startType)
         {
-            new GameObject("GUI_ROOT");
-            Type type = FindGameType(startType);
-            if (type == null)
+            GameObject root = new GameObject("GUI_ROOT");
+            GameObject canvas = new GameObject("Canvas", typeof(Canvas));
+            canvas.transform.SetParent(root.transform, false);
+            root.SetActive(false);
+            Add(root, "VELNOZO.VELNOZOManager", "defaultCanvas", canvas.GetComponent<Canvas>());
+            Add(root, "ApplicationSystem.ScreenSlash");
+            root.SetActive(true);
+
+            GameObject start = new GameObject(startType.Substring(startType.LastIndexOf('.') + 1));
+            start.SetActive(false);
+            string table = Path.Combine(Application.streamingAssetsPath, StringTable);
+            if (Add(start, startType, "CSTRING_CNTextAsset", File.Exists(table) ? new TextAsset(File.ReadAllBytes(table)) : null) == null)
             {
-                Console.Error.WriteLine("Launcher: the start component '" + startType + "' is not in the build; the frame loop runs over the first scene without it.");
-                return;
+                Console.Error.WriteLine("Launcher: the frame loop runs over the first scene without its start component.");
             }
-            new GameObject(type.Name, type);
+            start.SetActive(true);
         }
 
-        /// <summary>A MonoBehaviour of Assembly-CSharp by full name (or by its name alone).</summary>
-        public static Type FindGameType(string name)
+        /// <summary>The install scene: FirstInstallScript with its canvas (faded out at the end) and progress text and bar.</summary>
+        private static void BuildFirstInstall()
+        {
+            GameObject canvas = new GameObject("InstallCanvas", typeof(Canvas), typeof(CanvasGroup));
+            GameObject text = new GameObject("ProgressText");
+            text.transform.SetParent(canvas.transform, false);
+            GameObject bar = new GameObject("ProgressValue");
+            bar.transform.SetParent(canvas.transform, false);
+            GameObject install = new GameObject("FirstInstall");
+            install.SetActive(false);
+            Add(install, "ApplicationSystem.FirstInstallScript",
+                "installCanvas", canvas,
+                "canvasGroup", canvas.GetComponent<CanvasGroup>(),
+                "progressTxt", Add(text, "UnityEngine.UI.Text"),
+                "progressValue", Add(bar, "UnityEngine.UI.Image"));
+            install.SetActive(true);
+        }
+
+        /// <summary>The update scene: GameDLLLoader, which adds UpdateScript (and names LoadingScript).</summary>
+        private static void BuildMainUpdate()
+        {
+            GameObject loader = new GameObject("GameDLLLoader");
+            loader.SetActive(false);
+            Add(loader, "GameDLLBridge.GameDLLLoader");
+            loader.SetActive(true);
+        }
+
+        /// <summary>
+        /// Adds the component of the named type and sets its inspector fields (name, value pairs), as a
+        /// scene file would. A type that is not in the build is noted and left out (null).
+        /// </summary>
+        private static Component Add(GameObject go, string typeName, params object[] fields)
+        {
+            Type type = FindType(typeName);
+            if (type == null)
+            {
+                Console.Error.WriteLine("Launcher: " + go.name + " is built without " + typeName + ", which is not in the build");
+                return null;
+            }
+            Component component = go.AddComponent(type);
+            for (int i = 0; i + 1 < fields.Length; i += 2)
+            {
+                FieldInfo field = type.GetField((string)fields[i], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+                object value = fields[i + 1];
+                if (field != null && value != null && field.FieldType.IsInstanceOfType(value))
+                {
+                    field.SetValue(component, value);
+                }
+            }
+            return component;
+        }
+
+        /// <summary>A component type of the game (Assembly-CSharp) or the engine, by full name; for the
+        /// start, a MonoBehaviour of the game by its name alone is enough.</summary>
+        public static Type FindType(string name)
         {
             Assembly game = Assembly.Load("Assembly-CSharp");
-            Type type = game.GetType(name);
+            Type type = game.GetType(name) ?? typeof(GameObject).Assembly.GetType(name);
             if (type == null)
             {
                 foreach (Type t in game.GetTypes())
                 {
-                    if (t.Name == name)
+                    if (t.Name == name && typeof(MonoBehaviour).IsAssignableFrom(t))
                     {
                         type = t;
                         break;
                     }
                 }
             }
-            return type != null && typeof(MonoBehaviour).IsAssignableFrom(type) ? type : null;
+            return type != null && typeof(Component).IsAssignableFrom(type) ? type : null;
         }
     }
 }

@@ -207,7 +207,7 @@ using UnityEngine;
 						int idx = s.IndexOf(":");
 						if (idx != -1)
 						{
-							string key = s.Substring(0, idx - 1);
+							string key = s.Substring(0, idx);
 							string value = s.Substring(idx + 1);
 							if (!string.IsNullOrEmpty(key) && !string.IsNullOrEmpty(value))
 							{
@@ -265,12 +265,12 @@ using UnityEngine;
 			 return sAppConfigReader.GetInt(key, defaultValue);
 		}
 
-		public static string AppConfig_GetString(string key, string defaultValue)
+		public static string AppConfig_GetString(string key, string defaultValue = "")
 		{
 			return sAppConfigReader.GetString(key, defaultValue);
 		}
 
-		public static bool AppConfig_GetBool(string key, bool defaultValue)
+		public static bool AppConfig_GetBool(string key, bool defaultValue = false)
 		{
 			return sAppConfigReader.GetBool(key, defaultValue);
 		}

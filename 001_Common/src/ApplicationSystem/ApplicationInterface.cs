@@ -6,7 +6,8 @@ namespace ApplicationSystem
     }
 
     /// <summary>
-    /// States are numbered 0 to 6 in the order listed, from install through quitting.
+    /// States are numbered in the order listed: 0 to 6 from install through quitting, then the
+    /// start of the game entry (the update scene) and the states the script side asks for.
     /// </summary>
     public enum eApplicationState
     {
@@ -16,7 +17,11 @@ namespace ApplicationSystem
         eLoading = 3,
         eLogin = 4,
         eGame = 5,
-        eQuiting = 6
+        eQuiting = 6,
+        eStartGameLogEntry = 7,
+        ShowLogin = 8,
+        EnterGameMode = 9,
+        Quit = 10
     }
 
     public enum PlatformPackageType

@@ -80,6 +80,10 @@ namespace ApplicationSystem
                     SceneManager.LoadScene("Loading");
                     GameLogger.ToastLog(string.Format(CSTRING.GET_CN(119), "Loading"), 10);
                     break;
+                case eApplicationState.eStartGameLogEntry:
+                    SceneManager.LoadScene("MainUpdate");
+                    GameLogger.ToastLog(string.Format(CSTRING.GET_CN(119), "MainUpdate"), 10);
+                    break;
             }
 
             for (int i = 0; i < m_Events.Count; i++)

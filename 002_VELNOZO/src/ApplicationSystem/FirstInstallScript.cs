@@ -148,7 +148,7 @@ namespace ApplicationSystem
                     yield return request.SendWebRequest();
 
                     string error = null;
-                    if (UpdateDefines.IsUnityWebRequestFinishOK(request, path, ref error))
+                    if (UpdateDefines.IsUnityWebRequestFinishOK(request, path, out error, false))
                     {
                         //一次安装的压缩包会保存到永久保存目录下的AssetBundles 然后需要拷贝到可写包才能进行，另外不同平台包信息文件名不一样需要再拷贝到可写路径下一份方便加载
                         if (path.EndsWith(".zip"))
@@ -277,11 +277,11 @@ namespace ApplicationSystem
                     Destroy(installCanvas, 0.6f);
                 }
 
-                ApplicationStateController.ChangeState(ApplicationDefines.eApplicationState.eStartGameLogEntry);
+                ApplicationStateController.ChangeState(eApplicationState.eStartGameLogEntry);
             }
             else
             {
-                GameLogger.ShowErrorBox(string.Format("unable install {0}", errorcode), "");
+                GameLogger.ShowErrorBox(string.Format("unable install {0}", errorcode), "", LogType.Error);
                 Debug.LogFormat("OnInstallFinish err:{0}", errorcode);
             }
         }

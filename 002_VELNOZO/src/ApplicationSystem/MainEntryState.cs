@@ -273,14 +273,14 @@ namespace ApplicationSystem
                 FirstInstallScript.sWritablePathVersion = WritablePathVersion;
 
                 Debug.Log("start eInstall");
-                ApplicationStateController.ChangeState(ApplicationDefines.eApplicationState.eInstall);
+                ApplicationStateController.ChangeState(eApplicationState.eInstall);
             }
             else
             {
                 // continue launch
                 openAppCount = openAppCount + 1;
                 AppDataModel.SetOpenAppCount(openAppCount);
-                ApplicationStateController.ChangeState(ApplicationDefines.eApplicationState.eStartGameLogEntry);
+                ApplicationStateController.ChangeState(eApplicationState.eStartGameLogEntry);
             }
         }
     }

@@ -77,7 +77,7 @@ namespace GameDLL
 
             //7."添加LuaManager上的组件".
             yield return null;
-            LuaManager.Create(ManagerRoot.GetRoot());
+            LuaManager.Create(ManagerRoot.GetRoot(), false);
             LuaManager.Singleton.AddLuaReference(Common.Singleton<Framework.ScriptEventInterface>.Instance());
             LoaderIntialize();
 

@@ -110,7 +110,7 @@ namespace GameState
                 PausedTime = DateTime.Now;
                 if (mLuaFunctionTable != null)
                 {
-                    mLuaFunctionTable.Call((int)LuaAppEvent.AppEvent_Pause);
+                    mLuaFunctionTable.Call((int)LuaAppEvent.onAppPause);
                 }
             }
             else
@@ -121,7 +121,7 @@ namespace GameState
                 Debug.LogFormat("Application Sleep {0}ms", pauseInterval.TotalMilliseconds);
                 if (mLuaFunctionTable != null)
                 {
-                    mLuaFunctionTable.Call((int)LuaAppEvent.AppEvent_Resume);
+                    mLuaFunctionTable.Call((int)LuaAppEvent.onAppResume);
                 }
             }
         }
@@ -376,7 +376,7 @@ namespace GameState
             NetWorkProtocolParser.Instance().OnLuaQuit();
             if (mLuaFunctionTable != null)
             {
-                mLuaFunctionTable.Call((int)LuaAppEvent.AppEvent_Quit);
+                mLuaFunctionTable.Call((int)LuaAppEvent.onQuitApplication);
             }
             if (leaveGameState)
             {
@@ -479,7 +479,7 @@ namespace GameState
             {
                 mLuaFunctionTable.SetMethod(i, ((LuaAppEvent)i).ToString());
             }
-            mLuaFunctionTable.Call((int)LuaAppEvent.AppEvent_Start);
+            mLuaFunctionTable.Call((int)LuaAppEvent.onAppStart);
         }
 
     }
