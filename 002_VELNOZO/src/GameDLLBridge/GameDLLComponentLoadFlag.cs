@@ -1,4 +1,3 @@
-using ExcelConfig;
 using UnityEngine;
 
 namespace GameDLLBridge
