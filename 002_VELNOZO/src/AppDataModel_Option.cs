@@ -1,9 +1,6 @@
-using CSProtocol;
 using ConfigData;
-using VirtualButton;
 using ActionSystem;
 using EffectSystem;
-using XLua;
 
 public static class AppDataModel_Option
 {
