@@ -1,4 +1,8 @@
 using System.Collections.Generic;
+using System.IO;
+using ActorAnimator;
+using ConfigData;
+using DragonBones;
 using EM_Motion;
 using HedgehogTeam.EasyTouch;
 using Spine.Unity;
@@ -144,6 +148,56 @@ namespace Tests
 
             Assert.True(rotate.m_CurrentAngle < 0f);
             Assert.True(Vector3.SignedAngle(Vector3.forward, model.transform.forward, Vector3.up) < 0f);
+        }
+
+        // The animation state table as the game reads it: a raw data file of (id, name, repeat
+        // count, fade time, leave-to) rows.
+        static void AnimationStates(params (int id, string name, int repeat, int leaveTo)[] rows)
+        {
+            string path = Path.Combine(Path.GetTempPath(), "plugin-tests", "dbanimationstate");
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            RawFile file = new RawFile();
+            file.StartWrite(256);
+            file.WriteInt(0);
+            file.WriteInt(0);
+            file.WriteInt(0);
+            file.WriteInt(dbanimationstate.MAXKEY);
+            file.WriteString(dbanimationstate.CRC);
+            file.WriteInt(rows.Length);
+            foreach (var row in rows)
+            {
+                file.WriteInt(row.id);
+                file.WriteString(row.name);
+                file.WriteInt(row.repeat);
+                file.WriteInt(0);
+                file.WriteInt(row.leaveTo);
+            }
+            file.EndWrite(path + ".data");
+            RawDataConfig.rootPath = "";
+            AnimationNameKey.m_Data = dbanimationstate.CreateRawDataIntDictionary(path);
+        }
+
+        [Fact]
+        public void DragonBonesStateReportsItsEndWhenItsPlaysAreDoneThenGoesToItsLeaveState()
+        {
+            AnimationStates((0, "idle", 0, -1), (1, "attack", 2, 0));
+            UnityFactory.factory.LoadDragonBonesData(new TextAsset(@"{ ""name"": ""hero"", ""frameRate"": 24, ""armature"": [ {
+                ""name"": ""body"", ""bone"": [ { ""name"": ""root"" } ], ""slot"": [ { ""name"": ""body"", ""parent"": ""root"" } ],
+                ""animation"": [ { ""name"": ""idle"", ""duration"": 24, ""playTimes"": 0 }, { ""name"": ""attack"", ""duration"": 6 } ] } ] }"));
+            UnityArmatureComponent armature = UnityFactory.factory.BuildArmatureComponent("body", "hero");
+            DragonBoneAnimControl control = new DragonBoneAnimControl();
+            control.InitArmatureComponet(armature);
+            List<int> finished = new List<int>();
+
+            control.SetAnimationState(1, 1f, finished.Add, -1);
+            EngineLoop.Run(1);
+            Assert.Empty(finished);
+            Assert.Equal("attack", armature.animation.lastAnimationName);
+
+            EngineLoop.Run(1);
+
+            Assert.Equal(new[] { 1 }, finished);
+            Assert.Equal("idle", armature.animation.lastAnimationName);
         }
     }
 }
