@@ -1,9 +1,17 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Net.WebSockets;
+using System.Threading;
+using System.Threading.Tasks;
 using ActorAnimator;
+using Colorful;
 using ConfigData;
 using DragonBones;
 using EM_Motion;
+using NetWorkUnit;
 using HedgehogTeam.EasyTouch;
 using Spine.Unity;
 using UnityEngine;
@@ -198,6 +206,87 @@ namespace Tests
 
             Assert.Equal(new[] { 1 }, finished);
             Assert.Equal("idle", armature.animation.lastAnimationName);
+        }
+
+        [Fact]
+        public void NegativeScreenEffectFadesInAndOutOverItsTime()
+        {
+            GameObject go = new GameObject("camera");
+            CameraScreenEffect effect = go.AddComponent<CameraScreenEffect>();
+            effect.negative = go.AddComponent<Negative>();
+            EngineLoop.Step();
+            Assert.False(effect.negative.enabled);
+
+            effect.SetNegative(true, 0.8f, 1f);
+            EngineLoop.Run(2);
+            Assert.Equal(0.4f, effect.negative.Amount, 4);
+            EngineLoop.Run(2);
+            Assert.True(effect.negative.enabled);
+
+            effect.SetNegative(false, 0f, 0.5f);
+            EngineLoop.Run(1);
+            Assert.Equal(0.4f, effect.negative.Amount, 4);
+            EngineLoop.Run(1);
+            Assert.Equal(0f, effect.negative.Amount);
+            Assert.False(effect.negative.enabled);
+        }
+
+        [Fact]
+        public void WebSocketTransportDoesTheSaltHandshakeWithALocalServer()
+        {
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            HttpListener listener = new HttpListener();
+            listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
+            listener.Start();
+            List<byte[]> received = new List<byte[]>();
+            Task server = Task.Run(async () =>
+            {
+                WebSocket ws = (await (await listener.GetContextAsync()).AcceptWebSocketAsync(null)).WebSocket;
+                byte[] buffer = new byte[256];
+                for (int i = 0; i < 3; ++i)
+                {
+                    WebSocketReceiveResult r = await ws.ReceiveAsync(new ArraySegment<byte>(buffer), CancellationToken.None);
+                    received.Add(buffer.AsSpan(0, r.Count).ToArray());
+                    if (i == 1)
+                    {
+                        await ws.SendAsync(new ArraySegment<byte>(BitConverter.GetBytes(12345)), WebSocketMessageType.Binary, true, CancellationToken.None);
+                    }
+                }
+            });
+            AppDataModel.SetAppConfig(PropertiesReader.Load("WebSocketConnectType: 1\n"));
+            NetWebSocket net = new NetWebSocket();
+            bool communicated = false;
+            net.SetCommunicatedListener(id => communicated = true);
+
+            Assert.True(net.Connect("127.0.0.1", port));
+            for (int i = 0; i < 500 && !(communicated && server.IsCompleted); ++i)
+            {
+                EngineLoop.Step();
+                Thread.Sleep(10);
+            }
+            listener.Stop();
+
+            Assert.True(communicated);
+            Assert.StartsWith("tgw_l7_forward\r\nHost:127.0.0.1:" + port, System.Text.Encoding.ASCII.GetString(received[0]));
+            Assert.Equal(4, received[1].Length);
+            Assert.Equal(2, received[2].Length);
+        }
+
+        [Fact]
+        public void WebSocketTransportReportsAnErrorForAHostOffThisMachine()
+        {
+            AppDataModel.SetAppConfig(PropertiesReader.Load("WebSocketConnectType: 1\n"));
+            NetWebSocket net = new NetWebSocket();
+            List<NetRet> errors = new List<NetRet>();
+            net.SetErrorListener((ret, code, msg, id) => errors.Add(ret));
+
+            net.Connect("192.0.2.10", 8080);
+            EngineLoop.Run(2);
+
+            Assert.Equal(NetRet.NS_RET_CONNECT_BEGIN_ERROR, errors[0]);
         }
     }
 }
