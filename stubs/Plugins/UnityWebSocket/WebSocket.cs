@@ -59,7 +59,8 @@ namespace UnityWebSocket
         const ushort AbnormalClosure = 1006;
 
         readonly string address;
-        readonly SemaphoreSlim sendLock = new SemaphoreSlim(1, 1);
+        readonly object sendLock = new object();
+        Task sending = Task.CompletedTask;
         ClientWebSocket socket;
         CancellationTokenSource cancel;
         volatile WebSocketState state = WebSocketState.Closed;
@@ -140,6 +141,7 @@ namespace UnityWebSocket
             });
         }
 
+        // Sends go out one after another, in the order they were asked for.
         void Send(ArraySegment<byte> data, WebSocketMessageType type)
         {
             if (state != WebSocketState.Open)
@@ -147,22 +149,20 @@ namespace UnityWebSocket
                 return;
             }
             ClientWebSocket ws = socket;
-            Task.Run(async () =>
+            lock (sendLock)
             {
-                await sendLock.WaitAsync();
-                try
+                sending = sending.ContinueWith(async previous =>
                 {
-                    await ws.SendAsync(data, type, true, CancellationToken.None);
-                }
-                catch (Exception e)
-                {
-                    Post(() => RaiseError(e.Message));
-                }
-                finally
-                {
-                    sendLock.Release();
-                }
-            });
+                    try
+                    {
+                        await ws.SendAsync(data, type, true, CancellationToken.None);
+                    }
+                    catch (Exception e)
+                    {
+                        Post(() => RaiseError(e.Message));
+                    }
+                }).Unwrap();
+            }
         }
 
         async Task Run(Uri uri, ClientWebSocket ws, CancellationToken token)
