@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 
-using CSharpCore;
 using Common;
 using AssetBundleSystem;
 using UpdateSystem;

@@ -31,7 +31,7 @@ namespace PoolSystem
             return Instance.m_CachedAssetGroupDynamic.GetCachedAsset(assetBundleName);
         }
 
-        public static bool LoadCacheAssetMainAsset<T>(string assetBundleName, object[] args, Loader.LoadAssetRefCallback<T> callback) where T : Object
+        public static bool LoadCacheAssetMainAsset<T>(string assetBundleName, object[] args, AssetBundleSystem.Loader.LoadAssetRefCallback<T> callback) where T : Object
         {
             AssetBundleRef mAssetBundleRef = GetCachedAsset(assetBundleName);
             if (mAssetBundleRef == null)

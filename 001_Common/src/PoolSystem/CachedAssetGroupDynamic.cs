@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using AssetBundleSystem;
-using CSharpCore;
 namespace PoolSystem
 {
     public class CachedAssetGroupDynamic : MonoBehaviour

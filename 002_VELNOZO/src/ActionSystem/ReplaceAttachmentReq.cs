@@ -15,9 +15,9 @@ namespace ActionSystem
         public bool isSkeleton;
         public SpineSurport.SkinReq skinReq;
         public Action<ReplaceAttachmentReq> onLoadFinish;
-        public Loader.eABLoadPriority m_ABLoadPriority;
+        public AssetBundleSystem.Loader.eABLoadPriority m_ABLoadPriority;
 
-        public ReplaceAttachmentReq(string slotName, string attachmentName, int skinID, bool skeleton, bool small, Action<ReplaceAttachmentReq> onLoadFinish, Loader.eABLoadPriority eABLoadPriority)
+        public ReplaceAttachmentReq(string slotName, string attachmentName, int skinID, bool skeleton, bool small, Action<ReplaceAttachmentReq> onLoadFinish, AssetBundleSystem.Loader.eABLoadPriority eABLoadPriority)
         {
             this.slotName = slotName;
             this.strParams = attachmentName;

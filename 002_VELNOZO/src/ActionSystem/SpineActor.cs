@@ -9,7 +9,6 @@ using ActorSystem;
 using ConfigData;
 using AssetBundleSystem;
 using Framework;
-using Framework.Asset;
 using EntitySystem;
 using DG.Tweening;
 using SpineSurport;
@@ -17,7 +16,6 @@ using CustomShaders;
 using Spine.Unity;
 using TMPro;
 using DorvaZo;
-using Debugger;
 
 
 namespace ActionSystem
@@ -92,7 +90,7 @@ namespace ActionSystem
 
         protected AssetBundleSystem.Loader.eABLoadPriority m_ABLoadPriority = AssetBundleSystem.Loader.eABLoadPriority.Max_Priority;
         [AppDataModelOption]
-        public static int s_UISpineLoadPriority { get; set; } = (int)Loader.eABLoadPriority.Hight_Priority;
+        public static int s_UISpineLoadPriority { get; set; } = (int)AssetBundleSystem.Loader.eABLoadPriority.Hight_Priority;
         private Tweener m_Tweener;
 
         protected List<string> m_HideSlotNames = new List<string>();
@@ -724,7 +722,7 @@ namespace ActionSystem
             m_EnableRayHit = true;
             // Recycled actors default to the UI load priority, not to the field initialiser's
             // Max_Priority.
-            m_ABLoadPriority = (Loader.eABLoadPriority)s_UISpineLoadPriority;
+            m_ABLoadPriority = (AssetBundleSystem.Loader.eABLoadPriority)s_UISpineLoadPriority;
             m_BodyCfg = null;
             m_SeparatorOrtingOrderIncreament = 5;
             m_SeparatorBaseSortingOrder = 0;
@@ -839,7 +837,7 @@ namespace ActionSystem
         public void GUILoadBody(int bodyID, int[] slots, float scale, bool isSoftClip = false, float fadeInTime = -1, System.Action onLoadFinish = null)
         {
             m_FadeInTime = fadeInTime;
-            m_ABLoadPriority = (Loader.eABLoadPriority)s_UISpineLoadPriority;
+            m_ABLoadPriority = (AssetBundleSystem.Loader.eABLoadPriority)s_UISpineLoadPriority;
             LoadBody(bodyID, slots, true, scale, isSoftClip, onLoadFinish);
         }
         public void SetCullableManager(CullableManager manager)

@@ -16,7 +16,7 @@ using Common;
 using ConfigData;
 using SlotMap = System.Collections.Generic.Dictionary<string, Spine.Slot>;
 using Object = UnityEngine.Object;
-using SkinReq = ActionSystem.SpineSurport.SkinReq;
+using SkinReq = SpineSurport.SkinReq;
 
 namespace ActionSystem
 {

@@ -4,7 +4,6 @@ namespace ActorSystem
     using System.Collections.Generic;
     using Pools;
     using AssetBundleSystem;
-    using ActorSystem.ModelBuilder;
 
     /// <summary>
     /// Hands the component IDs to the model builder right away; it has nothing to wait for, so it

@@ -56,7 +56,7 @@ namespace ActorSystem
                 m_LoadedMesh.SetActive(true);
             }
 
-            var lod = m_LoadedMesh.GetComponent<ActorSystem.Rendering.LODBase>();
+            var lod = m_LoadedMesh.GetComponent<Rendering.LODBase>();
             if (lod != null)
             {
                 lod.SetLOD(owner.m_RendererLOD);

@@ -4,7 +4,6 @@ namespace ActorSystem
     using Pools;
     using AssetBundleSystem;
     using AssetBundleSystem.Loader;
-    using ActorSystem.Rendering;
     using PoolSystem;
 
     /// <summary>
@@ -51,7 +50,7 @@ namespace ActorSystem
                 m_LoadedModel.SetActive(true);
             }
 
-            var lod = m_LoadedModel.GetComponent<ActorSystem.Rendering.LODBase>();
+            var lod = m_LoadedModel.GetComponent<Rendering.LODBase>();
             if (lod != null)
             {
                 lod.SetLOD(owner.m_RendererLOD);

@@ -5,7 +5,6 @@ using DG.Tweening;
 
 using DragonBones;
 using EntitySystem;
-using DataPool;
 using ActorAnimator;
 using Common;
 

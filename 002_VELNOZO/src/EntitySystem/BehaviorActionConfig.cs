@@ -2,9 +2,6 @@ using BehaviorDesigner.Runtime.Tasks;
 using BehaviorDesigner.Runtime;
 using UnityEngine;
 using Common;
-using BehaviorDesigner.Runtime.Categories;
-using EntitySystem.Logic.Skill;
-using EntitySystem.Logic.Skill.StateMachine;
 using AssetBundleSystem.Loader;
 
 namespace EntitySystem

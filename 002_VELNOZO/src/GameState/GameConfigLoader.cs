@@ -1,6 +1,4 @@
 using Configs;
-using Framework.ResourcePipe;
-using Framework.Tools;
 using GameState;
 using UnityEngine;
 using XNode;

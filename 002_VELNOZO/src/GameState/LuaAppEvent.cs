@@ -1,4 +1,3 @@
-using JALVEDORCommonLib;
 using UnityEngine;
 
 namespace GameState
