@@ -57,7 +57,7 @@ namespace ActionSystem
         protected List<SpineSurport.SkinReq> m_AttachSkinReqs = new List<SpineSurport.SkinReq>();
         private int m_AttachSkinReqFinishNun = 0;
        
-        private Action m_OnLoadFinish = null;
+        private System.Action m_OnLoadFinish = null;
 
         private bool m_ShowShadow = false;
         private ShadowNode m_ShadowNode;
@@ -115,7 +115,7 @@ namespace ActionSystem
         protected bool m_IsMounting = false;
         protected string m_MountHP;
         protected Vector3 m_MountOffset;
-        protected Action m_OnMountFinish;
+        protected System.Action m_OnMountFinish;
         protected Transform m_MountHpTransform = null;
         protected Spine.Bone m_HpBone;
 
@@ -825,7 +825,7 @@ namespace ActionSystem
 
             StartLoadMain(bodyID, slots);
         }
-        public void InvokeLoadFinish(System.Action onLoadFinish)
+        public void InvokeLoadFinish(System.Action onLoadFinish = null)
         {
             if (this.m_OnLoadFinish != null)
             {
@@ -1366,7 +1366,7 @@ namespace ActionSystem
         }
         public void SetColor(Color col)
         {
-            m_UnityColor.Stop();
+            m_UnityColor.Stop(false);
             // Zero duration jumps straight to the colour, and Stop cancels any running fade first.
             m_UnityColor.SetData(0, col, col, Ease.Linear);
 
@@ -1393,9 +1393,9 @@ namespace ActionSystem
             return m_UnityColor.Value;
         }
 
-        public void FadeToColor(Color col, float duration, float delayTime, Action onComplete)
+        public void FadeToColor(Color col, float duration, float delayTime, System.Action onComplete)
         {
-            m_UnityColor.Stop();
+            m_UnityColor.Stop(false);
             // The fade starts from the current blended value, so an interrupted fade continues
             // without a jump.
             m_UnityColor.SetData(duration, m_UnityColor.Value, col,Ease.Linear, delayTime, onComplete);
@@ -1481,7 +1481,7 @@ namespace ActionSystem
         public void Twinkle(float duration, Color color, Ease ease = Ease.Flash)
         {
             m_SlashColor = color;
-            m_Slash2.Stop();
+            m_Slash2.Stop(false);
             // The flash runs from 0 to 1 with the given ease. OnTwinkle then resets it to 0 and
             // pushes the property again.
             m_Slash2.SetData(duration, 0, 1.0f, ease, 0, OnTwinkle);

@@ -664,7 +664,7 @@ namespace ActionSystem
             }
             return sepOk;
         }
-        public override void Mount(int mountBodyID, int[] mountSlots, string mountHP, float scale, Vector3 offset, Action onMountFinish)
+        public override void Mount(int mountBodyID, int[] mountSlots, string mountHP, float scale, Vector3 offset, System.Action onMountFinish)
         {
             base.Mount(mountBodyID, mountSlots, mountHP, scale, offset,onMountFinish);
             bool sepOk = false;

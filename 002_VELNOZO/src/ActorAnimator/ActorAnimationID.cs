@@ -13,5 +13,6 @@ namespace ActorAnimator
         public static int getHit { get; set; }
         public static int wingEnter { get; set; } //进翅膀动作
         public static int wingIdle { get; set; } //待机翅膀动作
+        public static int idle { get; set; }
     }
 }

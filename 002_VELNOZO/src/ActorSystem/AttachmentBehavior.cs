@@ -205,7 +205,7 @@ namespace ActorSystem
                 }
             }
         }
-        public virtual void BindSkinnedMesh(IHardPointFinder hardPointFinder, bool forceRebind)
+        public virtual void BindSkinnedMesh(IHardPointFinder hardPointFinder, bool forceRebind = false)
         {
         }
         public virtual void LoadSprite(string node, string abName, string assetName)

@@ -270,7 +270,7 @@ namespace ActorSystem
             m_HasModifyPoseID = true;
             // Assumes attachmentBehavior is non-null; the priority used here must be the same one
             // later passed to PopAnimatorPose.
-            m_ModelBuilder.PushAnimatorPose(attachmentBehavior.m_Priority, attachmentBehavior.m_PoseID, attachmentBehavior.m_HeightOffset);
+            m_ModelBuilder.PushAnimatorPose(attachmentBehavior.m_Priority, attachmentBehavior.m_PoseID, attachmentBehavior.m_HeightOffset, true);
         }
 
         internal void PopAnimatorPose()
@@ -279,7 +279,7 @@ namespace ActorSystem
                 return;
 
             m_HasModifyPoseID = false;
-            m_ModelBuilder.PopAnimatorPose(attachmentBehavior.m_Priority);
+            m_ModelBuilder.PopAnimatorPose(attachmentBehavior.m_Priority, true);
         }
 
         public void SetPreloadExtendAnimations(bool flag)

@@ -137,7 +137,7 @@ namespace DragonBonesHelper
             // the armature is.
             if (m_ArmatureComponent != null)
             {
-                m_AnimControl.SetAnimationState(StateID, speed);
+                m_AnimControl.SetAnimationState(StateID, speed, null, -1);
             }
 
             // Every setter below passes its call on to the mount, so rider and mount stay in step.

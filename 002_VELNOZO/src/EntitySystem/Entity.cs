@@ -129,7 +129,7 @@ namespace EntitySystem
 			// The callback is stored before the load starts, so a body that finishes loading right
 			// away still reaches it. Each call replaces the previous callback.
 			m_onActorBodyLoadFinish = onloadFinish;
-            m_Actor.SetBodyLoadCallback(OnBodyLoadFinish);
+            m_Actor.SetBodyLoadCallback(OnBodyLoadFinish, null);
 
             m_IActor = m_Actor;
 
@@ -335,7 +335,7 @@ namespace EntitySystem
 
         public void StopMoveTo()
         {
-            m_MoveToData.Stop();
+            m_MoveToData.Stop(false);
         }
         /// <summary>
         /// The tween starts from the current position. With faceTo the transform turns toward the
@@ -710,7 +710,7 @@ namespace EntitySystem
                 List<TilemapObject> list = new List<TilemapObject>(m_TileRef);
                 for (int j = 0; j < list.Count; j++)
                 {
-                    MapManagerInterface.RemoveTilemapObjectWithEntity(GUID);
+                    MapManagerInterface.RemoveTilemapObjectWithEntity(GUID, false);
                 }
                 m_TileRef.Clear();
             }
