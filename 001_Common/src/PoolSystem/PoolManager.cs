@@ -32,7 +32,7 @@ namespace PoolSystem
             Pools.ForceClearDespawned();
         }
 
-        public static void ForceClearDespawned(int cullCount, bool cullSelf, string[] cullSelfPoolNames)
+        public static void ForceClearDespawned(int cullCount, bool cullSelf, string[] cullSelfPoolNames = null)
         {
             Pools.ForceClearDespawned(cullCount, cullSelf, cullSelfPoolNames);
         }

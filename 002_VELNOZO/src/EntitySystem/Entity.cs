@@ -407,7 +407,7 @@ namespace EntitySystem
             return m_IActor.GetColor();
         }
 
-        public void FadeToColor(UnityEngine.Color col, float duration, System.Action onComplete,float delayTime = 0.0f)
+        public void FadeToColor(UnityEngine.Color col, float duration, System.Action onComplete = null,float delayTime = 0.0f)
         {
             m_IActor.FadeToColor(col, duration, delayTime, onComplete);
         }
@@ -543,7 +543,7 @@ namespace EntitySystem
             m_IActor.ShowShadow(show);
         }
 
-        public void Mount(int mountBodyID,int[] mountSlots,string mountHP,float scale,Vector3 offset,System.Action onMountFinish)
+        public void Mount(int mountBodyID,int[] mountSlots,string mountHP,float scale,Vector3 offset,System.Action onMountFinish = null)
         {
             m_IActor.Mount(mountBodyID, mountSlots, mountHP, scale, offset, onMountFinish);
         }
