@@ -28,26 +28,6 @@ namespace GameCore
         }
 
         /// <summary>
-        /// How a sound group hands out its players (the group config's audioMode): a new or pooled
-        /// player per sound, one shared player for the group, or none (a master group only sets
-        /// its children's volume). The numbers are this project's own.
-        /// </summary>
-        public enum SoundAudioSourceMode
-        {
-            NonPolling = 0,
-            AverageAssignment = 1,
-            MasterSwitchboard = 2,
-        }
-
-        /// <summary>
-        /// AudioSource priorities (0 is the highest); Medium is the engine's default.
-        /// </summary>
-        public enum SoundAudioSourcePriority
-        {
-            Medium = 128,
-        }
-
-        /// <summary>
         /// Shared counter across all players; each Init takes the next value, so UGUID values are
         /// unique per player for the process lifetime.
         /// </summary>
