@@ -57,10 +57,9 @@ namespace ActionSystem
         }
         public int ReadInt32() { return int32data[int32data_index++]; }
         /// <summary>
-        /// Bools come back true when the stored int is 0, while ReadData stores true as 1; a stored
-        /// true therefore reads as false.
+        /// Bools share the int list; ReadData stores true as 1 and false as 0.
         /// </summary>
-        public bool ReadBool() { return int32data[int32data_index++] == 0; }
+        public bool ReadBool() { return int32data[int32data_index++] != 0; }
         public float ReadFloat() { return floatdata[floatdata_index++]; }
         public string ReadString() { return stringdata[stringdata_index++]; }
         /// <summary>
