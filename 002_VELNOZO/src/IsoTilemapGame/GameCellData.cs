@@ -10,6 +10,16 @@ namespace IsoTilemapGame
 {
 	public class GameCellData : CellData
 	{
+		/// <summary>
+		/// Cover bits of a cell, as the cover properties below read them.
+		/// </summary>
+		public enum ECoverType
+		{
+			Road = 1,
+			Wall = 2,
+			Barrier = 4,
+		}
+
 		#region 格子检查功能
 		public static Func<int, int, string, bool> checkCallback;
 

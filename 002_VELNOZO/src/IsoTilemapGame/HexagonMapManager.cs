@@ -742,7 +742,7 @@ namespace IsoTilemapGame
             //   如果地表类型中,绘画物体是 非(地表物体),则移除
             if (Application.isPlaying)
             {
-                if (attr.m_EntityType != HexEntityType.SurfaceObject)
+                if (attr.m_EntityType != CellType.Surface)
                 {
                     return;
                 }
@@ -808,7 +808,7 @@ namespace IsoTilemapGame
             //   如果地表类型中,绘画物体是 非(地表物体),则移除
             if (Application.isPlaying)
             {
-                if (attr.m_EntityType != HexEntityType.SurfaceObject)
+                if (attr.m_EntityType != CellType.Surface)
                 {
                     return;
                 }
@@ -862,7 +862,7 @@ namespace IsoTilemapGame
             //   如果地表类型中,绘画物体是 非(地表物体),则移除
             if (Application.isPlaying)
             {
-                if (cellAttr.m_EntityType != HexEntityType.SurfaceObject)
+                if (cellAttr.m_EntityType != CellType.Surface)
                 {
                     return;
                 }
@@ -902,7 +902,7 @@ namespace IsoTilemapGame
                 //   如果地表类型中,绘画物体是 非(地表物体),则移除
                 if (Application.isPlaying)
                 {
-                    if (cellAttr.m_EntityType != HexEntityType.SurfaceObject)
+                    if (cellAttr.m_EntityType != CellType.Surface)
                     {
                         continue;
                     }
