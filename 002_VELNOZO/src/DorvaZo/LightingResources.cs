@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using BehaviorDesigner.Runtime.Tasks.Movement;
 using Common;
 using UnityEngine;
 using UnityEngine.Rendering;

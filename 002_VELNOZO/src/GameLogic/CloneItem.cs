@@ -1,6 +1,5 @@
 using UnityEngine;
 using AssetBundleSystem;
-using GameState.Event;
 using UnityEngine.Events;
 using GameState;
 using System;

@@ -6,7 +6,6 @@ using MessageSystem;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Sirenix.OdinInspector;
-using YooAsset;
 using AssetBundleSystem;
 using ConfigJson;
 

@@ -1,4 +1,3 @@
-using FightPlot;
 using GameFramework.Debugger;
 using Sirenix.OdinInspector;
 

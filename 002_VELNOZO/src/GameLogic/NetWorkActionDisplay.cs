@@ -8,7 +8,6 @@ using UnityEngine.SceneManagement;
 using AssetBundleSystem;
 using System.Collections.Generic;
 using Debug = UnityEngine.Debug;
-using Data;
 
 namespace GameLogic
 {

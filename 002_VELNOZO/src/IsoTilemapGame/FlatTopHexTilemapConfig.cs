@@ -1,7 +1,5 @@
 using Sirenix.OdinInspector;
 using UnityEngine;
-using ExcelConfig;
-using JALVEDORCommonLib;
 
 namespace IsoTilemapGame
 {

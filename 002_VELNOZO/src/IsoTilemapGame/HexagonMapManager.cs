@@ -10,7 +10,6 @@ using DG.Tweening.Core;
 using DG.Tweening.Plugins.Options;
 using EffectSystem;
 using EntitySystem;
-using ExcelConfig;
 using UnityEngine;
 using UnityEngine.Tilemaps;
 using Vector3 = UnityEngine.Vector3;

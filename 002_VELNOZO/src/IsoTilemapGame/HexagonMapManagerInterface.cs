@@ -4,8 +4,6 @@ using Common;
 using DG.Tweening;
 using EntitySystem;
 using Helpers;
-using Logger;
-using StarkSDKSpace;
 using UnityEngine;
 
 namespace IsoTilemapGame

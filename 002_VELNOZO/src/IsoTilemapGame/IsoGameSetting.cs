@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Common;
-using Common.BaseCore;
 using ConfigData;
 using UnityEngine;
 using UnityEngine.Tilemaps;

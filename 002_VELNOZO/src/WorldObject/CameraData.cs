@@ -5,17 +5,11 @@ using UnityEngine.UI;
 using DG.Tweening;
 
 using VELNOZO;
-using CString;
-using CCSR;
-using CCSUtils;
 using Common;
 using LuaInterface;
 
 using CustomCloud;
-using LightEntity;
 
-using Pipeline;
-using NewResourceSolution;
 
 
 namespace WorldObject

@@ -8,7 +8,6 @@ using EntitySystem;
 using GameCore;
 using GameLogic;
 using Common;
-using SmartAssert = Common.Assertions.SmartAssert;
 using DG.Tweening;
 using CustomCloud;
 using System.Linq;

@@ -1,5 +1,4 @@
 using System;
-using CSGame;
 using UnityEngine;
 
 namespace WorldObject

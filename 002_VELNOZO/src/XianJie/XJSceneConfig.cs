@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Text;
 using UnityEngine;
 
-using CScript;
 using ConfigData;
 
 namespace XianJie

@@ -2,13 +2,10 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using DG.Tweening;
-using BoardPrepare;
 using Common;
-using MapBuilder;
 using LuaInterface;
 using System.Linq;
 using VELNOZO;
-using Debugger;
 
 namespace XianJie
 {

@@ -1,4 +1,3 @@
-using CString;
 using Common;
 using GameCore;
 using GameLogic;

@@ -1,6 +1,4 @@
 using Common;
-using EntitySystem.Data;
-using EntitySystem.Entity;
 using GameLogic;
 using System.Collections.Generic;
 using UnityEngine;
