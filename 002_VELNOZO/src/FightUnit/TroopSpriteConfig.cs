@@ -76,12 +76,12 @@ namespace FightUnit
         /// </summary>
         public void InitSpriteArray()
         {
-            m_SpriteArray = new Sprite[(int)SoldierSpriteType.eMax][];
-            m_SpriteArray[(int)SoldierSpriteType.eFrontBig] = FrontBigSprites;
-            m_SpriteArray[(int)SoldierSpriteType.eFront] = FrontSprites;
-            m_SpriteArray[(int)SoldierSpriteType.eMiddleBig] = MiddleBigSprites;
-            m_SpriteArray[(int)SoldierSpriteType.eMiddle] = MiddleSprites;
-            m_SpriteArray[(int)SoldierSpriteType.eBack] = BackSprites;
+            m_SpriteArray = new Sprite[(int)SoldierSpriteType.Max][];
+            m_SpriteArray[(int)SoldierSpriteType.FrontBig] = FrontBigSprites;
+            m_SpriteArray[(int)SoldierSpriteType.Front] = FrontSprites;
+            m_SpriteArray[(int)SoldierSpriteType.MiddleBig] = MiddleBigSprites;
+            m_SpriteArray[(int)SoldierSpriteType.Middle] = MiddleSprites;
+            m_SpriteArray[(int)SoldierSpriteType.Back] = BackSprites;
             // Throws if FrontBigSprites or MiddleBigSprites is null.
             FrontBigNum = FrontBigSprites.Length;
             MiddleBigNum = MiddleBigSprites.Length;

@@ -1,7 +1,6 @@
 using System;
 using Spine.Unity;
 using UnityEngine;
-using UnityEngine.Serialization;
 
 namespace FightUnit
 {
@@ -40,12 +39,12 @@ namespace FightUnit
 		/// </summary>
 		public void Init()
 		{
-			SpineInfos = new UITroopSpineInfo[(int)SoldierSpriteType.eMax][];
-			SpineInfos[(int)SoldierSpriteType.eFrontBig] = FrontBig;
-			SpineInfos[(int)SoldierSpriteType.eFront] = Front;
-			SpineInfos[(int)SoldierSpriteType.eMiddleBig] = MiddleBig;
-			SpineInfos[(int)SoldierSpriteType.eMiddle] = Middle;
-			SpineInfos[(int)SoldierSpriteType.eBack] = Back;
+			SpineInfos = new UITroopSpineInfo[(int)SoldierSpriteType.Max][];
+			SpineInfos[(int)SoldierSpriteType.FrontBig] = FrontBig;
+			SpineInfos[(int)SoldierSpriteType.Front] = Front;
+			SpineInfos[(int)SoldierSpriteType.MiddleBig] = MiddleBig;
+			SpineInfos[(int)SoldierSpriteType.Middle] = Middle;
+			SpineInfos[(int)SoldierSpriteType.Back] = Back;
 		}
 		
 		public UITroopSpineInfo[] GetTroopSpineInfos(SoldierSpriteType type)
