@@ -13,7 +13,7 @@ namespace IsoTilemapGame
         {
             var dx = Mathf.Abs(pos.position.x - position.x);
             var dy = Mathf.Abs(pos.position.y - position.y);
-            return IsometricAStar.hValueType == HValueType.Manhattan ? dx + dy : Mathf.Max(dx, dy);
+            return IsometricAStar.hValueType == HValueType.ManhattanDistance ? dx + dy : Mathf.Max(dx, dy);
         }
     }
 }

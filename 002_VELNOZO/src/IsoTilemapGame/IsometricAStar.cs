@@ -27,7 +27,7 @@ namespace IsoTilemapGame
             directionType = currentAStarConfig.directionType;
             // Four-way moves use the Manhattan distance; eight-way moves use the Chebyshev
             // distance, since a diagonal step costs the same as a straight one.
-            hValueType = directionType==DirectionType.Four?HValueType.Manhattan:HValueType.ChebyshevDistance;
+            hValueType = directionType==DirectionType.Four?HValueType.ManhattanDistance:HValueType.ChebyshevDistance;
             return MapManager.GetMap(mapId).aStar.FindPath(in beginPos, in endPos, findPathLimit);
         }
 

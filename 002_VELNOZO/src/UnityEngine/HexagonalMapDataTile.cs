@@ -46,7 +46,7 @@ namespace UnityEngine
             {
                 Tilemap map = tilemap.GetComponent<Tilemap>();
                 IsoTilemapGame.HexagonGameMap heaxGameMap = map.layoutGrid != null ? map.layoutGrid.GetComponent<IsoTilemapGame.HexagonGameMap>() : null;
-                var layer = heaxGameMap != null ? heaxGameMap.GetLayer(map) : IsoTilemapGame.HexMapLayer.Layer0;
+                var layer = heaxGameMap != null ? heaxGameMap.GetLayer(map) : IsoTilemapGame.HexMapLayer.Ground;
                 var fixPos = position.ToHexagonalFixVector();
                 // Without a HexagonGameMap on the grid, cellAttr is null and the tile's own sprite
                 // and colour are used.
@@ -103,7 +103,7 @@ namespace UnityEngine
             {
                 Tilemap map = tilemap.GetComponent<Tilemap>();
                 IsoTilemapGame.HexagonGameMap heaxGameMap = map.layoutGrid != null ? map.layoutGrid.GetComponent<IsoTilemapGame.HexagonGameMap>() : null;
-                var layer = heaxGameMap != null ? heaxGameMap.GetLayer(map) : IsoTilemapGame.HexMapLayer.Layer0;
+                var layer = heaxGameMap != null ? heaxGameMap.GetLayer(map) : IsoTilemapGame.HexMapLayer.Ground;
                 var fixPos = position.ToHexagonalFixVector();
                 var cellAttr = heaxGameMap != null ? heaxGameMap.GetCellAttr(fixPos, layer) : null;
                 if (cellAttr != null)
