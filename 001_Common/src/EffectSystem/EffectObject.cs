@@ -352,21 +352,6 @@ namespace EffectSystem
             DestroySelf();
         }
 
-        /// <summary>
-        /// Deletes the effect after delay seconds, the way its lifetime timer does; no delay
-        /// deletes it now.
-        /// </summary>
-        public void DeleteSelf(float delay)
-        {
-            if (delay > 0.0f)
-            {
-                StopDelayDestroyEffectCoroutine();
-                _mDelayDestroyEffectCoroutine = StartCoroutine(DelayDestroyEffect(delay));
-                return;
-            }
-            DeleteSelf();
-        }
-
         private void DestroySelf()
         {
             CleanupCoroutines();

@@ -258,14 +258,6 @@ namespace EffectSystem
         public float SleepDelay;
         public eParticleLifeEndEvent particleLifeEndEventType;
 
-        /// <summary>
-        /// When an effect starts playing; Immediately starts it at once.
-        /// </summary>
-        public enum eEffectPlayer
-        {
-            Immediately,
-        }
-
         public delegate void DestroyDelegate(EffectObjectBase obj);
         public delegate void StartDelegate();
     }

@@ -8,17 +8,5 @@ namespace EffectSystem
         eNone,
         eDestroy,
         eCustom,
-        // The values below end like eCustom: the effect's destroy callback runs when it sleeps.
-        AUTO_STOP,
-        DESTROY_BY_SERVER,
-        HIDE,
-        Recycle,
-        RemoveNode,
-        RemoveTarget,
-        reset,
-        // Other names of eDestroy.
-        DESTROY_WITH_EFFECT = eDestroy,
-        Destroy = eDestroy,
-        ParticleDestroy = eDestroy,
     }       
 }
