@@ -3,7 +3,6 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using DG.Tweening;
-using UnityEngine.Serialization;
 
 namespace UIMotion
 {
@@ -27,6 +26,7 @@ namespace UIMotion
         FromConfig,
         Update,
         LateUpdate,
+        Default = FromConfig,
     }
     public enum ForceUpdateOnEnableMode
     {
