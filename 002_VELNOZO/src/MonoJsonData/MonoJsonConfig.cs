@@ -1,5 +1,4 @@
 using ConfigData;
-using Debugger;
 
 namespace MonoJsonData
 {

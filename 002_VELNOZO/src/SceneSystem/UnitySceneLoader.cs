@@ -81,7 +81,7 @@ namespace SceneSystem
         public IEnumerator DOLoadScene(string assetBundleName, string scenename, bool markActive, LoadSceneMode loadSceneMode, string customID = null)
         {
             bool loadState = false;
-            AssetBundleLoadRequestBase assetBundleRequest = AssetBundleCacheManager.LoadAssetBundleAsync(assetBundleName, AssetBundle_Priority_Defines.Priority_Middle, false, ref loadState);
+            AssetBundleLoadRequestBase assetBundleRequest = AssetBundleCacheManager.LoadAssetBundleAsync(assetBundleName, AssetBundle_Priority_Defines.Priority_Middle, false, out loadState);
             if (assetBundleRequest == null)
             {
                 Debug.LogError("Failed AssetBundleLoadAssetOperation from the AssetBundle " + assetBundleName + ".");

@@ -170,7 +170,7 @@ namespace AssetBundleSystem.Loader
 
 
 	    public static void LoadAssetAsGameObject(object[] args, string assetbundleName, string assetName, bool syncLoad,
-            int cacheGroup, LoadAssetRefCallback<GameObject> callback, Action needDownloadCallback , eABLoadPriority priority=eABLoadPriority.eMid )
+            int cacheGroup, LoadAssetRefCallback<GameObject> callback, Action needDownloadCallback = null, eABLoadPriority priority=eABLoadPriority.eMid )
 	    {
             if (string.IsNullOrEmpty(assetbundleName))
                 return;
