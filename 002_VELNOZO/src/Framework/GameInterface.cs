@@ -6,7 +6,6 @@ using Object = UnityEngine.Object;
 using Random = UnityEngine.Random;
 using GameCore;
 using EffectSystem;
-using BindingSystem;
 using Framework;
 using ConfigData;
 using Common;
@@ -15,10 +14,8 @@ using System;
 using Helpers;
 using Rendering;
 using PoolSystem;
-using SkillSystem;
 using EntitySystem;
 using DragonBones;
-using Debugger;
 using ThirdPartyCodeSupport;
 using Unity.Jobs.LowLevel.Unsafe;
 

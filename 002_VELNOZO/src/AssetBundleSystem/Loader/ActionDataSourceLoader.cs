@@ -2,7 +2,6 @@ using ActionSystem;
 using System.Collections.Generic;
 using System.Collections;
 using UnityEngine;
-using CSTRING = CSTableGenerated.CSTable<CStringManager.ConfigString>;
 namespace AssetBundleSystem.Loader
 {
 
