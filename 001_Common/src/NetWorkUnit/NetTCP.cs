@@ -223,6 +223,7 @@ namespace NetWorkUnit
                     Socket.SendTimeout = s_SEND_TIMEOUT;
                     Socket.ReceiveTimeout = s_RECV_TIMEOUT;
                     Socket.NoDelay = true;
+                    _mState = NetStatus.NS_CONNECT;
                     Debug.LogFormat("NetTCP.BeginConnect {0} {1} -> {2} {3} {4}", address, remotePort, _mPoint.Address, _mPoint.Port, _mPoint.AddressFamily);
                     if (LogPacket != null)
                     {
@@ -623,11 +624,11 @@ namespace NetWorkUnit
 
             var found = false;
             var offset = 0;
-            //0xCAFE==52462
+            //0xCCEE==52462
 
             for (var indexOfEnding = startIndex; indexOfEnding < remainSize; ++indexOfEnding)
             {
-                if (BitConverter.ToUInt16(buff, indexOfEnding) != 0xCAFE) continue;
+                if (BitConverter.ToUInt16(buff, indexOfEnding) != NetPacket.TAG_VALUE) continue;
                 offset = indexOfEnding;
                 found = true;
                 break;

@@ -5,13 +5,8 @@ using UnityEngine;
 using Newtonsoft.Json;
 using ConfigData;
 using FileSystem;
-using Debugger;
-using GameStateManage;
 using Common;
-using Server;
-using Utility;
 using Object = System.Object;
-using robot;
 using Time = UnityEngine.Time;
 
 namespace NetWorkUnit
