@@ -12,7 +12,6 @@ using ListDictionary;
 using UpdateSystem;
 using MessageSystem;
 using UnityEngine.Networking;
-using UpdateSystem.Interface;
 
 
 
@@ -985,6 +984,9 @@ namespace AssetBundleSystem
             Object,
             GameObject,
             ObjectArray,
+            // The names of another naming scheme that callers use, each the type it names.
+            eGameObject = GameObject,
+            eAssetArray = ObjectArray,
         }
     }
 }

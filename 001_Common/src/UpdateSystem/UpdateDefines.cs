@@ -4,7 +4,6 @@ using System.Text;
 using System.IO;
 using UnityEngine;
 using UnityEngine.Networking;
-using AssetBundles;
 using LitJson;
 namespace UpdateSystem
 {   
@@ -47,7 +46,7 @@ namespace UpdateSystem
 		const int responseCodeOK = 200;
 
 		// 可以区分 http error 和
-		public static bool IsUnityWebRequestFinishOK(this UnityWebRequest www, string url, out string error, bool isTextRequest)
+		public static bool IsUnityWebRequestFinishOK(this UnityWebRequest www, string url, out string error, bool isTextRequest = false)
 		{
 			if (www.result == UnityWebRequest.Result.ConnectionError)
 			{
