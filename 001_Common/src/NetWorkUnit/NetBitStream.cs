@@ -345,22 +345,6 @@ namespace NetWorkUnit
         }
 
         /**
-         * @brief Writes a 32-bit float (ReadFloat reads it back)
-         */
-        public void WriteFloat(float number)
-        {
-            if (CanWrite(FLOAT_LEN))
-            {
-                FastBitConverter.GetBytes(m_DataBytes, Tell(), number);
-                AdvanceWriteOffset(FLOAT_LEN);
-            }
-            else
-            {
-                m_IsValid = false;
-            }
-        }
-
-        /**
         * @brief 写入字符串，UTF-8
         */
         public virtual void WriteString(string str)
