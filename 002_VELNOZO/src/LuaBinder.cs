@@ -10,7 +10,37 @@ public static class LuaBinder
 	public static IEnumerator Bind(LuaState L)
 	{
 		L.BeginModule(null);
+		Helpers_IOSSDKHelperWrap.Register(L);
+		Helpers_LianXiangHelperWrap.Register(L);
+		Helpers_LieBaoPCHelperWrap.Register(L);
+		Helpers_NGAPCHelperWrap.Register(L);
+		Helpers_PC360HelperWrap.Register(L);
+		Helpers_PC4399HelperWrap.Register(L);
+		Helpers_QQHelperWrap.Register(L);
 		TouchHelperWrap.Register(L);
+		L.BeginModule("FileSystem");
+			FileSystem_GamePathWrap.Register(L);
+		L.EndModule();
+		L.BeginModule("Helpers");
+			Helpers_ScreenShotHelperWrap.Register(L);
+			Helpers_SteamHelperWrap.Register(L);
+			Helpers_TanWanPCHelperWrap.Register(L);
+			Helpers_UWPHelperWrap.Register(L);
+			Helpers_WebGLSDKHelperWrap.Register(L);
+			Helpers_WindowsHelperWrap.Register(L);
+			Helpers_XingJiaPCHelperWrap.Register(L);
+			Helpers_XunLeiPCHelperWrap.Register(L);
+			Helpers_YYPCHelperWrap.Register(L);
+		L.EndModule();
+		L.BeginModule("Lua");
+			Lua_LuaHelperWrap.Register(L);
+			Lua_NetworkHelperWrap.Register(L);
+			Lua_TimerHelperWrap.Register(L);
+			Lua_TimerManagerBaseWrap.Register(L);
+		L.EndModule();
+		L.BeginModule("VELNOZO");
+			VELNOZO_BaseScrollViewWrap.Register(L);
+		L.EndModule();
 		L.BeginModule("Vuplex");
 			L.BeginModule("WebView");
 				Vuplex_WebView_BaseWebViewPrefabWrap.Register(L);
