@@ -115,7 +115,7 @@ namespace Servers
                 byte[] forward = await link.ReadMessage();
                 if (forward == null || !Encoding.UTF8.GetString(forward).StartsWith("tgw_l7_forward\r\n", StringComparison.Ordinal))
                 {
-                    Log(who, "no forward header");
+                    Log(who, "no forward header: " + (forward == null ? "closed" : forward.Length + " bytes"));
                     return;
                 }
             }

@@ -1,0 +1,277 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Threading;
+using ApplicationSystem;
+using AssetBundleSystem;
+using Common;
+using ConfigData;
+using FileSystem;
+using LuaInterface;
+using MessageSystem;
+using NetWorkUnit;
+using Servers;
+using UnityEngine;
+using UpdateSystem;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// The game's connection to the game-server stand-in, driven from Lua as the scripts drive it,
+    /// and the resource update from the CDN stand-in, both on 127.0.0.1 with ephemeral ports.
+    /// </summary>
+    public class NetTests : IDisposable
+    {
+        readonly string m_Dir = Path.Combine(Path.GetTempPath(), "net-tests-" + Guid.NewGuid().ToString("N"));
+        readonly string m_Persistent = Application.persistentDataPath;
+        readonly string m_Streaming = Application.streamingAssetsPath;
+        GameObject m_Lua;
+
+        const string Script = @"
+            function Main()
+                Lua.NetworkHelper.InitNetWorkProtocolParser('config/protocol/protocols.bytes')
+                Lua.NetworkHelper.SetOnSocketCommunicateDelegate(function(id)
+                    communicated = (communicated or 0) + 1
+                    CS.SendNetPacket(1, 1, 0, 'tester', 40 + communicated)
+                end)
+                Lua.NetworkHelper.SetOnSocketErrorEventDelegate(function(kind, code, msg, id) failure = kind end)
+            end
+            function Connect(port) Lua.NetworkHelper.Connect('127.0.0.1', port, 0) end
+            function Reconnect(port) answer = nil Lua.NetworkHelper.Disconnect(0) Connect(port) end
+            function OnRecvPacket(sid, pid, account, version) answer = sid .. ' ' .. pid .. ' ' .. account .. ' ' .. version end
+            function OnPrintPacket() end";
+
+        public NetTests()
+        {
+            EngineLoop.Reset();
+            EngineLoop.frameTime = 0.1f;
+            Application.persistentDataPath = Path.Combine(m_Dir, "writable");
+            Application.streamingAssetsPath = Path.Combine(m_Dir, "streaming");
+            GamePath.Init();
+            AppDataModel.sVersionConfig = null;
+            ManagerRoot.Create();
+        }
+
+        public void Dispose()
+        {
+            if (NetworkManager.Instance.GetNetWorkService(0) != null)
+            {
+                NetworkManager.Instance.Disconnect(0);
+            }
+            if (m_Lua != null)
+            {
+                UnityEngine.Object.DestroyImmediate(m_Lua);
+            }
+            Application.persistentDataPath = m_Persistent;
+            Application.streamingAssetsPath = m_Streaming;
+            Directory.Delete(m_Dir, true);
+        }
+
+        /// <summary>What SIMApplication and the install step do before Lua connects, then the Lua client.</summary>
+        LuaState StartNetworkAndLua(string appConfig)
+        {
+            AppDataModel.SetAppConfig(PropertiesReader.Load(appConfig));
+            NetWorkService service = new NetWorkService(0);
+            NetworkManager.Instance.SetNetWorkService(service);
+            Looper looper = Looper.Create();
+            looper.AddLoopAble(MsgDispatcher.Instance);
+            looper.AddLoopAble(service);
+
+            string protocols = Path.Combine(GamePath.writablePath, "config", "protocol", "protocols.bytes");
+            Directory.CreateDirectory(Path.GetDirectoryName(protocols));
+            File.Copy(Path.Combine(Checkout(), "Assets", "StreamingAssets", "config", "protocol", "protocols.bytes"), protocols);
+            DataLoader.s_data_from_bundle = false;
+
+            string luaDir = Path.Combine(m_Dir, "lua");
+            Directory.CreateDirectory(luaDir);
+            File.WriteAllText(Path.Combine(luaDir, "main.lua"), Script);
+            string oldDir = LuaConst.luaDir;
+            LuaConst.luaDir = luaDir;
+            // The game's creators of these delegates are in DelegateFactory.6.cs, which is not in
+            // the build yet (it waits on other areas' types); until then the test registers them.
+            DelegateTraits<Action<uint>>.Init((func, self, flag) => id => func.Call(id));
+            DelegateTraits<NetworkManagerBase.OnSocketErrorEventDelegate>.Init((func, self, flag) => (kind, code, msg, id) => func.Call(kind, code, msg, id));
+            m_Lua = new GameObject("lua");
+            m_Lua.AddComponent<LuaClient>();
+            LuaConst.luaDir = oldDir;
+            LuaState lua = LuaClient.GetMainState();
+            // As LuaManager registers it (the function is internal to the game's assembly).
+            MethodInfo send = typeof(NetWorkProtocolParser).GetMethod("SendNetPacket", BindingFlags.NonPublic | BindingFlags.Static);
+            lua.BeginModule(null);
+            lua.BeginModule("CS");
+            lua.RegFunction("SendNetPacket", (LuaCSFunction)Delegate.CreateDelegate(typeof(LuaCSFunction), send));
+            lua.EndModule();
+            lua.EndModule();
+            return lua;
+        }
+
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true, Skip = "waits on the UnityWebSocket stand-in sending in order: its SendAsync starts a task per message, so the forward header and the salt can leave swapped")]
+        public void LuaConnectsSendsAPacketTheServerReadsAndGetsItsAnswerAgainAfterAReconnect(bool webSocket)
+        {
+            using (GameServer server = GameServer.Start(0, webSocket))
+            {
+                LuaState lua = StartNetworkAndLua("NetProtocolType:" + (webSocket ? 1 : 0) + "\nWebSocketConnectType:1\n");
+                lua.GetFunction("Connect").Call(server.Port);
+                Assert.True(StepUntil(() => lua["answer"] != null), "no answer; failure: " + lua["failure"]);
+                Assert.Equal("1 1 tester 41", lua["answer"]);
+                ClientPacket read;
+                Assert.True(server.Received.TryTake(out read, 1000));
+                Assert.Equal(new object[] { 1, (byte)1, (byte)1 }, new object[] { read.Series, read.SysId, read.MsgId });
+                Assert.Equal(new byte[] { 6, 0, 0, 0, (byte)'t', (byte)'e', (byte)'s', (byte)'t', (byte)'e', (byte)'r', 0, 41, 0, 0, 0 }, read.Payload);
+
+                lua.GetFunction("Reconnect").Call(server.Port);
+                Assert.True(StepUntil(() => lua["answer"] != null), "no answer after reconnecting; failure: " + lua["failure"]);
+                Assert.Equal("1 1 tester 42", lua["answer"]);
+                Assert.True(server.Received.TryTake(out read, 1000));
+                Assert.Equal(1, read.Series);
+                Assert.Null(lua["failure"]);
+                NetworkManager.Instance.Disconnect(0);
+            }
+        }
+
+        [Fact]
+        public void ConnectingToAClosedPortReachesLuasErrorHandler()
+        {
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            LuaState lua = StartNetworkAndLua("NetProtocolType:0\n");
+            lua.GetFunction("Connect").Call(port);
+            Assert.True(StepUntil(() => lua["failure"] != null));
+            Assert.Equal("NS_RET_CONNECT_END_ERROR", lua["failure"]);
+            Assert.Equal(NetworkManagerBase.eSocketHelperState.eDisconnected, NetworkManager.Instance.SocketState);
+            Assert.Null(lua["communicated"]);
+        }
+
+        /// <summary>What UpdateScript sets up before Lua runs the update: the loaders and the file lists.</summary>
+        UpdateManager StartUpdate()
+        {
+            Transform root = ManagerRoot.GetRoot();
+            root.gameObject.AddComponent<WWWLoader>();
+            root.gameObject.AddComponent<WWWRequest>();
+            UpdateManager update = root.gameObject.AddComponent<UpdateManager>();
+            SharedSingletonBehaviour<WWWLoader>.Instance.parseDownloadURL = update.MakeDownloadURL;
+            SharedSingletonBehaviour<WWWLoader>.Instance.onFileDownloadSuccess = update.UpdateLocalFileVersion;
+            Directory.CreateDirectory(GamePath.streamingAssetsAssetBundlePath);
+            UpdateManager.SaveAssetbundleInfoList(Path.Combine(GamePath.streamingAssetsAssetBundlePath, "assetbundleServerInfo.bytes"), "app", new List<AssetBundleInfo>());
+            bool ready = false;
+            update.StartCoroutine(Then(update.Initialize(), () => ready = true));
+            AssetBundleCacheManager.SetAssetBundleWritablePath(GamePath.writableAssetBundlePath);
+            AssetBundleCacheManager.SetAssetBundleStreamingPath(GamePath.streamingAssetsAssetBundlePath);
+            update.StartCoroutine(AssetBundleCacheManager.Initialize());
+            Assert.True(StepUntil(() => ready));
+            return update;
+        }
+
+        static System.Collections.IEnumerator Then(System.Collections.IEnumerator first, Action then)
+        {
+            yield return first;
+            then();
+        }
+
+        /// <summary>The CDN's folder: the server's file list and its files under {version}/{path}; returns the list's MD5.</summary>
+        static string WriteCdn(string cdn, params (string name, int version, string text)[] files)
+        {
+            List<AssetBundleInfo> list = new List<AssetBundleInfo>();
+            foreach (var file in files)
+            {
+                byte[] bytes = System.Text.Encoding.UTF8.GetBytes(file.text);
+                Directory.CreateDirectory(Path.Combine(cdn, file.version.ToString()));
+                File.WriteAllBytes(Path.Combine(cdn, file.version.ToString(), file.name), bytes);
+                ICSharpCode.SharpZipLib.Checksum.Crc32 crc = new ICSharpCode.SharpZipLib.Checksum.Crc32();
+                crc.Update(bytes);
+                list.Add(new AssetBundleInfo { filePath = file.name, version = file.version, crc = crc.Value, fileSize = bytes.Length, group = 0 });
+            }
+            return UpdateManager.SaveAssetbundleInfoList(Path.Combine(cdn, "assetbundleServerInfo.bytes"), "cdn", list);
+        }
+
+        [Fact]
+        public void UpdateDownloadsTheTwoChangedFilesAndSkipsTheUnchangedOne()
+        {
+            string cdn = Path.Combine(m_Dir, "cdn");
+            string md5 = WriteCdn(cdn, ("a.ab", 2, "new a"), ("b.ab", 2, "new b"), ("c.ab", 1, "c from the cdn"));
+            File.WriteAllText(Path.Combine(cdn, "server.txt"), md5);
+            File.WriteAllText(Path.Combine(GamePath.writableAssetBundlePath, "c.ab"), "c kept");
+            UpdateManager.SaveLocalVersionFile(Path.Combine(GamePath.writableAssetBundlePath, "localFileListVersion.bytes"),
+                new Dictionary<string, FileAssetInfo> { { "c.ab", new FileAssetInfo { version = 1, group = 0 } } });
+            AppDataModel.SetGroupVersion(0, 1);
+            using (Cdn server = Cdn.Start(cdn, 0))
+            {
+                string url = "http://127.0.0.1:" + server.Port;
+                UpdateManager update = StartUpdate();
+                // As Lua does through Helpers.ResourceHelper.
+                string reply = null;
+                update.DownloadCDNData(url + "/server.txt", new[] { "platform", "linux" }, (error, text) => reply = error ?? text);
+                Assert.True(StepUntil(() => reply != null));
+                Assert.Equal(md5, reply);
+                update.SetCDNBaseURL(url + "/");
+                int listVersion = 0;
+                update.DownloadFileListManifest(url + "/assetbundleServerInfo.bytes", reply, (error, version) => listVersion = version);
+                Assert.True(StepUntil(() => listVersion != 0));
+                Assert.Equal(2, listVersion);
+
+                string result = "not yet";
+                int count;
+                int size = update.DownloadGroup(0, true, 4, null, (error, group, version) => result = error ?? "group " + group + " version " + version, out count);
+                Assert.Equal(2, count);
+                Assert.Equal(10, size);
+                Assert.True(StepUntil(() => result != "not yet"));
+                Assert.Equal("group 0 version 2", result);
+            }
+            Assert.Equal("new a", File.ReadAllText(Path.Combine(GamePath.writableAssetBundlePath, "a.ab")));
+            Assert.Equal("new b", File.ReadAllText(Path.Combine(GamePath.writableAssetBundlePath, "b.ab")));
+            Assert.Equal("c kept", File.ReadAllText(Path.Combine(GamePath.writableAssetBundlePath, "c.ab")));
+            Dictionary<string, FileAssetInfo> local;
+            Assert.True(UpdateManager.LoadLocalVersionFile(Path.Combine(GamePath.writableAssetBundlePath, "localFileListVersion.bytes"), out local));
+            Assert.Equal(new[] { 2, 2, 1 }, new[] { local["a.ab"].version, local["b.ab"].version, local["c.ab"].version });
+            Assert.Equal(2, PropertiesReader.LoadFormFile(Path.Combine(GamePath.writablePath, "version.json")).GetInt("g0", 0));
+        }
+
+        [Fact]
+        public void AFileListWithTheWrongMd5IsRefusedAndNotStored()
+        {
+            string cdn = Path.Combine(m_Dir, "cdn");
+            WriteCdn(cdn, ("a.ab", 2, "new a"));
+            using (Cdn server = Cdn.Start(cdn, 0))
+            {
+                UpdateManager update = StartUpdate();
+                int listVersion = 0;
+                update.DownloadFileListManifest("http://127.0.0.1:" + server.Port + "/assetbundleServerInfo.bytes", "0123456789abcdef0123456789abcdef", (error, version) => listVersion = version);
+                Assert.True(StepUntil(() => listVersion != 0));
+                Assert.Equal(-1, listVersion);
+            }
+            Assert.False(File.Exists(Path.Combine(GamePath.writableAssetBundlePath, "assetbundleServerInfo.bytes")));
+        }
+
+        /// <summary>Runs frames (the servers answer on other threads) until done, for up to 10 s.</summary>
+        static bool StepUntil(Func<bool> done)
+        {
+            DateTime end = DateTime.Now.AddSeconds(10);
+            while (!done() && DateTime.Now < end)
+            {
+                EngineLoop.Step();
+                Thread.Sleep(5);
+            }
+            return done();
+        }
+
+        static string Checkout()
+        {
+            for (DirectoryInfo d = new DirectoryInfo(AppContext.BaseDirectory); d != null; d = d.Parent)
+            {
+                if (File.Exists(Path.Combine(d.FullName, "Assembly-CSharp.csproj")))
+                {
+                    return d.FullName;
+                }
+            }
+            throw new DirectoryNotFoundException("no checkout above " + AppContext.BaseDirectory);
+        }
+    }
+}
