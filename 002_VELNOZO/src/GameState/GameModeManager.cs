@@ -3,14 +3,12 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using Common;
-using GameResource;
 using Framework;
 using Lua;
 using NetWorkUnit;
 using EffectSystem;
 using PoolSystem;
 using MessageSystem;
-using Debugger;
 using AssetBundleSystem.Loader;
 using VELNOZO;
 using EntitySystem;
@@ -110,7 +108,7 @@ namespace GameState
                 PausedTime = DateTime.Now;
                 if (mLuaFunctionTable != null)
                 {
-                    mLuaFunctionTable.Call((int)LuaAppEvent.AppEvent_Pause);
+                    mLuaFunctionTable.Call((int)LuaAppEvent.onAppPause);
                 }
             }
             else
@@ -121,7 +119,7 @@ namespace GameState
                 Debug.LogFormat("Application Sleep {0}ms", pauseInterval.TotalMilliseconds);
                 if (mLuaFunctionTable != null)
                 {
-                    mLuaFunctionTable.Call((int)LuaAppEvent.AppEvent_Resume);
+                    mLuaFunctionTable.Call((int)LuaAppEvent.onAppResume);
                 }
             }
         }
@@ -376,7 +374,7 @@ namespace GameState
             NetWorkProtocolParser.Instance().OnLuaQuit();
             if (mLuaFunctionTable != null)
             {
-                mLuaFunctionTable.Call((int)LuaAppEvent.AppEvent_Quit);
+                mLuaFunctionTable.Call((int)LuaAppEvent.onQuitApplication);
             }
             if (leaveGameState)
             {
@@ -479,7 +477,7 @@ namespace GameState
             {
                 mLuaFunctionTable.SetMethod(i, ((LuaAppEvent)i).ToString());
             }
-            mLuaFunctionTable.Call((int)LuaAppEvent.AppEvent_Start);
+            mLuaFunctionTable.Call((int)LuaAppEvent.onAppStart);
         }
 
     }
