@@ -10,18 +10,18 @@ public static class LuaBinder
 	public static IEnumerator Bind(LuaState L)
 	{
 		L.BeginModule(null);
-		Helpers_IOSSDKHelperWrap.Register(L);
-		Helpers_LianXiangHelperWrap.Register(L);
-		Helpers_LieBaoPCHelperWrap.Register(L);
-		Helpers_NGAPCHelperWrap.Register(L);
-		Helpers_PC360HelperWrap.Register(L);
-		Helpers_PC4399HelperWrap.Register(L);
-		Helpers_QQHelperWrap.Register(L);
 		TouchHelperWrap.Register(L);
 		L.BeginModule("FileSystem");
 			FileSystem_GamePathWrap.Register(L);
 		L.EndModule();
 		L.BeginModule("Helpers");
+			Helpers_IOSSDKHelperWrap.Register(L);
+			Helpers_LianXiangHelperWrap.Register(L);
+			Helpers_LieBaoPCHelperWrap.Register(L);
+			Helpers_NGAPCHelperWrap.Register(L);
+			Helpers_PC360HelperWrap.Register(L);
+			Helpers_PC4399HelperWrap.Register(L);
+			Helpers_QQHelperWrap.Register(L);
 			Helpers_ScreenShotHelperWrap.Register(L);
 			Helpers_SteamHelperWrap.Register(L);
 			Helpers_TanWanPCHelperWrap.Register(L);
