@@ -3,13 +3,6 @@ using System.Linq;
 using Lua;
 using UnityEngine;
 
-public enum AnimPrefabType
-{
-    UI,
-    Sprite,
-    Spine
-}
-
 /// <summary>
 /// Placed under a UI canvas so an animated prefab sorts relative to that canvas; animPrefabType
 /// picks how its renderers are reordered.

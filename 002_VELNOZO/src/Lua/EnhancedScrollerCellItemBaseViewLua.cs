@@ -15,7 +15,7 @@ namespace Lua
         {
             mWidget = GetComponent<VELNOZOWidgetBase>();
             // With an empty gesture flag no handler is registered, and mWidget is still cached.
-            if (touchEventFlag == TouchGestureEvent.EMPTY)
+            if (touchEventFlag == VELNOZOEvent.None)
             {
                 return;
             }

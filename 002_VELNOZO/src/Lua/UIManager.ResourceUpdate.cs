@@ -6,7 +6,6 @@ using UnityEngine.Events;
 using UnityEngine.UI;
 using AssetBundleSystem;
 using AssetBundleSystem.Loader;
-using AssetBundleSystem.Loader.Tool;
 namespace Lua
 {
     /// <summary>

@@ -11,7 +11,6 @@ using BehaviorDesigner.Runtime;
 using DG.Tweening;
 using MessageSystem;
 using UnityEngine.EventSystems;
-using UnityEngine.Serialization;
 
 namespace Lua
 {

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using CSZFramework;
 
 namespace VELNOZO
 {

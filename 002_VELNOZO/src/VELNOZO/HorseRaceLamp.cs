@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using System;
-using CString;
 
 namespace VELNOZO{
     /// <summary>

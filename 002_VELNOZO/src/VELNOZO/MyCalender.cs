@@ -1,4 +1,3 @@
-using CString;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;

@@ -9,8 +9,8 @@ namespace VELNOZO
     /// </summary>
     public class PointerEvenDisapather : MonoBehaviour,IPointerUpHandler,IPointerDownHandler
     {
-        public event OnPointerUpEven onPointerUpEven;
-        public event OnPointerDownEven onPointerDownEven;
+        public event VELNOZOPointerEvenDisapather.OnPointerUpEven onPointerUpEven;
+        public event VELNOZOPointerEvenDisapather.OnPointerDownEven onPointerDownEven;
 
         public void OnPointerUp(PointerEventData eventData)
         {

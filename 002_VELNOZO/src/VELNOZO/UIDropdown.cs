@@ -79,7 +79,7 @@ namespace VELNOZO
         
         public VELNOZOWidgetBase GetItemWidget(int index)
         {
-            var item = GeItem(index);
+            var item = GetItem(index);
             // Returns null when there is no item at the index or it has no VELNOZOWidgetBase.
             return item?.GetComponent<VELNOZOWidgetBase>();
         }

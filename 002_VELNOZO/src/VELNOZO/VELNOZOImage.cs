@@ -3,7 +3,6 @@ using Coffee.UIExtensions;
 using DG.Tweening;
 using UnityEngine;
 using UnityEngine.UI;
-using Core;
 
 namespace VELNOZO
 {

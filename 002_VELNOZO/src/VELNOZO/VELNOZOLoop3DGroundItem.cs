@@ -1,4 +1,3 @@
-using CSGame;
 using Common;
 
 using UnityEngine;

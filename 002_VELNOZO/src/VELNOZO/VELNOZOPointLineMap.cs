@@ -4,9 +4,6 @@ using LuaInterface;
 using Lua;
 using UnityEngine;
 using UnityEngine.UI;
-using Controller2D;
-using CreatMode;
-using Effect;
 using EffectSystem;
 
 namespace VELNOZO

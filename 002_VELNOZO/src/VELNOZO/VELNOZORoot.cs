@@ -1,4 +1,3 @@
-using Sociality;
 using UnityEngine;
 using UnityEngine.UI;
 namespace VELNOZO

@@ -1,4 +1,3 @@
-using cs;
 using GameCore;
 using Lua;
 using System.Collections;

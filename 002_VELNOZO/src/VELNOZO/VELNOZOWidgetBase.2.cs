@@ -3,7 +3,6 @@ using GameLogic;
 using System;
 using UnityEngine;
 using UnityEngine.UI;
-using HeadNode;
 using UnityEngine.Events;
 using TMPro;
 using LuaInterface;

@@ -8,7 +8,6 @@ using LuaInterface;
 using Lua;
 using UIMap;
 using Common;
-using UnityEngine.Serialization;
 using Vuplex.WebView;
 namespace VELNOZO
 {
