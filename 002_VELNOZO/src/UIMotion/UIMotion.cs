@@ -26,6 +26,7 @@ namespace UIMotion
         FromConfig,
         Update,
         LateUpdate,
+        Default = FromConfig,
     }
     public enum ForceUpdateOnEnableMode
     {
