@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using CSCommon.LogSystem;
-using Common.ResMgr;
 using AssetBundleSystem.Loader;
 
 /// <summary>

@@ -1,6 +1,5 @@
 using UnityEngine;
 using DG.Tweening;
-using UI;
 using UnityEngine.UI;
 
 public class UIRole : MonoBehaviour

@@ -1,7 +1,5 @@
 using UnityEngine;
-using VELNOZO.VELNOZOProgressbarHelper;
 using VELNOZO;
-using VELNOZO.AnimateHelper;
 using UnityEngine.Events;
 using UnityEngine.UI;
 

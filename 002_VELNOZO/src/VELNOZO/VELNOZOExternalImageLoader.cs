@@ -7,6 +7,7 @@ using UnityEngine;
 using UnityEngine.Networking;
 using UnityEngine.UI;
 using FileSystem;
+using PathType = VELNOZO.VELNOZORawImageLoader.PathType;
 
 namespace VELNOZO
 {

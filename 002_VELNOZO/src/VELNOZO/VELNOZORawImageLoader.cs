@@ -13,6 +13,18 @@ namespace VELNOZO
     /// </summary>
     public class VELNOZORawImageLoader : MonoBehaviour
     {
+        /// <summary>
+        /// Where LoadTexture reads from (a number from scripts): the streaming assets, the writable
+        /// folder, an absolute URL, or the writable folder's copy when there is one.
+        /// </summary>
+        public enum PathType
+        {
+            streamingAsset,
+            localFiles,
+            absoluteURL,
+            preferLocalFile,
+        }
+
         public RawImage rawImage;
 
         /// <summary>

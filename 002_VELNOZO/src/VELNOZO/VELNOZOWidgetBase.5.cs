@@ -634,7 +634,7 @@ namespace VELNOZO
         {
             // This reads ChildTransformArray directly instead of calling GetChildTransform, so
             // StandID must be a valid position in that array.
-            ChildTransformArray[StandID].GetComponent<VELNOZORawImageLoader>().LoadTexture((PathType)pathType, baseURL, filename, setNativeSize);
+            ChildTransformArray[StandID].GetComponent<VELNOZORawImageLoader>().LoadTexture((VELNOZORawImageLoader.PathType)pathType, baseURL, filename, setNativeSize);
         }
 
         /// <summary>
