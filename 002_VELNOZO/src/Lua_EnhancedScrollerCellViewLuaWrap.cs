@@ -43,8 +43,8 @@ public class Lua_EnhancedScrollerCellViewLuaWrap
 			// Exactly two arguments are required: the cell, which is the colon-call receiver, and
 			// the pointer event data; any other count raises a Lua error.
 			ToLua.CheckArgsCount(L, 2);
-			Lua.EnhancedScrollerCellViewLua obj = ToLua.CheckObject<Lua.EnhancedScrollerCellViewLua>(L, 1);
-			UnityEngine.EventSystems.PointerEventData eventData = ToLua.CheckObject<UnityEngine.EventSystems.PointerEventData>(L, 2);
+			Lua.EnhancedScrollerCellViewLua obj = (Lua.EnhancedScrollerCellViewLua)ToLua.CheckObject<Lua.EnhancedScrollerCellViewLua>(L, 1);
+			UnityEngine.EventSystems.PointerEventData eventData = (UnityEngine.EventSystems.PointerEventData)ToLua.CheckObject<UnityEngine.EventSystems.PointerEventData>(L, 2);
 			obj.OnBeginDrag(eventData);
 			// The drag handlers return nothing to Lua, so zero results are pushed.
 			return 0;
@@ -61,8 +61,8 @@ public class Lua_EnhancedScrollerCellViewLuaWrap
 		try
 		{
 			ToLua.CheckArgsCount(L, 2);
-			Lua.EnhancedScrollerCellViewLua obj = ToLua.CheckObject<Lua.EnhancedScrollerCellViewLua>(L, 1);
-			UnityEngine.EventSystems.PointerEventData eventData = ToLua.CheckObject<UnityEngine.EventSystems.PointerEventData>(L, 2);
+			Lua.EnhancedScrollerCellViewLua obj = (Lua.EnhancedScrollerCellViewLua)ToLua.CheckObject<Lua.EnhancedScrollerCellViewLua>(L, 1);
+			UnityEngine.EventSystems.PointerEventData eventData = (UnityEngine.EventSystems.PointerEventData)ToLua.CheckObject<UnityEngine.EventSystems.PointerEventData>(L, 2);
 			obj.OnEndDrag(eventData);
 			return 0;
 		}
@@ -78,8 +78,8 @@ public class Lua_EnhancedScrollerCellViewLuaWrap
 		try
 		{
 			ToLua.CheckArgsCount(L, 2);
-			Lua.EnhancedScrollerCellViewLua obj = ToLua.CheckObject<Lua.EnhancedScrollerCellViewLua>(L, 1);
-			UnityEngine.EventSystems.PointerEventData eventData = ToLua.CheckObject<UnityEngine.EventSystems.PointerEventData>(L, 2);
+			Lua.EnhancedScrollerCellViewLua obj = (Lua.EnhancedScrollerCellViewLua)ToLua.CheckObject<Lua.EnhancedScrollerCellViewLua>(L, 1);
+			UnityEngine.EventSystems.PointerEventData eventData = (UnityEngine.EventSystems.PointerEventData)ToLua.CheckObject<UnityEngine.EventSystems.PointerEventData>(L, 2);
 			obj.OnDrag(eventData);
 			return 0;
 		}

@@ -127,7 +127,7 @@ public class VELNOZOMultiProgressbar : MonoBehaviour
 			this.backBarImage.sprite = this.hpBar2_image.sprite;
 			if (!isAnimate) {
 				// A duration of 0 snaps the bar to the value instead of tweening.
-				this.hpLayerBar1.AnimateDuation(0, maxValue);
+				this.hpLayerBar1.AnimateDuation(0, maxValue, 0);
 			} else {
 				this.hpLayerBar1.Animate(maxValue);
 			}
@@ -139,7 +139,7 @@ public class VELNOZOMultiProgressbar : MonoBehaviour
 			//重设背景图片
 			this.backBarImage.sprite = this.hpBar1_image.sprite;
 			if (!isAnimate) {
-				this.hpLayerBar2.AnimateDuation(0, maxValue);
+				this.hpLayerBar2.AnimateDuation(0, maxValue, 0);
 			} else {
 				this.hpLayerBar2.Animate(maxValue);
 			}
@@ -183,7 +183,7 @@ public class VELNOZOMultiProgressbar : MonoBehaviour
 			//重置背景图片
 			this.backBarImage.sprite = this.hpBar2_image.sprite;
 			if (!isAnimate) {
-				this.hpLayerBar1.AnimateDuation(0, maxValue);
+				this.hpLayerBar1.AnimateDuation(0, maxValue, 0);
 			} else {
 				this.hpLayerBar1.Animate(maxValue);
 			}
@@ -195,7 +195,7 @@ public class VELNOZOMultiProgressbar : MonoBehaviour
 			//重设背景图片
 			this.backBarImage.sprite = this.hpBar1_image.sprite;
 			if (!isAnimate) {
-				this.hpLayerBar2.AnimateDuation(0, maxValue);
+				this.hpLayerBar2.AnimateDuation(0, maxValue, 0);
 			} else {
 				this.hpLayerBar2.Animate(maxValue);
 			}

@@ -37,7 +37,7 @@ public class VELNOZOScrollViewDragEvent : VELNOZODragEvent
     /// </summary>
     public void SetChildScrollRectNormalizedPosition(float value, float speed, float delay, int ease, Action onComplete)
     {
-        m_TargetToData.Stop();
+        m_TargetToData.Stop(false);
 
         float startValue = scrollRect.horizontalNormalizedPosition;
         if (!scrollRect.horizontal)

@@ -68,7 +68,7 @@ namespace VELNOZO
             m_SelectCheck = onSelectCheck;
             m_ShowCheck = onShowCheck;
             m_ClickDelegate = onClick;
-            scrollView.Init(0.5f,true,OnItemTouch);
+            scrollView.Init(0.5f,true,OnItemTouch,null);
             m_ChangeDelegate = onChange;
 
             m_Canvas = GetComponentInParent<Canvas>();
@@ -128,7 +128,7 @@ namespace VELNOZO
             }
             else
             {
-                scrollView.SelectItemByIndex(index);
+                scrollView.SelectItemByIndex(index, useTween, true);
             }
         }
         

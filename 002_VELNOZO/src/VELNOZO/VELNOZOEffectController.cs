@@ -68,7 +68,7 @@ namespace VELNOZO
 			// told apart and despawned.
 			args[0] = ++m_loadHandle;
 
-			AssetBundleSystem.Loader.AssetPoolLoader.SpawnGameObject(args, poolname, assetBundleName, assetName, true, m_loader.OnEffectLoaded);
+			AssetBundleSystem.Loader.AssetPoolLoader.SpawnGameObject(args, poolname, assetBundleName, assetName, true, m_loader.OnEffectLoaded, null);
 		}
 
 		protected void OnEffectLoaded(object[] input_args, PoolSystem.PooledAsset asset)

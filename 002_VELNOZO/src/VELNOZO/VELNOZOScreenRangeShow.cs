@@ -72,7 +72,7 @@ namespace VELNOZO
         private bool GetCheck()
         {
             var tPoint = VELNOZOManager.Instance.WorldToScreenPoint(this.transform.position);
-            var tCanvas = VELNOZOManager.Instance.GetUICanvas() as RectTransform;
+            var tCanvas = VELNOZOManager.Instance.GetUICanvas(0) as RectTransform;
             RectTransformUtility.ScreenPointToLocalPointInRectangle(tCanvas, tPoint,
             VELNOZOManager.Instance.UICamera, out m_TempPos);
             return m_Range.Contains(m_TempPos);

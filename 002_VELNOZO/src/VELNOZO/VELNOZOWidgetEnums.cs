@@ -82,4 +82,13 @@ namespace VELNOZO
         GetIndexMark,
         FindMarkIndex,
     }
+
+    /// <summary>
+    /// Click counts a scroll view grid's click handler gets that come from no pointer: Invoke is a
+    /// click the view makes itself (SelectItemByIndex with invokeAction).
+    /// </summary>
+    public enum PointerEventOrigin
+    {
+        Invoke = 0,
+    }
 }
