@@ -13,6 +13,20 @@ namespace GameCore
     /// </summary>
     public class SoundAudioSource : MonoBehaviour
     {
+        /// <summary>How a sound group hands out its players (the group config's audioMode).</summary>
+        public enum SoundAudioSourceMode
+        {
+            NonPolling,             // a player per sound, pooled per group
+            AverageAssignment,      // one player shared by the whole group
+            MasterSwitchboard,      // only sets the volume of the groups under it; plays nothing
+        }
+
+        /// <summary>AudioSource priorities (0 is the highest, 256 the lowest).</summary>
+        public enum SoundAudioSourcePriority
+        {
+            Medium = 128,
+        }
+
         /// <summary>
         /// Shared counter across all players; each Init takes the next value, so UGUID values are
         /// unique per player for the process lifetime.
