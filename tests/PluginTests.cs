@@ -14,6 +14,8 @@ using EM_Motion;
 using NetWorkUnit;
 using HedgehogTeam.EasyTouch;
 using Spine.Unity;
+using TMPro;
+using VELNOZO;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
@@ -287,6 +289,26 @@ namespace Tests
             EngineLoop.Run(2);
 
             Assert.Equal(NetRet.NS_RET_CONNECT_BEGIN_ERROR, errors[0]);
+        }
+
+        [Fact]
+        public void TipWidensItsBackgroundToItsTextMeshProText()
+        {
+            GameObject prefab = new GameObject("tip", typeof(RectTransform), typeof(CanvasGroup));
+            TipTextColor tip = prefab.AddComponent<TipTextColor>();
+            tip._canvasGroup = prefab.GetComponent<CanvasGroup>();
+            GameObject label = new GameObject("label", typeof(RectTransform));
+            label.transform.SetParent(prefab.transform, false);
+            tip._tipProText = label.AddComponent<TextMeshProUGUI>();
+            tip._tipProText.fontSize = 20f;
+            RectTransform parent = new GameObject("tips", typeof(RectTransform)).GetComponent<RectTransform>();
+
+            TipText shown = TipText.Create(parent, prefab, new string('a', 50), 40f);
+            TipText small = TipText.Create(parent, prefab, "ok", 40f);
+
+            // Ten units a character at size 20, plus the fixed 20; 400 at least.
+            Assert.Equal(520f, ((RectTransform)shown.transform).sizeDelta.x);
+            Assert.Equal(400f, ((RectTransform)small.transform).sizeDelta.x);
         }
     }
 }
