@@ -10,12 +10,14 @@ namespace IsoTilemapGame
 {
 	public class GameCellData : CellData
 	{
-		/// <summary>The cover bits of a cell (index 0 stands for empty ground, see CheckCoverValueEx).</summary>
+		/// <summary>
+		/// Cover bits of a cell, as the cover properties below read them.
+		/// </summary>
 		public enum ECoverType
 		{
 			Road = 1,
-			Wall,
-			Barrier,
+			Wall = 2,
+			Barrier = 4,
 		}
 
 		#region 格子检查功能
