@@ -111,7 +111,7 @@ namespace Tests
 
         [Theory]
         [InlineData(false)]
-        [InlineData(true, Skip = "waits on the UnityWebSocket stand-in sending in order: its SendAsync starts a task per message, so the forward header and the salt can leave swapped")]
+        [InlineData(true)]
         public void LuaConnectsSendsAPacketTheServerReadsAndGetsItsAnswerAgainAfterAReconnect(bool webSocket)
         {
             using (GameServer server = GameServer.Start(0, webSocket))
