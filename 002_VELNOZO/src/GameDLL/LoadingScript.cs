@@ -9,7 +9,6 @@ using GameLogic;
 using GameState;
 using MessageSystem;
 using UnityEngine;
-using UnityEngine.Assertions;
 using UnityEngine.UI;
 
 namespace GameDLL
