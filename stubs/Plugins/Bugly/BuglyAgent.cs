@@ -1,5 +1,5 @@
-// Stand-in for Tencent Bugly's BuglyAgent (the crash reporter's Unity bridge): crash reporting is a
-// service that is not available here, so every call is taken and nothing is reported.
+// Stand-in for Tencent Bugly's BuglyAgent (crash reporter): there is no reporting service here,
+// so every call does nothing.
 public static partial class BuglyAgent
 {
     public static void ConfigDebugMode(bool enable)
@@ -14,19 +14,19 @@ public static partial class BuglyAgent
     {
     }
 
-    public static void InitWithAppId(string appId)
-    {
-    }
-
     public static void EnableExceptionHandler()
     {
     }
 
-    public static void SetUserId(string userId)
+    public static void InitWithAppId(string appId)
     {
     }
 
     public static void SetScene(int sceneId)
+    {
+    }
+
+    public static void SetUserId(string userId)
     {
     }
 }
