@@ -111,7 +111,7 @@ public static class InstantiateManager
                     }
 
                 }
-            }, null);
+            });
 
             return guid;
         }
