@@ -1,5 +1,6 @@
 // Stand-in for ToLua's LuaFileUtils: finds a script by module path in the search folders (LuaConst.luaDir first),
-// or, with LuaConst.loadFromBundle, through the game's bundles (LuaFileUtils.Bundle.cs).
+// or, when the game reads its data from bundles (and LuaConst.loadFromBundle allows it), through the game's DataLoader
+// (LuaFileUtils.Bundle.cs).
 using System.Collections.Generic;
 using System.IO;
 
@@ -37,7 +38,7 @@ namespace LuaInterface
 
         public virtual byte[] ReadFile(string fileName)
         {
-            if (LuaConst.loadFromBundle)
+            if (LuaConst.loadFromBundle && ConfigData.DataLoader.s_data_from_bundle)
             {
                 byte[] buffer = null;
                 ReadFromBundle(fileName, ref buffer);
