@@ -27,6 +27,27 @@ public partial class DelegateFactory
 		}
 	}
 
+	class UnityEngine_Events_UnityAction_Event : LuaDelegate
+	{
+		public UnityEngine_Events_UnityAction_Event(LuaFunction func) : base(func) { }
+		public UnityEngine_Events_UnityAction_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+		public void Call()
+		{
+			func.BeginPCall();
+			func.PCall();
+			func.EndPCall();
+		}
+
+		public void CallWithSelf()
+		{
+			func.BeginPCall();
+			func.Push(self);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+
 	class System_Predicate_int_Event : LuaDelegate
 	{
 		public System_Predicate_int_Event(LuaFunction func) : base(func) { }
@@ -133,6 +154,154 @@ public partial class DelegateFactory
 		}
 	}
 
+	class UnityEngine_RectTransform_ReapplyDrivenProperties_Event : LuaDelegate
+	{
+		public UnityEngine_RectTransform_ReapplyDrivenProperties_Event(LuaFunction func) : base(func) { }
+		public UnityEngine_RectTransform_ReapplyDrivenProperties_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+		public void Call(UnityEngine.RectTransform param0)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.PCall();
+			func.EndPCall();
+		}
+
+		public void CallWithSelf(UnityEngine.RectTransform param0)
+		{
+			func.BeginPCall();
+			func.Push(self);
+			func.Push(param0);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+
+	class UnityEngine_UI_InputField_OnValidateInput_Event : LuaDelegate
+	{
+		public UnityEngine_UI_InputField_OnValidateInput_Event(LuaFunction func) : base(func) { }
+		public UnityEngine_UI_InputField_OnValidateInput_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+		public System.Char Call(System.String param0, System.Int32 param1, System.Char param2)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.Push(param1);
+			func.Push(param2);
+			func.PCall();
+			System.Char ret = func.CheckValue<System.Char>();
+			func.EndPCall();
+			return ret;
+		}
+
+		public System.Char CallWithSelf(System.String param0, System.Int32 param1, System.Char param2)
+		{
+			func.BeginPCall();
+			func.Push(self);
+			func.Push(param0);
+			func.Push(param1);
+			func.Push(param2);
+			func.PCall();
+			System.Char ret = func.CheckValue<System.Char>();
+			func.EndPCall();
+			return ret;
+		}
+	}
+
+	class UnityEngine_Events_UnityAction_bool_Event : LuaDelegate
+	{
+		public UnityEngine_Events_UnityAction_bool_Event(LuaFunction func) : base(func) { }
+		public UnityEngine_Events_UnityAction_bool_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+		public void Call(System.Boolean param0)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.PCall();
+			func.EndPCall();
+		}
+
+		public void CallWithSelf(System.Boolean param0)
+		{
+			func.BeginPCall();
+			func.Push(self);
+			func.Push(param0);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+
+	class UnityEngine_Events_UnityAction_float_Event : LuaDelegate
+	{
+		public UnityEngine_Events_UnityAction_float_Event(LuaFunction func) : base(func) { }
+		public UnityEngine_Events_UnityAction_float_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+		public void Call(System.Single param0)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.PCall();
+			func.EndPCall();
+		}
+
+		public void CallWithSelf(System.Single param0)
+		{
+			func.BeginPCall();
+			func.Push(self);
+			func.Push(param0);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+
+	class UnityEngine_Events_UnityAction_UnityEngine_RectTransform_UnityEngine_RectTransform_Event : LuaDelegate
+	{
+		public UnityEngine_Events_UnityAction_UnityEngine_RectTransform_UnityEngine_RectTransform_Event(LuaFunction func) : base(func) { }
+		public UnityEngine_Events_UnityAction_UnityEngine_RectTransform_UnityEngine_RectTransform_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+		public void Call(UnityEngine.RectTransform param0, UnityEngine.RectTransform param1)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.Push(param1);
+			func.PCall();
+			func.EndPCall();
+		}
+
+		public void CallWithSelf(UnityEngine.RectTransform param0, UnityEngine.RectTransform param1)
+		{
+			func.BeginPCall();
+			func.Push(self);
+			func.Push(param0);
+			func.Push(param1);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+
+	class MessageSystem_MsgDispatcher_EventHandler_Event : LuaDelegate
+	{
+		public MessageSystem_MsgDispatcher_EventHandler_Event(LuaFunction func) : base(func) { }
+		public MessageSystem_MsgDispatcher_EventHandler_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+		public void Call(System.Object[] param0)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.PCall();
+			func.EndPCall();
+		}
+
+		public void CallWithSelf(System.Object[] param0)
+		{
+			func.BeginPCall();
+			func.Push(self);
+			func.Push(param0);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+
 	class System_Action_UnityEngine_AudioSource_float_Event : LuaDelegate
 	{
 		public System_Action_UnityEngine_AudioSource_float_Event(LuaFunction func) : base(func) { }
@@ -178,6 +347,29 @@ public partial class DelegateFactory
 			func.Push(self);
 			func.Push(param0);
 			func.Push(param1);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+
+	class UnityEngine_Events_UnityAction_int_Event : LuaDelegate
+	{
+		public UnityEngine_Events_UnityAction_int_Event(LuaFunction func) : base(func) { }
+		public UnityEngine_Events_UnityAction_int_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+		public void Call(System.Int32 param0)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.PCall();
+			func.EndPCall();
+		}
+
+		public void CallWithSelf(System.Int32 param0)
+		{
+			func.BeginPCall();
+			func.Push(self);
+			func.Push(param0);
 			func.PCall();
 			func.EndPCall();
 		}
@@ -258,6 +450,135 @@ public partial class DelegateFactory
 		}
 	}
 
+	class UnityEngine_Events_UnityAction_string_Event : LuaDelegate
+	{
+		public UnityEngine_Events_UnityAction_string_Event(LuaFunction func) : base(func) { }
+		public UnityEngine_Events_UnityAction_string_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+		public void Call(System.String param0)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.PCall();
+			func.EndPCall();
+		}
+
+		public void CallWithSelf(System.String param0)
+		{
+			func.BeginPCall();
+			func.Push(self);
+			func.Push(param0);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+
+	class UnityEngine_Events_UnityAction_string_bool_Event : LuaDelegate
+	{
+		public UnityEngine_Events_UnityAction_string_bool_Event(LuaFunction func) : base(func) { }
+		public UnityEngine_Events_UnityAction_string_bool_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+		public void Call(System.String param0, System.Boolean param1)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.Push(param1);
+			func.PCall();
+			func.EndPCall();
+		}
+
+		public void CallWithSelf(System.String param0, System.Boolean param1)
+		{
+			func.BeginPCall();
+			func.Push(self);
+			func.Push(param0);
+			func.Push(param1);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+
+	class UnityEngine_Events_UnityAction_float_float_Event : LuaDelegate
+	{
+		public UnityEngine_Events_UnityAction_float_float_Event(LuaFunction func) : base(func) { }
+		public UnityEngine_Events_UnityAction_float_float_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+		public void Call(System.Single param0, System.Single param1)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.Push(param1);
+			func.PCall();
+			func.EndPCall();
+		}
+
+		public void CallWithSelf(System.Single param0, System.Single param1)
+		{
+			func.BeginPCall();
+			func.Push(self);
+			func.Push(param0);
+			func.Push(param1);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+
+	class UnityEngine_Events_UnityAction_int_float_float_Event : LuaDelegate
+	{
+		public UnityEngine_Events_UnityAction_int_float_float_Event(LuaFunction func) : base(func) { }
+		public UnityEngine_Events_UnityAction_int_float_float_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+		public void Call(System.Int32 param0, System.Single param1, System.Single param2)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.Push(param1);
+			func.Push(param2);
+			func.PCall();
+			func.EndPCall();
+		}
+
+		public void CallWithSelf(System.Int32 param0, System.Single param1, System.Single param2)
+		{
+			func.BeginPCall();
+			func.Push(self);
+			func.Push(param0);
+			func.Push(param1);
+			func.Push(param2);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+
+	class UnityEngine_Events_UnityAction_float_float_float_float_Event : LuaDelegate
+	{
+		public UnityEngine_Events_UnityAction_float_float_float_float_Event(LuaFunction func) : base(func) { }
+		public UnityEngine_Events_UnityAction_float_float_float_float_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+		public void Call(System.Single param0, System.Single param1, System.Single param2, System.Single param3)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.Push(param1);
+			func.Push(param2);
+			func.Push(param3);
+			func.PCall();
+			func.EndPCall();
+		}
+
+		public void CallWithSelf(System.Single param0, System.Single param1, System.Single param2, System.Single param3)
+		{
+			func.BeginPCall();
+			func.Push(self);
+			func.Push(param0);
+			func.Push(param1);
+			func.Push(param2);
+			func.Push(param3);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+
 	class System_Action_UnityEngine_GameObject_Event : LuaDelegate
 	{
 		public System_Action_UnityEngine_GameObject_Event(LuaFunction func) : base(func) { }
@@ -328,6 +649,27 @@ public partial class DelegateFactory
 			func.Push(param0);
 			func.Push(param1);
 			func.Push(param2);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+
+	class DG_Tweening_TweenCallback_Event : LuaDelegate
+	{
+		public DG_Tweening_TweenCallback_Event(LuaFunction func) : base(func) { }
+		public DG_Tweening_TweenCallback_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+		public void Call()
+		{
+			func.BeginPCall();
+			func.PCall();
+			func.EndPCall();
+		}
+
+		public void CallWithSelf()
+		{
+			func.BeginPCall();
+			func.Push(self);
 			func.PCall();
 			func.EndPCall();
 		}
@@ -489,6 +831,29 @@ public partial class DelegateFactory
 		}
 	}
 
+	class VELNOZO_BaseScrollView_BindDataDelegate_Event : LuaDelegate
+	{
+		public VELNOZO_BaseScrollView_BindDataDelegate_Event(LuaFunction func) : base(func) { }
+		public VELNOZO_BaseScrollView_BindDataDelegate_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+		public void Call(System.Collections.Generic.List<UnityEngine.GameObject> param0)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.PCall();
+			func.EndPCall();
+		}
+
+		public void CallWithSelf(System.Collections.Generic.List<UnityEngine.GameObject> param0)
+		{
+			func.BeginPCall();
+			func.Push(self);
+			func.Push(param0);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+
 	class System_Action_string_Event : LuaDelegate
 	{
 		public System_Action_string_Event(LuaFunction func) : base(func) { }
@@ -562,6 +927,212 @@ public partial class DelegateFactory
 		}
 	}
 
+	class AssetBundleSystem_Loader_LoadAssetRefCallback_UnityEngine_GameObject_Event : LuaDelegate
+	{
+		public AssetBundleSystem_Loader_LoadAssetRefCallback_UnityEngine_GameObject_Event(LuaFunction func) : base(func) { }
+		public AssetBundleSystem_Loader_LoadAssetRefCallback_UnityEngine_GameObject_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+		public void Call(System.Object[] param0, UnityEngine.GameObject param1, AssetBundleSystem.IAssetRef param2)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.Push(param1);
+			func.Push(param2);
+			func.PCall();
+			func.EndPCall();
+		}
+
+		public void CallWithSelf(System.Object[] param0, UnityEngine.GameObject param1, AssetBundleSystem.IAssetRef param2)
+		{
+			func.BeginPCall();
+			func.Push(self);
+			func.Push(param0);
+			func.Push(param1);
+			func.Push(param2);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+
+	class AssetBundleSystem_Loader_LoadAssetRefCallback_UnityEngine_Sprite_Event : LuaDelegate
+	{
+		public AssetBundleSystem_Loader_LoadAssetRefCallback_UnityEngine_Sprite_Event(LuaFunction func) : base(func) { }
+		public AssetBundleSystem_Loader_LoadAssetRefCallback_UnityEngine_Sprite_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+		public void Call(System.Object[] param0, UnityEngine.Sprite param1, AssetBundleSystem.IAssetRef param2)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.Push(param1);
+			func.Push(param2);
+			func.PCall();
+			func.EndPCall();
+		}
+
+		public void CallWithSelf(System.Object[] param0, UnityEngine.Sprite param1, AssetBundleSystem.IAssetRef param2)
+		{
+			func.BeginPCall();
+			func.Push(self);
+			func.Push(param0);
+			func.Push(param1);
+			func.Push(param2);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+
+	class AssetBundleSystem_Loader_LoadAssetRefArrayCallback_UnityEngine_Sprite_Event : LuaDelegate
+	{
+		public AssetBundleSystem_Loader_LoadAssetRefArrayCallback_UnityEngine_Sprite_Event(LuaFunction func) : base(func) { }
+		public AssetBundleSystem_Loader_LoadAssetRefArrayCallback_UnityEngine_Sprite_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+		public void Call(System.Object[] param0, UnityEngine.Sprite[] param1, AssetBundleSystem.IAssetRef param2)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.Push(param1);
+			func.Push(param2);
+			func.PCall();
+			func.EndPCall();
+		}
+
+		public void CallWithSelf(System.Object[] param0, UnityEngine.Sprite[] param1, AssetBundleSystem.IAssetRef param2)
+		{
+			func.BeginPCall();
+			func.Push(self);
+			func.Push(param0);
+			func.Push(param1);
+			func.Push(param2);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+
+	class AssetBundleSystem_Loader_LoadAssetRefArrayCallback_UnityEngine_Shader_Event : LuaDelegate
+	{
+		public AssetBundleSystem_Loader_LoadAssetRefArrayCallback_UnityEngine_Shader_Event(LuaFunction func) : base(func) { }
+		public AssetBundleSystem_Loader_LoadAssetRefArrayCallback_UnityEngine_Shader_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+		public void Call(System.Object[] param0, UnityEngine.Shader[] param1, AssetBundleSystem.IAssetRef param2)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.Push(param1);
+			func.Push(param2);
+			func.PCall();
+			func.EndPCall();
+		}
+
+		public void CallWithSelf(System.Object[] param0, UnityEngine.Shader[] param1, AssetBundleSystem.IAssetRef param2)
+		{
+			func.BeginPCall();
+			func.Push(self);
+			func.Push(param0);
+			func.Push(param1);
+			func.Push(param2);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+
+	class AssetBundleSystem_Loader_PreLoadAssetRefCallback_Event : LuaDelegate
+	{
+		public AssetBundleSystem_Loader_PreLoadAssetRefCallback_Event(LuaFunction func) : base(func) { }
+		public AssetBundleSystem_Loader_PreLoadAssetRefCallback_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+		public void Call(System.Object[] param0, AssetBundleSystem.IAssetRef param1)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.Push(param1);
+			func.PCall();
+			func.EndPCall();
+		}
+
+		public void CallWithSelf(System.Object[] param0, AssetBundleSystem.IAssetRef param1)
+		{
+			func.BeginPCall();
+			func.Push(self);
+			func.Push(param0);
+			func.Push(param1);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+
+	class AssetBundleSystem_Loader_LoadSpawnPoolCallback_Event : LuaDelegate
+	{
+		public AssetBundleSystem_Loader_LoadSpawnPoolCallback_Event(LuaFunction func) : base(func) { }
+		public AssetBundleSystem_Loader_LoadSpawnPoolCallback_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+		public void Call(System.Object[] param0, PoolSystem.PooledAsset param1)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.Push(param1);
+			func.PCall();
+			func.EndPCall();
+		}
+
+		public void CallWithSelf(System.Object[] param0, PoolSystem.PooledAsset param1)
+		{
+			func.BeginPCall();
+			func.Push(self);
+			func.Push(param0);
+			func.Push(param1);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+
+	class PointerDelegate_Event : LuaDelegate
+	{
+		public PointerDelegate_Event(LuaFunction func) : base(func) { }
+		public PointerDelegate_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+		public void Call(UnityEngine.EventSystems.PointerEventData param0)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.PCall();
+			func.EndPCall();
+		}
+
+		public void CallWithSelf(UnityEngine.EventSystems.PointerEventData param0)
+		{
+			func.BeginPCall();
+			func.Push(self);
+			func.Push(param0);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+
+	class AssetBundleSystem_Loader_LoadAssetCallback_SpriteAnimation_Event : LuaDelegate
+	{
+		public AssetBundleSystem_Loader_LoadAssetCallback_SpriteAnimation_Event(LuaFunction func) : base(func) { }
+		public AssetBundleSystem_Loader_LoadAssetCallback_SpriteAnimation_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+		public void Call(System.Object[] param0, SpriteAnimation param1)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.Push(param1);
+			func.PCall();
+			func.EndPCall();
+		}
+
+		public void CallWithSelf(System.Object[] param0, SpriteAnimation param1)
+		{
+			func.BeginPCall();
+			func.Push(self);
+			func.Push(param0);
+			func.Push(param1);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+
 	class System_Action_string_string_string_int_string_Event : LuaDelegate
 	{
 		public System_Action_string_string_string_int_string_Event(LuaFunction func) : base(func) { }
@@ -617,6 +1188,29 @@ public partial class DelegateFactory
 			System.String ret = func.CheckValue<System.String>();
 			func.EndPCall();
 			return ret;
+		}
+	}
+
+	class System_Action_UnityEngine_EventSystems_PointerEventData_Event : LuaDelegate
+	{
+		public System_Action_UnityEngine_EventSystems_PointerEventData_Event(LuaFunction func) : base(func) { }
+		public System_Action_UnityEngine_EventSystems_PointerEventData_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+		public void Call(UnityEngine.EventSystems.PointerEventData param0)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.PCall();
+			func.EndPCall();
+		}
+
+		public void CallWithSelf(UnityEngine.EventSystems.PointerEventData param0)
+		{
+			func.BeginPCall();
+			func.Push(self);
+			func.Push(param0);
+			func.PCall();
+			func.EndPCall();
 		}
 	}
 
@@ -694,6 +1288,37 @@ public partial class DelegateFactory
 			func.Push(self);
 			func.Push(param0);
 			func.Push(param1);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+
+	class UpdateSystem_UpdateDefines_OnDownloadProgress_Event : LuaDelegate
+	{
+		public UpdateSystem_UpdateDefines_OnDownloadProgress_Event(LuaFunction func) : base(func) { }
+		public UpdateSystem_UpdateDefines_OnDownloadProgress_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+		public void Call(System.Int32 param0, System.Int32 param1, System.String param2, System.Int32 param3, System.Single param4)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.Push(param1);
+			func.Push(param2);
+			func.Push(param3);
+			func.Push(param4);
+			func.PCall();
+			func.EndPCall();
+		}
+
+		public void CallWithSelf(System.Int32 param0, System.Int32 param1, System.String param2, System.Int32 param3, System.Single param4)
+		{
+			func.BeginPCall();
+			func.Push(self);
+			func.Push(param0);
+			func.Push(param1);
+			func.Push(param2);
+			func.Push(param3);
+			func.Push(param4);
 			func.PCall();
 			func.EndPCall();
 		}
@@ -911,6 +1536,31 @@ public partial class DelegateFactory
 		}
 	}
 
+	class System_Action_UnityEngine_GameObject_AssetBundleSystem_IAssetRef_Event : LuaDelegate
+	{
+		public System_Action_UnityEngine_GameObject_AssetBundleSystem_IAssetRef_Event(LuaFunction func) : base(func) { }
+		public System_Action_UnityEngine_GameObject_AssetBundleSystem_IAssetRef_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+		public void Call(UnityEngine.GameObject param0, AssetBundleSystem.IAssetRef param1)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.Push(param1);
+			func.PCall();
+			func.EndPCall();
+		}
+
+		public void CallWithSelf(UnityEngine.GameObject param0, AssetBundleSystem.IAssetRef param1)
+		{
+			func.BeginPCall();
+			func.Push(self);
+			func.Push(param0);
+			func.Push(param1);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+
 	class System_Action_objects_Event : LuaDelegate
 	{
 		public System_Action_objects_Event(LuaFunction func) : base(func) { }
@@ -1083,6 +1733,52 @@ public partial class DelegateFactory
 		}
 
 		public void CallWithSelf(System.UInt32 param0)
+		{
+			func.BeginPCall();
+			func.Push(self);
+			func.Push(param0);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+
+	class System_Action_DG_Tweening_DOTweenAnimation_Event : LuaDelegate
+	{
+		public System_Action_DG_Tweening_DOTweenAnimation_Event(LuaFunction func) : base(func) { }
+		public System_Action_DG_Tweening_DOTweenAnimation_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+		public void Call(DG.Tweening.DOTweenAnimation param0)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.PCall();
+			func.EndPCall();
+		}
+
+		public void CallWithSelf(DG.Tweening.DOTweenAnimation param0)
+		{
+			func.BeginPCall();
+			func.Push(self);
+			func.Push(param0);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+
+	class DG_Tweening_TweenCallback_int_Event : LuaDelegate
+	{
+		public DG_Tweening_TweenCallback_int_Event(LuaFunction func) : base(func) { }
+		public DG_Tweening_TweenCallback_int_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+		public void Call(System.Int32 param0)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.PCall();
+			func.EndPCall();
+		}
+
+		public void CallWithSelf(System.Int32 param0)
 		{
 			func.BeginPCall();
 			func.Push(self);
