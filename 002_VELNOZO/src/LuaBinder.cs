@@ -34,6 +34,7 @@ public static class LuaBinder
 		L.EndModule();
 		L.BeginModule("Lua");
 			Lua_LuaHelperWrap.Register(L);
+			Lua_ReflectionInterfaceWrap.Register(L);
 			Lua_TimerHelperWrap.Register(L);
 			Lua_TimerManagerBaseWrap.Register(L);
 		L.EndModule();

@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.Reflection;
 using System.ComponentModel;
+using Component = UnityEngine.Component;
 using LuaInterface;
 /// <summary>
 /// Type lookups are cached in static fields for the life of the process.

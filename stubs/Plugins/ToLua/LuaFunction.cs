@@ -19,7 +19,8 @@ namespace LuaInterface
             luaState.ReleaseFunction(this);
         }
 
-        public void BeginPCall()
+        /// <summary>Pushes the error handler and the function; returns the stack top from before them.</summary>
+        public int BeginPCall()
         {
             int top = LuaDLL.lua_gettop(L);
             oldTops.Push(top);
@@ -27,6 +28,7 @@ namespace LuaInterface
             LuaDLL.lua_rawgeti(L, LuaDLL.LUA_REGISTRYINDEX, reference);
             argCount = 0;
             resultPos = top + 2;
+            return top;
         }
 
         public void PCall()
@@ -148,6 +150,22 @@ namespace LuaInterface
         {
             BeginPCall();
             PushGeneric(arg1); PushGeneric(arg2); PushGeneric(arg3); PushGeneric(arg4); PushGeneric(arg5); PushGeneric(arg6); PushGeneric(arg7);
+            PCall();
+            EndPCall();
+        }
+
+        public void Call<T1, T2, T3, T4, T5, T6, T7, T8>(T1 arg1, T2 arg2, T3 arg3, T4 arg4, T5 arg5, T6 arg6, T7 arg7, T8 arg8)
+        {
+            BeginPCall();
+            PushGeneric(arg1); PushGeneric(arg2); PushGeneric(arg3); PushGeneric(arg4); PushGeneric(arg5); PushGeneric(arg6); PushGeneric(arg7); PushGeneric(arg8);
+            PCall();
+            EndPCall();
+        }
+
+        public void Call<T1, T2, T3, T4, T5, T6, T7, T8, T9>(T1 arg1, T2 arg2, T3 arg3, T4 arg4, T5 arg5, T6 arg6, T7 arg7, T8 arg8, T9 arg9)
+        {
+            BeginPCall();
+            PushGeneric(arg1); PushGeneric(arg2); PushGeneric(arg3); PushGeneric(arg4); PushGeneric(arg5); PushGeneric(arg6); PushGeneric(arg7); PushGeneric(arg8); PushGeneric(arg9);
             PCall();
             EndPCall();
         }
