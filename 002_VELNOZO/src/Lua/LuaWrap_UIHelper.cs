@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using UnityEngine.UI;
-using Database;
 using LuaInterface;
 using VELNOZO;
 using DG.Tweening;
