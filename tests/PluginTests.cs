@@ -1,5 +1,22 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Net.WebSockets;
+using System.Threading;
+using System.Threading.Tasks;
+using ActorAnimator;
+using Colorful;
+using ConfigData;
+using DragonBones;
+using EM_Motion;
+using NetWorkUnit;
+using HedgehogTeam.EasyTouch;
 using Spine.Unity;
 using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
 using Xunit;
 
 namespace Tests
@@ -27,6 +44,24 @@ namespace Tests
         {
             EngineLoop.Reset();
             EngineLoop.frameTime = 0.25f;
+            Screen.width = 800;
+            Screen.height = 600;
+        }
+
+        // The left button pressed at the first point, dragged through the others (a frame each)
+        // and let go at the last.
+        static void Drag(params Vector2[] points)
+        {
+            Input.mousePosition = points[0];
+            Input.SetMouseButton(0, true);
+            EngineLoop.Step();
+            for (int i = 1; i < points.Length; ++i)
+            {
+                Input.mousePosition = points[i];
+                EngineLoop.Step();
+            }
+            Input.SetMouseButton(0, false);
+            EngineLoop.Step();
         }
 
         static SkeletonDataAsset SkeletonAsset()
@@ -70,6 +105,188 @@ namespace Tests
             DynamicBoneRuntimeConfig.enableUpdateGlobal = true;
 
             Assert.Equal(new Vector3(0f, 1f, 0f), bone.localPosition);
+        }
+
+        [Fact]
+        public void UINotifierTellsATouchEndingOnItsElementFromOneOnAnotherAndFromTheWorld()
+        {
+            new GameObject("EasyTouch").AddComponent<EasyTouch>();
+            new GameObject("EventSystem", typeof(EventSystem), typeof(StandaloneInputModule));
+            Canvas canvas = new GameObject("Canvas", typeof(RectTransform), typeof(Canvas), typeof(GraphicRaycaster)).GetComponent<Canvas>();
+            foreach (string name in new[] { "Ok", "Cancel" })
+            {
+                RectTransform button = new GameObject(name, typeof(RectTransform), typeof(Image)).GetComponent<RectTransform>();
+                button.SetParent(canvas.transform, false);
+                button.sizeDelta = new Vector2(100f, 40f);
+                button.anchoredPosition = new Vector2(name == "Ok" ? -200f : 200f, 0f);
+            }
+            UIEventNotifierName notifier = new GameObject("notifier").AddComponent<UIEventNotifierName>();
+            notifier.TouchingUIGameObjectNames = new List<string> { "Ok" };
+            List<string> heard = new List<string>();
+            notifier.onMatchUIElement = new UIEventNotifierBase.OnEventHandler();
+            notifier.onMisMatchUIElement = new UIEventNotifierBase.OnEventHandler();
+            notifier.onTouchWorld = new UIEventNotifierBase.OnEventHandler();
+            notifier.onMatchUIElement.AddListener(() => heard.Add("match"));
+            notifier.onMisMatchUIElement.AddListener(() => heard.Add("mismatch"));
+            notifier.onTouchWorld.AddListener(() => heard.Add("world"));
+            EngineLoop.Step();
+
+            Drag(new Vector2(200f, 300f));
+            Drag(new Vector2(600f, 300f));
+            Drag(new Vector2(400f, 100f));
+
+            Assert.Equal(new[] { "world", "match", "world", "mismatch", "world" }, heard);
+        }
+
+        [Fact]
+        public void SwipingRightTurnsTheModelTheOtherWayRound()
+        {
+            new GameObject("EasyTouch").AddComponent<EasyTouch>();
+            GameObject model = new GameObject("model");
+            model.SetActive(false);
+            EM_RotateAroundWithEasyTouch rotate = model.AddComponent<EM_RotateAroundWithEasyTouch>();
+            rotate.m_AxisTransform = new GameObject("axis").transform;
+            rotate.m_RotateSpeed = 1f;
+            rotate.m_SmoothTime = 1f;
+            rotate.m_MaxSpeed = 1000f;
+            model.SetActive(true);
+            EngineLoop.Step();
+
+            Drag(new Vector2(100f, 100f), new Vector2(150f, 100f), new Vector2(200f, 100f));
+
+            Assert.True(rotate.m_CurrentAngle < 0f);
+            Assert.True(Vector3.SignedAngle(Vector3.forward, model.transform.forward, Vector3.up) < 0f);
+        }
+
+        // The animation state table as the game reads it: a raw data file of (id, name, repeat
+        // count, fade time, leave-to) rows.
+        static void AnimationStates(params (int id, string name, int repeat, int leaveTo)[] rows)
+        {
+            string path = Path.Combine(Path.GetTempPath(), "plugin-tests", "dbanimationstate");
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            RawFile file = new RawFile();
+            file.StartWrite(256);
+            file.WriteInt(0);
+            file.WriteInt(0);
+            file.WriteInt(0);
+            file.WriteInt(dbanimationstate.MAXKEY);
+            file.WriteString(dbanimationstate.CRC);
+            file.WriteInt(rows.Length);
+            foreach (var row in rows)
+            {
+                file.WriteInt(row.id);
+                file.WriteString(row.name);
+                file.WriteInt(row.repeat);
+                file.WriteInt(0);
+                file.WriteInt(row.leaveTo);
+            }
+            file.EndWrite(path + ".data");
+            RawDataConfig.rootPath = "";
+            AnimationNameKey.m_Data = dbanimationstate.CreateRawDataIntDictionary(path);
+        }
+
+        [Fact]
+        public void DragonBonesStateReportsItsEndWhenItsPlaysAreDoneThenGoesToItsLeaveState()
+        {
+            AnimationStates((0, "idle", 0, -1), (1, "attack", 2, 0));
+            UnityFactory.factory.LoadDragonBonesData(new TextAsset(@"{ ""name"": ""hero"", ""frameRate"": 24, ""armature"": [ {
+                ""name"": ""body"", ""bone"": [ { ""name"": ""root"" } ], ""slot"": [ { ""name"": ""body"", ""parent"": ""root"" } ],
+                ""animation"": [ { ""name"": ""idle"", ""duration"": 24, ""playTimes"": 0 }, { ""name"": ""attack"", ""duration"": 6 } ] } ] }"));
+            UnityArmatureComponent armature = UnityFactory.factory.BuildArmatureComponent("body", "hero");
+            DragonBoneAnimControl control = new DragonBoneAnimControl();
+            control.InitArmatureComponet(armature);
+            List<int> finished = new List<int>();
+
+            control.SetAnimationState(1, 1f, finished.Add, -1);
+            EngineLoop.Run(1);
+            Assert.Empty(finished);
+            Assert.Equal("attack", armature.animation.lastAnimationName);
+
+            EngineLoop.Run(1);
+
+            Assert.Equal(new[] { 1 }, finished);
+            Assert.Equal("idle", armature.animation.lastAnimationName);
+        }
+
+        [Fact]
+        public void NegativeScreenEffectFadesInAndOutOverItsTime()
+        {
+            GameObject go = new GameObject("camera");
+            CameraScreenEffect effect = go.AddComponent<CameraScreenEffect>();
+            effect.negative = go.AddComponent<Negative>();
+            EngineLoop.Step();
+            Assert.False(effect.negative.enabled);
+
+            effect.SetNegative(true, 0.8f, 1f);
+            EngineLoop.Run(2);
+            Assert.Equal(0.4f, effect.negative.Amount, 4);
+            EngineLoop.Run(2);
+            Assert.True(effect.negative.enabled);
+
+            effect.SetNegative(false, 0f, 0.5f);
+            EngineLoop.Run(1);
+            Assert.Equal(0.4f, effect.negative.Amount, 4);
+            EngineLoop.Run(1);
+            Assert.Equal(0f, effect.negative.Amount);
+            Assert.False(effect.negative.enabled);
+        }
+
+        [Fact]
+        public void WebSocketTransportDoesTheSaltHandshakeWithALocalServer()
+        {
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            HttpListener listener = new HttpListener();
+            listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
+            listener.Start();
+            List<byte[]> received = new List<byte[]>();
+            Task server = Task.Run(async () =>
+            {
+                WebSocket ws = (await (await listener.GetContextAsync()).AcceptWebSocketAsync(null)).WebSocket;
+                byte[] buffer = new byte[256];
+                for (int i = 0; i < 3; ++i)
+                {
+                    WebSocketReceiveResult r = await ws.ReceiveAsync(new ArraySegment<byte>(buffer), CancellationToken.None);
+                    received.Add(buffer.AsSpan(0, r.Count).ToArray());
+                    if (i == 1)
+                    {
+                        await ws.SendAsync(new ArraySegment<byte>(BitConverter.GetBytes(12345)), WebSocketMessageType.Binary, true, CancellationToken.None);
+                    }
+                }
+            });
+            AppDataModel.SetAppConfig(PropertiesReader.Load("WebSocketConnectType: 1\n"));
+            NetWebSocket net = new NetWebSocket();
+            bool communicated = false;
+            net.SetCommunicatedListener(id => communicated = true);
+
+            Assert.True(net.Connect("127.0.0.1", port));
+            for (int i = 0; i < 500 && !(communicated && server.IsCompleted); ++i)
+            {
+                EngineLoop.Step();
+                Thread.Sleep(10);
+            }
+            listener.Stop();
+
+            Assert.True(communicated);
+            Assert.StartsWith("tgw_l7_forward\r\nHost:127.0.0.1:" + port, System.Text.Encoding.ASCII.GetString(received[0]));
+            Assert.Equal(4, received[1].Length);
+            Assert.Equal(2, received[2].Length);
+        }
+
+        [Fact]
+        public void WebSocketTransportReportsAnErrorForAHostOffThisMachine()
+        {
+            AppDataModel.SetAppConfig(PropertiesReader.Load("WebSocketConnectType: 1\n"));
+            NetWebSocket net = new NetWebSocket();
+            List<NetRet> errors = new List<NetRet>();
+            net.SetErrorListener((ret, code, msg, id) => errors.Add(ret));
+
+            net.Connect("192.0.2.10", 8080);
+            EngineLoop.Run(2);
+
+            Assert.Equal(NetRet.NS_RET_CONNECT_BEGIN_ERROR, errors[0]);
         }
     }
 }

@@ -10,7 +10,6 @@ using DG.Tweening.Core;
 using DG.Tweening.Plugins.Options;
 using EffectSystem;
 using EntitySystem;
-using ExcelConfig;
 using UnityEngine;
 using UnityEngine.Tilemaps;
 using Vector3 = UnityEngine.Vector3;
@@ -742,7 +741,7 @@ namespace IsoTilemapGame
             //   如果地表类型中,绘画物体是 非(地表物体),则移除
             if (Application.isPlaying)
             {
-                if (attr.m_EntityType != HexEntityType.SurfaceObject)
+                if (attr.m_EntityType != CellType.Surface)
                 {
                     return;
                 }
@@ -808,7 +807,7 @@ namespace IsoTilemapGame
             //   如果地表类型中,绘画物体是 非(地表物体),则移除
             if (Application.isPlaying)
             {
-                if (attr.m_EntityType != HexEntityType.SurfaceObject)
+                if (attr.m_EntityType != CellType.Surface)
                 {
                     return;
                 }
@@ -862,7 +861,7 @@ namespace IsoTilemapGame
             //   如果地表类型中,绘画物体是 非(地表物体),则移除
             if (Application.isPlaying)
             {
-                if (cellAttr.m_EntityType != HexEntityType.SurfaceObject)
+                if (cellAttr.m_EntityType != CellType.Surface)
                 {
                     return;
                 }
@@ -902,7 +901,7 @@ namespace IsoTilemapGame
                 //   如果地表类型中,绘画物体是 非(地表物体),则移除
                 if (Application.isPlaying)
                 {
-                    if (cellAttr.m_EntityType != HexEntityType.SurfaceObject)
+                    if (cellAttr.m_EntityType != CellType.Surface)
                     {
                         continue;
                     }
