@@ -59,6 +59,9 @@ public static class LuaBinder
 				Vuplex_WebView_BaseWebViewPrefabWrap.Register(L);
 			L.EndModule();
 		L.EndModule();
+		L.BeginModule("WorldObject");
+			WorldObject_WorldUtilityHelperWrap.Register(L);
+		L.EndModule();
 		L.BeginModule("obdeRex");
 			obdeRex_EntityDefinesWrap.Register(L);
 		L.EndModule();
