@@ -254,6 +254,87 @@ public partial class DelegateFactory
 		}
 	}
 
+	class System_Func_int_string_TMPro_TMP_FontAsset_Event : LuaDelegate
+	{
+		public System_Func_int_string_TMPro_TMP_FontAsset_Event(LuaFunction func) : base(func) { }
+		public System_Func_int_string_TMPro_TMP_FontAsset_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+		public TMPro.TMP_FontAsset Call(System.Int32 param0, System.String param1)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.Push(param1);
+			func.PCall();
+			TMPro.TMP_FontAsset ret = func.CheckValue<TMPro.TMP_FontAsset>();
+			func.EndPCall();
+			return ret;
+		}
+
+		public TMPro.TMP_FontAsset CallWithSelf(System.Int32 param0, System.String param1)
+		{
+			func.BeginPCall();
+			func.Push(self);
+			func.Push(param0);
+			func.Push(param1);
+			func.PCall();
+			TMPro.TMP_FontAsset ret = func.CheckValue<TMPro.TMP_FontAsset>();
+			func.EndPCall();
+			return ret;
+		}
+	}
+
+	class System_Func_int_string_TMPro_TMP_SpriteAsset_Event : LuaDelegate
+	{
+		public System_Func_int_string_TMPro_TMP_SpriteAsset_Event(LuaFunction func) : base(func) { }
+		public System_Func_int_string_TMPro_TMP_SpriteAsset_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+		public TMPro.TMP_SpriteAsset Call(System.Int32 param0, System.String param1)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.Push(param1);
+			func.PCall();
+			TMPro.TMP_SpriteAsset ret = func.CheckValue<TMPro.TMP_SpriteAsset>();
+			func.EndPCall();
+			return ret;
+		}
+
+		public TMPro.TMP_SpriteAsset CallWithSelf(System.Int32 param0, System.String param1)
+		{
+			func.BeginPCall();
+			func.Push(self);
+			func.Push(param0);
+			func.Push(param1);
+			func.PCall();
+			TMPro.TMP_SpriteAsset ret = func.CheckValue<TMPro.TMP_SpriteAsset>();
+			func.EndPCall();
+			return ret;
+		}
+	}
+
+	class System_Action_TMPro_TMP_TextInfo_Event : LuaDelegate
+	{
+		public System_Action_TMPro_TMP_TextInfo_Event(LuaFunction func) : base(func) { }
+		public System_Action_TMPro_TMP_TextInfo_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+		public void Call(TMPro.TMP_TextInfo param0)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.PCall();
+			func.EndPCall();
+		}
+
+		public void CallWithSelf(TMPro.TMP_TextInfo param0)
+		{
+			func.BeginPCall();
+			func.Push(self);
+			func.Push(param0);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+
 	class UnityEngine_Events_UnityAction_UnityEngine_RectTransform_UnityEngine_RectTransform_Event : LuaDelegate
 	{
 		public UnityEngine_Events_UnityAction_UnityEngine_RectTransform_UnityEngine_RectTransform_Event(LuaFunction func) : base(func) { }
@@ -518,6 +599,60 @@ public partial class DelegateFactory
 			func.Push(self);
 			func.Push(param0);
 			func.Push(param1);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+
+	class VELNOZO_VELNOZOProgressbarBase_OnValueChangeDelegate_Event : LuaDelegate
+	{
+		public VELNOZO_VELNOZOProgressbarBase_OnValueChangeDelegate_Event(LuaFunction func) : base(func) { }
+		public VELNOZO_VELNOZOProgressbarBase_OnValueChangeDelegate_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+		public void Call(UnityEngine.UI.Text param0, System.Single param1, System.Single param2)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.Push(param1);
+			func.Push(param2);
+			func.PCall();
+			func.EndPCall();
+		}
+
+		public void CallWithSelf(UnityEngine.UI.Text param0, System.Single param1, System.Single param2)
+		{
+			func.BeginPCall();
+			func.Push(self);
+			func.Push(param0);
+			func.Push(param1);
+			func.Push(param2);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+
+	class GameLogic_CloneObjectDelegate_Event : LuaDelegate
+	{
+		public GameLogic_CloneObjectDelegate_Event(LuaFunction func) : base(func) { }
+		public GameLogic_CloneObjectDelegate_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+		public void Call(System.String param0, System.Int32 param1, System.String param2)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.Push(param1);
+			func.Push(param2);
+			func.PCall();
+			func.EndPCall();
+		}
+
+		public void CallWithSelf(System.String param0, System.Int32 param1, System.String param2)
+		{
+			func.BeginPCall();
+			func.Push(self);
+			func.Push(param0);
+			func.Push(param1);
+			func.Push(param2);
 			func.PCall();
 			func.EndPCall();
 		}
@@ -1108,6 +1243,29 @@ public partial class DelegateFactory
 		}
 	}
 
+	class TouchEvent_TouchEventListener_Event : LuaDelegate
+	{
+		public TouchEvent_TouchEventListener_Event(LuaFunction func) : base(func) { }
+		public TouchEvent_TouchEventListener_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+		public void Call(TouchEvent param0)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.PCall();
+			func.EndPCall();
+		}
+
+		public void CallWithSelf(TouchEvent param0)
+		{
+			func.BeginPCall();
+			func.Push(self);
+			func.Push(param0);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+
 	class AssetBundleSystem_Loader_LoadAssetCallback_SpriteAnimation_Event : LuaDelegate
 	{
 		public AssetBundleSystem_Loader_LoadAssetCallback_SpriteAnimation_Event(LuaFunction func) : base(func) { }
@@ -1164,6 +1322,60 @@ public partial class DelegateFactory
 		}
 	}
 
+	class System_Action_SuperScrollView_LoopListView2_SuperScrollView_LoopListViewItem2_Event : LuaDelegate
+	{
+		public System_Action_SuperScrollView_LoopListView2_SuperScrollView_LoopListViewItem2_Event(LuaFunction func) : base(func) { }
+		public System_Action_SuperScrollView_LoopListView2_SuperScrollView_LoopListViewItem2_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+		public void Call(SuperScrollView.LoopListView2 param0, SuperScrollView.LoopListViewItem2 param1)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.Push(param1);
+			func.PCall();
+			func.EndPCall();
+		}
+
+		public void CallWithSelf(SuperScrollView.LoopListView2 param0, SuperScrollView.LoopListViewItem2 param1)
+		{
+			func.BeginPCall();
+			func.Push(self);
+			func.Push(param0);
+			func.Push(param1);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+
+	class System_Func_SuperScrollView_LoopListView2_int_SuperScrollView_LoopListViewItem2_Event : LuaDelegate
+	{
+		public System_Func_SuperScrollView_LoopListView2_int_SuperScrollView_LoopListViewItem2_Event(LuaFunction func) : base(func) { }
+		public System_Func_SuperScrollView_LoopListView2_int_SuperScrollView_LoopListViewItem2_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+		public SuperScrollView.LoopListViewItem2 Call(SuperScrollView.LoopListView2 param0, System.Int32 param1)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.Push(param1);
+			func.PCall();
+			SuperScrollView.LoopListViewItem2 ret = func.CheckValue<SuperScrollView.LoopListViewItem2>();
+			func.EndPCall();
+			return ret;
+		}
+
+		public SuperScrollView.LoopListViewItem2 CallWithSelf(SuperScrollView.LoopListView2 param0, System.Int32 param1)
+		{
+			func.BeginPCall();
+			func.Push(self);
+			func.Push(param0);
+			func.Push(param1);
+			func.PCall();
+			SuperScrollView.LoopListViewItem2 ret = func.CheckValue<SuperScrollView.LoopListViewItem2>();
+			func.EndPCall();
+			return ret;
+		}
+	}
+
 	class System_Func_int_string_Event : LuaDelegate
 	{
 		public System_Func_int_string_Event(LuaFunction func) : base(func) { }
@@ -1191,6 +1403,31 @@ public partial class DelegateFactory
 		}
 	}
 
+	class System_Action_SuperScrollView_LoopListViewItem2_object_Event : LuaDelegate
+	{
+		public System_Action_SuperScrollView_LoopListViewItem2_object_Event(LuaFunction func) : base(func) { }
+		public System_Action_SuperScrollView_LoopListViewItem2_object_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+		public void Call(SuperScrollView.LoopListViewItem2 param0, System.Object param1)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.Push(param1);
+			func.PCall();
+			func.EndPCall();
+		}
+
+		public void CallWithSelf(SuperScrollView.LoopListViewItem2 param0, System.Object param1)
+		{
+			func.BeginPCall();
+			func.Push(self);
+			func.Push(param0);
+			func.Push(param1);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+
 	class System_Action_UnityEngine_EventSystems_PointerEventData_Event : LuaDelegate
 	{
 		public System_Action_UnityEngine_EventSystems_PointerEventData_Event(LuaFunction func) : base(func) { }
@@ -1211,6 +1448,87 @@ public partial class DelegateFactory
 			func.Push(param0);
 			func.PCall();
 			func.EndPCall();
+		}
+	}
+
+	class System_Action_SuperScrollView_LoopGridView_SuperScrollView_LoopGridViewItem_Event : LuaDelegate
+	{
+		public System_Action_SuperScrollView_LoopGridView_SuperScrollView_LoopGridViewItem_Event(LuaFunction func) : base(func) { }
+		public System_Action_SuperScrollView_LoopGridView_SuperScrollView_LoopGridViewItem_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+		public void Call(SuperScrollView.LoopGridView param0, SuperScrollView.LoopGridViewItem param1)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.Push(param1);
+			func.PCall();
+			func.EndPCall();
+		}
+
+		public void CallWithSelf(SuperScrollView.LoopGridView param0, SuperScrollView.LoopGridViewItem param1)
+		{
+			func.BeginPCall();
+			func.Push(self);
+			func.Push(param0);
+			func.Push(param1);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+
+	class System_Action_SuperScrollView_LoopGridView_Event : LuaDelegate
+	{
+		public System_Action_SuperScrollView_LoopGridView_Event(LuaFunction func) : base(func) { }
+		public System_Action_SuperScrollView_LoopGridView_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+		public void Call(SuperScrollView.LoopGridView param0)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.PCall();
+			func.EndPCall();
+		}
+
+		public void CallWithSelf(SuperScrollView.LoopGridView param0)
+		{
+			func.BeginPCall();
+			func.Push(self);
+			func.Push(param0);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+
+	class System_Func_SuperScrollView_LoopGridView_int_int_int_SuperScrollView_LoopGridViewItem_Event : LuaDelegate
+	{
+		public System_Func_SuperScrollView_LoopGridView_int_int_int_SuperScrollView_LoopGridViewItem_Event(LuaFunction func) : base(func) { }
+		public System_Func_SuperScrollView_LoopGridView_int_int_int_SuperScrollView_LoopGridViewItem_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+		public SuperScrollView.LoopGridViewItem Call(SuperScrollView.LoopGridView param0, System.Int32 param1, System.Int32 param2, System.Int32 param3)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.Push(param1);
+			func.Push(param2);
+			func.Push(param3);
+			func.PCall();
+			SuperScrollView.LoopGridViewItem ret = func.CheckValue<SuperScrollView.LoopGridViewItem>();
+			func.EndPCall();
+			return ret;
+		}
+
+		public SuperScrollView.LoopGridViewItem CallWithSelf(SuperScrollView.LoopGridView param0, System.Int32 param1, System.Int32 param2, System.Int32 param3)
+		{
+			func.BeginPCall();
+			func.Push(self);
+			func.Push(param0);
+			func.Push(param1);
+			func.Push(param2);
+			func.Push(param3);
+			func.PCall();
+			SuperScrollView.LoopGridViewItem ret = func.CheckValue<SuperScrollView.LoopGridViewItem>();
+			func.EndPCall();
+			return ret;
 		}
 	}
 
@@ -1579,6 +1897,37 @@ public partial class DelegateFactory
 			func.BeginPCall();
 			func.Push(self);
 			func.Push(param0);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+
+	class IsoTilemapGame_OnSundriseCreate_Delegate_Event : LuaDelegate
+	{
+		public IsoTilemapGame_OnSundriseCreate_Delegate_Event(LuaFunction func) : base(func) { }
+		public IsoTilemapGame_OnSundriseCreate_Delegate_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+		public void Call(System.Int32 param0, System.Int32 param1, System.Int32 param2, System.Boolean param3, UnityEngine.Vector3Int param4)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.Push(param1);
+			func.Push(param2);
+			func.Push(param3);
+			func.Push(param4);
+			func.PCall();
+			func.EndPCall();
+		}
+
+		public void CallWithSelf(System.Int32 param0, System.Int32 param1, System.Int32 param2, System.Boolean param3, UnityEngine.Vector3Int param4)
+		{
+			func.BeginPCall();
+			func.Push(self);
+			func.Push(param0);
+			func.Push(param1);
+			func.Push(param2);
+			func.Push(param3);
+			func.Push(param4);
 			func.PCall();
 			func.EndPCall();
 		}

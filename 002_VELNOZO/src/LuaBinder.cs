@@ -10,6 +10,7 @@ public static class LuaBinder
 	public static IEnumerator Bind(LuaState L)
 	{
 		L.BeginModule(null);
+		TouchEventWrap.Register(L);
 		TouchHelperWrap.Register(L);
 		L.BeginModule("FileSystem");
 			FileSystem_GamePathWrap.Register(L);
@@ -35,16 +36,31 @@ public static class LuaBinder
 		L.BeginModule("Lua");
 			Lua_LuaHelperWrap.Register(L);
 			Lua_NetworkHelperWrap.Register(L);
+			Lua_ReflectionInterfaceWrap.Register(L);
 			Lua_TimerHelperWrap.Register(L);
 			Lua_TimerManagerBaseWrap.Register(L);
 		L.EndModule();
+		L.BeginModule("SuperScrollView");
+			SuperScrollView_LoopGridViewWrap.Register(L);
+		L.EndModule();
+		L.BeginModule("TMPro");
+			TMPro_TMP_TextWrap.Register(L);
+		L.EndModule();
+		L.BeginModule("UnityEngine");
+			UnityEngine_GameObjectWrap.Register(L);
+		L.EndModule();
 		L.BeginModule("VELNOZO");
 			VELNOZO_BaseScrollViewWrap.Register(L);
+			VELNOZO_VELNOZOCoolDownWrap.Register(L);
+			VELNOZO_VELNOZOImageWrap.Register(L);
 		L.EndModule();
 		L.BeginModule("Vuplex");
 			L.BeginModule("WebView");
 				Vuplex_WebView_BaseWebViewPrefabWrap.Register(L);
 			L.EndModule();
+		L.EndModule();
+		L.BeginModule("WorldObject");
+			WorldObject_WorldUtilityHelperWrap.Register(L);
 		L.EndModule();
 		L.BeginModule("obdeRex");
 			obdeRex_EntityDefinesWrap.Register(L);
