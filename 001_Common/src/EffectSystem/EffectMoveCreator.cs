@@ -13,7 +13,7 @@ namespace EffectSystem
         /// <summary>
         /// 根据Move.Action创建特效
         /// </summary>
-        public static EffectMoveBase Create(EffectObjectBase obj, List<int> param, Vector3 srcPos, Vector3 endPos, IGameEntity targetCreature, int groupIndex, int groupCount, float speed)
+        public static EffectMoveBase Create(EffectObjectBase obj, List<int> param, Vector3 srcPos, Vector3 endPos, IGameEntity targetCreature = null, int groupIndex = 0, int groupCount = 1, float speed = 0)
         {
             EffectMoveBase effectMove = null;
             EffectMoveType type = (EffectMoveType)param[0];

@@ -74,7 +74,7 @@ namespace EffectSystem
             EffectObjectBase.DestroyDelegate destroyCallback = null,
             AssetBundleSystem.Loader.eABLoadPriority prioriy = AssetBundleSystem.Loader.eABLoadPriority.eMid);
 
-        bool PlayEffect(out EffectObject effectObj, int id, byte LODLevel, int layer = 0,
+        bool PlayEffect(out EffectObject effectObj, int id, byte LODLevel = 0, int layer = 0,
             eParticleLifeEndEvent eventType = eParticleLifeEndEvent.eDestroy,
             EffectObjectBase.DestroyDelegate destroyCallback = null,
             AssetBundleSystem.Loader.eABLoadPriority prioriy = AssetBundleSystem.Loader.eABLoadPriority.eMid);

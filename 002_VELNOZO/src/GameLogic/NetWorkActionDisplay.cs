@@ -120,7 +120,7 @@ namespace GameLogic
             }
 
             bool bIsNew = false;
-            var request = AssetBundleCacheManager.LoadAssetBundleAsync(entry.assetbundle, AssetBundleSystem.Loader.eABLoadPriority.AB_PRIORITY_HIGH, false, ref bIsNew);
+            var request = AssetBundleCacheManager.LoadAssetBundleAsync(entry.assetbundle, AssetBundleSystem.Loader.eABLoadPriority.AB_PRIORITY_HIGH, false, out bIsNew);
             if (request == null)
             {
                 MsgDispatcher.SendMessageDelay(GlobalEventType.TYPE_EVENT_LOAD_PERCENT, 0f, CSTRING.GET_CN(189) + entry.assetbundle);

@@ -128,7 +128,7 @@ namespace UIModelCache
 			return this.m_TargetIsSpine;
 		}
 
-		public void SetTarget(int modelID, float scale, int[] componnets, int animationID, float offsetX, float offsetY,float widht,float height,bool cache,Action onLoadFinish)
+		public void SetTarget(int modelID, float scale, int[] componnets, int animationID, float offsetX, float offsetY,float widht,float height,bool cache,System.Action onLoadFinish)
 		{
 			this.m_BodyID = modelID;
 			this.m_Comps = componnets;
