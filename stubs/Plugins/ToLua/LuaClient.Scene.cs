@@ -1,4 +1,5 @@
-// Stand-in for ToLua's LuaClient, its scene part: the entry script's OnLevelWasLoaded(buildIndex) after a scene loads.
+// Stand-in for ToLua's LuaClient, its scene part: the entry script's OnLevelWasLoaded(buildIndex) after a scene loads
+// (subscribed to SceneManager.sceneLoaded by Init, or by a subclass that starts the state itself; Destroy unsubscribes).
 using UnityEngine.SceneManagement;
 
 public partial class LuaClient

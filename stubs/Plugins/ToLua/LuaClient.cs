@@ -45,6 +45,7 @@ public partial class LuaClient : MonoBehaviour
     {
         InitLoader();
         luaState = new LuaState();
+        UnityEngine.SceneManagement.SceneManager.sceneLoaded += OnSceneLoaded;
         OpenLibs();
         luaState.LuaSetTop(0);
         Bind();
@@ -94,6 +95,7 @@ public partial class LuaClient : MonoBehaviour
     public virtual void Destroy()
     {
         if (luaState == null) return;
+        UnityEngine.SceneManagement.SceneManager.sceneLoaded -= OnSceneLoaded;
         if (loop != null) loop.Destroy();
         loop = null;
         if (levelLoaded != null) levelLoaded.Dispose();
