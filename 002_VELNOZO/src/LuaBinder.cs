@@ -19,6 +19,7 @@ public static class LuaBinder
 			Helpers_IOSSDKHelperWrap.Register(L);
 			Helpers_LianXiangHelperWrap.Register(L);
 			Helpers_LieBaoPCHelperWrap.Register(L);
+			Helpers_MapHelperWrap.Register(L);
 			Helpers_NGAPCHelperWrap.Register(L);
 			Helpers_PC360HelperWrap.Register(L);
 			Helpers_PC4399HelperWrap.Register(L);
