@@ -1,7 +1,5 @@
-// Stand-in for UnityEngine.Ping, written here because the engine stand-in has none yet (it belongs
-// in stubs/UnityEngine; drop this file when that one lands). No run reaches beyond this machine:
-// an address of this machine answers at once in 0 ms; any other address never answers, so the
-// caller's own timeout ends the wait.
+// Stand-in for UnityEngine.Ping. No run reaches beyond this machine: an address of this machine
+// answers at once in 0 ms; any other address never answers, so the caller's own timeout ends the wait.
 using System.Net;
 
 namespace UnityEngine
