@@ -1,0 +1,27 @@
+using ActorSystem;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>The game's actors, entities and action trees.</summary>
+    public class ActorTests
+    {
+        [Fact]
+        public void HighestPriorityPoseIsShownAndAPushAtTheSamePriorityOnlyChangesItsPose()
+        {
+            var poses = new ModelPoseManager();
+            Assert.True(poses.PushPose(1, 5, 0.5f));
+            // A lower priority waits behind the shown pose.
+            Assert.False(poses.PushPose(0, 6, 0f));
+            Assert.Equal(5, poses.currentPoseID);
+            // The same priority again: the pose changes, its height stays.
+            Assert.True(poses.PushPose(1, 7, 2f));
+            Assert.Equal(7, poses.currentPoseID);
+            Assert.Equal(0.5f, poses.heightOffset);
+            // Popping it shows the pose waiting behind.
+            Assert.True(poses.PopPose(1));
+            Assert.Equal(6, poses.currentPoseID);
+            Assert.False(poses.PopPose(3));
+        }
+    }
+}
