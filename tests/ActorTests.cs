@@ -4,7 +4,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>The game's actors, entities and action trees.</summary>
-    public class ActorTests
+    public partial class ActorTests
     {
         [Fact]
         public void HighestPriorityPoseIsShownAndAPushAtTheSamePriorityOnlyChangesItsPose()
