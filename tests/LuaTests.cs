@@ -1,7 +1,13 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.IO.Compression;
+using System.Text;
+using ConfigData;
+using FileSystem;
 using LuaInterface;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using Xunit;
 
 namespace Tests
@@ -60,7 +66,8 @@ namespace Tests
                     local ok, err = pcall(function() obdeRex.EntityDefines.MOVE_OFFSET = 'far' end)
                     refused = err
                     coroutine.start(function() WaitForEndOfFrame() resumed = true end)
-                end");
+                end
+                function OnLevelWasLoaded(level) loaded = level end");
             string oldDir = LuaConst.luaDir;
             LuaConst.luaDir = dir;
             GameObject go = new GameObject("lua");
@@ -75,11 +82,54 @@ namespace Tests
                 EngineLoop.Step();
                 EngineLoop.Step();
                 Assert.Equal(true, state["resumed"]);
+                EngineLoop.scenes["LuaTestScene"] = () => { };
+                SceneManager.LoadScene("LuaTestScene", LoadSceneMode.Additive);
+                EngineLoop.Step();
+                Assert.Equal(new List<string>(EngineLoop.scenes.Keys).IndexOf("LuaTestScene"), state["loaded"]);
             }
             finally
             {
                 UnityEngine.Object.DestroyImmediate(go);
+                EngineLoop.scenes.Remove("LuaTestScene");
                 LuaConst.luaDir = oldDir;
+                Directory.Delete(dir, true);
+            }
+        }
+   
+        [Fact]
+        public void ScriptsComeFromTheGamesLuaBundleWhenItsDataDoes()
+        {
+            string persistent = Application.persistentDataPath;
+            string dir = Path.Combine(Path.GetTempPath(), "luatest-" + Guid.NewGuid().ToString("N"));
+            Application.persistentDataPath = dir;
+            GamePath.Init();
+            Directory.CreateDirectory(GamePath.writableAssetBundlePath);
+            using (ZipArchive zip = ZipFile.Open(Path.Combine(GamePath.writableAssetBundlePath, "binary.ab"), ZipArchiveMode.Create))
+            {
+                using (StreamWriter w = new StreamWriter(zip.CreateEntry("main.bytes").Open(), new UTF8Encoding(false)))
+                    w.Write("function Main() page = require('ui.login') end");
+                using (StreamWriter w = new StreamWriter(zip.CreateEntry("ui.login.bytes").Open(), new UTF8Encoding(false)))
+                    w.Write("return 'login page'");
+            }
+            GameObject data = new GameObject("data");
+            GameObject go = new GameObject("lua");
+            try
+            {
+                data.AddComponent<DataLoader>();
+                DataLoader.LoadBinaryBundle(null);
+                DataLoader.s_data_from_bundle = true;
+                go.AddComponent<LuaClient>();
+                Assert.Equal("login page", LuaClient.GetMainState()["page"]);
+                LuaException e = Assert.Throws<LuaException>(() => LuaClient.GetMainState().Require("ui.missing"));
+                Assert.Contains("no file 'ui/missing' in LuaFileUtils", e.Message);
+            }
+            finally
+            {
+                DataLoader.s_data_from_bundle = false;
+                UnityEngine.Object.DestroyImmediate(go);
+                UnityEngine.Object.DestroyImmediate(data);
+                Application.persistentDataPath = persistent;
+                GamePath.Init();
                 Directory.Delete(dir, true);
             }
         }
