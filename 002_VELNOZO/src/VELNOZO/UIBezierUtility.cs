@@ -31,7 +31,7 @@ namespace VELNOZO{
 
             // Linear path type because the curve is already sampled densely; the tween just
             // connects the samples.
-            var ret = o.DoLocalPath( aPaths, duration, PathType.Linear, PathMode.Full3D, 10 );
+            var ret = DOTweenProxyExtensions.DoLocalPath( o, aPaths, duration, PathType.Linear, PathMode.Full3D, 10 );
             ret.OnComplete( onComplete );
             return ret;
         }
@@ -43,7 +43,7 @@ namespace VELNOZO{
             // duration.
             Vector3[] aPaths = GetPaths( o, byValue );
 
-            var ret = o.DoLocalPath( aPaths, defDuration, PathType.Linear, PathMode.Full3D, 10 );
+            var ret = DOTweenProxyExtensions.DoLocalPath( o, aPaths, defDuration, PathType.Linear, PathMode.Full3D, 10 );
             ret.OnComplete( onComplete );
             return ret;
         }

@@ -611,7 +611,7 @@ namespace VELNOZO
 
 			if (moveTime > 0)
 			{
-				this.mContentTrans.transform.DOLocalMoveY(moveY, moveTime).OnComplete(null);
+				DOTweenProxyExtensions.DOLocalMoveY(this.mContentTrans.transform, moveY, moveTime).OnComplete(null);
 			}
 			else
 			{

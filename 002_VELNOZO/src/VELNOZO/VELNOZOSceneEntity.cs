@@ -335,7 +335,7 @@ namespace VELNOZO
         {
             if (entity)
             {
-                return entity.PlayEffect(effectID, offset, scale, attach);
+                return entity.PlayEffect(effectID, offset, scale, attach, true);
             }
             // -1 means no effect was started because there is no entity.
             return -1;

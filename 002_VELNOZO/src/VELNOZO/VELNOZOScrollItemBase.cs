@@ -118,7 +118,7 @@ namespace VELNOZO
             if (duration > 0)
             {
                 tweener?.Kill();
-                tweener = transform.DOLocalMove(pos, duration);
+                tweener = DOTweenProxyExtensions.DOLocalMove(transform, pos, duration);
                 return tweener;
             }
             else

@@ -591,7 +591,7 @@ namespace VELNOZO
         [APILevel(80, "SetChildSpriteRendererDOFade devuser 20240717", null)]
         public TweenerProxy SetChildSpriteRendererDOFade(int index, float endValue, float duration, TweenCallback onComplete = null)
         {
-            TweenerProxy tween = GetChildTransform(index).DOTransformSpriteRendererFade(endValue, duration);
+            TweenerProxy tween = DOTweenProxyExtensions.DOTransformSpriteRendererFade(GetChildTransform(index), endValue, duration);
             tween.OnComplete(onComplete);
             return tween;
         }
@@ -599,7 +599,7 @@ namespace VELNOZO
         [APILevel(80, "SetChildSpriteRendererDOColor devuser 20240717", null)]
         public TweenerProxy SetChildSpriteRendererDOColor(int index, Color endValue, float duration, TweenCallback onComplete = null)
         {
-            TweenerProxy tween = GetChildTransform(index).DOTransformSpriteRendererColor(endValue, duration);
+            TweenerProxy tween = DOTweenProxyExtensions.DOTransformSpriteRendererColor(GetChildTransform(index), endValue, duration);
             tween.OnComplete(onComplete);
             return tween;
         }

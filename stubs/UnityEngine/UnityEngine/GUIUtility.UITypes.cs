@@ -1,0 +1,9 @@
+// Stand-in for UnityEngine.GUIUtility.systemCopyBuffer (added by the UI types area): the clipboard
+// of this process; the machine's own clipboard is not reached.
+namespace UnityEngine
+{
+    public static partial class GUIUtility
+    {
+        public static string systemCopyBuffer { get; set; } = "";
+    }
+}
