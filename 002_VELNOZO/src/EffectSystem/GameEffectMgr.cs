@@ -645,7 +645,7 @@ namespace EffectSystem
             {
                 if (CheckEffectIsNeedDowloadOnly(info.playWhenDownloaded, info.assetbundleName))
                     return null;
-                AssetPoolLoader.Preload(poolname, info.assetbundleName);
+                AssetPoolLoader.Preload(poolname, info.assetbundleName, null);
                 return info.assetbundleName;
             }
             return null;

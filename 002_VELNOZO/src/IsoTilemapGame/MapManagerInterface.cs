@@ -1618,7 +1618,7 @@ namespace IsoTilemapGame
         [APILevel(19, "2023.10.28 陈晓 修改区域覆盖数据")]
         public static void SetCellCoverTypeInArea(int mapId, int areaId, int ctype)
         {
-            MapManager.SetCellCoverTypeInArea(mapId, areaId, ctype);
+            MapManager.SetCellCoverTypeInArea(mapId, areaId, ctype, 1);
         }
 
         [APILevel(33, "2024.1.3 陈晓 地表状态设置扩展")]
@@ -1630,7 +1630,7 @@ namespace IsoTilemapGame
         [APILevel(19, "2023.10.28 陈晓 修改范围覆盖数据")]
         public static void SetCellsCoverTypeInRange(int mapId, Vector3Int spos, Vector3Int epos, int ctype)
         {
-            MapManager.SetCellsCoverTypeInRange(mapId, spos, epos, ctype);
+            MapManager.SetCellsCoverTypeInRange(mapId, spos, epos, ctype, 1);
         }
 
         [APILevel(33, "2024.1.3 陈晓 地表状态设置扩展")]

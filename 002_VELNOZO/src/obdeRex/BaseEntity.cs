@@ -370,7 +370,7 @@ namespace obdeRex
             EffectObject effObj;
             if (EffectSystemLocator.effectManager.PlayEffect(out effObj, effectID))
             {
-                effObj.SetSortOrder(m_SortLayer, m_SortOrder);
+                effObj.SetSortOrder(m_SortLayer, m_SortOrder, 0);
                 Transform trans = effObj.transform;
                 if (attach)
                 {
@@ -398,7 +398,7 @@ namespace obdeRex
             EffectObject effObj;
             if (EffectSystemLocator.effectManager.PlayEffect(out effObj, effectID))
             {
-                effObj.SetSortOrder(m_SortLayer, m_SortOrder);
+                effObj.SetSortOrder(m_SortLayer, m_SortOrder, 0);
                 Transform trans = effObj.transform;
                 if (attach)
                 {
@@ -429,7 +429,7 @@ namespace obdeRex
                 // instead of using the entity's sort layer and order.
                 if (!(layer == "") && order != -1)
                 {
-                    effObj.SetSortOrder(layer, order);
+                    effObj.SetSortOrder(layer, order, 0);
                 }
 
                 Transform trans = effObj.transform;

@@ -1,6 +1,3 @@
-// Parked as .txt: these delegates name AttachmentSlot and AttachmentBehavior, which are left out
-// until the attachment files come into the build (they wait on SceneDefault and GameEffectMgr);
-// rename this file to .cs (without these lines) together with them.
 namespace ActorSystem
 {
     /// <summary>

@@ -1,6 +1,3 @@
-// Parked as .txt: ActionView names ActionSystem.Action, which is left out with the rest of the
-// action system (see EntitySystem/IEntity.cs.txt); rename this file to .cs (without these lines)
-// together with them.
 namespace ActionSystem
 {
     /// <summary>

@@ -1,6 +1,3 @@
-// Parked as .txt: IEntity names ActionRunner, which is left out with the rest of the action
-// system until SendUIMessageAction's BossBornUIController has the UI's UIManager and
-// VELNOZOWindowLua; rename this file to .cs (without these lines) together with them.
 using ActionSystem;
 using GameState.Command;
 using UnityEngine;

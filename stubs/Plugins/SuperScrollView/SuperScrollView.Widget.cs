@@ -1,5 +1,3 @@
-// Parked (.txt) until VELNOZOWidgetBase is in the build: then rename it to .cs (with
-// tests/PluginScrollTests.cs.txt).
 // Part of the SuperScrollView stand-in: the game's additions that name its own widget class
 // (the item's widget, the grid's fresh action).
 using UnityEngine.Events;
