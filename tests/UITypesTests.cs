@@ -1,0 +1,139 @@
+using AssetBundleSystem;
+using Lua;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+using VELNOZO;
+using Xunit;
+
+namespace Tests
+{
+    public class UITypesTests
+    {
+        public UITypesTests()
+        {
+            EngineLoop.Reset();
+            Screen.width = 800;
+            Screen.height = 600;
+        }
+
+        // The asset system the windows' bundles come from, GUI_ROOT as the first scene holds it
+        // (VELNOZOManager with its default canvas, which takes raycasts), and an event system with its
+        // input module.
+        static VELNOZOManager MakeGuiRoot()
+        {
+            new GameObject("AssetBundleCacheManager", typeof(AssetBundleCacheManager));
+            new GameObject("EventSystem", typeof(EventSystem), typeof(StandaloneInputModule));
+            var root = new GameObject("GUI_ROOT");
+            root.SetActive(false);
+            var canvas = new GameObject("Canvas", typeof(RectTransform), typeof(Canvas), typeof(GraphicRaycaster));
+            canvas.transform.SetParent(root.transform, false);
+            var manager = root.AddComponent<VELNOZOManager>();
+            manager.defaultCanvas = canvas.GetComponent<Canvas>();
+            root.SetActive(true);
+            return manager;
+        }
+
+        static RectTransform MakeRect(string name, Transform parent, Vector2 size, Vector2 position)
+        {
+            var rt = new GameObject(name, typeof(RectTransform)).GetComponent<RectTransform>();
+            rt.SetParent(parent, false);
+            rt.sizeDelta = size;
+            rt.anchoredPosition = position;
+            return rt;
+        }
+
+        static void Click(Vector2 screenPoint)
+        {
+            Input.mousePosition = screenPoint;
+            Input.SetMouseButton(0, true);
+            EngineLoop.Step();
+            Input.SetMouseButton(0, false);
+            EngineLoop.Step();
+        }
+
+        // A window prefab as the game's are: inactive until shown, the window script on its root,
+        // a title and an OK button that the script reaches through ChildTransformArray.
+        static GameObject MakeWindowPrefab()
+        {
+            var prefab = new GameObject("TestWindow", typeof(RectTransform));
+            prefab.SetActive(false);
+            ((RectTransform)prefab.transform).sizeDelta = new Vector2(800f, 600f);
+            RectTransform title = MakeRect("Title", prefab.transform, new Vector2(300f, 40f), new Vector2(0f, 100f));
+            title.gameObject.AddComponent<Text>();
+            RectTransform ok = MakeRect("OK", prefab.transform, new Vector2(120f, 40f), new Vector2(0f, -100f));
+            ok.gameObject.AddComponent<Image>();
+            ok.gameObject.AddComponent<Button>();
+            var window = prefab.AddComponent<VELNOZOWindowLua>();
+            window.ChildTransformArray = new Transform[] { title, ok };
+            return prefab;
+        }
+
+        [Fact]
+        public void WindowOpensFromItsPrefabTakesAClickAndCloses()
+        {
+            MakeGuiRoot();
+            GameObject prefab = MakeWindowPrefab();
+
+            VELNOZOWindowLua window = UIManager.CreateWindow(prefab, 0, "ui/windows/test.ab");
+            window.Show();
+            EngineLoop.Step();
+            Assert.Same(VELNOZOManager.Instance.defaultCanvas.transform, window.transform.parent);
+            Assert.True(window.gameObject.activeInHierarchy);
+
+            window.SetChildText(0, "Hello");
+            int clicks = 0;
+            window.SetChildButtonClick(1, () => clicks++, true, 0);
+            Assert.Equal("Hello", window.GetChildTransform(0).GetComponent<Text>().text);
+
+            Click(new Vector2(400f, 300f - 100f));
+            Assert.Equal(1, clicks);
+            Click(new Vector2(400f, 300f + 100f));
+            Assert.Equal(1, clicks);
+
+            // With no transitions the window has no exit time: Close destroys it at the frame's end.
+            window.Close();
+            EngineLoop.Step();
+            Assert.True(window == null);
+        }
+
+        // The system-notify tips as the game's GUI holds them: SystemMsgTip with a SystemWarnTip that
+        // spawns its tips from a TipText prefab (a text on a canvas group).
+        [Fact]
+        public void SystemNotifyTipsStackUpThenFadeOut()
+        {
+            MakeGuiRoot();
+            EngineLoop.frameTime = 0.05f;
+            var tipPrefab = new GameObject("TipText", typeof(RectTransform), typeof(CanvasGroup));
+            RectTransform label = MakeRect("Label", tipPrefab.transform, new Vector2(300f, 40f), Vector2.zero);
+            var tipText = tipPrefab.AddComponent<TipText>();
+            tipText._tipText = label.gameObject.AddComponent<Text>();
+            tipText._canvasGroup = tipPrefab.GetComponent<CanvasGroup>();
+
+            var hub = new GameObject("SystemMsgTip", typeof(RectTransform));
+            hub.SetActive(false);
+            hub.transform.SetParent(VELNOZOManager.Instance.defaultCanvas.transform, false);
+            var notify = MakeRect("SystemNotify", hub.transform, new Vector2(600f, 300f), Vector2.zero).gameObject.AddComponent<SystemWarnTip>();
+            notify._tipTextPrefab = tipPrefab;
+            var msgTip = hub.AddComponent<SystemMsgTip>();
+            msgTip._systemNotify = notify;
+            hub.SetActive(true);
+            int overs = 0;
+            notify.SetNoticeShowOver(() => overs++);
+
+            SystemMsgTip.Instacne.AddSystemNotify("first");
+            SystemMsgTip.Instacne.AddSystemNotify("second");
+            EngineLoop.Run(45);
+            TipText[] tips = notify.GetComponentsInChildren<TipText>();
+            Assert.Equal(new[] { "first", "second" }, System.Array.ConvertAll(tips, t => t._tipText.text));
+            // The older tip is pushed up towards one tip's height as the newer one comes in under it.
+            Assert.InRange(tips[0].GetYPosition(), notify._unitOffset - 5f, notify._unitOffset);
+            Assert.InRange(tips[1].GetYPosition(), -5f, 0f);
+            Assert.Equal(0, overs);
+
+            EngineLoop.Run(60);
+            Assert.All(tips, t => Assert.Equal(Vector3.zero, t.transform.localScale));
+            Assert.Equal(1, overs);
+        }
+    }
+}
