@@ -1,5 +1,3 @@
-// Parked (.txt) until VELNOZOWidgetBase and VELNOZOWindowLua are in the build: then rename this
-// file and stubs/Plugins/SuperScrollView/SuperScrollView.Widget.cs.txt to .cs.
 using System.Collections.Generic;
 using EnhancedUI.EnhancedScroller;
 using Lua;
@@ -80,11 +78,12 @@ namespace Tests
                 ids[i] = 100 + i;
             }
 
+            // The last row is bound first: the list measures it for the space below the rows.
             list.InitDataList(20, names, ids, null, null);
-            Assert.Equal(new[] { 0, 1, 2 }, bound);
+            Assert.Equal(new[] { 19, 0, 1, 2 }, bound);
 
             list.JumpIndex(10);
-            Assert.Equal(new[] { 0, 1, 2, 10, 11, 12 }, bound);
+            Assert.Equal(new[] { 19, 0, 1, 2, 10, 11, 12 }, bound);
             Assert.True(list.CheckItemVisiable(11));
             Assert.False(list.CheckItemVisiable(2));
             Assert.NotNull(list.GetItemWidget(12));

@@ -1,6 +1,3 @@
-// Parked until Entity and the action classes are in the build (they wait on the UI's VELNOZOWindowLua,
-// GUIConfig and UIManager, the effect system's GameEffectMgr and the world's TilemapObject); rename to
-// .cs then. With placeholders for those types it passes.
 using System.IO;
 using ActionSystem;
 using Common;
