@@ -433,6 +433,52 @@ public partial class DelegateFactory
 		}
 	}
 
+	class VELNOZO_OnComboMainItemClickDelegate_Event : LuaDelegate
+	{
+		public VELNOZO_OnComboMainItemClickDelegate_Event(LuaFunction func) : base(func) { }
+		public VELNOZO_OnComboMainItemClickDelegate_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+		public void Call(VELNOZO.VELNOZOComboMainItem param0)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.PCall();
+			func.EndPCall();
+		}
+
+		public void CallWithSelf(VELNOZO.VELNOZOComboMainItem param0)
+		{
+			func.BeginPCall();
+			func.Push(self);
+			func.Push(param0);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+
+	class VELNOZO_OnComboSubItemClickDelegate_Event : LuaDelegate
+	{
+		public VELNOZO_OnComboSubItemClickDelegate_Event(LuaFunction func) : base(func) { }
+		public VELNOZO_OnComboSubItemClickDelegate_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+		public void Call(VELNOZO.VELNOZOComboSubItem param0)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.PCall();
+			func.EndPCall();
+		}
+
+		public void CallWithSelf(VELNOZO.VELNOZOComboSubItem param0)
+		{
+			func.BeginPCall();
+			func.Push(self);
+			func.Push(param0);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+
 	class UnityEngine_Events_UnityAction_int_Event : LuaDelegate
 	{
 		public UnityEngine_Events_UnityAction_int_Event(LuaFunction func) : base(func) { }
@@ -451,6 +497,85 @@ public partial class DelegateFactory
 			func.BeginPCall();
 			func.Push(self);
 			func.Push(param0);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+
+	class VELNOZO_OnPointer_VELNOZOBaseItem_Delegate_Event : LuaDelegate
+	{
+		public VELNOZO_OnPointer_VELNOZOBaseItem_Delegate_Event(LuaFunction func) : base(func) { }
+		public VELNOZO_OnPointer_VELNOZOBaseItem_Delegate_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+		public void Call(System.Int32 param0, System.Int32 param1, System.Int64 param2, System.String param3)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.Push(param1);
+			func.Push(param2);
+			func.Push(param3);
+			func.PCall();
+			func.EndPCall();
+		}
+
+		public void CallWithSelf(System.Int32 param0, System.Int32 param1, System.Int64 param2, System.String param3)
+		{
+			func.BeginPCall();
+			func.Push(self);
+			func.Push(param0);
+			func.Push(param1);
+			func.Push(param2);
+			func.Push(param3);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+
+	class VELNOZO_OnVELNOZOBaseItem_Bind_Delegate_Event : LuaDelegate
+	{
+		public VELNOZO_OnVELNOZOBaseItem_Bind_Delegate_Event(LuaFunction func) : base(func) { }
+		public VELNOZO_OnVELNOZOBaseItem_Bind_Delegate_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+		public void Call(System.Int32 param0, VELNOZO.VELNOZOBaseItem param1)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.Push(param1);
+			func.PCall();
+			func.EndPCall();
+		}
+
+		public void CallWithSelf(System.Int32 param0, VELNOZO.VELNOZOBaseItem param1)
+		{
+			func.BeginPCall();
+			func.Push(self);
+			func.Push(param0);
+			func.Push(param1);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+
+	class VELNOZO_On_VELNOZOBaseItem_Bind_Delegate_Event : LuaDelegate
+	{
+		public VELNOZO_On_VELNOZOBaseItem_Bind_Delegate_Event(LuaFunction func) : base(func) { }
+		public VELNOZO_On_VELNOZOBaseItem_Bind_Delegate_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+		public void Call(System.Int32 param0, VELNOZO.VELNOZOBaseItem param1)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.Push(param1);
+			func.PCall();
+			func.EndPCall();
+		}
+
+		public void CallWithSelf(System.Int32 param0, VELNOZO.VELNOZOBaseItem param1)
+		{
+			func.BeginPCall();
+			func.Push(self);
+			func.Push(param0);
+			func.Push(param1);
 			func.PCall();
 			func.EndPCall();
 		}
@@ -631,6 +756,33 @@ public partial class DelegateFactory
 		}
 	}
 
+	class UnityEngine_Events_UnityAction_VELNOZO_VELNOZOEvent_int_VELNOZO_VELNOZOWidgetBase_Event : LuaDelegate
+	{
+		public UnityEngine_Events_UnityAction_VELNOZO_VELNOZOEvent_int_VELNOZO_VELNOZOWidgetBase_Event(LuaFunction func) : base(func) { }
+		public UnityEngine_Events_UnityAction_VELNOZO_VELNOZOEvent_int_VELNOZO_VELNOZOWidgetBase_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+		public void Call(VELNOZO.VELNOZOEvent param0, System.Int32 param1, VELNOZO.VELNOZOWidgetBase param2)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.Push(param1);
+			func.Push(param2);
+			func.PCall();
+			func.EndPCall();
+		}
+
+		public void CallWithSelf(VELNOZO.VELNOZOEvent param0, System.Int32 param1, VELNOZO.VELNOZOWidgetBase param2)
+		{
+			func.BeginPCall();
+			func.Push(self);
+			func.Push(param0);
+			func.Push(param1);
+			func.Push(param2);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+
 	class GameLogic_CloneObjectDelegate_Event : LuaDelegate
 	{
 		public GameLogic_CloneObjectDelegate_Event(LuaFunction func) : base(func) { }
@@ -714,6 +866,33 @@ public partial class DelegateFactory
 		}
 	}
 
+	class VELNOZO_OnPointerEventDelegate_Event : LuaDelegate
+	{
+		public VELNOZO_OnPointerEventDelegate_Event(LuaFunction func) : base(func) { }
+		public VELNOZO_OnPointerEventDelegate_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+		public void Call(System.Int32 param0, System.Int32 param1, VELNOZO.VELNOZOSlotItemBase param2)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.Push(param1);
+			func.Push(param2);
+			func.PCall();
+			func.EndPCall();
+		}
+
+		public void CallWithSelf(System.Int32 param0, System.Int32 param1, VELNOZO.VELNOZOSlotItemBase param2)
+		{
+			func.BeginPCall();
+			func.Push(self);
+			func.Push(param0);
+			func.Push(param1);
+			func.Push(param2);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+
 	class System_Action_UnityEngine_GameObject_Event : LuaDelegate
 	{
 		public System_Action_UnityEngine_GameObject_Event(LuaFunction func) : base(func) { }
@@ -732,6 +911,56 @@ public partial class DelegateFactory
 			func.BeginPCall();
 			func.Push(self);
 			func.Push(param0);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+
+	class VELNOZO_OnScrollItemTouch_Delegate_Event : LuaDelegate
+	{
+		public VELNOZO_OnScrollItemTouch_Delegate_Event(LuaFunction func) : base(func) { }
+		public VELNOZO_OnScrollItemTouch_Delegate_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+		public void Call(System.Int32 param0, System.Int32 param1)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.Push(param1);
+			func.PCall();
+			func.EndPCall();
+		}
+
+		public void CallWithSelf(System.Int32 param0, System.Int32 param1)
+		{
+			func.BeginPCall();
+			func.Push(self);
+			func.Push(param0);
+			func.Push(param1);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+
+	class VELNOZO_OnScrollCreateGrid_Delegate_Event : LuaDelegate
+	{
+		public VELNOZO_OnScrollCreateGrid_Delegate_Event(LuaFunction func) : base(func) { }
+		public VELNOZO_OnScrollCreateGrid_Delegate_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+		public void Call(System.Int32 param0, VELNOZO.VELNOZOWidgetBase param1)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.Push(param1);
+			func.PCall();
+			func.EndPCall();
+		}
+
+		public void CallWithSelf(System.Int32 param0, VELNOZO.VELNOZOWidgetBase param1)
+		{
+			func.BeginPCall();
+			func.Push(self);
+			func.Push(param0);
+			func.Push(param1);
 			func.PCall();
 			func.EndPCall();
 		}
@@ -887,6 +1116,29 @@ public partial class DelegateFactory
 		}
 	}
 
+	class System_Action_VELNOZO_VELNOZOWidgetBase_Event : LuaDelegate
+	{
+		public System_Action_VELNOZO_VELNOZOWidgetBase_Event(LuaFunction func) : base(func) { }
+		public System_Action_VELNOZO_VELNOZOWidgetBase_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+		public void Call(VELNOZO.VELNOZOWidgetBase param0)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.PCall();
+			func.EndPCall();
+		}
+
+		public void CallWithSelf(VELNOZO.VELNOZOWidgetBase param0)
+		{
+			func.BeginPCall();
+			func.Push(self);
+			func.Push(param0);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+
 	class System_Action_UnityEngine_Vector3_UnityEngine_Vector3_Event : LuaDelegate
 	{
 		public System_Action_UnityEngine_Vector3_UnityEngine_Vector3_Event(LuaFunction func) : base(func) { }
@@ -966,6 +1218,93 @@ public partial class DelegateFactory
 		}
 	}
 
+	class VELNOZO_OnSlotEventDelegate_Event : LuaDelegate
+	{
+		public VELNOZO_OnSlotEventDelegate_Event(LuaFunction func) : base(func) { }
+		public VELNOZO_OnSlotEventDelegate_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+		public void Call(System.Single param0, System.Single param1, System.Int32 param2, System.Int32 param3, System.Int64 param4, System.Int32 param5, VELNOZO.VELNOZOSlotItemBase param6)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.Push(param1);
+			func.Push(param2);
+			func.Push(param3);
+			func.Push(param4);
+			func.Push(param5);
+			func.Push(param6);
+			func.PCall();
+			func.EndPCall();
+		}
+
+		public void CallWithSelf(System.Single param0, System.Single param1, System.Int32 param2, System.Int32 param3, System.Int64 param4, System.Int32 param5, VELNOZO.VELNOZOSlotItemBase param6)
+		{
+			func.BeginPCall();
+			func.Push(self);
+			func.Push(param0);
+			func.Push(param1);
+			func.Push(param2);
+			func.Push(param3);
+			func.Push(param4);
+			func.Push(param5);
+			func.Push(param6);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+
+	class VELNOZO_VELNOZOListView_OnItemClippedDelegate_Event : LuaDelegate
+	{
+		public VELNOZO_VELNOZOListView_OnItemClippedDelegate_Event(LuaFunction func) : base(func) { }
+		public VELNOZO_VELNOZOListView_OnItemClippedDelegate_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+		public void Call(VELNOZO.VELNOZOListItem param0, System.Int32 param1, System.Boolean param2)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.Push(param1);
+			func.Push(param2);
+			func.PCall();
+			func.EndPCall();
+		}
+
+		public void CallWithSelf(VELNOZO.VELNOZOListItem param0, System.Int32 param1, System.Boolean param2)
+		{
+			func.BeginPCall();
+			func.Push(self);
+			func.Push(param0);
+			func.Push(param1);
+			func.Push(param2);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+
+	class VELNOZO_VELNOZOListView_OnItemRefreshDelegate_Event : LuaDelegate
+	{
+		public VELNOZO_VELNOZOListView_OnItemRefreshDelegate_Event(LuaFunction func) : base(func) { }
+		public VELNOZO_VELNOZOListView_OnItemRefreshDelegate_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+		public void Call(VELNOZO.VELNOZOListItem param0, System.Int32 param1)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.Push(param1);
+			func.PCall();
+			func.EndPCall();
+		}
+
+		public void CallWithSelf(VELNOZO.VELNOZOListItem param0, System.Int32 param1)
+		{
+			func.BeginPCall();
+			func.Push(self);
+			func.Push(param0);
+			func.Push(param1);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+
 	class VELNOZO_BaseScrollView_BindDataDelegate_Event : LuaDelegate
 	{
 		public VELNOZO_BaseScrollView_BindDataDelegate_Event(LuaFunction func) : base(func) { }
@@ -1003,6 +1342,156 @@ public partial class DelegateFactory
 		}
 
 		public void CallWithSelf(System.String param0)
+		{
+			func.BeginPCall();
+			func.Push(self);
+			func.Push(param0);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+
+	class VELNOZO_OnPointerVELNOZOItemBaseDelegate_Event : LuaDelegate
+	{
+		public VELNOZO_OnPointerVELNOZOItemBaseDelegate_Event(LuaFunction func) : base(func) { }
+		public VELNOZO_OnPointerVELNOZOItemBaseDelegate_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+		public void Call(System.Int32 param0)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.PCall();
+			func.EndPCall();
+		}
+
+		public void CallWithSelf(System.Int32 param0)
+		{
+			func.BeginPCall();
+			func.Push(self);
+			func.Push(param0);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+
+	class VELNOZO_OnVELNOZOItemBaseEventDelegate_Event : LuaDelegate
+	{
+		public VELNOZO_OnVELNOZOItemBaseEventDelegate_Event(LuaFunction func) : base(func) { }
+		public VELNOZO_OnVELNOZOItemBaseEventDelegate_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+		public void Call(System.Single param0, System.Single param1, System.Int32 param2, System.Int32 param3, System.Int64 param4, System.Int32 param5, VELNOZO.VELNOZOItemBase param6)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.Push(param1);
+			func.Push(param2);
+			func.Push(param3);
+			func.Push(param4);
+			func.Push(param5);
+			func.Push(param6);
+			func.PCall();
+			func.EndPCall();
+		}
+
+		public void CallWithSelf(System.Single param0, System.Single param1, System.Int32 param2, System.Int32 param3, System.Int64 param4, System.Int32 param5, VELNOZO.VELNOZOItemBase param6)
+		{
+			func.BeginPCall();
+			func.Push(self);
+			func.Push(param0);
+			func.Push(param1);
+			func.Push(param2);
+			func.Push(param3);
+			func.Push(param4);
+			func.Push(param5);
+			func.Push(param6);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+
+	class VELNOZO_VELNOZOComboMainItem_OnPointerDownDelegate_Event : LuaDelegate
+	{
+		public VELNOZO_VELNOZOComboMainItem_OnPointerDownDelegate_Event(LuaFunction func) : base(func) { }
+		public VELNOZO_VELNOZOComboMainItem_OnPointerDownDelegate_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+		public void Call(VELNOZO.VELNOZOComboMainItem param0)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.PCall();
+			func.EndPCall();
+		}
+
+		public void CallWithSelf(VELNOZO.VELNOZOComboMainItem param0)
+		{
+			func.BeginPCall();
+			func.Push(self);
+			func.Push(param0);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+
+	class VELNOZO_VELNOZOComboMainItem_OnPointerUpDelegate_Event : LuaDelegate
+	{
+		public VELNOZO_VELNOZOComboMainItem_OnPointerUpDelegate_Event(LuaFunction func) : base(func) { }
+		public VELNOZO_VELNOZOComboMainItem_OnPointerUpDelegate_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+		public void Call(VELNOZO.VELNOZOComboMainItem param0)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.PCall();
+			func.EndPCall();
+		}
+
+		public void CallWithSelf(VELNOZO.VELNOZOComboMainItem param0)
+		{
+			func.BeginPCall();
+			func.Push(self);
+			func.Push(param0);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+
+	class VELNOZO_VELNOZOComboSubItem_OnPointerDownDelegate_Event : LuaDelegate
+	{
+		public VELNOZO_VELNOZOComboSubItem_OnPointerDownDelegate_Event(LuaFunction func) : base(func) { }
+		public VELNOZO_VELNOZOComboSubItem_OnPointerDownDelegate_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+		public void Call(VELNOZO.VELNOZOComboSubItem param0)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.PCall();
+			func.EndPCall();
+		}
+
+		public void CallWithSelf(VELNOZO.VELNOZOComboSubItem param0)
+		{
+			func.BeginPCall();
+			func.Push(self);
+			func.Push(param0);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+
+	class VELNOZO_VELNOZOComboSubItem_OnPointerUpDelegate_Event : LuaDelegate
+	{
+		public VELNOZO_VELNOZOComboSubItem_OnPointerUpDelegate_Event(LuaFunction func) : base(func) { }
+		public VELNOZO_VELNOZOComboSubItem_OnPointerUpDelegate_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+		public void Call(VELNOZO.VELNOZOComboSubItem param0)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.PCall();
+			func.EndPCall();
+		}
+
+		public void CallWithSelf(VELNOZO.VELNOZOComboSubItem param0)
 		{
 			func.BeginPCall();
 			func.Push(self);
@@ -1322,6 +1811,31 @@ public partial class DelegateFactory
 		}
 	}
 
+	class UnityEngine_Events_UnityAction_int_VELNOZO_VELNOZOWidgetBase_Event : LuaDelegate
+	{
+		public UnityEngine_Events_UnityAction_int_VELNOZO_VELNOZOWidgetBase_Event(LuaFunction func) : base(func) { }
+		public UnityEngine_Events_UnityAction_int_VELNOZO_VELNOZOWidgetBase_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+		public void Call(System.Int32 param0, VELNOZO.VELNOZOWidgetBase param1)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.Push(param1);
+			func.PCall();
+			func.EndPCall();
+		}
+
+		public void CallWithSelf(System.Int32 param0, VELNOZO.VELNOZOWidgetBase param1)
+		{
+			func.BeginPCall();
+			func.Push(self);
+			func.Push(param0);
+			func.Push(param1);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+
 	class System_Action_SuperScrollView_LoopListView2_SuperScrollView_LoopListViewItem2_Event : LuaDelegate
 	{
 		public System_Action_SuperScrollView_LoopListView2_SuperScrollView_LoopListViewItem2_Event(LuaFunction func) : base(func) { }
@@ -1574,6 +2088,35 @@ public partial class DelegateFactory
 		}
 
 		public void CallWithSelf(System.Int32 param0, System.Int32 param1, System.Int32 param2, System.Int32 param3)
+		{
+			func.BeginPCall();
+			func.Push(self);
+			func.Push(param0);
+			func.Push(param1);
+			func.Push(param2);
+			func.Push(param3);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+
+	class Helpers_ResourceHelper_OnDownloadCallback_Event : LuaDelegate
+	{
+		public Helpers_ResourceHelper_OnDownloadCallback_Event(LuaFunction func) : base(func) { }
+		public Helpers_ResourceHelper_OnDownloadCallback_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+		public void Call(System.Int32 param0, System.Int32 param1, System.String param2, System.String param3)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.Push(param1);
+			func.Push(param2);
+			func.Push(param3);
+			func.PCall();
+			func.EndPCall();
+		}
+
+		public void CallWithSelf(System.Int32 param0, System.Int32 param1, System.String param2, System.String param3)
 		{
 			func.BeginPCall();
 			func.Push(self);
@@ -2041,6 +2584,31 @@ public partial class DelegateFactory
 		}
 	}
 
+	class UnityEngine_Events_UnityAction_string_Lua_VELNOZOWindowLua_Event : LuaDelegate
+	{
+		public UnityEngine_Events_UnityAction_string_Lua_VELNOZOWindowLua_Event(LuaFunction func) : base(func) { }
+		public UnityEngine_Events_UnityAction_string_Lua_VELNOZOWindowLua_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+		public void Call(System.String param0, Lua.VELNOZOWindowLua param1)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.Push(param1);
+			func.PCall();
+			func.EndPCall();
+		}
+
+		public void CallWithSelf(System.String param0, Lua.VELNOZOWindowLua param1)
+		{
+			func.BeginPCall();
+			func.Push(self);
+			func.Push(param0);
+			func.Push(param1);
+			func.PCall();
+			func.EndPCall();
+		}
+	}
+
 	class Common_TimerComponent_TimeDelegate_Event : LuaDelegate
 	{
 		public Common_TimerComponent_TimeDelegate_Event(LuaFunction func) : base(func) { }
@@ -2146,6 +2714,62 @@ public partial class DelegateFactory
 			func.Push(param3);
 			func.PCall();
 			func.EndPCall();
+		}
+	}
+
+	class Lua_EnhancedScrollerLua_GetPrefabIndex_Event : LuaDelegate
+	{
+		public Lua_EnhancedScrollerLua_GetPrefabIndex_Event(LuaFunction func) : base(func) { }
+		public Lua_EnhancedScrollerLua_GetPrefabIndex_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+		public System.Int32 Call(System.Int32 param0, System.Int32 param1)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.Push(param1);
+			func.PCall();
+			System.Int32 ret = func.CheckValue<System.Int32>();
+			func.EndPCall();
+			return ret;
+		}
+
+		public System.Int32 CallWithSelf(System.Int32 param0, System.Int32 param1)
+		{
+			func.BeginPCall();
+			func.Push(self);
+			func.Push(param0);
+			func.Push(param1);
+			func.PCall();
+			System.Int32 ret = func.CheckValue<System.Int32>();
+			func.EndPCall();
+			return ret;
+		}
+	}
+
+	class Lua_EnhancedScrollerLua_GetCellHeight_Event : LuaDelegate
+	{
+		public Lua_EnhancedScrollerLua_GetCellHeight_Event(LuaFunction func) : base(func) { }
+		public Lua_EnhancedScrollerLua_GetCellHeight_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+		public System.Single Call(System.Int32 param0)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.PCall();
+			System.Single ret = func.CheckValue<System.Single>();
+			func.EndPCall();
+			return ret;
+		}
+
+		public System.Single CallWithSelf(System.Int32 param0)
+		{
+			func.BeginPCall();
+			func.Push(self);
+			func.Push(param0);
+			func.PCall();
+			System.Single ret = func.CheckValue<System.Single>();
+			func.EndPCall();
+			return ret;
 		}
 	}
 
