@@ -50,9 +50,11 @@ public static class LuaBinder
 			Helpers_YYPCHelperWrap.Register(L);
 		L.EndModule();
 		L.BeginModule("IsoTilemapGame");
+			IsoTilemapGame_MapManagerInterfaceWrap.Register(L);
 			IsoTilemapGame_TilemapDissolveWrap.Register(L);
 		L.EndModule();
 		L.BeginModule("Lua");
+			Lua_AirEntityManagerExWrap.Register(L);
 			Lua_EnhancedScrollerCellViewLuaWrap.Register(L);
 			Lua_EnhancedScrollerGridLuaWrap.Register(L);
 			Lua_EnhancedScrollerLuaWrap.Register(L);
