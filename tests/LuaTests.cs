@@ -4,6 +4,8 @@ using System.IO;
 using System.IO.Compression;
 using System.Text;
 using ConfigData;
+using GameState;
+using Lua;
 using FileSystem;
 using LuaInterface;
 using UnityEngine;
@@ -55,33 +57,52 @@ namespace Tests
         }
     
         [Fact]
-        public void ClientBindsTheGeneratedWrapsRunsMainAndResumesScriptCoroutines()
+        public void LuaManagerStartsTheEntryModuleWhoseScriptsCallGameClassesThroughTheirWrapsAndAreCalledBack()
         {
+            string persistent = Application.persistentDataPath;
+            PropertiesReader appConfig = AppDataModel.GetAppConfig();
             string dir = Path.Combine(Path.GetTempPath(), "luatest-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            File.WriteAllText(Path.Combine(dir, "main.lua"), @"
+            Application.persistentDataPath = dir;
+            GamePath.Init();
+            Directory.CreateDirectory(Path.Combine(dir, "lua"));
+            File.WriteAllText(Path.Combine(dir, "lua", "boot.lua"), @"
+                LuaApplication = { onAppStart = function() started = true end }
                 function Main()
-                    obdeRex.EntityDefines.MOVE_OFFSET = 2.5
-                    doubled = obdeRex.EntityDefines.MOVE_OFFSET * 2
-                    local ok, err = pcall(function() obdeRex.EntityDefines.MOVE_OFFSET = 'far' end)
+                    local seq = Lua.SequenceProxy.New()
+                    seq:AppendInterval(0.01)
+                    seq:AppendCallback(function() sequenced = true end)
+                    timer = Lua.TimerHelper.StartTimer(1, 0, 1, true, function(id) fired = id end)
+                    local ok, err = pcall(function() Lua.TimerHelper.StartTimer(1, 'soon', 1, true, nil) end)
                     refused = err
                     coroutine.start(function() WaitForEndOfFrame() resumed = true end)
                 end
+                function Twice(n) return n * 2 end
+                function Remember(n) remembered = n end
                 function OnLevelWasLoaded(level) loaded = level end");
-            string oldDir = LuaConst.luaDir;
-            LuaConst.luaDir = dir;
-            GameObject go = new GameObject("lua");
+            AppDataModel.SetAppConfig(PropertiesReader.Load("entry:boot"));
+            DataLoader.baseFileLoadFlag = true;
+            GameObject runtime = new GameObject("[Runtime]GameModeManager");
+            runtime.AddComponent<GameModeManager>();
+            runtime.AddComponent<TimerHelper>();
+            ManagerRoot.Create();
             try
             {
-                go.AddComponent<LuaClient>();
+                LuaManager.Create(ManagerRoot.GetRoot(), false);
+                for (int i = 0; i < 30 && !Equals(true, LuaClient.GetMainState()?["started"]); i++) EngineLoop.Step();
                 LuaState state = LuaClient.GetMainState();
-                Assert.Equal(5.0, state["doubled"]);
-                Assert.Equal(2.5f, obdeRex.EntityDefines.MOVE_OFFSET);
-                Assert.Equal("main.lua:5: bad argument #2 (number expected, got string)", state["refused"]);
-                Assert.Null(state["resumed"]);
-                EngineLoop.Step();
-                EngineLoop.Step();
+                Assert.Equal(true, state["started"]);
+                Assert.Equal(1.0, state["timer"]);
+                Assert.Equal("boot.lua:8: bad argument #2 (number expected, got string)", state["refused"]);
+                for (int i = 0; i < 30 && state["sequenced"] == null; i++) EngineLoop.Step();
+                Assert.Equal(1, state["fired"]);
                 Assert.Equal(true, state["resumed"]);
+                Assert.Equal(true, state["sequenced"]);
+
+                Assert.Equal(42, state.GetFunction("Twice").Invoke<int, int>(21));
+                Action<int> remember = (Action<int>)DelegateFactory.CreateDelegate(typeof(Action<int>), state.GetFunction("Remember"));
+                remember(7);
+                Assert.Equal(7, state["remembered"]);
+
                 EngineLoop.scenes["LuaTestScene"] = () => { };
                 SceneManager.LoadScene("LuaTestScene", LoadSceneMode.Additive);
                 EngineLoop.Step();
@@ -89,13 +110,18 @@ namespace Tests
             }
             finally
             {
-                UnityEngine.Object.DestroyImmediate(go);
+                UnityEngine.Object.DestroyImmediate(ManagerRoot.GetRoot().gameObject);
+                UnityEngine.Object.DestroyImmediate(runtime);
                 EngineLoop.scenes.Remove("LuaTestScene");
-                LuaConst.luaDir = oldDir;
+                GameFrame.IsLuaQuitted = false;
+                DataLoader.baseFileLoadFlag = false;
+                AppDataModel.SetAppConfig(appConfig);
+                Application.persistentDataPath = persistent;
+                GamePath.Init();
                 Directory.Delete(dir, true);
             }
         }
-   
+
         [Fact]
         public void ScriptsComeFromTheGamesLuaBundleWhenItsDataDoes()
         {
@@ -117,7 +143,7 @@ namespace Tests
             {
                 data.AddComponent<DataLoader>();
                 DataLoader.LoadBinaryBundle(null);
-                DataLoader.s_data_from_bundle = true;
+                DataLoader.s_data_from_bundle = LuaConst.loadFromBundle = true;
                 go.AddComponent<LuaClient>();
                 Assert.Equal("login page", LuaClient.GetMainState()["page"]);
                 LuaException e = Assert.Throws<LuaException>(() => LuaClient.GetMainState().Require("ui.missing"));
@@ -125,7 +151,7 @@ namespace Tests
             }
             finally
             {
-                DataLoader.s_data_from_bundle = false;
+                DataLoader.s_data_from_bundle = LuaConst.loadFromBundle = false;
                 UnityEngine.Object.DestroyImmediate(go);
                 UnityEngine.Object.DestroyImmediate(data);
                 Application.persistentDataPath = persistent;

@@ -7,8 +7,7 @@ public static partial class LuaConst
     public static string luaDataDir = "data";
     public static string zbsDir = "";
     public static string LuaFileExtension = ".lua";
-    /// <summary>Scripts follow the game's data into bundles (DataLoader.s_data_from_bundle); an editor check turns this off.</summary>
-    public static bool loadFromBundle = true;
+    public static bool loadFromBundle = false;
     public static bool enableLuaLooper = true;
     public static bool enableStepCollect = false;
     public static bool openLuaDebugger = false;

@@ -1,5 +1,5 @@
-// Stand-in for ToLua's LuaFileUtils, its bundle part: when the game reads its data from bundles
-// (DataLoader.s_data_from_bundle, AppConfig data_from_bundle), a script "a/b" is the game's "lua/a/b.lua",
+// Stand-in for ToLua's LuaFileUtils, its bundle part: with LuaConst.loadFromBundle (set by the game's start from AppConfig
+// data_from_bundle, as DataLoader.s_data_from_bundle), a script "a/b" is the game's "lua/a/b.lua",
 // read through ConfigData.DataLoader.ReadData (the lua bundle, or an injected file). Null when it is not there.
 namespace LuaInterface
 {

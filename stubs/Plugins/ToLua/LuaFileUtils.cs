@@ -1,6 +1,6 @@
 // Stand-in for ToLua's LuaFileUtils: finds a script by module path in the search folders (LuaConst.luaDir first),
-// or, when the game reads its data from bundles (and LuaConst.loadFromBundle allows it), through the game's DataLoader
-// (LuaFileUtils.Bundle.cs).
+// or, with LuaConst.loadFromBundle (the game's start sets it from DataLoader.s_data_from_bundle), through the game's
+// DataLoader (LuaFileUtils.Bundle.cs).
 using System.Collections.Generic;
 using System.IO;
 
@@ -38,7 +38,7 @@ namespace LuaInterface
 
         public virtual byte[] ReadFile(string fileName)
         {
-            if (LuaConst.loadFromBundle && ConfigData.DataLoader.s_data_from_bundle)
+            if (LuaConst.loadFromBundle)
             {
                 byte[] buffer = null;
                 ReadFromBundle(fileName, ref buffer);
