@@ -50,6 +50,7 @@ public static class LuaBinder
 			Helpers_YYPCHelperWrap.Register(L);
 		L.EndModule();
 		L.BeginModule("IsoTilemapGame");
+			IsoTilemapGame_HexagonMapManagerInterfaceWrap.Register(L);
 			IsoTilemapGame_MapManagerInterfaceWrap.Register(L);
 			IsoTilemapGame_TilemapDissolveWrap.Register(L);
 		L.EndModule();
@@ -90,6 +91,7 @@ public static class LuaBinder
 			VELNOZO_VELNOZOGridViewWrap.Register(L);
 			VELNOZO_VELNOZOImageWrap.Register(L);
 			VELNOZO_VELNOZOItemBaseWrap.Register(L);
+			VELNOZO_VELNOZOWidgetBaseWrap.Register(L);
 			VELNOZO_VELNOZOWidgetListWrap.Register(L);
 		L.EndModule();
 		L.BeginModule("Vuplex");
