@@ -50,9 +50,12 @@ public static class LuaBinder
 			Helpers_YYPCHelperWrap.Register(L);
 		L.EndModule();
 		L.BeginModule("IsoTilemapGame");
+			IsoTilemapGame_HexagonMapManagerInterfaceWrap.Register(L);
+			IsoTilemapGame_MapManagerInterfaceWrap.Register(L);
 			IsoTilemapGame_TilemapDissolveWrap.Register(L);
 		L.EndModule();
 		L.BeginModule("Lua");
+			Lua_AirEntityManagerExWrap.Register(L);
 			Lua_EnhancedScrollerCellViewLuaWrap.Register(L);
 			Lua_EnhancedScrollerGridLuaWrap.Register(L);
 			Lua_EnhancedScrollerLuaWrap.Register(L);
@@ -88,6 +91,7 @@ public static class LuaBinder
 			VELNOZO_VELNOZOGridViewWrap.Register(L);
 			VELNOZO_VELNOZOImageWrap.Register(L);
 			VELNOZO_VELNOZOItemBaseWrap.Register(L);
+			VELNOZO_VELNOZOWidgetBaseWrap.Register(L);
 			VELNOZO_VELNOZOWidgetListWrap.Register(L);
 		L.EndModule();
 		L.BeginModule("Vuplex");

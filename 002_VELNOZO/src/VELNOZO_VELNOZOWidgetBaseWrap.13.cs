@@ -1774,6 +1774,721 @@ public partial class VELNOZO_VELNOZOWidgetBaseWrap
 	}
 
 	[LuaInterface.MonoPInvokeCallbackAttribute(typeof(LuaInterface.LuaCSFunction))]
+	static int SetItemsSiblingByClonePool(System.IntPtr L)
+	{
+		try
+		{
+			LuaInterface.ToLua.CheckArgsCount(L, 2);
+			VELNOZO.VELNOZOWidgetBase obj = (VELNOZO.VELNOZOWidgetBase)LuaInterface.ToLua.CheckObject<VELNOZO.VELNOZOWidgetBase>(L, 1);
+			System.Int32 arg0 = (System.Int32)LuaInterface.LuaDLL.luaL_checknumber(L, 2);
+			obj.SetItemsSiblingByClonePool(arg0);
+			return 0;
+		}
+		catch (System.Exception e)
+		{
+			return LuaInterface.LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[LuaInterface.MonoPInvokeCallbackAttribute(typeof(LuaInterface.LuaCSFunction))]
+	static int SetItemsActiveByClonePool(System.IntPtr L)
+	{
+		try
+		{
+			LuaInterface.ToLua.CheckArgsCount(L, 3);
+			VELNOZO.VELNOZOWidgetBase obj = (VELNOZO.VELNOZOWidgetBase)LuaInterface.ToLua.CheckObject<VELNOZO.VELNOZOWidgetBase>(L, 1);
+			System.Int32 arg0 = (System.Int32)LuaInterface.LuaDLL.luaL_checknumber(L, 2);
+			System.String arg1 = LuaInterface.ToLua.CheckString(L, 3);
+			obj.SetItemsActiveByClonePool(arg0, arg1);
+			return 0;
+		}
+		catch (System.Exception e)
+		{
+			return LuaInterface.LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[LuaInterface.MonoPInvokeCallbackAttribute(typeof(LuaInterface.LuaCSFunction))]
+	static int DeleteItemByClonePool(System.IntPtr L)
+	{
+		try
+		{
+			LuaInterface.ToLua.CheckArgsCount(L, 3);
+			VELNOZO.VELNOZOWidgetBase obj = (VELNOZO.VELNOZOWidgetBase)LuaInterface.ToLua.CheckObject<VELNOZO.VELNOZOWidgetBase>(L, 1);
+			System.Int32 arg0 = (System.Int32)LuaInterface.LuaDLL.luaL_checknumber(L, 2);
+			System.Int32 arg1 = (System.Int32)LuaInterface.LuaDLL.luaL_checknumber(L, 3);
+			obj.DeleteItemByClonePool(arg0, arg1);
+			return 0;
+		}
+		catch (System.Exception e)
+		{
+			return LuaInterface.LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[LuaInterface.MonoPInvokeCallbackAttribute(typeof(LuaInterface.LuaCSFunction))]
+	static int DeleteItemByClonePoolByAttach(System.IntPtr L)
+	{
+		try
+		{
+			LuaInterface.ToLua.CheckArgsCount(L, 3);
+			VELNOZO.VELNOZOWidgetBase obj = (VELNOZO.VELNOZOWidgetBase)LuaInterface.ToLua.CheckObject<VELNOZO.VELNOZOWidgetBase>(L, 1);
+			System.Int32 arg0 = (System.Int32)LuaInterface.LuaDLL.luaL_checknumber(L, 2);
+			System.String arg1 = LuaInterface.ToLua.CheckString(L, 3);
+			obj.DeleteItemByClonePoolByAttach(arg0, arg1);
+			return 0;
+		}
+		catch (System.Exception e)
+		{
+			return LuaInterface.LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[LuaInterface.MonoPInvokeCallbackAttribute(typeof(LuaInterface.LuaCSFunction))]
+	static int GetItemByClonePool(System.IntPtr L)
+	{
+		try
+		{
+			LuaInterface.ToLua.CheckArgsCount(L, 3);
+			VELNOZO.VELNOZOWidgetBase obj = (VELNOZO.VELNOZOWidgetBase)LuaInterface.ToLua.CheckObject<VELNOZO.VELNOZOWidgetBase>(L, 1);
+			System.Int32 arg0 = (System.Int32)LuaInterface.LuaDLL.luaL_checknumber(L, 2);
+			System.Int32 arg1 = (System.Int32)LuaInterface.LuaDLL.luaL_checknumber(L, 3);
+			UnityEngine.GameObject o = obj.GetItemByClonePool(arg0, arg1);
+			LuaInterface.ToLua.Push(L, o);
+			return 1;
+		}
+		catch (System.Exception e)
+		{
+			return LuaInterface.LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[LuaInterface.MonoPInvokeCallbackAttribute(typeof(LuaInterface.LuaCSFunction))]
+	static int GetItemWidgetByClonePool(System.IntPtr L)
+	{
+		try
+		{
+			LuaInterface.ToLua.CheckArgsCount(L, 3);
+			VELNOZO.VELNOZOWidgetBase obj = (VELNOZO.VELNOZOWidgetBase)LuaInterface.ToLua.CheckObject<VELNOZO.VELNOZOWidgetBase>(L, 1);
+			System.Int32 arg0 = (System.Int32)LuaInterface.LuaDLL.luaL_checknumber(L, 2);
+			System.Int32 arg1 = (System.Int32)LuaInterface.LuaDLL.luaL_checknumber(L, 3);
+			VELNOZO.VELNOZOWidgetBase o = obj.GetItemWidgetByClonePool(arg0, arg1);
+			LuaInterface.ToLua.Push(L, o);
+			return 1;
+		}
+		catch (System.Exception e)
+		{
+			return LuaInterface.LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[LuaInterface.MonoPInvokeCallbackAttribute(typeof(LuaInterface.LuaCSFunction))]
+	static int CreatItemByCloneListPool(System.IntPtr L)
+	{
+		try
+		{
+			LuaInterface.ToLua.CheckArgsCount(L, 12);
+			VELNOZO.VELNOZOWidgetBase obj = (VELNOZO.VELNOZOWidgetBase)LuaInterface.ToLua.CheckObject<VELNOZO.VELNOZOWidgetBase>(L, 1);
+			System.Int32 arg0 = (System.Int32)LuaInterface.LuaDLL.luaL_checknumber(L, 2);
+			System.Int32 arg1 = (System.Int32)LuaInterface.LuaDLL.luaL_checknumber(L, 3);
+			System.String[] arg2 = LuaInterface.ToLua.CheckStringArray(L, 4);
+			System.String[] arg3 = LuaInterface.ToLua.CheckStringArray(L, 5);
+			System.Int32[] arg4 = LuaInterface.ToLua.CheckNumberArray<System.Int32>(L, 6);
+			System.Int32[] arg5 = LuaInterface.ToLua.CheckNumberArray<System.Int32>(L, 7);
+			System.Single[] arg6 = LuaInterface.ToLua.CheckNumberArray<System.Single>(L, 8);
+			System.Single[] arg7 = LuaInterface.ToLua.CheckNumberArray<System.Single>(L, 9);
+			System.String[] arg8 = LuaInterface.ToLua.CheckStringArray(L, 10);
+			System.Single[] arg9 = LuaInterface.ToLua.CheckNumberArray<System.Single>(L, 11);
+			System.Boolean[] arg10 = LuaInterface.ToLua.CheckBoolArray(L, 12);
+			obj.CreatItemByCloneListPool(arg0, arg1, arg2, arg3, arg4, arg5, arg6, arg7, arg8, arg9, arg10);
+			return 0;
+		}
+		catch (System.Exception e)
+		{
+			return LuaInterface.LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[LuaInterface.MonoPInvokeCallbackAttribute(typeof(LuaInterface.LuaCSFunction))]
+	static int FreshItemListByCloneGameChatNotify(System.IntPtr L)
+	{
+		try
+		{
+			LuaInterface.ToLua.CheckArgsCount(L, 2);
+			VELNOZO.VELNOZOWidgetBase obj = (VELNOZO.VELNOZOWidgetBase)LuaInterface.ToLua.CheckObject<VELNOZO.VELNOZOWidgetBase>(L, 1);
+			System.Int32 arg0 = (System.Int32)LuaInterface.LuaDLL.luaL_checknumber(L, 2);
+			obj.FreshItemListByCloneGameChatNotify(arg0);
+			return 0;
+		}
+		catch (System.Exception e)
+		{
+			return LuaInterface.LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[LuaInterface.MonoPInvokeCallbackAttribute(typeof(LuaInterface.LuaCSFunction))]
+	static int FreshContentSizeByCloneGameChatNotify(System.IntPtr L)
+	{
+		try
+		{
+			LuaInterface.ToLua.CheckArgsCount(L, 2);
+			VELNOZO.VELNOZOWidgetBase obj = (VELNOZO.VELNOZOWidgetBase)LuaInterface.ToLua.CheckObject<VELNOZO.VELNOZOWidgetBase>(L, 1);
+			System.Int32 arg0 = (System.Int32)LuaInterface.LuaDLL.luaL_checknumber(L, 2);
+			obj.FreshContentSizeByCloneGameChatNotify(arg0);
+			return 0;
+		}
+		catch (System.Exception e)
+		{
+			return LuaInterface.LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[LuaInterface.MonoPInvokeCallbackAttribute(typeof(LuaInterface.LuaCSFunction))]
+	static int FreshByCloneGameChatNotify(System.IntPtr L)
+	{
+		try
+		{
+			LuaInterface.ToLua.CheckArgsCount(L, 2);
+			VELNOZO.VELNOZOWidgetBase obj = (VELNOZO.VELNOZOWidgetBase)LuaInterface.ToLua.CheckObject<VELNOZO.VELNOZOWidgetBase>(L, 1);
+			System.Int32 arg0 = (System.Int32)LuaInterface.LuaDLL.luaL_checknumber(L, 2);
+			obj.FreshByCloneGameChatNotify(arg0);
+			return 0;
+		}
+		catch (System.Exception e)
+		{
+			return LuaInterface.LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[LuaInterface.MonoPInvokeCallbackAttribute(typeof(LuaInterface.LuaCSFunction))]
+	static int SetChildRawImageTexture(System.IntPtr L)
+	{
+		try
+		{
+			LuaInterface.ToLua.CheckArgsCount(L, 3);
+			VELNOZO.VELNOZOWidgetBase obj = (VELNOZO.VELNOZOWidgetBase)LuaInterface.ToLua.CheckObject<VELNOZO.VELNOZOWidgetBase>(L, 1);
+			System.Int32 arg0 = (System.Int32)LuaInterface.LuaDLL.luaL_checknumber(L, 2);
+			UnityEngine.RenderTexture arg1 = (UnityEngine.RenderTexture)LuaInterface.ToLua.CheckObject<UnityEngine.RenderTexture>(L, 3);
+			obj.SetChildRawImageTexture(arg0, arg1);
+			return 0;
+		}
+		catch (System.Exception e)
+		{
+			return LuaInterface.LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[LuaInterface.MonoPInvokeCallbackAttribute(typeof(LuaInterface.LuaCSFunction))]
+	static int SetClickerEvent(System.IntPtr L)
+	{
+		try
+		{
+			LuaInterface.ToLua.CheckArgsCount(L, 6);
+			VELNOZO.VELNOZOWidgetBase obj = (VELNOZO.VELNOZOWidgetBase)LuaInterface.ToLua.CheckObject<VELNOZO.VELNOZOWidgetBase>(L, 1);
+			System.String arg0 = LuaInterface.ToLua.CheckString(L, 2);
+			UnityEngine.Events.UnityAction arg1 = (UnityEngine.Events.UnityAction)LuaInterface.ToLua.CheckDelegate<UnityEngine.Events.UnityAction>(L, 3);
+			UnityEngine.Events.UnityAction arg2 = (UnityEngine.Events.UnityAction)LuaInterface.ToLua.CheckDelegate<UnityEngine.Events.UnityAction>(L, 4);
+			UnityEngine.Events.UnityAction arg3 = (UnityEngine.Events.UnityAction)LuaInterface.ToLua.CheckDelegate<UnityEngine.Events.UnityAction>(L, 5);
+			UnityEngine.Events.UnityAction arg4 = (UnityEngine.Events.UnityAction)LuaInterface.ToLua.CheckDelegate<UnityEngine.Events.UnityAction>(L, 6);
+			obj.SetClickerEvent(arg0, arg1, arg2, arg3, arg4);
+			return 0;
+		}
+		catch (System.Exception e)
+		{
+			return LuaInterface.LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[LuaInterface.MonoPInvokeCallbackAttribute(typeof(LuaInterface.LuaCSFunction))]
+	static int ForceLayoutRect(System.IntPtr L)
+	{
+		try
+		{
+			LuaInterface.ToLua.CheckArgsCount(L, 2);
+			VELNOZO.VELNOZOWidgetBase obj = (VELNOZO.VELNOZOWidgetBase)LuaInterface.ToLua.CheckObject<VELNOZO.VELNOZOWidgetBase>(L, 1);
+			System.Int32 arg0 = (System.Int32)LuaInterface.LuaDLL.luaL_checknumber(L, 2);
+			obj.ForceLayoutRect(arg0);
+			return 0;
+		}
+		catch (System.Exception e)
+		{
+			return LuaInterface.LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[LuaInterface.MonoPInvokeCallbackAttribute(typeof(LuaInterface.LuaCSFunction))]
+	static int ForceLayoutHorizontal(System.IntPtr L)
+	{
+		try
+		{
+			LuaInterface.ToLua.CheckArgsCount(L, 2);
+			VELNOZO.VELNOZOWidgetBase obj = (VELNOZO.VELNOZOWidgetBase)LuaInterface.ToLua.CheckObject<VELNOZO.VELNOZOWidgetBase>(L, 1);
+			System.Int32 arg0 = (System.Int32)LuaInterface.LuaDLL.luaL_checknumber(L, 2);
+			obj.ForceLayoutHorizontal(arg0);
+			return 0;
+		}
+		catch (System.Exception e)
+		{
+			return LuaInterface.LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[LuaInterface.MonoPInvokeCallbackAttribute(typeof(LuaInterface.LuaCSFunction))]
+	static int ForceLayoutVertical(System.IntPtr L)
+	{
+		try
+		{
+			LuaInterface.ToLua.CheckArgsCount(L, 2);
+			VELNOZO.VELNOZOWidgetBase obj = (VELNOZO.VELNOZOWidgetBase)LuaInterface.ToLua.CheckObject<VELNOZO.VELNOZOWidgetBase>(L, 1);
+			System.Int32 arg0 = (System.Int32)LuaInterface.LuaDLL.luaL_checknumber(L, 2);
+			obj.ForceLayoutVertical(arg0);
+			return 0;
+		}
+		catch (System.Exception e)
+		{
+			return LuaInterface.LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[LuaInterface.MonoPInvokeCallbackAttribute(typeof(LuaInterface.LuaCSFunction))]
+	static int SetChildSizeWithCurrentAnchors(System.IntPtr L)
+	{
+		try
+		{
+			LuaInterface.ToLua.CheckArgsCount(L, 4);
+			VELNOZO.VELNOZOWidgetBase obj = (VELNOZO.VELNOZOWidgetBase)LuaInterface.ToLua.CheckObject<VELNOZO.VELNOZOWidgetBase>(L, 1);
+			System.Int32 arg0 = (System.Int32)LuaInterface.LuaDLL.luaL_checknumber(L, 2);
+			System.Int32 arg1 = (System.Int32)LuaInterface.LuaDLL.luaL_checknumber(L, 3);
+			System.Single arg2 = (System.Single)LuaInterface.LuaDLL.luaL_checknumber(L, 4);
+			obj.SetChildSizeWithCurrentAnchors(arg0, arg1, arg2);
+			return 0;
+		}
+		catch (System.Exception e)
+		{
+			return LuaInterface.LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[LuaInterface.MonoPInvokeCallbackAttribute(typeof(LuaInterface.LuaCSFunction))]
+	static int GetChildMinSize(System.IntPtr L)
+	{
+		try
+		{
+			LuaInterface.ToLua.CheckArgsCount(L, 3);
+			VELNOZO.VELNOZOWidgetBase obj = (VELNOZO.VELNOZOWidgetBase)LuaInterface.ToLua.CheckObject<VELNOZO.VELNOZOWidgetBase>(L, 1);
+			System.Int32 arg0 = (System.Int32)LuaInterface.LuaDLL.luaL_checknumber(L, 2);
+			System.Int32 arg1 = (System.Int32)LuaInterface.LuaDLL.luaL_checknumber(L, 3);
+			System.Single o = obj.GetChildMinSize(arg0, arg1);
+			LuaInterface.LuaDLL.lua_pushnumber(L, o);
+			return 1;
+		}
+		catch (System.Exception e)
+		{
+			return LuaInterface.LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[LuaInterface.MonoPInvokeCallbackAttribute(typeof(LuaInterface.LuaCSFunction))]
+	static int GetChildPreferredSize(System.IntPtr L)
+	{
+		try
+		{
+			LuaInterface.ToLua.CheckArgsCount(L, 3);
+			VELNOZO.VELNOZOWidgetBase obj = (VELNOZO.VELNOZOWidgetBase)LuaInterface.ToLua.CheckObject<VELNOZO.VELNOZOWidgetBase>(L, 1);
+			System.Int32 arg0 = (System.Int32)LuaInterface.LuaDLL.luaL_checknumber(L, 2);
+			System.Int32 arg1 = (System.Int32)LuaInterface.LuaDLL.luaL_checknumber(L, 3);
+			System.Single o = obj.GetChildPreferredSize(arg0, arg1);
+			LuaInterface.LuaDLL.lua_pushnumber(L, o);
+			return 1;
+		}
+		catch (System.Exception e)
+		{
+			return LuaInterface.LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[LuaInterface.MonoPInvokeCallbackAttribute(typeof(LuaInterface.LuaCSFunction))]
+	static int GetChildFlexibleSize(System.IntPtr L)
+	{
+		try
+		{
+			LuaInterface.ToLua.CheckArgsCount(L, 3);
+			VELNOZO.VELNOZOWidgetBase obj = (VELNOZO.VELNOZOWidgetBase)LuaInterface.ToLua.CheckObject<VELNOZO.VELNOZOWidgetBase>(L, 1);
+			System.Int32 arg0 = (System.Int32)LuaInterface.LuaDLL.luaL_checknumber(L, 2);
+			System.Int32 arg1 = (System.Int32)LuaInterface.LuaDLL.luaL_checknumber(L, 3);
+			System.Single o = obj.GetChildFlexibleSize(arg0, arg1);
+			LuaInterface.LuaDLL.lua_pushnumber(L, o);
+			return 1;
+		}
+		catch (System.Exception e)
+		{
+			return LuaInterface.LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[LuaInterface.MonoPInvokeCallbackAttribute(typeof(LuaInterface.LuaCSFunction))]
+	static int SetChildLayoutGroupEnable(System.IntPtr L)
+	{
+		try
+		{
+			LuaInterface.ToLua.CheckArgsCount(L, 3);
+			VELNOZO.VELNOZOWidgetBase obj = (VELNOZO.VELNOZOWidgetBase)LuaInterface.ToLua.CheckObject<VELNOZO.VELNOZOWidgetBase>(L, 1);
+			System.Int32 arg0 = (System.Int32)LuaInterface.LuaDLL.luaL_checknumber(L, 2);
+			System.Boolean arg1 = LuaInterface.LuaDLL.luaL_checkboolean(L, 3);
+			obj.SetChildLayoutGroupEnable(arg0, arg1);
+			return 0;
+		}
+		catch (System.Exception e)
+		{
+			return LuaInterface.LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[LuaInterface.MonoPInvokeCallbackAttribute(typeof(LuaInterface.LuaCSFunction))]
+	static int SetChildContentSizeFitterEnable(System.IntPtr L)
+	{
+		try
+		{
+			LuaInterface.ToLua.CheckArgsCount(L, 3);
+			VELNOZO.VELNOZOWidgetBase obj = (VELNOZO.VELNOZOWidgetBase)LuaInterface.ToLua.CheckObject<VELNOZO.VELNOZOWidgetBase>(L, 1);
+			System.Int32 arg0 = (System.Int32)LuaInterface.LuaDLL.luaL_checknumber(L, 2);
+			System.Boolean arg1 = LuaInterface.LuaDLL.luaL_checkboolean(L, 3);
+			obj.SetChildContentSizeFitterEnable(arg0, arg1);
+			return 0;
+		}
+		catch (System.Exception e)
+		{
+			return LuaInterface.LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[LuaInterface.MonoPInvokeCallbackAttribute(typeof(LuaInterface.LuaCSFunction))]
+	static int SetChildLayoutGrouprLayoutVertical(System.IntPtr L)
+	{
+		try
+		{
+			LuaInterface.ToLua.CheckArgsCount(L, 2);
+			VELNOZO.VELNOZOWidgetBase obj = (VELNOZO.VELNOZOWidgetBase)LuaInterface.ToLua.CheckObject<VELNOZO.VELNOZOWidgetBase>(L, 1);
+			System.Int32 arg0 = (System.Int32)LuaInterface.LuaDLL.luaL_checknumber(L, 2);
+			obj.SetChildLayoutGrouprLayoutVertical(arg0);
+			return 0;
+		}
+		catch (System.Exception e)
+		{
+			return LuaInterface.LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[LuaInterface.MonoPInvokeCallbackAttribute(typeof(LuaInterface.LuaCSFunction))]
+	static int SetChildLayoutGroupLayoutHorizontal(System.IntPtr L)
+	{
+		try
+		{
+			LuaInterface.ToLua.CheckArgsCount(L, 2);
+			VELNOZO.VELNOZOWidgetBase obj = (VELNOZO.VELNOZOWidgetBase)LuaInterface.ToLua.CheckObject<VELNOZO.VELNOZOWidgetBase>(L, 1);
+			System.Int32 arg0 = (System.Int32)LuaInterface.LuaDLL.luaL_checknumber(L, 2);
+			obj.SetChildLayoutGroupLayoutHorizontal(arg0);
+			return 0;
+		}
+		catch (System.Exception e)
+		{
+			return LuaInterface.LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[LuaInterface.MonoPInvokeCallbackAttribute(typeof(LuaInterface.LuaCSFunction))]
+	static int SetChildContentSizeFitterLayoutVertical(System.IntPtr L)
+	{
+		try
+		{
+			LuaInterface.ToLua.CheckArgsCount(L, 2);
+			VELNOZO.VELNOZOWidgetBase obj = (VELNOZO.VELNOZOWidgetBase)LuaInterface.ToLua.CheckObject<VELNOZO.VELNOZOWidgetBase>(L, 1);
+			System.Int32 arg0 = (System.Int32)LuaInterface.LuaDLL.luaL_checknumber(L, 2);
+			obj.SetChildContentSizeFitterLayoutVertical(arg0);
+			return 0;
+		}
+		catch (System.Exception e)
+		{
+			return LuaInterface.LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[LuaInterface.MonoPInvokeCallbackAttribute(typeof(LuaInterface.LuaCSFunction))]
+	static int SetChildContentSizeFitterLayoutHorizontal(System.IntPtr L)
+	{
+		try
+		{
+			LuaInterface.ToLua.CheckArgsCount(L, 2);
+			VELNOZO.VELNOZOWidgetBase obj = (VELNOZO.VELNOZOWidgetBase)LuaInterface.ToLua.CheckObject<VELNOZO.VELNOZOWidgetBase>(L, 1);
+			System.Int32 arg0 = (System.Int32)LuaInterface.LuaDLL.luaL_checknumber(L, 2);
+			obj.SetChildContentSizeFitterLayoutHorizontal(arg0);
+			return 0;
+		}
+		catch (System.Exception e)
+		{
+			return LuaInterface.LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[LuaInterface.MonoPInvokeCallbackAttribute(typeof(LuaInterface.LuaCSFunction))]
+	static int SetChildLayoutElementEnable(System.IntPtr L)
+	{
+		try
+		{
+			LuaInterface.ToLua.CheckArgsCount(L, 3);
+			VELNOZO.VELNOZOWidgetBase obj = (VELNOZO.VELNOZOWidgetBase)LuaInterface.ToLua.CheckObject<VELNOZO.VELNOZOWidgetBase>(L, 1);
+			System.Int32 arg0 = (System.Int32)LuaInterface.LuaDLL.luaL_checknumber(L, 2);
+			System.Boolean arg1 = LuaInterface.LuaDLL.luaL_checkboolean(L, 3);
+			obj.SetChildLayoutElementEnable(arg0, arg1);
+			return 0;
+		}
+		catch (System.Exception e)
+		{
+			return LuaInterface.LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[LuaInterface.MonoPInvokeCallbackAttribute(typeof(LuaInterface.LuaCSFunction))]
+	static int SetChildLayoutElementPreferredHeight(System.IntPtr L)
+	{
+		try
+		{
+			LuaInterface.ToLua.CheckArgsCount(L, 3);
+			VELNOZO.VELNOZOWidgetBase obj = (VELNOZO.VELNOZOWidgetBase)LuaInterface.ToLua.CheckObject<VELNOZO.VELNOZOWidgetBase>(L, 1);
+			System.Int32 arg0 = (System.Int32)LuaInterface.LuaDLL.luaL_checknumber(L, 2);
+			System.Single arg1 = (System.Single)LuaInterface.LuaDLL.luaL_checknumber(L, 3);
+			obj.SetChildLayoutElementPreferredHeight(arg0, arg1);
+			return 0;
+		}
+		catch (System.Exception e)
+		{
+			return LuaInterface.LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[LuaInterface.MonoPInvokeCallbackAttribute(typeof(LuaInterface.LuaCSFunction))]
+	static int SetChildLayoutElementPreferredWidth(System.IntPtr L)
+	{
+		try
+		{
+			LuaInterface.ToLua.CheckArgsCount(L, 3);
+			VELNOZO.VELNOZOWidgetBase obj = (VELNOZO.VELNOZOWidgetBase)LuaInterface.ToLua.CheckObject<VELNOZO.VELNOZOWidgetBase>(L, 1);
+			System.Int32 arg0 = (System.Int32)LuaInterface.LuaDLL.luaL_checknumber(L, 2);
+			System.Single arg1 = (System.Single)LuaInterface.LuaDLL.luaL_checknumber(L, 3);
+			obj.SetChildLayoutElementPreferredWidth(arg0, arg1);
+			return 0;
+		}
+		catch (System.Exception e)
+		{
+			return LuaInterface.LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[LuaInterface.MonoPInvokeCallbackAttribute(typeof(LuaInterface.LuaCSFunction))]
+	static int SetChildLayoutElementMinWidth(System.IntPtr L)
+	{
+		try
+		{
+			LuaInterface.ToLua.CheckArgsCount(L, 3);
+			VELNOZO.VELNOZOWidgetBase obj = (VELNOZO.VELNOZOWidgetBase)LuaInterface.ToLua.CheckObject<VELNOZO.VELNOZOWidgetBase>(L, 1);
+			System.Int32 arg0 = (System.Int32)LuaInterface.LuaDLL.luaL_checknumber(L, 2);
+			System.Single arg1 = (System.Single)LuaInterface.LuaDLL.luaL_checknumber(L, 3);
+			obj.SetChildLayoutElementMinWidth(arg0, arg1);
+			return 0;
+		}
+		catch (System.Exception e)
+		{
+			return LuaInterface.LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[LuaInterface.MonoPInvokeCallbackAttribute(typeof(LuaInterface.LuaCSFunction))]
+	static int SetChildLayoutElementMinHeight(System.IntPtr L)
+	{
+		try
+		{
+			LuaInterface.ToLua.CheckArgsCount(L, 3);
+			VELNOZO.VELNOZOWidgetBase obj = (VELNOZO.VELNOZOWidgetBase)LuaInterface.ToLua.CheckObject<VELNOZO.VELNOZOWidgetBase>(L, 1);
+			System.Int32 arg0 = (System.Int32)LuaInterface.LuaDLL.luaL_checknumber(L, 2);
+			System.Single arg1 = (System.Single)LuaInterface.LuaDLL.luaL_checknumber(L, 3);
+			obj.SetChildLayoutElementMinHeight(arg0, arg1);
+			return 0;
+		}
+		catch (System.Exception e)
+		{
+			return LuaInterface.LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[LuaInterface.MonoPInvokeCallbackAttribute(typeof(LuaInterface.LuaCSFunction))]
+	static int SetChildLayoutElementflexibleHeight(System.IntPtr L)
+	{
+		try
+		{
+			LuaInterface.ToLua.CheckArgsCount(L, 3);
+			VELNOZO.VELNOZOWidgetBase obj = (VELNOZO.VELNOZOWidgetBase)LuaInterface.ToLua.CheckObject<VELNOZO.VELNOZOWidgetBase>(L, 1);
+			System.Int32 arg0 = (System.Int32)LuaInterface.LuaDLL.luaL_checknumber(L, 2);
+			System.Single arg1 = (System.Single)LuaInterface.LuaDLL.luaL_checknumber(L, 3);
+			obj.SetChildLayoutElementflexibleHeight(arg0, arg1);
+			return 0;
+		}
+		catch (System.Exception e)
+		{
+			return LuaInterface.LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[LuaInterface.MonoPInvokeCallbackAttribute(typeof(LuaInterface.LuaCSFunction))]
+	static int SetChildLayoutElementflexibleWidth(System.IntPtr L)
+	{
+		try
+		{
+			LuaInterface.ToLua.CheckArgsCount(L, 3);
+			VELNOZO.VELNOZOWidgetBase obj = (VELNOZO.VELNOZOWidgetBase)LuaInterface.ToLua.CheckObject<VELNOZO.VELNOZOWidgetBase>(L, 1);
+			System.Int32 arg0 = (System.Int32)LuaInterface.LuaDLL.luaL_checknumber(L, 2);
+			System.Single arg1 = (System.Single)LuaInterface.LuaDLL.luaL_checknumber(L, 3);
+			obj.SetChildLayoutElementflexibleWidth(arg0, arg1);
+			return 0;
+		}
+		catch (System.Exception e)
+		{
+			return LuaInterface.LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[LuaInterface.MonoPInvokeCallbackAttribute(typeof(LuaInterface.LuaCSFunction))]
+	static int SetChildToggle(System.IntPtr L)
+	{
+		try
+		{
+			LuaInterface.ToLua.CheckArgsCount(L, 3);
+			VELNOZO.VELNOZOWidgetBase obj = (VELNOZO.VELNOZOWidgetBase)LuaInterface.ToLua.CheckObject<VELNOZO.VELNOZOWidgetBase>(L, 1);
+			System.Int32 arg0 = (System.Int32)LuaInterface.LuaDLL.luaL_checknumber(L, 2);
+			System.Boolean arg1 = LuaInterface.LuaDLL.luaL_checkboolean(L, 3);
+			obj.SetChildToggle(arg0, arg1);
+			return 0;
+		}
+		catch (System.Exception e)
+		{
+			return LuaInterface.LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[LuaInterface.MonoPInvokeCallbackAttribute(typeof(LuaInterface.LuaCSFunction))]
+	static int GetChildToggle(System.IntPtr L)
+	{
+		try
+		{
+			LuaInterface.ToLua.CheckArgsCount(L, 2);
+			VELNOZO.VELNOZOWidgetBase obj = (VELNOZO.VELNOZOWidgetBase)LuaInterface.ToLua.CheckObject<VELNOZO.VELNOZOWidgetBase>(L, 1);
+			System.Int32 arg0 = (System.Int32)LuaInterface.LuaDLL.luaL_checknumber(L, 2);
+			System.Boolean o = obj.GetChildToggle(arg0);
+			LuaInterface.LuaDLL.lua_pushboolean(L, o);
+			return 1;
+		}
+		catch (System.Exception e)
+		{
+			return LuaInterface.LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[LuaInterface.MonoPInvokeCallbackAttribute(typeof(LuaInterface.LuaCSFunction))]
+	static int SetChildSlider(System.IntPtr L)
+	{
+		try
+		{
+			LuaInterface.ToLua.CheckArgsCount(L, 6);
+			VELNOZO.VELNOZOWidgetBase obj = (VELNOZO.VELNOZOWidgetBase)LuaInterface.ToLua.CheckObject<VELNOZO.VELNOZOWidgetBase>(L, 1);
+			System.Int32 arg0 = (System.Int32)LuaInterface.LuaDLL.luaL_checknumber(L, 2);
+			System.Single arg1 = (System.Single)LuaInterface.LuaDLL.luaL_checknumber(L, 3);
+			System.Single arg2 = (System.Single)LuaInterface.LuaDLL.luaL_checknumber(L, 4);
+			System.Single arg3 = (System.Single)LuaInterface.LuaDLL.luaL_checknumber(L, 5);
+			UnityEngine.Events.UnityAction<System.Single> arg4 = (UnityEngine.Events.UnityAction<System.Single>)LuaInterface.ToLua.CheckDelegate<UnityEngine.Events.UnityAction<System.Single>>(L, 6);
+			obj.SetChildSlider(arg0, arg1, arg2, arg3, arg4);
+			return 0;
+		}
+		catch (System.Exception e)
+		{
+			return LuaInterface.LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[LuaInterface.MonoPInvokeCallbackAttribute(typeof(LuaInterface.LuaCSFunction))]
+	static int SetChildSliderRefresh(System.IntPtr L)
+	{
+		try
+		{
+			LuaInterface.ToLua.CheckArgsCount(L, 3);
+			VELNOZO.VELNOZOWidgetBase obj = (VELNOZO.VELNOZOWidgetBase)LuaInterface.ToLua.CheckObject<VELNOZO.VELNOZOWidgetBase>(L, 1);
+			System.Int32 arg0 = (System.Int32)LuaInterface.LuaDLL.luaL_checknumber(L, 2);
+			System.Single arg1 = (System.Single)LuaInterface.LuaDLL.luaL_checknumber(L, 3);
+			obj.SetChildSliderRefresh(arg0, arg1);
+			return 0;
+		}
+		catch (System.Exception e)
+		{
+			return LuaInterface.LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[LuaInterface.MonoPInvokeCallbackAttribute(typeof(LuaInterface.LuaCSFunction))]
+	static int SetChildSliderInit(System.IntPtr L)
+	{
+		try
+		{
+			LuaInterface.ToLua.CheckArgsCount(L, 6);
+			VELNOZO.VELNOZOWidgetBase obj = (VELNOZO.VELNOZOWidgetBase)LuaInterface.ToLua.CheckObject<VELNOZO.VELNOZOWidgetBase>(L, 1);
+			System.Int32 arg0 = (System.Int32)LuaInterface.LuaDLL.luaL_checknumber(L, 2);
+			System.Single arg1 = (System.Single)LuaInterface.LuaDLL.luaL_checknumber(L, 3);
+			System.Single arg2 = (System.Single)LuaInterface.LuaDLL.luaL_checknumber(L, 4);
+			System.Single arg3 = (System.Single)LuaInterface.LuaDLL.luaL_checknumber(L, 5);
+			UnityEngine.Events.UnityAction<System.Single> arg4 = (UnityEngine.Events.UnityAction<System.Single>)LuaInterface.ToLua.CheckDelegate<UnityEngine.Events.UnityAction<System.Single>>(L, 6);
+			obj.SetChildSliderInit(arg0, arg1, arg2, arg3, arg4);
+			return 0;
+		}
+		catch (System.Exception e)
+		{
+			return LuaInterface.LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[LuaInterface.MonoPInvokeCallbackAttribute(typeof(LuaInterface.LuaCSFunction))]
+	static int SetChildSliderValue(System.IntPtr L)
+	{
+		try
+		{
+			LuaInterface.ToLua.CheckArgsCount(L, 3);
+			VELNOZO.VELNOZOWidgetBase obj = (VELNOZO.VELNOZOWidgetBase)LuaInterface.ToLua.CheckObject<VELNOZO.VELNOZOWidgetBase>(L, 1);
+			System.Int32 arg0 = (System.Int32)LuaInterface.LuaDLL.luaL_checknumber(L, 2);
+			System.Single arg1 = (System.Single)LuaInterface.LuaDLL.luaL_checknumber(L, 3);
+			obj.SetChildSliderValue(arg0, arg1);
+			return 0;
+		}
+		catch (System.Exception e)
+		{
+			return LuaInterface.LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[LuaInterface.MonoPInvokeCallbackAttribute(typeof(LuaInterface.LuaCSFunction))]
+	static int GetChildEnhanceScrollerLua(System.IntPtr L)
+	{
+		try
+		{
+			LuaInterface.ToLua.CheckArgsCount(L, 2);
+			VELNOZO.VELNOZOWidgetBase obj = (VELNOZO.VELNOZOWidgetBase)LuaInterface.ToLua.CheckObject<VELNOZO.VELNOZOWidgetBase>(L, 1);
+			System.Int32 arg0 = (System.Int32)LuaInterface.LuaDLL.luaL_checknumber(L, 2);
+			Lua.EnhancedScrollerLua o = obj.GetChildEnhanceScrollerLua(arg0);
+			LuaInterface.ToLua.Push(L, o);
+			return 1;
+		}
+		catch (System.Exception e)
+		{
+			return LuaInterface.LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[LuaInterface.MonoPInvokeCallbackAttribute(typeof(LuaInterface.LuaCSFunction))]
 	static int GetChildWidgetBase(System.IntPtr L)
 	{
 		try

@@ -23,7 +23,7 @@ namespace IsoTilemapGame
         /// rounded so odd rows count one more. Example: (3, 5) gives 3 + (5 + 1) / 2 = 6, so (6,
         /// 5); (3, 4) gives 3 + 4 / 2 = 5. Z is unchanged.
         /// </summary>
-        public static Vector3Int ToHexagonalFixVector(Vector3Int vector3Int)
+        public static Vector3Int ToHexagonalFixVector(this Vector3Int vector3Int)
         {
             if (isFixVector)
             {
@@ -41,7 +41,7 @@ namespace IsoTilemapGame
         /// Inverse of ToHexagonalFixVector for the same y: subtracting the same term restores x, so
         /// (6, 5) returns to (3, 5).
         /// </summary>
-        public static Vector3Int ToHexagonalOriVector(Vector3Int vector3Int)
+        public static Vector3Int ToHexagonalOriVector(this Vector3Int vector3Int)
         {
             if (isFixVector)
             {

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using UnityEngine.Tilemaps;
 using UnityEngine;
 using System;
+using IsoTilemapGame;
 
 namespace UnityEngine
 {
