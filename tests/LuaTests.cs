@@ -118,6 +118,7 @@ namespace Tests
                 data.AddComponent<DataLoader>();
                 DataLoader.LoadBinaryBundle(null);
                 DataLoader.s_data_from_bundle = true;
+                LuaConst.loadFromBundle = true;
                 go.AddComponent<LuaClient>();
                 Assert.Equal("login page", LuaClient.GetMainState()["page"]);
                 LuaException e = Assert.Throws<LuaException>(() => LuaClient.GetMainState().Require("ui.missing"));
