@@ -276,7 +276,7 @@ namespace GameLogic
         }
         #endregion
         //创建子Item
-        public void CreatChildItem(string abName, string assetName, Transform parent, int order, Vector3 pos, string attach, float showDelay, bool loadAvtive)
+        public void CreatChildItem(string abName, string assetName, Transform parent, int order, Vector3 pos, string attach, float showDelay = 0, bool loadAvtive = true)
         {
             LockAutoRelease(abName);
             CloneItem item = GetGlobalCache(abName, assetName);
