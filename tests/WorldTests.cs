@@ -1,0 +1,144 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using ConfigData;
+using EffectSystem;
+using PoolSystem;
+using UnityEngine;
+using WorldObject;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>The world map's moving units and the game's effect manager, over frames of 0.25 s.</summary>
+    public class WorldTests
+    {
+        public WorldTests()
+        {
+            EngineLoop.Reset();
+            EngineLoop.frameTime = 0.25f;
+        }
+
+        // Ground of the navigation layer, its top at y = 0, under the whole test area.
+        static void NavGround()
+        {
+            var ground = new GameObject("nav ground");
+            ground.layer = SceneDefault.LAYER_NAV;
+            var box = ground.AddComponent<BoxCollider>();
+            box.center = new Vector3(0f, -0.5f, 0f);
+            box.size = new Vector3(200f, 1f, 200f);
+        }
+
+        [Fact]
+        public void AWorldUnitFliesAlongItsWayAboveTheGroundAndLandsAtItsEnd()
+        {
+            NavGround();
+            // 10 units at speed 2: five one-second legs, cruising at the fall height (3) over the ground.
+            var way = new WorldFlyWay(new[] { Vector3.zero, new Vector3(10f, 0f, 0f) }, 2f, 3f, 0f, 1f, new Vector3Int(1, 2, 3));
+            var unit = new WorldObjectData("unit", Vector3.zero);
+            var team = new WorldSingelTeam("flight", new[] { new WorldMovePath(new WorldMoveWay[] { way }, WorldLoopType.Restart, 1) }, unit);
+            var completed = new List<string>();
+            team.onComplete = (key, time) => completed.Add(key);
+            Assert.Equal(5f, team.Duration);
+            Assert.True(unit.Moving);
+
+            team.OnUpdate(2.5f);
+            Assert.Equal(new Vector3(5f, 3f, 0f), unit.Position);
+            Assert.Equal(2, unit.Model.AnimationID);
+            Assert.Empty(completed);
+
+            // Past the end the unit rests on the end point, in its end animation, and the team reports it.
+            team.OnUpdate(3f);
+            Assert.Equal(new Vector3(10f, 0f, 0f), unit.Position);
+            Assert.Equal(3, unit.Model.AnimationID);
+            Assert.Equal(new[] { "flight" }, completed);
+            team.ReleaseMember();
+            Assert.False(unit.Moving);
+        }
+
+        // One row of the effect table, written as the game's raw data file.
+        static void EffectConfig(string folder, int id, string bundle, int lifetimeMs)
+        {
+            string path = Path.Combine(folder, "config", "rawdata", "effectconfig.data");
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            var file = new RawFile();
+            file.StartWrite(256);
+            file.WriteInt(0);
+            file.WriteInt(0);
+            file.WriteInt(0);
+            file.WriteInt(effectconfig.MAXKEY);
+            file.WriteString(effectconfig.CRC);
+            file.WriteInt(1);
+            RawFileWritter.Write(file, id);
+            RawFileWritter.Write(file, bundle);
+            RawFileWritter.Write(file, "");
+            RawFileWritter.Write(file, 0);
+            RawFileWritter.WriteList(file, (List<int>)null);
+            RawFileWritter.WriteList(file, (List<int>)null);
+            RawFileWritter.WriteList(file, (List<float>)null);
+            RawFileWritter.WriteList(file, (List<float>)null);
+            RawFileWritter.Write(file, true);
+            RawFileWritter.Write(file, lifetimeMs);
+            RawFileWritter.Write(file, "");
+            file.EndWrite(path);
+        }
+
+        [Fact]
+        public void AnEffectPlaysItsPooledParticlesForItsLifetimeThenBothAreRecycledForTheNextPlay()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "world-tests");
+            EffectConfig(folder, 7, "effect/fx_hit.ab", 500);
+            RawDataConfig.rootPath = folder;
+
+            // The scene's pools, as the start builds them: the effect objects' pool and the pool
+            // of the effects' particle prefabs, which already holds fx_hit (as after a preload).
+            PoolSystemLocator.Provide(new SpawnPoolCreatorSIM());
+            var pools = new GameObject("pools");
+            pools.SetActive(false);
+            var effectObjects = pools.AddComponent<TransformIntKeyPool>();
+            var container = pools.AddComponent<ContainerObjectPoolManager>();
+            typeof(ContainerObjectPoolManager).GetField("EffectObjectPool", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(container, effectObjects);
+            var particlePool = pools.AddComponent<SpawnPool>();
+            particlePool.poolName = "[Pool]GameEffect";
+            particlePool.pooledAssetType = PooledAssetType.EFFECT;
+            pools.SetActive(true);
+            var prefab = new GameObject("fx_hit");
+            prefab.AddComponent<ParticleSystem>();
+            prefab.AddComponent<ParticleSystemLifeController>();
+            particlePool.CreatePrefabPool(new PrefabPool(prefab.transform) { prefabPoolName = "effect/fx_hit.ab" });
+
+            // The managers' root and the asset loader that the start's first load makes under it; the
+            // loader spawns pooled assets on its frames.
+            ManagerRoot.Create();
+            AssetBundleSystem.Loader.AssetLoader.GetInstance();
+            var manager = new GameObject("[Runtime]GameEffectMgr").AddComponent<GameEffectMgr>();
+            manager.LoadConfigs();
+            EffectSystemLocator.effectManager = manager;
+
+            Assert.True(EffectSystemLocator.effectManager.PlayEffect(out EffectObject effect, 7, 0));
+            int handle = effect.Handle;
+            Assert.True(manager.FindEffect(handle, out _));
+            Assert.Null(effect.parSysCtrl);
+            EngineLoop.Step();
+            ParticleSystemController particles = effect.parSysCtrl;
+            Assert.NotNull(particles);
+            Assert.Same(effect.transform, particles.transform.parent);
+            Assert.True(particles.gameObject.activeInHierarchy);
+
+            // Its lifetime of 0.5 s ends it: the handle is gone and both objects wait in their pools.
+            EngineLoop.Step();
+            EngineLoop.Step();
+            EngineLoop.Step();
+            Assert.False(manager.FindEffect(handle, out _));
+            Assert.False(particles.gameObject.activeSelf);
+            Assert.Equal(0, particlePool.Count);
+
+            Assert.True(EffectSystemLocator.effectManager.PlayEffect(out EffectObject again, 7, 0));
+            Assert.Same(effect, again);
+            Assert.NotEqual(handle, again.Handle);
+            EngineLoop.Step();
+            Assert.Same(particles, again.parSysCtrl);
+            Assert.True(particles.gameObject.activeInHierarchy);
+        }
+    }
+}
