@@ -3,6 +3,7 @@ using System.IO;
 using System.Reflection;
 using ConfigData;
 using EffectSystem;
+using IsoTilemapGame;
 using PoolSystem;
 using UnityEngine;
 using WorldObject;
@@ -10,7 +11,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>The world map's moving units and the game's effect manager, over frames of 0.25 s.</summary>
+    /// <summary>The hex map's paths, the world map's moving units and the game's effect manager (frames of 0.25 s).</summary>
     public class WorldTests
     {
         public WorldTests()
@@ -27,6 +28,45 @@ namespace Tests
             var box = ground.AddComponent<BoxCollider>();
             box.center = new Vector3(0f, -0.5f, 0f);
             box.size = new Vector3(200f, 1f, 200f);
+        }
+
+        static bool HexNeighbours(Vector3 a, Vector3 b)
+        {
+            // The hex map's six neighbours: left, right, back, forward and the two diagonals it links.
+            Vector3 d = b - a;
+            return Mathf.Abs(d.x) + Mathf.Abs(d.y) == 1f || d == new Vector3(1f, 1f, 0f) || d == new Vector3(-1f, -1f, 0f);
+        }
+
+        [Fact]
+        public void TheHexMapFindsAPathThroughTheOnlyGapOfAWallAndNoneWhenItCloses()
+        {
+            // A 5 x 3 patch of ground whose column x = 2 is a wall but for its top cell.
+            HexagonMapManager map = HexagonMapManager.Instance();
+            var ground = new HexCellAttr { ID = 1 };
+            for (int x = 0; x < 5; x++)
+            {
+                for (int y = 0; y < 3; y++)
+                {
+                    map.AddMapData(new Vector3Int(x, y, 0), new Vector3(x, 0f, y), ground, 0f, x != 2 || y == 2, HexMapLayer.Ground);
+                }
+            }
+            Assert.False(HexagonMapManagerInterface.IsCanMove(new Vector3(2.5f, 1.5f, 0f)));
+            Assert.True(HexagonMapManagerInterface.IsCanMove(new Vector3(2f, 2f, 0f)));
+
+            List<Vector3> path = HexagonMapManagerInterface.GetMovePath(Vector3.zero, new Vector3(4f, 0f, 0f), 0, (int)HexMapLayer.Ground);
+            Assert.Equal(Vector3.zero, path[0]);
+            Assert.Equal(new Vector3(4f, 0f, 0f), path[path.Count - 1]);
+            Assert.Contains(new Vector3(2f, 2f, 0f), path);
+            Assert.Equal(7, path.Count);
+            for (int i = 1; i < path.Count; i++)
+            {
+                Assert.True(HexNeighbours(path[i - 1], path[i]), path[i - 1] + " to " + path[i]);
+            }
+            // Steps cut the path after that many moves.
+            Assert.Equal(path.GetRange(0, 3), HexagonMapManagerInterface.GetMovePath(Vector3.zero, new Vector3(4f, 0f, 0f), 2, (int)HexMapLayer.Ground));
+
+            map.RemoveMapData(new Vector3Int(2, 2, 0), ground, 0f, true, HexMapLayer.Ground);
+            Assert.Null(HexagonMapManagerInterface.GetMovePath(Vector3.zero, new Vector3(4f, 0f, 0f), 0, (int)HexMapLayer.Ground));
         }
 
         [Fact]

@@ -1,6 +1,5 @@
 using UnityEngine;
 using BehaviorDesigner.Runtime.Tasks;
-using Script.Envir;
 using GameDLL;
 
 	/// <summary>

@@ -1,6 +1,5 @@
 using System.Collections;
 using UnityEngine;
-using UnityEngine.Assertions;
 using UnityEngine.Networking;
 
 using AssetBundleSystem.Loader;

@@ -1,4 +1,3 @@
-using ACTOR;
 using VELNOZO;
 using Common;
 using UnityEngine;
