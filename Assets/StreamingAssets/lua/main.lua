@@ -1,10 +1,9 @@
 -- Entry module (AppConfig "entry", default "main"), required by LuaManager once base data has loaded.
 -- The C# side calls: Main() once, OnLevelWasLoaded(buildIndex) after each scene load, and the
 -- LuaApplication handlers (GameModeManager binds them by LuaAppEvent name; each is optional).
--- Messages travel as numbers (MessageInterface): the values of C#'s MessageSystem.GlobalEventType.
+-- Messages travel as numbers (Framework.MessageInterface): the values of C#'s MessageSystem.GlobalEventType.
 
 local GlobalEventType = {
-    APPLICATION_PRELOAD_FINISH = 78,
     INIT_EVT_UPDATE_STARTIUPRESOURCES = 85,
     LUA_UPDATEFINISH = 89,
 }
@@ -13,13 +12,10 @@ LuaApplication = {}
 
 function LuaApplication.onAppStart()
     print("lua: application started")
-    MessageInterface.AddEventListener(GlobalEventType.APPLICATION_PRELOAD_FINISH, function()
-        print("lua: preload finished")
-    end)
     -- There is no resource update to run from here: tell the start that its start-up resources are
     -- ready (the update scene waits for the first message, the debug starts for the second).
-    MessageInterface.SendMessage(GlobalEventType.INIT_EVT_UPDATE_STARTIUPRESOURCES)
-    MessageInterface.SendMessage(GlobalEventType.LUA_UPDATEFINISH)
+    Framework.MessageInterface.SendMessage(GlobalEventType.INIT_EVT_UPDATE_STARTIUPRESOURCES)
+    Framework.MessageInterface.SendMessage(GlobalEventType.LUA_UPDATEFINISH)
 end
 
 function LuaApplication.onAppPause() end

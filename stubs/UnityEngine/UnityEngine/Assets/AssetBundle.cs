@@ -1,7 +1,8 @@
 // Stand-in for UnityEngine.AssetBundle. A bundle file is a zip of named entries (read with .NET's
 // zip classes); each entry is one asset, named by its path in the zip. The entry's extension gives
-// the asset's type (see CreateAssets): a TextAsset unless it says otherwise. A missing or broken
-// bundle loads as null, with Unity's error log.
+// the asset's type (see CreateAssets): a TextAsset unless it says otherwise; a ".prefab" entry is a
+// GameObject tree and a ".asset" entry a ScriptableObject, both in JSON. A missing or broken bundle
+// loads as null, with Unity's error log.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -125,11 +126,26 @@ namespace UnityEngine
             {
                 if (!Matches(e.Key, name))
                     continue;
-                var asset = Array.Find(GetAssets(e), type.IsInstanceOfType);
+                var asset = Array.Find(GetAssets(e), type.IsInstanceOfType) ?? ScriptableAsset(e, type);
                 if (asset != null)
                     return asset;
             }
             return null;
+        }
+
+        // An entry "<name>.asset" holds a ScriptableObject in JsonUtility's form (its serialized
+        // fields); it is made, once, as the ScriptableObject type it is asked for.
+        Object ScriptableAsset(KeyValuePair<string, byte[]> entry, Type type)
+        {
+            if (!typeof(ScriptableObject).IsAssignableFrom(type) || type.IsAbstract || Path.GetExtension(entry.Key) != ".asset")
+                return null;
+            var asset = (ScriptableObject)JsonUtility.FromJson(new TextAsset(entry.Value).text, type);
+            if (asset == null)
+                return null;
+            asset.name = ShortName(entry.Key);
+            asset.Created();
+            m_Assets[entry.Key] = new Object[] { asset };
+            return asset;
         }
 
         public Object[] LoadAllAssets()
@@ -230,8 +246,9 @@ namespace UnityEngine
             return assets;
         }
 
-        // By the entry's extension: an image is a Texture2D with a Sprite of the whole image, the
-        // entry "AssetBundleManifest" is the manifest, anything else a TextAsset. Each is named by
+        // By the entry's extension: an image is a Texture2D with a Sprite of the whole image, a
+        // ".prefab" a GameObject (AssetBundle.Prefab.cs), the entry "AssetBundleManifest" is the
+        // manifest, anything else a TextAsset. Each is named by
         // the file name without extension.
         internal static Object[] CreateAssets(string path, byte[] bytes)
         {
@@ -245,6 +262,9 @@ namespace UnityEngine
                     var texture = new Texture2D(2, 2);
                     texture.LoadImage(bytes);
                     assets = new Object[] { texture, Sprite.Create(texture, new Rect(0, 0, texture.width, texture.height), new Vector2(0.5f, 0.5f)) };
+                    break;
+                case ".prefab":
+                    assets = new Object[] { CreatePrefab(bytes) };
                     break;
                 default:
                     if (string.Equals(ShortName(path), "AssetBundleManifest", StringComparison.OrdinalIgnoreCase))
