@@ -32,8 +32,9 @@ namespace Launcher
 
         /// <summary>
         /// GUI_ROOT, which MainEntryState finds by name and keeps, with what the code looks up on it:
-        /// VELNOZOManager (with its default canvas, where toasts and error boxes go) and ScreenSlash; then
-        /// the start component (MainEntry, or another start by name) with its string table.
+        /// VELNOZOManager (with its default canvas, where toasts and error boxes go) and ScreenSlash, and
+        /// ApplicationStateController (low memory and quit reach SIMApplication through it); then the
+        /// start component (MainEntry, or another start by name) with its string table.
         /// </summary>
         private static void BuildFirst(string startType)
         {
@@ -43,6 +44,7 @@ namespace Launcher
             root.SetActive(false);
             Add(root, "VELNOZO.VELNOZOManager", "defaultCanvas", canvas.GetComponent<Canvas>());
             Add(root, "ApplicationSystem.ScreenSlash");
+            Add(root, "ApplicationSystem.ApplicationStateController");
             root.SetActive(true);
 
             GameObject start = new GameObject(startType.Substring(startType.LastIndexOf('.') + 1));
