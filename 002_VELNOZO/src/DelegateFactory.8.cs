@@ -2532,6 +2532,33 @@ public partial class DelegateFactory
 		}
 	}
 
+	class System_Func_WorldObject_WorldObjectData_bool_Event : LuaDelegate
+	{
+		public System_Func_WorldObject_WorldObjectData_bool_Event(LuaFunction func) : base(func) { }
+		public System_Func_WorldObject_WorldObjectData_bool_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+		public System.Boolean Call(WorldObject.WorldObjectData param0)
+		{
+			func.BeginPCall();
+			func.Push(param0);
+			func.PCall();
+			System.Boolean ret = func.CheckValue<System.Boolean>();
+			func.EndPCall();
+			return ret;
+		}
+
+		public System.Boolean CallWithSelf(WorldObject.WorldObjectData param0)
+		{
+			func.BeginPCall();
+			func.Push(self);
+			func.Push(param0);
+			func.PCall();
+			System.Boolean ret = func.CheckValue<System.Boolean>();
+			func.EndPCall();
+			return ret;
+		}
+	}
+
 	class System_Action_string_float_Event : LuaDelegate
 	{
 		public System_Action_string_float_Event(LuaFunction func) : base(func) { }

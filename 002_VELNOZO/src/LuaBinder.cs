@@ -100,7 +100,12 @@ public static class LuaBinder
 			L.EndModule();
 		L.EndModule();
 		L.BeginModule("WorldObject");
+			WorldObject_WorldEntitySettingWrap.Register(L);
+			WorldObject_WorldFlyWayWrap.Register(L);
+			WorldObject_WorldHUDDataWrap.Register(L);
+			WorldObject_WorldObjectManagerWrap.Register(L);
 			WorldObject_WorldUtilityHelperWrap.Register(L);
+			WorldObject_WorldWaitWayWrap.Register(L);
 		L.EndModule();
 		L.BeginModule("XianJie");
 			XianJie_XianJieSystemWrap.Register(L);

@@ -4,7 +4,6 @@
 -- Messages travel as numbers (Framework.MessageInterface): the values of C#'s MessageSystem.GlobalEventType.
 
 local GlobalEventType = {
-    APPLICATION_PRELOAD_FINISH = 78,
     INIT_EVT_UPDATE_STARTIUPRESOURCES = 85,
     LUA_UPDATEFINISH = 89,
 }
@@ -13,9 +12,6 @@ LuaApplication = {}
 
 function LuaApplication.onAppStart()
     print("lua: application started")
-    Framework.MessageInterface.AddEventListener(GlobalEventType.APPLICATION_PRELOAD_FINISH, function()
-        print("lua: preload finished")
-    end)
     -- There is no resource update to run from here: tell the start that its start-up resources are
     -- ready (the update scene waits for the first message, the debug starts for the second).
     Framework.MessageInterface.SendMessage(GlobalEventType.INIT_EVT_UPDATE_STARTIUPRESOURCES)
