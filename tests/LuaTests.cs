@@ -75,6 +75,9 @@ namespace Tests
                     local ok, err = pcall(function() Lua.TimerHelper.StartTimer(1, 'soon', 1, true, nil) end)
                     refused = err
                     coroutine.start(function() WaitForEndOfFrame() resumed = true end)
+                    local widget = UnityEngine.GameObject.New('widget'):AddComponent(typeof(VELNOZO.VELNOZOWidgetBase))
+                    widget:SetChildActive(-1, false)
+                    shown = widget:GetChildActiveSelf(-1)
                 end
                 function Twice(n) return n * 2 end
                 function Remember(n) remembered = n end
@@ -93,6 +96,7 @@ namespace Tests
                 Assert.Equal(true, state["started"]);
                 Assert.Equal(1.0, state["timer"]);
                 Assert.Equal("boot.lua:8: bad argument #2 (number expected, got string)", state["refused"]);
+                Assert.Equal(false, state["shown"]);
                 for (int i = 0; i < 30 && state["sequenced"] == null; i++) EngineLoop.Step();
                 Assert.Equal(1, state["fired"]);
                 Assert.Equal(true, state["resumed"]);
