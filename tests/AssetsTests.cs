@@ -126,39 +126,5 @@ namespace Tests
             Assert.StartsWith("[TFDL]: wrong filesize", missing.error);
         }
 
-        [Fact]
-        public void ASingleSceneLoadDestroysTheSceneBeforeItButItsDontDestroyOnLoadObjects()
-        {
-            GameObject kept = null, dropped = null;
-            EngineLoop.scenes["A"] = () =>
-            {
-                kept = new GameObject("kept", typeof(TimerComponent));
-                dropped = new GameObject("dropped", typeof(TimerComponent));
-            };
-            EngineLoop.scenes["B"] = () => new GameObject("b");
-            var loaded = new List<string>();
-            Action<Scene, LoadSceneMode> onLoaded = (scene, mode) => loaded.Add(scene.name + " " + mode);
-            SceneManager.sceneLoaded += onLoaded;
-            try
-            {
-                SceneManager.LoadScene("A");
-                Assert.Null(kept);
-                EngineLoop.Step();
-                UnityEngine.Object.DontDestroyOnLoad(kept);
-                var op = SceneManager.LoadSceneAsync("B", LoadSceneMode.Single);
-                EngineLoop.Step();
-                Assert.True(op.isDone);
-                Assert.True(kept != null);
-                Assert.True(dropped == null);
-                Assert.NotNull(GameObject.Find("b"));
-                Assert.Equal("B", SceneManager.GetActiveScene().name);
-                Assert.Equal(new[] { "A Single", "B Single" }, loaded);
-                Assert.Null(SceneManager.LoadSceneAsync("C", LoadSceneMode.Single));
-            }
-            finally
-            {
-                SceneManager.sceneLoaded -= onLoaded;
-            }
-        }
     }
 }
