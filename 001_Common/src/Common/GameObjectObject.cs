@@ -6,6 +6,8 @@ using UnityEngine;
 using UnityEngine.UI;
 using LuaInterface;
 using Common;
+using Cinemachine;
+using GameLogic;
 using DG.Tweening;
 
 namespace Common
