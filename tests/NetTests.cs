@@ -38,9 +38,10 @@ namespace Tests
                     communicated = (communicated or 0) + 1
                     CS.SendNetPacket(1, 1, 0, 'tester', 40 + communicated)
                 end)
-                Lua.NetworkHelper.SetOnSocketErrorEventDelegate(function(kind, code, msg, id) failure = kind end)
+                -- the close of a socket that a reconnect replaced comes with that socket's id
+                Lua.NetworkHelper.SetOnSocketErrorEventDelegate(function(kind, code, msg, id) if id == current then failure = kind end end)
             end
-            function Connect(port) Lua.NetworkHelper.Connect('127.0.0.1', port, 0) end
+            function Connect(port) current = Lua.NetworkHelper.Connect('127.0.0.1', port, 0) end
             function Reconnect(port) answer = nil Lua.NetworkHelper.Disconnect(0) Connect(port) end
             function OnRecvPacket(sid, pid, account, version) answer = sid .. ' ' .. pid .. ' ' .. account .. ' ' .. version end
             function OnPrintPacket() end";

@@ -80,9 +80,6 @@ namespace NetWorkUnit {
         }
 
         public void OnClose(object sender, CloseEventArgs args) {
-            // A socket this side has closed (Disconnect clears webSocket) is not a remote close.
-            if (sender != webSocket)
-                return;
             SetError(NetRet.NS_RET_RECV_REMOTE_CLOSE, args.Code, args.Reason, connectionID);
         }
 
