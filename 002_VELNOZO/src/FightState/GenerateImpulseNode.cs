@@ -25,10 +25,6 @@ namespace FightState
             tag = "方向性震动[战]";
             base.Init();
         }
-        /// <summary>
-        /// Since the enum has a single member, this always holds Impulse_6 unless the value is cast
-        /// from elsewhere.
-        /// </summary>
         public eSignalTypo shakeTypo;
         public Vector3 velocity;
         /// <summary>

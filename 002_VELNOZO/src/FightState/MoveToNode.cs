@@ -26,7 +26,7 @@ namespace FightState
             base.Init();
         }
         /// <summary>
-        /// Shares MoveToType with the timed variant, so OrgPos -1 means return to start here too.
+        /// Shares MoveToType with the timed variant.
         /// </summary>
         public MoveToType moveToType = MoveToType.To;
         //移动速度
