@@ -290,16 +290,6 @@ namespace ConfigData
                 throw new SystemException(string.Format("read excess sys={0} read={1} where={2} size={3}", FileName, readLen, m_DataPtr, m_DataLength));
         }
 
-        /// <summary>
-        /// The four bytes that ReadFloat reads back.
-        /// </summary>
-        public void WriteFloat(float number)
-        {
-            byte[] bytes = System.BitConverter.GetBytes(number);
-            for (int i = 0; i < bytes.Length; ++i)
-                WriteByte(bytes[i]);
-        }
-
         public bool ReadFromBytes(byte[] buffer)
         {
             m_DataBytes = buffer;
