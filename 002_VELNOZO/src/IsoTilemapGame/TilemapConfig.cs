@@ -63,7 +63,6 @@ namespace IsoTilemapGame
         RoomData2,
         Entity,
         EntityTop,
-        Layer0 = Ground,
     }
     public enum GridType
     {
@@ -84,8 +83,7 @@ namespace IsoTilemapGame
         /// costs one step.
         /// </summary>
         ManhattanDistance,
-        ChebyshevDistance,
-        Manhattan = ManhattanDistance,
+        ChebyshevDistance
     }
     public enum MapHeightPaintType
     {
