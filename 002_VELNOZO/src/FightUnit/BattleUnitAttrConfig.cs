@@ -22,13 +22,6 @@ namespace FightUnit
         /// <summary>
         /// Max is the count of sprite types and must stay last.
         /// </summary>
-        Max,
-        // The names with the e prefix that callers use, each the type it names.
-        eFrontBig = FrontBig,
-        eFront = Front,
-        eMiddleBig = MiddleBig,
-        eMiddle = Middle,
-        eBack = Back,
-        eMax = Max,
+        Max
     }
 }
