@@ -90,7 +90,7 @@ namespace ActorSystem
             string abPath = string.Format("ui/windows/bossborn/{0}.ab", name);
             // The args array order (cache name, Vector4, bundle path, seconds) must match the
             // unpacking in OnLoadedUI.
-            AssetBundleSystem.Loader.AssetLoader.LoadAssetAsGameObject(new object[] { cacheName, param1, abPath, param2 }, abPath, null, false, nDepth, this.OnLoadedUI, null);
+            AssetBundleSystem.Loader.AssetLoader.LoadAssetAsGameObject(new object[] { cacheName, param1, abPath, param2 }, abPath, null, false, nDepth, this.OnLoadedUI);
         }
 
         private void OnLoadedUI(object[] args, GameObject go, AssetBundleSystem.IAssetRef assetRef)

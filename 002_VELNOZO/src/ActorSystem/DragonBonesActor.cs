@@ -835,7 +835,7 @@ namespace ActorSystem
         public int PlayEffect(int effectID)
         {
             EffectSystem.EffectObject o = null;
-            if (EffectSystemLocator.effectManager.PlayEffect(out o, effectID, 0))
+            if (EffectSystemLocator.effectManager.PlayEffect(out o, effectID))
             {
                 o.transform.position = this.transform.position;
                 return o.Handle;
@@ -932,7 +932,7 @@ namespace ActorSystem
         private void PlaySlotEffect(SlotEffectInfo info)
         {
             EffectObject o = null;
-            if (EffectSystemLocator.effectManager.PlayEffect(out o, info.EffectID, 0))
+            if (EffectSystemLocator.effectManager.PlayEffect(out o, info.EffectID))
             {
                 Transform t = o.transform;
                 // The effect is parented to the slot's display so it follows that bone. If the

@@ -179,7 +179,7 @@ namespace EntitySystem
                                 m_ShowFadeInEffect = false;
                                 if (EffectSystemLocator.effectManager.PlayEffect(
                                     out m_EnterEffectObj,
-                                    m_TroopsSpriteConfig.FadeInEffectID, 0))
+                                    m_TroopsSpriteConfig.FadeInEffectID))
                                 {
                                     m_EnterEffectObj.transform.position = transform.position;
                                 }
