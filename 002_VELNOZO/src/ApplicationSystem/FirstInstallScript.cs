@@ -148,7 +148,7 @@ namespace ApplicationSystem
                     yield return request.SendWebRequest();
 
                     string error = null;
-                    if (UpdateDefines.IsUnityWebRequestFinishOK(request, path, out error, false))
+                    if (UpdateDefines.IsUnityWebRequestFinishOK(request, path, out error))
                     {
                         //一次安装的压缩包会保存到永久保存目录下的AssetBundles 然后需要拷贝到可写包才能进行，另外不同平台包信息文件名不一样需要再拷贝到可写路径下一份方便加载
                         if (path.EndsWith(".zip"))
