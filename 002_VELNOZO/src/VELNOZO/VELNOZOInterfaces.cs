@@ -57,11 +57,9 @@ namespace VELNOZO
     }
 
     /// <summary>
-    /// A window that shows a 3D view and can hide or deactivate it.
+    /// Marks a window that shows a 3D view.
     /// </summary>
     public interface I3DGUIWidget
     {
-        void SetVisible(bool val);
-        void SetActive(bool val);
     }
 }
