@@ -5,7 +5,7 @@ using UnityEngine.UI;
 namespace VELNOZO
 {
     /// <summary>
-    /// The widget members that scripts, derived widgets and HUD data call and no part defined.
+    /// The widget members that scripts and derived widgets call and no part defined.
     /// </summary>
     public partial class VELNOZOWidgetBase
     {
@@ -41,17 +41,6 @@ namespace VELNOZO
                     mParentLua.CallLuaFunction(name);
                 }
             });
-        }
-
-        /// <summary>
-        /// A new object under this widget for a HUD to live on: a UI object (with a RectTransform)
-        /// when isUI, else a plain world-space one.
-        /// </summary>
-        public GameObject GetWidget(bool isUI)
-        {
-            GameObject go = isUI ? new GameObject(name, typeof(RectTransform)) : new GameObject(name);
-            go.transform.SetParent(transform, false);
-            return go;
         }
     }
 }
