@@ -2,7 +2,7 @@ using System;
 
 /// <summary>
 /// Marks a class or member of the API offered to Lua with the API level that brought it in (see
-/// AppDataModel.API_LEVEL_NUM), with a note of when and by whom.
+/// AppDataModel.API_LEVEL_NUM), with a note of when and by whom. Nothing reads the mark at run time.
 /// </summary>
 [AttributeUsage(AttributeTargets.All, Inherited = false)]
 public sealed class APILevel : Attribute
@@ -11,14 +11,5 @@ public sealed class APILevel : Attribute
 
     public APILevel(int level, string note = null, object extra = null)
     {
-        this.level = level;
-        this.note = note;
-        this.extra = extra;
     }
-
-    public int level { get; private set; }
-
-    public string note { get; private set; }
-
-    public object extra { get; private set; }
 }
