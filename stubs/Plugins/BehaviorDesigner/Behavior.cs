@@ -67,11 +67,6 @@ namespace BehaviorDesigner.Runtime
             return source.GetVariable(name);
         }
 
-        public void SetVariable(string name, SharedVariable item)
-        {
-            source.SetVariable(name, item);
-        }
-
         public void SetVariableValue(string name, object value)
         {
             source.SetVariableValue(name, value);

@@ -84,19 +84,6 @@ namespace BehaviorDesigner.Runtime.Tasks
         }
     }
 
-    /// <summary> Runs its child once and turns success into failure and failure into success. </summary>
-    public partial class Inverter : Decorator
-    {
-        public override TaskStatus OverrideStatus(TaskStatus status)
-        {
-            if (status == TaskStatus.Success)
-            {
-                return TaskStatus.Failure;
-            }
-            return status == TaskStatus.Failure ? TaskStatus.Success : status;
-        }
-    }
-
     /// <summary> Succeeds once the tree has been sent the named event since the last check; keeps its arguments. </summary>
     public partial class HasReceivedEvent : Conditional
     {

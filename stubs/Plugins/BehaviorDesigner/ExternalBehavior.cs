@@ -22,21 +22,6 @@ namespace BehaviorDesigner.Runtime
             Source.Load(null);
             Initialized = true;
         }
-
-        public SharedVariable GetVariable(string name)
-        {
-            return Source.GetVariable(name);
-        }
-
-        public void SetVariable(string name, SharedVariable item)
-        {
-            Source.SetVariable(name, item);
-        }
-
-        public void SetVariableValue(string name, object value)
-        {
-            Source.SetVariableValue(name, value);
-        }
     }
 
     public partial class ExternalBehaviorTree : ExternalBehavior

@@ -58,7 +58,6 @@ namespace BehaviorDesigner.Runtime
 
     public partial class SharedInt : SharedVariable<int>
     {
-        public static implicit operator SharedInt(int value) { return new SharedInt { mValue = value }; }
     }
 
     public partial class SharedFloat : SharedVariable<float>
@@ -78,7 +77,6 @@ namespace BehaviorDesigner.Runtime
 
     public partial class SharedVector3 : SharedVariable<Vector3>
     {
-        public static implicit operator SharedVector3(Vector3 value) { return new SharedVector3 { mValue = value }; }
     }
 
     public partial class SharedGameObject : SharedVariable<GameObject>

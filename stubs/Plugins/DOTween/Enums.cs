@@ -73,8 +73,6 @@ namespace DG.Tweening
     {
         Ignore,
         Full3D,
-        TopDown2D,
-        Sidescroller2D,
     }
 
     public enum UpdateType
@@ -82,7 +80,6 @@ namespace DG.Tweening
         Normal,
         Late,
         Fixed,
-        Manual,
     }
 
     public enum ScrambleMode
@@ -102,7 +99,6 @@ namespace DG.Tweening
         X = 2,
         Y = 4,
         Z = 8,
-        W = 16,
     }
 
     public enum LogBehaviour

@@ -2,10 +2,6 @@
 // settings a TweenerCore carries.
 namespace DG.Tweening.Plugins.Options
 {
-    public struct NoOptions
-    {
-    }
-
     public struct FloatOptions
     {
         public bool snapping;

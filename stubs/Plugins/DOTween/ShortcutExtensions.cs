@@ -293,14 +293,5 @@ namespace DG.Tweening
         {
             return DOTween.Rewind(target, includeDelay);
         }
-
-        public static int DOTogglePause(this Component target)
-        {
-            return TweenManager.ForEach(t => TweenManager.Matches(t, target), t =>
-            {
-                t.TogglePause();
-                return true;
-            });
-        }
     }
 }

@@ -11,8 +11,6 @@ namespace DG.Tweening.Core
         static readonly List<Tween> tweens = new List<Tween>();
         static readonly List<Tween> stepping = new List<Tween>();
 
-        internal static int Count { get { return tweens.Count; } }
-
         internal static void Add(Tween t)
         {
             EnsureUpdater();

@@ -12,11 +12,6 @@ namespace DG.Tweening
             return t != null && t.active;
         }
 
-        public static T SetAutoKill<T>(this T t) where T : Tween
-        {
-            return SetAutoKill(t, true);
-        }
-
         public static T SetAutoKill<T>(this T t, bool autoKillOnCompletion) where T : Tween
         {
             if (Settable(t)) t.autoKill = autoKillOnCompletion;
@@ -82,20 +77,10 @@ namespace DG.Tweening
             return t;
         }
 
-        public static T SetRecyclable<T>(this T t) where T : Tween
-        {
-            return SetRecyclable(t, true);
-        }
-
         public static T SetRecyclable<T>(this T t, bool recyclable) where T : Tween
         {
             if (Settable(t)) t.isRecyclable = recyclable;
             return t;
-        }
-
-        public static T SetUpdate<T>(this T t, bool isIndependentUpdate) where T : Tween
-        {
-            return SetUpdate(t, UpdateType.Normal, isIndependentUpdate);
         }
 
         /// <summary>Which frame step drives the tween; isIndependentUpdate ignores Time.timeScale.</summary>
@@ -149,12 +134,6 @@ namespace DG.Tweening
         public static T OnPlay<T>(this T t, TweenCallback action) where T : Tween
         {
             if (Settable(t)) t.onPlay = action;
-            return t;
-        }
-
-        public static T OnPause<T>(this T t, TweenCallback action) where T : Tween
-        {
-            if (Settable(t)) t.onPause = action;
             return t;
         }
 
@@ -228,12 +207,6 @@ namespace DG.Tweening
         public static Sequence AppendCallback(this Sequence s, TweenCallback callback)
         {
             if (Buildable(s)) s.InsertCallback(s.duration, callback);
-            return s;
-        }
-
-        public static Sequence InsertCallback(this Sequence s, float atPosition, TweenCallback callback)
-        {
-            if (Buildable(s)) s.InsertCallback(atPosition, callback);
             return s;
         }
 

@@ -14,7 +14,6 @@ namespace DragonBones
     public interface IAnimatable
     {
         void AdvanceTime(float passedTime);
-        WorldClock clock { get; set; }
     }
 
     // A bone's or the skeleton's transform (rotation in radians).
@@ -40,8 +39,6 @@ namespace DragonBones
         public float time;
         public float timeScale = 1f;
 
-        public WorldClock clock { get; set; }
-
         public void Add(IAnimatable value)
         {
             if (!animatables.Contains(value))
@@ -53,11 +50,6 @@ namespace DragonBones
         public void Remove(IAnimatable value)
         {
             animatables.Remove(value);
-        }
-
-        public bool Contains(IAnimatable value)
-        {
-            return animatables.Contains(value);
         }
 
         public void AdvanceTime(float passedTime)
@@ -104,16 +96,6 @@ namespace DragonBones
         public string lastAnimationName
         {
             get { return lastAnimationState != null ? lastAnimationState.name : ""; }
-        }
-
-        public bool isPlaying
-        {
-            get { return states.Exists(s => s.isPlaying); }
-        }
-
-        public bool HasAnimation(string animationName)
-        {
-            return armature.armatureData.GetAnimation(animationName) != null;
         }
 
         public AnimationState Play(string animationName = null, int playTimes = -1)
@@ -379,16 +361,6 @@ namespace DragonBones
                     m_Clock.Add(this);
                 }
             }
-        }
-
-        public List<Slot> GetSlots()
-        {
-            return slots;
-        }
-
-        public List<Bone> GetBones()
-        {
-            return bones;
         }
 
         public Slot GetSlot(string slotName)

@@ -10,7 +10,6 @@ namespace DragonBones
 {
     public enum DisplayType
     {
-        None = -1,
         Image = 0,
         Armature = 1,
         Mesh = 2,
@@ -32,7 +31,6 @@ namespace DragonBones
 
     public enum AnimationFadeOutMode
     {
-        None = 0,
         SameLayer = 1,
         SameGroup = 2,
         SameLayerAndGroup = 3,
@@ -54,20 +52,6 @@ namespace DragonBones
             }
             return new T();
         }
-
-        public void ReturnToPool()
-        {
-            Stack<BaseObject> pool;
-            if (!pools.TryGetValue(GetType(), out pool))
-            {
-                pool = new Stack<BaseObject>();
-                pools.Add(GetType(), pool);
-            }
-            if (!pool.Contains(this))
-            {
-                pool.Push(this);
-            }
-        }
     }
 
     // A rectangle in a texture atlas.
@@ -81,7 +65,6 @@ namespace DragonBones
         public string name;
         public string imagePath;
         public uint width, height;
-        public float scale = 1f;
         public readonly Dictionary<string, TextureData> textures = new Dictionary<string, TextureData>();
     }
 

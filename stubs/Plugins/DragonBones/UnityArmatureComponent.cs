@@ -39,15 +39,6 @@ namespace DragonBones
             listeners[type] = current + listener;
         }
 
-        public void RemoveDBEventListener(string type, ListenerDelegate<EventObject> listener)
-        {
-            ListenerDelegate<EventObject> current;
-            if (listeners.TryGetValue(type, out current))
-            {
-                listeners[type] = current - listener;
-            }
-        }
-
         internal void DispatchDBEvent(string type, EventObject eventObject)
         {
             ListenerDelegate<EventObject> listener;

@@ -39,7 +39,6 @@ namespace EnhancedUI.EnhancedScroller
         public enum TweenType
         {
             immediate,
-            linear
         }
 
         public ScrollDirectionEnum scrollDirection;

@@ -21,25 +21,6 @@ namespace Spine
         public float AnimationEnd { get; set; }
         internal int completed;
 
-        // The time within the animation (wrapped when looping).
-        public float AnimationTime
-        {
-            get
-            {
-                float length = AnimationEnd - AnimationStart;
-                if (Loop && length > 0)
-                {
-                    return AnimationStart + TrackTime % length;
-                }
-                return System.Math.Min(TrackTime + AnimationStart, AnimationEnd);
-            }
-        }
-
-        public bool IsComplete
-        {
-            get { return TrackTime >= AnimationEnd - AnimationStart; }
-        }
-
         internal void RaiseStart() { if (Start != null) Start(this); }
         internal void RaiseInterrupt() { if (Interrupt != null) Interrupt(this); }
         internal void RaiseEnd() { if (End != null) End(this); }
@@ -68,16 +49,6 @@ namespace Spine
         public AnimationState(SkeletonData data)
         {
             Data = data;
-        }
-
-        public ExposedList<TrackEntry> Tracks
-        {
-            get
-            {
-                ExposedList<TrackEntry> list = new ExposedList<TrackEntry>();
-                tracks.ForEach(list.Add);
-                return list;
-            }
         }
 
         public TrackEntry GetCurrent(int trackIndex)
@@ -134,14 +105,6 @@ namespace Spine
             }
             tracks[trackIndex] = null;
             Finish(entry);
-        }
-
-        public void ClearTracks()
-        {
-            for (int i = 0; i < tracks.Count; ++i)
-            {
-                ClearTrack(i);
-            }
         }
 
         public void Update(float delta)

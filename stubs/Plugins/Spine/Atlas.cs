@@ -8,7 +8,6 @@ namespace Spine
     {
         MirroredRepeat,
         ClampToEdge,
-        Repeat
     }
 
     public partial class AtlasPage
@@ -41,11 +40,6 @@ namespace Spine
         {
             Pages = pages;
             Regions = regions;
-        }
-
-        public AtlasRegion FindRegion(string name)
-        {
-            return Regions.Find(r => r.name == name);
         }
     }
 }

@@ -10,12 +10,6 @@ namespace Spine
         public T[] Items = new T[4];
         public int Count;
 
-        public T this[int index]
-        {
-            get { return Items[index]; }
-            set { Items[index] = value; }
-        }
-
         public void Add(T item)
         {
             if (Count == Items.Length)

@@ -21,7 +21,6 @@ namespace Spine
     {
         public string Path;
         public float X, Y, Rotation, ScaleX = 1f, ScaleY = 1f, Width, Height;
-        public float R = 1f, G = 1f, B = 1f, A = 1f;
         public object RendererObject;
         public float RegionOffsetX, RegionOffsetY, RegionWidth, RegionHeight, RegionOriginalWidth, RegionOriginalHeight;
         // The four corners in the bone's space (x, y pairs) and their texture coordinates.
@@ -246,7 +245,6 @@ namespace Spine
         public ExposedList<Slot> DrawOrder = new ExposedList<Slot>();
         Skin skin;
         public float X, Y, ScaleX = 1f, ScaleY = 1f;
-        public float R = 1f, G = 1f, B = 1f, A = 1f;
 
         public Skeleton(SkeletonData data)
         {

@@ -26,8 +26,6 @@ namespace Spine
 
     public partial class ConstraintData
     {
-        public string Name;
-        public int Order;
     }
 
     public partial class EventData

@@ -59,11 +59,6 @@ namespace Spine.Unity
             }
         }
 
-        public bool IsValid
-        {
-            get { return skeleton != null; }
-        }
-
         public MeshGenerator MeshGenerator
         {
             get { return meshGenerator; }

@@ -12,8 +12,6 @@ namespace Spine.Unity
     public enum UpdateMode
     {
         Nothing = 0,
-        OnlyAnimationStatus,
-        EverythingExceptMesh = 2,
         FullUpdate
     }
 
@@ -35,7 +33,6 @@ namespace Spine.Unity
 
     public partial class SpineAtlasAsset : AtlasAssetBase
     {
-        public TextAsset atlasFile;
         public Material[] materials = new Material[0];
 
         public override int MaterialCount
@@ -47,7 +44,6 @@ namespace Spine.Unity
     [Serializable]
     public partial class BlendModeMaterials
     {
-        public bool applyAdditiveMaterial;
     }
 
     public partial class SkeletonDataAsset : ScriptableObject
@@ -57,11 +53,6 @@ namespace Spine.Unity
         public TextAsset skeletonJSON;
         public BlendModeMaterials blendModeMaterials = new BlendModeMaterials();
         SkeletonData skeletonData;
-
-        public void Clear()
-        {
-            skeletonData = null;
-        }
 
         // The skeleton read from skeletonJSON (once); null, with an error unless quiet, when there
         // is none or it cannot be read.
@@ -255,11 +246,6 @@ namespace Spine.Unity
                     }
                 }
             }
-        }
-
-        public bool IsGray
-        {
-            get { return gray; }
         }
 
         public static SkeletonAnimation NewSkeletonAnimationGameObject(SkeletonDataAsset skeletonDataAsset, bool quiet = false)

@@ -87,11 +87,6 @@ namespace SuperScrollView
         Func<int, string> itemName;
         int count;
 
-        public int ItemTotalCount
-        {
-            get { return count; }
-        }
-
         public int ShownItemCount
         {
             get { return shown.Count; }

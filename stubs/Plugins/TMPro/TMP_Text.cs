@@ -11,15 +11,11 @@ namespace TMPro
     public enum HorizontalAlignmentOptions
     {
         Left = 0x1,
-        Center = 0x2,
-        Right = 0x4
     }
 
     public enum VerticalAlignmentOptions
     {
         Top = 0x100,
-        Middle = 0x200,
-        Bottom = 0x400
     }
 
     public interface ITextPreprocessor
@@ -98,11 +94,6 @@ namespace TMPro
         public float preferredWidth
         {
             get { return m_Generator.GetPreferredWidth(ShownText(), Settings(Vector2.zero)); }
-        }
-
-        public float preferredHeight
-        {
-            get { return m_Generator.GetPreferredHeight(ShownText(), Settings(new Vector2(rectTransform.rect.width, 0f))); }
         }
 
         // The margins follow the rect, which the stand-in's layout reads directly.

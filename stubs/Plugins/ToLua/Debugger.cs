@@ -10,11 +10,6 @@ namespace LuaInterface
             UnityEngine.Debug.Log(args.Length > 0 ? string.Format(msg, args) : msg);
         }
 
-        public static void LogWarning(string msg, params object[] args)
-        {
-            UnityEngine.Debug.LogWarning(args.Length > 0 ? string.Format(msg, args) : msg);
-        }
-
         public static void LogError(string msg, params object[] args)
         {
             UnityEngine.Debug.LogError(args.Length > 0 ? string.Format(msg, args) : msg);

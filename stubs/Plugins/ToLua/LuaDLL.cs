@@ -16,7 +16,6 @@ namespace LuaInterface
         public const int LUA_REGISTRYINDEX = -LUAI_MAXSTACK - 1000;
         public const int LUA_RIDX_MAINTHREAD = 1;
         public const int LUA_RIDX_GLOBALS = 2;
-        public const int LUA_OK = 0;
         /// <summary>What a LuaCSFunction returns when it left an error message on the stack.</summary>
         public const int LUA_ERROR_RESULT = -1;
 
@@ -28,13 +27,8 @@ namespace LuaInterface
         [DllImport(LIB, CallingConvention = CallingConvention.Cdecl)] public static extern void lua_pushvalue(IntPtr L, int idx);
         [DllImport(LIB, CallingConvention = CallingConvention.Cdecl)] public static extern void lua_rotate(IntPtr L, int idx, int n);
         [DllImport(LIB, CallingConvention = CallingConvention.Cdecl)] public static extern int lua_absindex(IntPtr L, int idx);
-        [DllImport(LIB, CallingConvention = CallingConvention.Cdecl)] public static extern int lua_checkstack(IntPtr L, int n);
-        [DllImport(LIB, CallingConvention = CallingConvention.Cdecl)] public static extern void lua_xmove(IntPtr from, IntPtr to, int n);
         [DllImport(LIB, CallingConvention = CallingConvention.Cdecl, EntryPoint = "lua_type")] static extern int lua_type_(IntPtr L, int idx);
-        [DllImport(LIB, CallingConvention = CallingConvention.Cdecl)] public static extern int lua_isnumber(IntPtr L, int idx);
-        [DllImport(LIB, CallingConvention = CallingConvention.Cdecl)] public static extern int lua_isstring(IntPtr L, int idx);
         [DllImport(LIB, CallingConvention = CallingConvention.Cdecl)] public static extern int lua_isinteger(IntPtr L, int idx);
-        [DllImport(LIB, CallingConvention = CallingConvention.Cdecl)] public static extern int lua_iscfunction(IntPtr L, int idx);
         [DllImport(LIB, CallingConvention = CallingConvention.Cdecl)] public static extern double lua_tonumberx(IntPtr L, int idx, out int isnum);
         [DllImport(LIB, CallingConvention = CallingConvention.Cdecl)] public static extern long lua_tointegerx(IntPtr L, int idx, out int isnum);
         [DllImport(LIB, CallingConvention = CallingConvention.Cdecl, EntryPoint = "lua_toboolean")] static extern int lua_toboolean_(IntPtr L, int idx);
@@ -42,8 +36,6 @@ namespace LuaInterface
         [DllImport(LIB, CallingConvention = CallingConvention.Cdecl)] public static extern UIntPtr lua_rawlen(IntPtr L, int idx);
         [DllImport(LIB, CallingConvention = CallingConvention.Cdecl)] public static extern IntPtr lua_touserdata(IntPtr L, int idx);
         [DllImport(LIB, CallingConvention = CallingConvention.Cdecl)] public static extern IntPtr lua_tothread(IntPtr L, int idx);
-        [DllImport(LIB, CallingConvention = CallingConvention.Cdecl)] public static extern IntPtr lua_topointer(IntPtr L, int idx);
-        [DllImport(LIB, CallingConvention = CallingConvention.Cdecl)] public static extern int lua_rawequal(IntPtr L, int a, int b);
         [DllImport(LIB, CallingConvention = CallingConvention.Cdecl)] public static extern void lua_pushnil(IntPtr L);
         [DllImport(LIB, CallingConvention = CallingConvention.Cdecl)] public static extern void lua_pushnumber(IntPtr L, double n);
         [DllImport(LIB, CallingConvention = CallingConvention.Cdecl)] public static extern void lua_pushinteger(IntPtr L, long n);
@@ -57,7 +49,6 @@ namespace LuaInterface
         [DllImport(LIB, CallingConvention = CallingConvention.Cdecl)] public static extern void lua_createtable(IntPtr L, int narr, int nrec);
         [DllImport(LIB, CallingConvention = CallingConvention.Cdecl)] public static extern IntPtr lua_newuserdatauv(IntPtr L, UIntPtr size, int nuvalue);
         [DllImport(LIB, CallingConvention = CallingConvention.Cdecl)] public static extern int lua_getmetatable(IntPtr L, int idx);
-        [DllImport(LIB, CallingConvention = CallingConvention.Cdecl)] public static extern void lua_setglobal(IntPtr L, string name);
         [DllImport(LIB, CallingConvention = CallingConvention.Cdecl)] public static extern void lua_rawset(IntPtr L, int idx);
         [DllImport(LIB, CallingConvention = CallingConvention.Cdecl)] public static extern void lua_rawseti(IntPtr L, int idx, long n);
         [DllImport(LIB, CallingConvention = CallingConvention.Cdecl)] public static extern int lua_setmetatable(IntPtr L, int idx);
@@ -67,9 +58,7 @@ namespace LuaInterface
         [DllImport(LIB, CallingConvention = CallingConvention.Cdecl)] public static extern int lua_next(IntPtr L, int idx);
         [DllImport(LIB, CallingConvention = CallingConvention.Cdecl)] public static extern int luaL_ref(IntPtr L, int t);
         [DllImport(LIB, CallingConvention = CallingConvention.Cdecl)] public static extern void luaL_unref(IntPtr L, int t, int r);
-        [DllImport(LIB, CallingConvention = CallingConvention.Cdecl)] public static extern IntPtr lua_newthread(IntPtr L);
         [DllImport(LIB, CallingConvention = CallingConvention.Cdecl)] public static extern int lua_resume(IntPtr L, IntPtr from, int narg, out int nres);
-        [DllImport(LIB, CallingConvention = CallingConvention.Cdecl)] public static extern int lua_status(IntPtr L);
 
         public static LuaTypes lua_type(IntPtr L, int idx) { return (LuaTypes)lua_type_(L, idx); }
         public static bool lua_toboolean(IntPtr L, int idx) { return lua_toboolean_(L, idx) != 0; }
@@ -78,13 +67,8 @@ namespace LuaInterface
         public static void lua_pop(IntPtr L, int n) { lua_settop(L, -n - 1); }
         public static void lua_insert(IntPtr L, int idx) { lua_rotate(L, idx, 1); }
         public static void lua_remove(IntPtr L, int idx) { lua_rotate(L, idx, -1); lua_pop(L, 1); }
-        public static void lua_replace(IntPtr L, int idx) { lua_copy_top(L, idx); }
-        static void lua_copy_top(IntPtr L, int idx) { idx = lua_absindex(L, idx); lua_rotate(L, idx, 1); lua_remove(L, idx + 1); }
         public static void lua_newtable(IntPtr L) { lua_createtable(L, 0, 0); }
-        public static bool lua_isnil(IntPtr L, int idx) { return lua_type(L, idx) == LuaTypes.LUA_TNIL; }
         public static bool lua_isnoneornil(IntPtr L, int idx) { return lua_type(L, idx) <= LuaTypes.LUA_TNIL; }
-        public static bool lua_istable(IntPtr L, int idx) { return lua_type(L, idx) == LuaTypes.LUA_TTABLE; }
-        public static bool lua_isfunction(IntPtr L, int idx) { return lua_type(L, idx) == LuaTypes.LUA_TFUNCTION; }
         public static int lua_isuserdata(IntPtr L, int idx) { LuaTypes t = lua_type(L, idx); return t == LuaTypes.LUA_TUSERDATA || t == LuaTypes.LUA_TLIGHTUSERDATA ? 1 : 0; }
         public static double lua_tonumber(IntPtr L, int idx) { int ok; return lua_tonumberx(L, idx, out ok); }
         public static long lua_tointeger(IntPtr L, int idx) { int ok; return lua_tointegerx(L, idx, out ok); }

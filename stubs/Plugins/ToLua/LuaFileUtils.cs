@@ -49,10 +49,5 @@ namespace LuaInterface
         }
 
         partial void ReadFromBundle(string fileName, ref byte[] buffer);
-
-        public virtual void Dispose()
-        {
-            if (Instance == this) Instance = null;
-        }
     }
 }

@@ -65,31 +65,7 @@ namespace LuaInterface
         public void PushObject(object o) { ToLua.PushObject(L, o); ++argCount; }
         public void PushGeneric<T>(T o) { StackTraits<T>.Push(L, o); ++argCount; }
 
-        public void PushArgs(object[] args)
-        {
-            if (args == null) return;
-            for (int i = 0; i < args.Length; i++) Push(args[i]);
-        }
-
         public T CheckValue<T>() { return StackTraits<T>.Check(L, resultPos++); }
-        public double CheckNumber() { return LuaDLL.luaL_checknumber(L, resultPos++); }
-        public bool CheckBoolean() { return LuaDLL.luaL_checkboolean(L, resultPos++); }
-        public string CheckString() { return ToLua.CheckString(L, resultPos++); }
-        public LuaTable CheckLuaTable() { return ToLua.CheckLuaTable(L, resultPos++); }
-        public LuaFunction CheckLuaFunction() { return ToLua.CheckLuaFunction(L, resultPos++); }
-
-        /// <summary>Calls with the given arguments and returns every result.</summary>
-        public object[] LazyCall(params object[] args)
-        {
-            BeginPCall();
-            PushArgs(args);
-            PCall();
-            int top = LuaDLL.lua_gettop(L);
-            object[] ret = new object[Math.Max(0, top - resultPos + 1)];
-            for (int i = 0; i < ret.Length; i++) ret[i] = ToLua.ToVarObject(L, resultPos + i);
-            EndPCall();
-            return ret;
-        }
 
         public void Call()
         {

@@ -15,7 +15,6 @@ namespace LuaInterface
     {
         public IntPtr L;
         public readonly ObjectTranslator translator = new ObjectTranslator();
-        public LuaState(LuaState parent) : this() { }
 
         internal static readonly IntPtr ErrorMarker = new IntPtr(0x746F6C75);
         const int UdataMagic = 0x746F6C75;
@@ -81,14 +80,10 @@ namespace LuaInterface
             return stateMap.TryGetValue(main, out state) ? state : null;
         }
 
-        public static ObjectTranslator GetTranslator(IntPtr ptr) { return Get(ptr).translator; }
-
         public void Start()
         {
             started = true;
         }
-
-        public void OpenLibs(LuaCSFunction open) { }
 
         public void AddSearchPath(string fullPath)
         {
@@ -411,26 +406,6 @@ namespace LuaInterface
             LuaDLL.lua_settop(L, top);
         }
 
-        public T DoString<T>(string chunk, string chunkName = "LuaState.cs")
-        {
-            int top = LuaDLL.lua_gettop(L);
-            LoadChunk(Encoding.UTF8.GetBytes(chunk), chunkName);
-            PCallTop(0, 1);
-            T o = CheckValue<T>(-1);
-            LuaDLL.lua_settop(L, top);
-            return o;
-        }
-
-        public void DoFile(string fileName)
-        {
-            byte[] buffer = (LuaFileUtils.Instance ?? new LuaFileUtils()).ReadFile(fileName);
-            if (buffer == null) throw new LuaException(string.Format("cannot open {0}", fileName));
-            int top = LuaDLL.lua_gettop(L);
-            LoadChunk(buffer, "@" + fileName);
-            PCallTop(0, 0);
-            LuaDLL.lua_settop(L, top);
-        }
-
         public void Require(string fileName)
         {
             int top = LuaDLL.lua_gettop(L);
@@ -579,11 +554,6 @@ namespace LuaInterface
             LuaDLL.lua_gc(L, (int)LuaGCOptions.LUA_GCSTEP, 0);
         }
 
-        public void LuaGC(LuaGCOptions what, int data = 0)
-        {
-            LuaDLL.lua_gc(L, (int)what, data);
-        }
-
         // ---- LuaDelegate cache (DelegateFactory) ----
 
         static long DelegateKey(LuaFunction func, LuaTable self)
@@ -624,21 +594,13 @@ namespace LuaInterface
         public void LuaRawGetI(int idx, int n) { LuaDLL.lua_rawgeti(L, idx, n); }
         public void LuaRawSetI(int idx, int n) { LuaDLL.lua_rawseti(L, idx, n); }
         public void LuaRawSet(int idx) { LuaDLL.lua_rawset(L, idx); }
-        public void LuaRawGet(int idx) { LuaDLL.lua_rawget(L, idx); }
-        public void LuaPushValue(int idx) { LuaDLL.lua_pushvalue(L, idx); }
-        public void LuaInsert(int idx) { LuaDLL.lua_insert(L, idx); }
 
-        public void Push(object o) { ToLua.Push(L, o); }
-        public void Push(LuaBaseRef r) { ToLua.Push(L, r); }
         public void Push(string s) { LuaDLL.lua_pushstring(L, s); }
         public void Push(double d) { LuaDLL.lua_pushnumber(L, d); }
         public void Push(int n) { LuaDLL.lua_pushinteger(L, n); }
         public void Push(uint n) { LuaDLL.lua_pushinteger(L, n); }
         public void Push(long n) { LuaDLL.lua_pushinteger(L, n); }
         public void Push(ulong n) { LuaDLL.tolua_pushuint64(L, n); }
-        public void Push(bool b) { LuaDLL.lua_pushboolean(L, b); }
-        public void Push(byte[] b) { LuaDLL.lua_pushbytes(L, b); }
-        public void PushGeneric<T>(T o) { StackTraits<T>.Push(L, o); }
 
         /// <summary>Calls the global function funcName (if there is one) with no arguments.</summary>
         public void Call(string funcName, bool beLogMiss)
@@ -659,8 +621,6 @@ namespace LuaInterface
 
         public T CheckValue<T>(int stackPos) { return StackTraits<T>.Check(L, stackPos); }
         public LuaTable CheckLuaTable(int stackPos) { return ToLua.CheckLuaTable(L, stackPos); }
-        public LuaFunction CheckLuaFunction(int stackPos) { return ToLua.CheckLuaFunction(L, stackPos); }
-        public object ToVariant(int stackPos) { return ToLua.ToVarObject(L, stackPos); }
 
         public void ParseLuaTableOnStackTop(LuaTableParseCallback callback, object userData = null)
         {
@@ -684,16 +644,6 @@ namespace LuaInterface
             if (mainState == this) mainState = null;
             L = IntPtr.Zero;
             trampolines.Clear();
-        }
-
-        public void CheckTop()
-        {
-            int top = LuaDLL.lua_gettop(L);
-            if (top != 0)
-            {
-                LuaDLL.lua_settop(L, 0);
-                throw new LuaException(string.Format("Lua stack top is {0}", top));
-            }
         }
     }
 }

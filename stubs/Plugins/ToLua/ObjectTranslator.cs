@@ -17,8 +17,6 @@ namespace LuaInterface
         readonly Stack<int> freeList = new Stack<int>();
         readonly Dictionary<object, int> objectMap = new Dictionary<object, int>(new RefComparer());
 
-        public int Count { get { return objects.Count - 1 - freeList.Count; } }
-
         public int Add(object obj)
         {
             int h;

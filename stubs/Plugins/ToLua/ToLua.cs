@@ -46,10 +46,6 @@ namespace LuaInterface
             else LuaDLL.lua_rawgeti(L, LuaDLL.LUA_REGISTRYINDEX, r.GetReference());
         }
 
-        public static void Push(IntPtr L, string s) { LuaDLL.lua_pushstring(L, s); }
-        public static void Push(IntPtr L, bool b) { LuaDLL.lua_pushboolean(L, b); }
-        public static void Push(IntPtr L, int n) { LuaDLL.lua_pushinteger(L, n); }
-        public static void Push(IntPtr L, double n) { LuaDLL.lua_pushnumber(L, n); }
         public static void Push(IntPtr L, Delegate d) { if (d == null) LuaDLL.lua_pushnil(L); else PushObject(L, d); }
         public static void Push(IntPtr L, Type t) { if (t == null) LuaDLL.lua_pushnil(L); else PushObject(L, t); }
         public static void Push(IntPtr L, EventObject ev) { PushObject(L, ev); }
@@ -86,8 +82,6 @@ namespace LuaInterface
             if (v.HasValue) Push(L, (object)v.Value);
             else LuaDLL.lua_pushnil(L);
         }
-
-        public static void PushNullable<T>(IntPtr L, T? v) where T : struct { PusNullable(L, v); }
 
         /// <summary>Used as the __tostring of every class.</summary>
         public static int op_ToString(IntPtr L)
@@ -250,8 +244,6 @@ namespace LuaInterface
         {
             return CheckObject(L, pos, typeof(T));
         }
-
-        public static T CheckValue<T>(IntPtr L, int pos) { return StackTraits<T>.Check(L, pos); }
 
         public static LuaFunction ToLuaFunction(IntPtr L, int pos)
         {

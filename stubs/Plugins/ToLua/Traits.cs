@@ -80,8 +80,6 @@ namespace LuaInterface
 
     public static class TypeChecker
     {
-        static bool IsNil(IntPtr L, int pos) { return LuaDLL.lua_isnoneornil(L, pos); }
-
         /// <summary>Whether the Lua value at pos can be read as a t (what the generated overload choice asks).</summary>
         public static bool CheckType(Type t, IntPtr L, int pos)
         {
@@ -128,7 +126,6 @@ namespace LuaInterface
         public static bool CheckTypes<T1, T2, T3>(IntPtr L, int pos) { return CheckTypes<T1, T2>(L, pos) && TypeTraits<T3>.Check(L, pos + 2); }
         public static bool CheckTypes<T1, T2, T3, T4>(IntPtr L, int pos) { return CheckTypes<T1, T2, T3>(L, pos) && TypeTraits<T4>.Check(L, pos + 3); }
         public static bool CheckTypes<T1, T2, T3, T4, T5>(IntPtr L, int pos) { return CheckTypes<T1, T2, T3, T4>(L, pos) && TypeTraits<T5>.Check(L, pos + 4); }
-        public static bool CheckTypes<T1, T2, T3, T4, T5, T6>(IntPtr L, int pos) { return CheckTypes<T1, T2, T3, T4, T5>(L, pos) && TypeTraits<T6>.Check(L, pos + 5); }
 
         public static bool CheckParamsType<T>(IntPtr L, int begin, int count)
         {

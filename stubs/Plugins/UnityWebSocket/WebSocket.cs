@@ -109,11 +109,6 @@ namespace UnityWebSocket
             Send(new ArraySegment<byte>(data), WebSocketMessageType.Binary);
         }
 
-        public void SendAsync(string text)
-        {
-            Send(new ArraySegment<byte>(System.Text.Encoding.UTF8.GetBytes(text)), WebSocketMessageType.Text);
-        }
-
         public void CloseAsync()
         {
             if (state == WebSocketState.Connecting)

@@ -98,17 +98,6 @@ namespace XNode
             return port != null && port.IsInput ? port : null;
         }
 
-        /// <summary> The value arriving at an input port, or fallback when it is not connected. </summary>
-        public T GetInputValue<T>(string fieldName, T fallback = default(T))
-        {
-            NodePort port = GetPort(fieldName);
-            if (port != null && port.IsConnected)
-            {
-                return port.GetInputValue<T>();
-            }
-            return fallback;
-        }
-
         [AttributeUsage(AttributeTargets.Field)]
         public class InputAttribute : Attribute
         {

@@ -17,7 +17,6 @@ namespace XNode
         public bool IsInput { get { return direction == IO.Input; } }
         public bool IsOutput { get { return direction == IO.Output; } }
         public int ConnectionCount { get { return connections.Count; } }
-        public bool IsConnected { get { return connections.Count != 0; } }
 
         /// <summary> The first connected port, or null. </summary>
         public NodePort Connection
@@ -82,24 +81,6 @@ namespace XNode
         public List<NodePort> GetConnections()
         {
             return new List<NodePort>(connections);
-        }
-
-        /// <summary> For an output, what its node gives; for an input, what the first connected output gives. </summary>
-        public object GetOutputValue()
-        {
-            return IsOutput ? node.GetValue(this) : null;
-        }
-
-        public object GetInputValue()
-        {
-            NodePort other = Connection;
-            return other != null ? other.GetOutputValue() : null;
-        }
-
-        public T GetInputValue<T>()
-        {
-            object value = GetInputValue();
-            return value is T ? (T)value : default(T);
         }
     }
 }
