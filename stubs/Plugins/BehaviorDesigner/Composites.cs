@@ -1,4 +1,4 @@
-// Stand-in for Behavior Designer's built-in composites, decorator and event conditional used to build trees.
+// Stand-in for Behavior Designer's built-in composites and event conditional used to build trees.
 using System.Collections.Generic;
 
 namespace BehaviorDesigner.Runtime.Tasks
@@ -47,40 +47,6 @@ namespace BehaviorDesigner.Runtime.Tasks
         public override TaskStatus OverrideStatus(TaskStatus status)
         {
             return status == TaskStatus.Success ? TaskStatus.Success : TaskStatus.Failure;
-        }
-    }
-
-    /// <summary> Runs all its children in the same frames; fails as soon as one fails (stopping the others), succeeds when all succeed. </summary>
-    public partial class Parallel : Composite
-    {
-        private TaskStatus[] childStatus;
-
-        public override void OnStart()
-        {
-            childStatus = new TaskStatus[Children.Count];
-        }
-
-        internal override TaskStatus Execute(Behavior tree)
-        {
-            bool running = false;
-            for (int i = 0; i < Children.Count; i++)
-            {
-                if (childStatus[i] == TaskStatus.Success)
-                {
-                    continue;
-                }
-                childStatus[i] = tree.Run(Children[i]);
-                if (childStatus[i] == TaskStatus.Failure)
-                {
-                    foreach (Task child in Children)
-                    {
-                        tree.Abort(child);
-                    }
-                    return TaskStatus.Failure;
-                }
-                running |= childStatus[i] == TaskStatus.Running;
-            }
-            return running ? TaskStatus.Running : TaskStatus.Success;
         }
     }
 

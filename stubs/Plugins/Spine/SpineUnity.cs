@@ -31,16 +31,6 @@ namespace Spine.Unity
         public abstract int MaterialCount { get; }
     }
 
-    public partial class SpineAtlasAsset : AtlasAssetBase
-    {
-        public Material[] materials = new Material[0];
-
-        public override int MaterialCount
-        {
-            get { return materials == null ? 0 : materials.Length; }
-        }
-    }
-
     [Serializable]
     public partial class BlendModeMaterials
     {

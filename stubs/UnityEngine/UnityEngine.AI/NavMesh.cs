@@ -2,12 +2,11 @@
 // this build, so queries find none: a path cannot be calculated and a raycast reports no mesh.
 namespace UnityEngine.AI
 {
-    public enum NavMeshPathStatus { PathComplete = 0, PathPartial = 1, PathInvalid = 2 }
+    public enum NavMeshPathStatus { PathInvalid = 2 }
 
     public struct NavMeshHit
     {
         public Vector3 position { get; set; }
-        public Vector3 normal { get; set; }
         public float distance { get; set; }
         public int mask { get; set; }
         public bool hit { get; set; }

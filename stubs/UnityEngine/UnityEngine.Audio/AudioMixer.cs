@@ -13,7 +13,6 @@ namespace UnityEngine.Audio
         internal readonly List<AudioMixerSnapshot> m_Snapshots = new List<AudioMixerSnapshot>();
 
         public AudioMixerUpdateMode updateMode { get; set; }
-        public AudioMixerGroup outputAudioMixerGroup { get; set; }
         public AudioMixerSnapshot currentSnapshot { get; internal set; }
 
         // Only exposed parameters can be set; a mixer asset's parameters are not here, so any name is
@@ -26,8 +25,6 @@ namespace UnityEngine.Audio
 
         public bool GetFloat(string name, out float value) => m_Params.TryGetValue(name, out value);
 
-        public bool ClearFloat(string name) => m_Params.Remove(name);
-
         // Groups whose path ("Master/Music") contains the sub-path.
         public AudioMixerGroup[] FindMatchingGroups(string subPath)
         {
@@ -39,12 +36,6 @@ namespace UnityEngine.Audio
         }
 
         public AudioMixerSnapshot FindSnapshot(string name) => m_Snapshots.Find(s => s.name == name);
-
-        public void TransitionToSnapshots(AudioMixerSnapshot[] snapshots, float[] weights, float timeToReach)
-        {
-            if (snapshots != null && snapshots.Length > 0)
-                currentSnapshot = snapshots[0];
-        }
     }
 
     public partial class AudioMixerGroup : Object

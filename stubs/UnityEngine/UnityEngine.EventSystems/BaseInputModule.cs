@@ -9,11 +9,6 @@ namespace UnityEngine.EventSystems
     {
         public abstract void Process();
 
-        public virtual bool IsPointerOverGameObject(int pointerId)
-        {
-            return false;
-        }
-
         protected EventSystem eventSystem
         {
             get { return GetComponent<EventSystem>(); }
@@ -28,12 +23,6 @@ namespace UnityEngine.EventSystems
 
         readonly Dictionary<int, PointerEventData> m_Pointers = new Dictionary<int, PointerEventData>();
         readonly List<RaycastResult> m_Results = new List<RaycastResult>();
-
-        public override bool IsPointerOverGameObject(int pointerId)
-        {
-            PointerEventData data;
-            return m_Pointers.TryGetValue(pointerId, out data) && data.pointerEnter != null;
-        }
 
         public override void Process()
         {

@@ -91,16 +91,6 @@ namespace UnityEngine.EventSystems
             raycastResults.AddRange(sorted);
         }
 
-        public bool IsPointerOverGameObject()
-        {
-            return IsPointerOverGameObject(-1);
-        }
-
-        public bool IsPointerOverGameObject(int pointerId)
-        {
-            return currentInputModule != null && currentInputModule.IsPointerOverGameObject(pointerId);
-        }
-
         protected virtual void Update()
         {
             if (current != this)

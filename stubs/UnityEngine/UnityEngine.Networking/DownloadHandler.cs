@@ -1,8 +1,7 @@
 // Stand-in for UnityEngine.Networking.DownloadHandler and its kinds: Buffer (keeps the bytes),
-// File (writes them to a path), Script (hands them to the overridable callbacks, through the
-// preallocated buffer if one is given), AssetBundle (opens the bytes as a bundle) and Texture
-// (decodes them as an image). The request
-// calls them on the main thread: the content length, then the bytes as they arrive, then the end.
+// Script (hands them to the overridable callbacks, through the preallocated buffer if one is
+// given), AssetBundle (opens the bytes as a bundle) and Texture (decodes them as an image). The
+// request calls them on the main thread: the content length, then the bytes as they arrive, then the end.
 using System;
 using System.IO;
 using System.Text;
@@ -80,46 +79,6 @@ namespace UnityEngine.Networking
         {
             m_Data.Write(data, 0, dataLength);
             return true;
-        }
-    }
-
-    public sealed partial class DownloadHandlerFile : DownloadHandler
-    {
-        readonly string m_Path;
-        FileStream m_File;
-
-        public DownloadHandlerFile(string path)
-        {
-            m_Path = path;
-        }
-
-        protected override bool ReceiveData(byte[] data, int dataLength)
-        {
-            Open().Write(data, 0, dataLength);
-            return true;
-        }
-
-        protected override void CompleteContent()
-        {
-            Open();
-            Dispose();
-        }
-
-        public override void Dispose()
-        {
-            if (m_File != null)
-                m_File.Dispose();
-            m_File = null;
-        }
-
-        FileStream Open()
-        {
-            if (m_File == null)
-            {
-                Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(m_Path)));
-                m_File = new FileStream(m_Path, FileMode.Create, FileAccess.Write);
-            }
-            return m_File;
         }
     }
 

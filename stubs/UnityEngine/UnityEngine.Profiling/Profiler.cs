@@ -7,15 +7,10 @@ namespace UnityEngine.Profiling
         static int s_Depth;
 
         public static bool enabled { get; set; }
-        public static bool supported => false;
 
         public static void BeginSample(string name) => s_Depth++;
-        public static void BeginSample(string name, Object targetObject) => s_Depth++;
         public static void EndSample() { if (s_Depth > 0) s_Depth--; }
 
         public static long GetTotalAllocatedMemoryLong() => System.GC.GetTotalMemory(false);
-        public static long GetTotalReservedMemoryLong() => System.GC.GetGCMemoryInfo().TotalCommittedBytes;
-        public static long GetMonoUsedSizeLong() => System.GC.GetTotalMemory(false);
-        public static long GetMonoHeapSizeLong() => System.GC.GetGCMemoryInfo().HeapSizeBytes;
     }
 }

@@ -4,15 +4,11 @@ using System.Collections.Generic;
 
 namespace UnityEngine.Rendering
 {
-    public enum ShadowCastingMode { Off = 0, On = 1, TwoSided = 2, ShadowsOnly = 3 }
+    public enum ShadowCastingMode { On = 1 }
 
-    public enum CompareFunction { Disabled = 0, Never = 1, Less = 2, Equal = 3, LessEqual = 4, Greater = 5, NotEqual = 6, GreaterEqual = 7, Always = 8 }
+    public enum CompareFunction { LessEqual = 4, Always = 8 }
 
-    public enum RenderQueue { Background = 1000, Geometry = 2000, AlphaTest = 2450, GeometryLast = 2500, Transparent = 3000, Overlay = 4000 }
-
-    public enum CameraEvent { BeforeDepthTexture = 0, AfterDepthTexture = 1, BeforeForwardOpaque = 8, AfterForwardOpaque = 9, BeforeImageEffects = 18, AfterImageEffects = 19, AfterEverything = 20 }
-
-    public enum GraphicsDeviceType { OpenGLES2 = 8, OpenGLES3 = 11, Metal = 16, OpenGLCore = 17, Null = 4, Vulkan = 21 }
+    public enum RenderQueue { Transparent = 3000 }
 
     public partial class CommandBuffer : System.IDisposable
     {
@@ -20,14 +16,7 @@ namespace UnityEngine.Rendering
 
         public string name { get; set; } = "";
 
-        public int sizeInBytes => m_Commands.Count;
-
-        // What was recorded, one line a command, in order.
-        internal IReadOnlyList<string> commands => m_Commands;
-
         public void Clear() => m_Commands.Clear();
-
-        public void ClearRenderTarget(bool clearDepth, bool clearColor, Color backgroundColor) => ClearRenderTarget(clearDepth, clearColor, backgroundColor, 1f);
 
         public void ClearRenderTarget(bool clearDepth, bool clearColor, Color backgroundColor, float depth) => m_Commands.Add("ClearRenderTarget");
 

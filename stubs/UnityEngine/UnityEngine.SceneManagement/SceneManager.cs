@@ -37,16 +37,6 @@ namespace UnityEngine.SceneManagement
             return SceneManager.Find(m_Handle) != null;
         }
 
-        public static bool operator ==(Scene lhs, Scene rhs)
-        {
-            return lhs.m_Handle == rhs.m_Handle;
-        }
-
-        public static bool operator !=(Scene lhs, Scene rhs)
-        {
-            return lhs.m_Handle != rhs.m_Handle;
-        }
-
         public override bool Equals(object other)
         {
             return other is Scene && ((Scene)other).m_Handle == m_Handle;

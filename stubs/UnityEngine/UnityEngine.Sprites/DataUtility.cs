@@ -1,5 +1,5 @@
 // Stand-in for UnityEngine.Sprites.DataUtility: a sprite's UV rectangles (outer: the sprite's rect;
-// inner: inside its border), padding (none: sprites are not packed tight) and minimum size.
+// inner: inside its border), and padding (none: sprites are not packed tight).
 namespace UnityEngine.Sprites
 {
     public static partial class DataUtility
@@ -24,7 +24,5 @@ namespace UnityEngine.Sprites
         }
 
         public static Vector4 GetPadding(Sprite sprite) => Vector4.zero;
-
-        public static Vector2 GetMinSize(Sprite sprite) => sprite == null ? Vector2.zero : new Vector2(sprite.border.x + sprite.border.z, sprite.border.y + sprite.border.w);
     }
 }

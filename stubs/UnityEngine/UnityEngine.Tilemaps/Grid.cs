@@ -4,14 +4,11 @@ namespace UnityEngine
 {
     public partial class GridLayout : Behaviour
     {
-        public enum CellLayout { Rectangle = 0, Hexagon = 1, Isometric = 2, IsometricZAsY = 3 }
-
-        public enum CellSwizzle { XYZ = 0, XZY = 1, YXZ = 2, YZX = 3, ZXY = 4, ZYX = 5 }
+        public enum CellLayout { Hexagon = 1, Isometric = 2, IsometricZAsY = 3 }
 
         public virtual Vector3 cellSize { get; set; } = Vector3.one;
         public virtual Vector3 cellGap { get; set; }
         public virtual CellLayout cellLayout { get; set; }
-        public virtual CellSwizzle cellSwizzle { get; set; }
 
         // Cell (possibly fractional) to local position. Hexagon rows are pointy-topped, odd rows
         // shifted by half a cell.
@@ -95,8 +92,5 @@ namespace UnityEngine
 
     public sealed partial class Grid : GridLayout
     {
-        public Vector3 GetCellCenterLocal(Vector3Int position) => CellToLocalInterpolated(position + (cellLayout == CellLayout.Hexagon ? Vector3.zero : new Vector3(0.5f, 0.5f, 0f)));
-
-        public Vector3 GetCellCenterWorld(Vector3Int position) => LocalToWorld(GetCellCenterLocal(position));
     }
 }

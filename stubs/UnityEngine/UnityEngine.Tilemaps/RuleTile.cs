@@ -25,7 +25,6 @@ namespace UnityEngine
                 public const int NotThis = 2;
             }
 
-            public int m_Id;
             public List<int> m_Neighbors = new List<int>();
             public List<Vector3Int> m_NeighborPositions = new List<Vector3Int>();
             public Sprite[] m_Sprites = new Sprite[1];

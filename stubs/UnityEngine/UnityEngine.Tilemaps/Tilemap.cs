@@ -1,6 +1,6 @@
 // Stand-in for UnityEngine.Tilemaps: Tilemap keeps the tiles set on it and, for each cell, the tile
 // data its tile gives (sprite, colour, transform, flags, collider type), refreshed as Unity does when
-// a tile is set or refreshed; colours and transforms set on cells respect the tiles' lock flags.
+// a tile is set or refreshed; colours set on cells respect the tiles' lock flags.
 // Positions come from the parent Grid's layout. TilemapRenderer draws nothing.
 using System;
 using System.Collections.Generic;
@@ -8,7 +8,7 @@ using System.Collections.Generic;
 namespace UnityEngine.Tilemaps
 {
     [Flags]
-    public enum TileFlags { None = 0, LockColor = 1, LockTransform = 2, LockAll = 3, InstantiateGameObjectRuntimeOnly = 4 }
+    public enum TileFlags { None = 0, LockColor = 1, LockTransform = 2 }
 
     public struct TileData
     {
@@ -40,7 +40,7 @@ namespace UnityEngine.Tilemaps
 
     public partial class Tile : TileBase
     {
-        public enum ColliderType { None = 0, Sprite = 1, Grid = 2 }
+        public enum ColliderType { None = 0, Sprite = 1 }
 
         public Sprite sprite { get; set; }
         public Color color { get; set; } = Color.white;
@@ -67,17 +67,9 @@ namespace UnityEngine.Tilemaps
 
         internal ITilemap(Tilemap tilemap) { m_Tilemap = tilemap; }
 
-        public Vector3Int origin => m_Tilemap.origin;
-        public Vector3Int size => m_Tilemap.size;
-        public BoundsInt cellBounds => m_Tilemap.cellBounds;
-
         public T GetComponent<T>() => m_Tilemap.GetComponent<T>();
 
         public TileBase GetTile(Vector3Int position) => m_Tilemap.GetTile(position);
-
-        public T GetTile<T>(Vector3Int position) where T : TileBase => m_Tilemap.GetTile(position) as T;
-
-        public Sprite GetSprite(Vector3Int position) => m_Tilemap.GetSprite(position);
 
         public void RefreshTile(Vector3Int position) => m_Tilemap.RefreshCell(position);
     }
@@ -95,11 +87,7 @@ namespace UnityEngine.Tilemaps
 
         ITilemap Proxy => m_ITilemap ?? (m_ITilemap = new ITilemap(this));
 
-        public Color color { get; set; } = Color.white;
         public Vector3 tileAnchor { get; set; } = new Vector3(0.5f, 0.5f, 0f);
-        public float animationFrameRate { get; set; } = 1f;
-        public Vector3Int origin { get; set; }
-        public Vector3Int size { get; set; }
 
         public Grid layoutGrid => GetComponentInParent<Grid>();
 
@@ -109,44 +97,7 @@ namespace UnityEngine.Tilemaps
         public override Vector3 cellGap { get => Layout == this ? base.cellGap : Layout.cellGap; set => base.cellGap = value; }
         public override CellLayout cellLayout { get => Layout == this ? base.cellLayout : Layout.cellLayout; set => base.cellLayout = value; }
 
-        public BoundsInt cellBounds
-        {
-            get
-            {
-                if (m_Cells.Count == 0)
-                    return new BoundsInt(origin, size);
-                Vector3Int min = default, max = default;
-                bool first = true;
-                foreach (var p in m_Cells.Keys)
-                {
-                    min = first ? p : new Vector3Int(Math.Min(min.x, p.x), Math.Min(min.y, p.y), Math.Min(min.z, p.z));
-                    max = first ? p : new Vector3Int(Math.Max(max.x, p.x), Math.Max(max.y, p.y), Math.Max(max.z, p.z));
-                    first = false;
-                }
-                return new BoundsInt(min, max - min + Vector3Int.one);
-            }
-        }
-
-        public void CompressBounds()
-        {
-            var b = cellBounds;
-            origin = b.position;
-            size = b.size;
-        }
-
         public TileBase GetTile(Vector3Int position) => m_Cells.TryGetValue(position, out var c) ? c.tile : null;
-
-        public T GetTile<T>(Vector3Int position) where T : TileBase => GetTile(position) as T;
-
-        public bool HasTile(Vector3Int position) => m_Cells.ContainsKey(position);
-
-        public int GetUsedTilesCount()
-        {
-            var used = new HashSet<TileBase>();
-            foreach (var c in m_Cells.Values)
-                used.Add(c.tile);
-            return used.Count;
-        }
 
         public void SetTile(Vector3Int position, TileBase tile)
         {
@@ -191,8 +142,6 @@ namespace UnityEngine.Tilemaps
                 RefreshTile(p);
         }
 
-        public Sprite GetSprite(Vector3Int position) => m_Cells.TryGetValue(position, out var c) ? c.data.sprite : null;
-
         public Color GetColor(Vector3Int position) => m_Cells.TryGetValue(position, out var c) ? c.data.color : Color.white;
 
         public void SetColor(Vector3Int position, Color color)
@@ -206,34 +155,6 @@ namespace UnityEngine.Tilemaps
             }
         }
 
-        public Matrix4x4 GetTransformMatrix(Vector3Int position) => m_Cells.TryGetValue(position, out var c) ? c.data.transform : Matrix4x4.identity;
-
-        public void SetTransformMatrix(Vector3Int position, Matrix4x4 transform)
-        {
-            if (m_Cells.TryGetValue(position, out var c) && (c.data.flags & TileFlags.LockTransform) == 0)
-            {
-                var d = c.data;
-                d.transform = transform;
-                c.data = d;
-                m_Cells[position] = c;
-            }
-        }
-
-        public TileFlags GetTileFlags(Vector3Int position) => m_Cells.TryGetValue(position, out var c) ? c.data.flags : TileFlags.None;
-
-        public void SetTileFlags(Vector3Int position, TileFlags flags)
-        {
-            if (m_Cells.TryGetValue(position, out var c))
-            {
-                var d = c.data;
-                d.flags = flags;
-                c.data = d;
-                m_Cells[position] = c;
-            }
-        }
-
-        public Tile.ColliderType GetColliderType(Vector3Int position) => m_Cells.TryGetValue(position, out var c) ? c.data.colliderType : Tile.ColliderType.None;
-
         public Vector3 GetCellCenterLocal(Vector3Int position) => CellToLocalInterpolated(position + (cellLayout == CellLayout.Hexagon ? Vector3.zero : tileAnchor));
 
         public Vector3 GetCellCenterWorld(Vector3Int position) => LocalToWorld(GetCellCenterLocal(position));
@@ -241,11 +162,8 @@ namespace UnityEngine.Tilemaps
 
     public partial class TilemapRenderer : Renderer
     {
-        public enum Mode { Chunk = 0, Individual = 1, SRPBatch = 2 }
-
-        public enum SortOrder { BottomLeft = 0, BottomRight = 1, TopLeft = 2, TopRight = 3 }
+        public enum Mode { Chunk = 0 }
 
         public Mode mode { get; set; }
-        public SortOrder sortOrder { get; set; }
     }
 }

@@ -8,11 +8,7 @@ namespace UnityEngine.U2D
     {
         internal readonly List<Sprite> m_Sprites = new List<Sprite>();
 
-        public string tag { get; set; } = "";
-        public bool isVariant => false;
         public int spriteCount => m_Sprites.Count;
-
-        public bool CanBindTo(Sprite sprite) => sprite != null && m_Sprites.Exists(s => s.name == sprite.name);
 
         public Sprite GetSprite(string name)
         {
@@ -31,20 +27,5 @@ namespace UnityEngine.U2D
                 sprites[i] = GetSprite(m_Sprites[i].name);
             return n;
         }
-
-        public int GetSprites(Sprite[] sprites, string name)
-        {
-            int n = 0;
-            foreach (var s in m_Sprites)
-                if (s.name == name && n < sprites.Length)
-                    sprites[n++] = GetSprite(name);
-            return n;
-        }
-    }
-
-    public static partial class SpriteAtlasManager
-    {
-        public static event System.Action<string, System.Action<SpriteAtlas>> atlasRequested;
-        public static event System.Action<SpriteAtlas> atlasRegistered;
     }
 }

@@ -49,7 +49,6 @@ namespace UnityEngine.UI
         GameObject m_Dropdown;
         readonly List<DropdownItem> m_Items = new List<DropdownItem>();
 
-        public RectTransform template { get { return m_Template; } set { m_Template = value; } }
         public Text captionText { get { return m_CaptionText; } set { m_CaptionText = value; RefreshShownValue(); } }
         public Text itemText { get { return m_ItemText; } set { m_ItemText = value; } }
 

@@ -4,8 +4,8 @@ namespace UnityEngine.UI
 {
     public partial class Image : MaskableGraphic, ICanvasRaycastFilter
     {
-        public enum Type { Simple = 0, Sliced = 1, Tiled = 2, Filled = 3 }
-        public enum FillMethod { Horizontal = 0, Vertical = 1, Radial90 = 2, Radial180 = 3, Radial360 = 4 }
+        public enum Type { Simple = 0, Sliced = 1, Filled = 3 }
+        public enum FillMethod { Radial360 = 4 }
 
         [SerializeField] Sprite m_Sprite;
         Sprite m_OverrideSprite;

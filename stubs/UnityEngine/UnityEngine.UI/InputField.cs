@@ -9,7 +9,7 @@ namespace UnityEngine.UI
 {
     public partial class InputField : Selectable
     {
-        public enum LineType { SingleLine = 0, MultiLineSubmit = 1, MultiLineNewline = 2 }
+        public enum LineType { SingleLine = 0 }
 
         public delegate char OnValidateInput(string text, int charIndex, char addedChar);
 

@@ -300,8 +300,8 @@ namespace UnityEngine.UI
 
     public partial class GridLayoutGroup : LayoutGroup
     {
-        public enum Corner { UpperLeft = 0, UpperRight = 1, LowerLeft = 2, LowerRight = 3 }
-        public enum Axis { Horizontal = 0, Vertical = 1 }
+        public enum Corner { UpperLeft = 0 }
+        public enum Axis { Horizontal = 0 }
         public enum Constraint { Flexible = 0, FixedColumnCount = 1, FixedRowCount = 2 }
 
         [SerializeField] protected Corner m_StartCorner = Corner.UpperLeft;
@@ -436,13 +436,10 @@ namespace UnityEngine.UI
 
     public partial class ContentSizeFitter : UIBehaviour, ILayoutSelfController
     {
-        public enum FitMode { Unconstrained = 0, MinSize = 1, PreferredSize = 2 }
+        public enum FitMode { Unconstrained = 0, MinSize = 1 }
 
         [SerializeField] protected FitMode m_HorizontalFit = FitMode.Unconstrained;
         [SerializeField] protected FitMode m_VerticalFit = FitMode.Unconstrained;
-
-        public FitMode horizontalFit { get { return m_HorizontalFit; } set { m_HorizontalFit = value; SetDirty(); } }
-        public FitMode verticalFit { get { return m_VerticalFit; } set { m_VerticalFit = value; SetDirty(); } }
 
         RectTransform rectTransform
         {

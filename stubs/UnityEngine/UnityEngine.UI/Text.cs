@@ -68,12 +68,6 @@ namespace UnityEngine.UI
             set { m_LineSpacing = value; SetAllDirty(); }
         }
 
-        public bool supportRichText
-        {
-            get { return m_RichText; }
-            set { m_RichText = value; SetAllDirty(); }
-        }
-
         public HorizontalWrapMode horizontalOverflow
         {
             get { return m_HorizontalOverflow; }

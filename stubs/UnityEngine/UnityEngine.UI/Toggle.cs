@@ -18,23 +18,6 @@ namespace UnityEngine.UI
 
         public ToggleEvent onValueChanged = new ToggleEvent();
 
-        public ToggleGroup group
-        {
-            get { return m_Group; }
-            set
-            {
-                if (m_Group != null)
-                    m_Group.UnregisterToggle(this);
-                m_Group = value;
-                if (m_Group != null && IsActive())
-                {
-                    m_Group.RegisterToggle(this);
-                    if (m_IsOn)
-                        m_Group.NotifyToggleOn(this);
-                }
-            }
-        }
-
         public bool isOn
         {
             get { return m_IsOn; }

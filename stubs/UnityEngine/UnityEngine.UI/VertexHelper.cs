@@ -25,11 +25,6 @@ namespace UnityEngine.UI
             get { return m_Vertices.Count; }
         }
 
-        public int currentIndexCount
-        {
-            get { return m_Indices.Count; }
-        }
-
         public void PopulateUIVertex(ref UIVertex vertex, int i)
         {
             vertex = m_Vertices[i];

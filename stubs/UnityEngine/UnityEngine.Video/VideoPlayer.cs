@@ -11,29 +11,23 @@ namespace UnityEngine.Video
 {
     public enum VideoSource { VideoClip = 0, Url = 1 }
 
-    public enum VideoAudioOutputMode { None = 0, AudioSource = 1, Direct = 2, APIOnly = 3 }
-
-    public enum VideoRenderMode { CameraFarPlane = 0, CameraNearPlane = 1, RenderTexture = 2, MaterialOverride = 3, APIOnly = 4 }
+    public enum VideoAudioOutputMode { None = 0, AudioSource = 1 }
 
     public sealed partial class VideoClip : Object
     {
         public double length { get; set; }
         public double frameRate { get; set; } = 30.0;
-        public ulong frameCount => (ulong)(length * frameRate);
-        public string originalPath { get; set; }
     }
 
     public sealed partial class VideoPlayer : Behaviour
     {
         public delegate void EventHandler(VideoPlayer source);
         public delegate void ErrorEventHandler(VideoPlayer source, string message);
-        public delegate void FrameReadyEventHandler(VideoPlayer source, long frameIdx);
 
         public event EventHandler prepareCompleted;
         public event EventHandler loopPointReached;
         public event EventHandler started;
         public event ErrorEventHandler errorReceived;
-        public event FrameReadyEventHandler frameReady;
 
         static readonly List<VideoPlayer> s_Playing = new List<VideoPlayer>();
 
@@ -63,12 +57,10 @@ namespace UnityEngine.Video
         public string url { get; set; }
         public VideoClip clip { get; set; }
         public VideoAudioOutputMode audioOutputMode { get; set; }
-        public VideoRenderMode renderMode { get; set; }
         public RenderTexture targetTexture { get; set; }
         public bool playOnAwake { get; set; } = true;
         public bool isLooping { get; set; }
         public bool skipOnDrop { get; set; } = true;
-        public bool waitForFirstFrame { get; set; } = true;
         public bool sendFrameReadyEvents { get; set; }
         public float playbackSpeed { get; set; } = 1f;
         public bool isPrepared { get; private set; }

@@ -17,7 +17,6 @@ namespace UnityEngine
     {
         float? m_Aspect;
         Rect m_Rect = new Rect(0f, 0f, 1f, 1f);
-        readonly List<KeyValuePair<CameraEvent, CommandBuffer>> m_Buffers = new List<KeyValuePair<CameraEvent, CommandBuffer>>();
 
         public float fieldOfView { get; set; } = 60f;
         public bool orthographic { get; set; }
@@ -187,11 +186,5 @@ namespace UnityEngine
 
         // Nothing is drawn.
         public void Render() { }
-
-        public void AddCommandBuffer(CameraEvent evt, CommandBuffer buffer) => m_Buffers.Add(new KeyValuePair<CameraEvent, CommandBuffer>(evt, buffer));
-
-        public void RemoveCommandBuffer(CameraEvent evt, CommandBuffer buffer) => m_Buffers.RemoveAll(kv => kv.Key == evt && kv.Value == buffer);
-
-        public CommandBuffer[] GetCommandBuffers(CameraEvent evt) => m_Buffers.FindAll(kv => kv.Key == evt).ConvertAll(kv => kv.Value).ToArray();
     }
 }
