@@ -1,7 +1,6 @@
 // Stand-in for Unity's UnityEngine.Application: the paths (set by the host: the Launcher points them
-// at the checkout and a writable folder), the platform (this machine's desktop player), version and
-// identity, frame rate, Quit (ends EngineLoop.Run), the log and low-memory events. OpenURL opens
-// nothing.
+// at the checkout and a writable folder), the platform (this machine's desktop player), identity,
+// frame rate, Quit (ends EngineLoop.Run), the log and low-memory events. OpenURL opens nothing.
 using System;
 using System.Collections.Concurrent;
 using System.IO;
@@ -51,11 +50,7 @@ namespace UnityEngine
 
         public static bool isPlaying { get; internal set; } = true;
 
-        public static string version { get; set; } = "1.0";
-
         public static string identifier { get; set; } = "";
-
-        public static string productName { get; set; } = "";
 
         public static int targetFrameRate { get; set; } = -1;
 
@@ -106,11 +101,6 @@ namespace UnityEngine
             {
                 logMessageReceived?.Invoke(log.condition, log.stackTrace, log.type);
             }
-        }
-
-        internal static void RaiseLowMemory()
-        {
-            lowMemory?.Invoke();
         }
 
         internal static void RaiseQuitting()

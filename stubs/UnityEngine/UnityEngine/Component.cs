@@ -48,11 +48,6 @@ namespace UnityEngine
             return m_GameObject.CompareTag(tag);
         }
 
-        public Component GetComponent(Type type)
-        {
-            return m_GameObject.GetComponent(type);
-        }
-
         public T GetComponent<T>()
         {
             return m_GameObject.GetComponent<T>();
@@ -68,21 +63,6 @@ namespace UnityEngine
             return m_GameObject.TryGetComponent(type, out component);
         }
 
-        public bool TryGetComponent<T>(out T component)
-        {
-            return m_GameObject.TryGetComponent(out component);
-        }
-
-        public Component[] GetComponents(Type type)
-        {
-            return m_GameObject.GetComponents(type);
-        }
-
-        public void GetComponents(Type type, List<Component> results)
-        {
-            m_GameObject.GetComponents(type, results);
-        }
-
         public T[] GetComponents<T>()
         {
             return m_GameObject.GetComponents<T>();
@@ -93,11 +73,6 @@ namespace UnityEngine
             m_GameObject.GetComponents(results);
         }
 
-        public Component GetComponentInChildren(Type t)
-        {
-            return m_GameObject.GetComponentInChildren(t);
-        }
-
         public Component GetComponentInChildren(Type t, bool includeInactive)
         {
             return m_GameObject.GetComponentInChildren(t, includeInactive);
@@ -106,21 +81,6 @@ namespace UnityEngine
         public T GetComponentInChildren<T>()
         {
             return m_GameObject.GetComponentInChildren<T>();
-        }
-
-        public T GetComponentInChildren<T>(bool includeInactive)
-        {
-            return m_GameObject.GetComponentInChildren<T>(includeInactive);
-        }
-
-        public Component[] GetComponentsInChildren(Type t)
-        {
-            return m_GameObject.GetComponentsInChildren(t);
-        }
-
-        public Component[] GetComponentsInChildren(Type t, bool includeInactive)
-        {
-            return m_GameObject.GetComponentsInChildren(t, includeInactive);
         }
 
         public T[] GetComponentsInChildren<T>()
@@ -143,34 +103,9 @@ namespace UnityEngine
             m_GameObject.GetComponentsInChildren(includeInactive, result);
         }
 
-        public Component GetComponentInParent(Type t)
-        {
-            return m_GameObject.GetComponentInParent(t);
-        }
-
-        public Component GetComponentInParent(Type t, bool includeInactive)
-        {
-            return m_GameObject.GetComponentInParent(t, includeInactive);
-        }
-
         public T GetComponentInParent<T>()
         {
             return m_GameObject.GetComponentInParent<T>();
-        }
-
-        public T GetComponentInParent<T>(bool includeInactive)
-        {
-            return m_GameObject.GetComponentInParent<T>(includeInactive);
-        }
-
-        public Component[] GetComponentsInParent(Type t)
-        {
-            return m_GameObject.GetComponentsInParent(t);
-        }
-
-        public Component[] GetComponentsInParent(Type t, bool includeInactive)
-        {
-            return m_GameObject.GetComponentsInParent(t, includeInactive);
         }
 
         public T[] GetComponentsInParent<T>()
@@ -178,54 +113,9 @@ namespace UnityEngine
             return m_GameObject.GetComponentsInParent<T>();
         }
 
-        public T[] GetComponentsInParent<T>(bool includeInactive)
-        {
-            return m_GameObject.GetComponentsInParent<T>(includeInactive);
-        }
-
         public void GetComponentsInParent<T>(bool includeInactive, List<T> results)
         {
             m_GameObject.GetComponentsInParent(includeInactive, results);
-        }
-
-        public void SendMessage(string methodName)
-        {
-            m_GameObject.SendMessage(methodName);
-        }
-
-        public void SendMessage(string methodName, object value)
-        {
-            m_GameObject.SendMessage(methodName, value);
-        }
-
-        public void SendMessage(string methodName, SendMessageOptions options)
-        {
-            m_GameObject.SendMessage(methodName, options);
-        }
-
-        public void SendMessage(string methodName, object value, SendMessageOptions options)
-        {
-            m_GameObject.SendMessage(methodName, value, options);
-        }
-
-        public void SendMessageUpwards(string methodName, object value, SendMessageOptions options)
-        {
-            m_GameObject.SendMessageUpwards(methodName, value, options);
-        }
-
-        public void BroadcastMessage(string methodName)
-        {
-            m_GameObject.BroadcastMessage(methodName);
-        }
-
-        public void BroadcastMessage(string methodName, object parameter)
-        {
-            m_GameObject.BroadcastMessage(methodName, parameter);
-        }
-
-        public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options)
-        {
-            m_GameObject.BroadcastMessage(methodName, parameter, options);
         }
     }
 

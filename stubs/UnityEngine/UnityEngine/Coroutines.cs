@@ -1,7 +1,7 @@
 // Stand-in for Unity's coroutine types: Coroutine (a running routine with its stack of nested
 // enumerators), YieldInstruction (with the KeepWaiting hook that subclasses such as AsyncOperation
-// override), CustomYieldInstruction, WaitForSeconds, WaitForSecondsRealtime, WaitForEndOfFrame,
-// WaitForFixedUpdate, WaitUntil and WaitWhile.
+// override), CustomYieldInstruction, WaitForSeconds, WaitForEndOfFrame, WaitForFixedUpdate
+// and WaitUntil.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -75,35 +75,6 @@ namespace UnityEngine
         }
     }
 
-    public partial class WaitForSecondsRealtime : CustomYieldInstruction
-    {
-        private float m_WaitUntilTime = -1f;
-
-        public float waitTime { get; set; }
-
-        public WaitForSecondsRealtime(float time)
-        {
-            waitTime = time;
-        }
-
-        public override bool keepWaiting
-        {
-            get
-            {
-                if (m_WaitUntilTime < 0f)
-                {
-                    m_WaitUntilTime = Time.realtimeSinceStartup + waitTime;
-                }
-                bool wait = Time.realtimeSinceStartup < m_WaitUntilTime;
-                if (!wait)
-                {
-                    m_WaitUntilTime = -1f;
-                }
-                return wait;
-            }
-        }
-    }
-
     public sealed partial class WaitForEndOfFrame : YieldInstruction
     {
     }
@@ -124,21 +95,6 @@ namespace UnityEngine
         public override bool keepWaiting
         {
             get { return !m_Predicate(); }
-        }
-    }
-
-    public sealed partial class WaitWhile : CustomYieldInstruction
-    {
-        private readonly Func<bool> m_Predicate;
-
-        public WaitWhile(Func<bool> predicate)
-        {
-            m_Predicate = predicate;
-        }
-
-        public override bool keepWaiting
-        {
-            get { return m_Predicate(); }
         }
     }
 }

@@ -9,7 +9,6 @@ namespace UnityEngine
     public interface ILogger
     {
         bool logEnabled { get; set; }
-        LogType filterLogType { get; set; }
         bool IsLogTypeAllowed(LogType logType);
     }
 
@@ -70,27 +69,12 @@ namespace UnityEngine
             Write(LogType.Warning, message, null);
         }
 
-        public static void LogWarning(object message, Object context)
-        {
-            Write(LogType.Warning, message, null);
-        }
-
         public static void LogWarningFormat(string format, params object[] args)
         {
             Write(LogType.Warning, string.Format(format, args), null);
         }
 
-        public static void LogWarningFormat(Object context, string format, params object[] args)
-        {
-            Write(LogType.Warning, string.Format(format, args), null);
-        }
-
         public static void LogError(object message)
-        {
-            Write(LogType.Error, message, null);
-        }
-
-        public static void LogError(object message, Object context)
         {
             Write(LogType.Error, message, null);
         }
@@ -108,11 +92,6 @@ namespace UnityEngine
         public static void LogException(Exception exception)
         {
             Write(LogType.Exception, exception.GetType().Name + ": " + exception.Message, exception.ToString());
-        }
-
-        public static void LogException(Exception exception, Object context)
-        {
-            LogException(exception);
         }
 
         [Conditional("UNITY_ASSERTIONS")]

@@ -141,24 +141,6 @@ namespace UnityEngine
             Application.isPlaying = false;
         }
 
-        /// <summary>Sends OnApplicationPause(paused) to every script, as the player does when it goes to the background.</summary>
-        public static void Pause(bool paused)
-        {
-            SendToAll("OnApplicationPause", paused);
-        }
-
-        /// <summary>Sends OnApplicationFocus(focused) to every script.</summary>
-        public static void Focus(bool focused)
-        {
-            SendToAll("OnApplicationFocus", focused);
-        }
-
-        /// <summary>Raises Application.lowMemory, as the player does when the system runs short.</summary>
-        public static void LowMemory()
-        {
-            Application.RaiseLowMemory();
-        }
-
         /// <summary>Empties the world without calling any script (for tests): no objects, coroutines,
         /// delayed calls or log listeners; Time, Input, Screen and the quit request start again.</summary>
         public static void Reset()
@@ -432,17 +414,6 @@ namespace UnityEngine
                 if (mb.m_Live && mb.m_Started && !mb.m_Destroyed && Messages.Has(mb.GetType(), message))
                 {
                     Messages.Call(mb, message, null);
-                }
-            }
-        }
-
-        private static void SendToAll(string message, object arg)
-        {
-            foreach (MonoBehaviour mb in behaviours.ToArray())
-            {
-                if (!mb.m_Destroyed && mb.m_GameObject.activeInHierarchy && Messages.Has(mb.GetType(), message))
-                {
-                    Messages.Call(mb, message, arg);
                 }
             }
         }

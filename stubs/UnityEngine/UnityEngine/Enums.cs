@@ -20,14 +20,12 @@ namespace UnityEngine
         IPhonePlayer = 8,
         Android = 11,
         LinuxPlayer = 13,
-        LinuxEditor = 16,
         WebGLPlayer = 17,
     }
 
     public enum SendMessageOptions
     {
         RequireReceiver = 0,
-        DontRequireReceiver = 1,
     }
 
     public enum Space
@@ -39,50 +37,29 @@ namespace UnityEngine
     [System.Flags]
     public enum HideFlags
     {
-        None = 0,
-        HideInHierarchy = 1,
-        HideInInspector = 2,
-        DontSaveInEditor = 4,
-        NotEditable = 8,
-        DontSaveInBuild = 16,
-        DontUnloadUnusedAsset = 32,
         DontSave = 52,
         HideAndDontSave = 61,
     }
 
     public enum NetworkReachability
     {
-        NotReachable = 0,
-        ReachableViaCarrierDataNetwork = 1,
         ReachableViaLocalAreaNetwork = 2,
     }
 
     public enum ThreadPriority
     {
-        Low = 0,
         BelowNormal = 1,
-        Normal = 2,
-        High = 4,
     }
 
     public enum ScreenOrientation
     {
-        Portrait = 1,
-        PortraitUpsideDown = 2,
         LandscapeLeft = 3,
         LandscapeRight = 4,
-        AutoRotation = 5,
     }
 
     public enum DeviceOrientation
     {
         Unknown = 0,
-        Portrait = 1,
-        PortraitUpsideDown = 2,
-        LandscapeLeft = 3,
-        LandscapeRight = 4,
-        FaceUp = 5,
-        FaceDown = 6,
     }
 
     public enum TouchPhase
@@ -98,16 +75,10 @@ namespace UnityEngine
     public enum CopyTextureSupport
     {
         None = 0,
-        Basic = 1,
-        Copy3D = 2,
-        DifferentTypes = 4,
-        TextureToRT = 8,
-        RTToTexture = 16,
     }
 
     public enum KeyCode
     {
-        None = 0,
         UpArrow = 273,
         DownArrow = 274,
         RightControl = 305,

@@ -11,8 +11,6 @@ namespace UnityEngine
         Capsule = 1,
         Cylinder = 2,
         Cube = 3,
-        Plane = 4,
-        Quad = 5
     }
 
     public sealed partial class GameObject

@@ -1,15 +1,12 @@
-// Stand-in for Unity's UnityEngine.Input and Touch: there is no device; the state (mouse position and
-// buttons, keys, axes, touches) is what the host or a test sets with the Set* members, and a press
-// counts as "down" during the frame that follows it.
+// Stand-in for Unity's UnityEngine.Input and Touch: there is no device, so no key, axis or touch is
+// ever down; the mouse (position and buttons) is what the host or a test sets (mousePosition,
+// SetMouseButton), and a press counts as "down" during the frame that follows it.
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
     public enum TouchType
     {
-        Direct = 0,
-        Indirect = 1,
-        Stylus = 2,
     }
 
     public partial struct Touch
@@ -87,18 +84,6 @@ namespace UnityEngine
 
         // ---- set by the host or a test
 
-        public static void SetKey(KeyCode key, bool pressed)
-        {
-            if (pressed && s_Keys.Add(key))
-            {
-                s_AnyKeyDown = true;
-            }
-            else if (!pressed)
-            {
-                s_Keys.Remove(key);
-            }
-        }
-
         public static void SetMouseButton(int button, bool pressed)
         {
             if (pressed && !s_Buttons[button])
@@ -111,17 +96,6 @@ namespace UnityEngine
                 s_ButtonsUp[button] = true;
             }
             s_Buttons[button] = pressed;
-        }
-
-        public static void SetAxis(string axisName, float value)
-        {
-            s_Axes[axisName] = value;
-        }
-
-        public static void SetTouches(params Touch[] touches)
-        {
-            s_Touches.Clear();
-            s_Touches.AddRange(touches);
         }
 
         internal static void EndFrame()

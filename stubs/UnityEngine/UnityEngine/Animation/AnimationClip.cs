@@ -19,8 +19,6 @@ namespace UnityEngine
 
         public float length { get; set; }
         public float frameRate { get; set; } = 60f;
-        public WrapMode wrapMode { get; set; }
-        public bool legacy { get; set; }
         public bool isLooping { get; set; }
 
         public AnimationEvent[] events
@@ -39,33 +37,18 @@ namespace UnityEngine
         }
     }
 
-    public enum AnimationEventSource { NoSource = 0, Legacy = 1, Animator = 2 }
-
     public sealed partial class AnimationEvent
     {
         public string functionName { get; set; } = "";
         public string stringParameter { get; set; } = "";
-        public float floatParameter { get; set; }
         public int intParameter { get; set; }
-        public Object objectReferenceParameter { get; set; }
         public float time { get; set; }
-        public SendMessageOptions messageOptions { get; set; } = SendMessageOptions.RequireReceiver;
-        public AnimatorStateInfo animatorStateInfo { get; internal set; }
-        public AnimatorClipInfo animatorClipInfo { get; internal set; }
     }
 
     public enum AnimatorControllerParameterType { Float = 1, Int = 3, Bool = 4, Trigger = 9 }
 
     public partial class AnimatorControllerParameter
     {
-        string m_Name = "";
-
-        public string name
-        {
-            get => m_Name;
-            set { m_Name = value ?? ""; nameHash = Animator.StringToHash(m_Name); }
-        }
-
         public int nameHash { get; private set; }
         public AnimatorControllerParameterType type { get; set; }
         public float defaultFloat { get; set; }
@@ -90,17 +73,7 @@ namespace UnityEngine
 
         public AnimatorOverrideController() { }
 
-        public AnimatorOverrideController(RuntimeAnimatorController controller) { runtimeAnimatorController = controller; }
-
-        public RuntimeAnimatorController runtimeAnimatorController
-        {
-            get => m_Controller;
-            set { m_Controller = value; m_Overrides.Clear(); }
-        }
-
         AnimationClip[] BaseClips => m_Controller != null ? m_Controller.animationClips : new AnimationClip[0];
-
-        public int overridesCount => BaseClips.Length;
 
         // The base controller's clips, each replaced by its override when it has one.
         public override AnimationClip[] animationClips
@@ -121,23 +94,6 @@ namespace UnityEngine
         {
             get => m_Overrides.TryGetValue(original, out var o) ? o : null;
             set => m_Overrides[original] = value;
-        }
-
-        public AnimationClip this[string name]
-        {
-            get
-            {
-                foreach (var c in BaseClips)
-                    if (c.name == name)
-                        return this[c];
-                return null;
-            }
-            set
-            {
-                foreach (var c in BaseClips)
-                    if (c.name == name)
-                        this[c] = value;
-            }
         }
 
         public void GetOverrides(List<KeyValuePair<AnimationClip, AnimationClip>> overrides)

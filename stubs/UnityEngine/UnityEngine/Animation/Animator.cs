@@ -1,5 +1,5 @@
 // Stand-in for UnityEngine.Animator, AnimatorStateInfo, AnimatorClipInfo and StateMachineBehaviour.
-// Nothing is posed. The animator keeps its parameters and the state the game plays (Play, CrossFade),
+// Nothing is posed. The animator keeps its parameters and the state the game plays (Play),
 // and that state's time runs with the game's clock (Time.time, times speed; Update adds more): its
 // normalized time is the time over the length of the controller's clip of the same name, or of one
 // second when the controller has no such clip. No transitions run: the controller's graph is not here.
@@ -9,25 +9,17 @@ using System.Text;
 
 namespace UnityEngine
 {
-    public enum AnimatorCullingMode { AlwaysAnimate = 0, CullUpdateTransforms = 1, CullCompletely = 2 }
-
-    public enum AnimatorUpdateMode { Normal = 0, AnimatePhysics = 1, UnscaledTime = 2 }
+    public enum AnimatorCullingMode { AlwaysAnimate = 0, CullCompletely = 2 }
 
     public struct AnimatorStateInfo
     {
-        internal int m_FullPath, m_Name, m_Tag;
+        internal int m_FullPath, m_Name;
         internal float m_NormalizedTime, m_Length, m_Speed;
         internal bool m_Loop;
 
         public int fullPathHash => m_FullPath;
         public int shortNameHash => m_Name;
-        public int nameHash => m_FullPath;
-        public int tagHash => m_Tag;
         public float normalizedTime => m_NormalizedTime;
-        public float length => m_Length;
-        public float speed => m_Speed;
-        public float speedMultiplier => 1f;
-        public bool loop => m_Loop;
 
         // name may be the state's own name or "Layer.State".
         public bool IsName(string name)
@@ -35,8 +27,6 @@ namespace UnityEngine
             int h = Animator.StringToHash(name);
             return h != 0 && (h == m_FullPath || h == m_Name);
         }
-
-        public bool IsTag(string tag) => m_Tag != 0 && Animator.StringToHash(tag) == m_Tag;
     }
 
     public struct AnimatorClipInfo
@@ -45,7 +35,6 @@ namespace UnityEngine
         internal float m_Weight;
 
         public AnimationClip clip => m_Clip;
-        public float weight => m_Weight;
     }
 
     public partial class Animator : Behaviour
@@ -71,11 +60,6 @@ namespace UnityEngine
 
         public float speed { get; set; } = 1f;
         public AnimatorCullingMode cullingMode { get; set; }
-        public AnimatorUpdateMode updateMode { get; set; }
-        public bool applyRootMotion { get; set; }
-        public bool keepAnimatorControllerStateOnDisable { get; set; }
-        public int layerCount => m_Controller != null ? 1 : 0;
-        public bool hasBoundPlayables => m_Controller != null;
 
         public bool isInitialized => m_Controller != null && gameObject != null && gameObject.activeInHierarchy;
 
@@ -131,22 +115,14 @@ namespace UnityEngine
 
         public void SetFloat(string name, float value) => SetFloat(StringToHash(name), value);
         public void SetFloat(int id, float value) => m_Floats[id] = value;
-        public float GetFloat(string name) => GetFloat(StringToHash(name));
-        public float GetFloat(int id) => m_Floats.TryGetValue(id, out var v) ? v : 0f;
         public void SetInteger(string name, int value) => SetInteger(StringToHash(name), value);
         public void SetInteger(int id, int value) => m_Ints[id] = value;
-        public int GetInteger(string name) => GetInteger(StringToHash(name));
         public int GetInteger(int id) => m_Ints.TryGetValue(id, out var v) ? v : 0;
         public void SetBool(string name, bool value) => SetBool(StringToHash(name), value);
         public void SetBool(int id, bool value) => m_Bools[id] = value;
-        public bool GetBool(string name) => GetBool(StringToHash(name));
-        public bool GetBool(int id) => m_Bools.TryGetValue(id, out var v) && v;
         public void SetTrigger(string name) => SetTrigger(StringToHash(name));
         public void SetTrigger(int id) => m_Bools[id] = true;
-        public void ResetTrigger(string name) => ResetTrigger(StringToHash(name));
         public void ResetTrigger(int id) => m_Bools[id] = false;
-
-        public bool HasState(int layerIndex, int stateID) => FindClip(stateID) != null;
 
         AnimationClip FindClip(int hash)
         {
@@ -175,7 +151,6 @@ namespace UnityEngine
         public void Play(string stateName) => Play(StringToHash(stateName), -1, float.NegativeInfinity);
         public void Play(string stateName, int layer) => Play(StringToHash(stateName), layer, float.NegativeInfinity);
         public void Play(string stateName, int layer, float normalizedTime) => Play(StringToHash(stateName), layer, normalizedTime);
-        public void Play(int stateNameHash) => Play(stateNameHash, -1, float.NegativeInfinity);
         public void Play(int stateNameHash, int layer) => Play(stateNameHash, layer, float.NegativeInfinity);
 
         // A normalizedTime of -infinity restarts the state unless it is already playing.
@@ -198,20 +173,6 @@ namespace UnityEngine
             else
                 m_StateTime = normalizedTime * StateLength();
         }
-
-        public void CrossFade(string stateName, float normalizedTransitionDuration) => CrossFade(StringToHash(stateName), normalizedTransitionDuration, -1, float.NegativeInfinity);
-        public void CrossFade(string stateName, float normalizedTransitionDuration, int layer) => CrossFade(StringToHash(stateName), normalizedTransitionDuration, layer, float.NegativeInfinity);
-        public void CrossFade(string stateName, float normalizedTransitionDuration, int layer, float normalizedTimeOffset) => CrossFade(StringToHash(stateName), normalizedTransitionDuration, layer, normalizedTimeOffset);
-        public void CrossFade(int stateHashName, float normalizedTransitionDuration) => CrossFade(stateHashName, normalizedTransitionDuration, -1, float.NegativeInfinity);
-
-        // No blending is computed: the new state is current at once.
-        public void CrossFade(int stateHashName, float normalizedTransitionDuration, int layer, float normalizedTimeOffset)
-            => Play(stateHashName, layer, float.IsNegativeInfinity(normalizedTimeOffset) ? 0f : normalizedTimeOffset);
-
-        public void CrossFadeInFixedTime(string stateName, float fixedTransitionDuration) => CrossFade(StringToHash(stateName), 0f, -1, 0f);
-        public void CrossFadeInFixedTime(int stateHashName, float fixedTransitionDuration) => CrossFade(stateHashName, 0f, -1, 0f);
-
-        public bool IsInTransition(int layerIndex) => false;
 
         public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
         {
@@ -240,8 +201,6 @@ namespace UnityEngine
             return clip != null ? new[] { new AnimatorClipInfo { m_Clip = clip, m_Weight = 1f } } : new AnimatorClipInfo[0];
         }
 
-        public int GetCurrentAnimatorClipInfoCount(int layerIndex) => GetCurrentAnimatorClipInfo(layerIndex).Length;
-
         // Moves the played state on by deltaTime (times speed), as a manual update does.
         public void Update(float deltaTime)
         {
@@ -249,10 +208,6 @@ namespace UnityEngine
             if (m_HasState)
                 m_StateTime += deltaTime * speed;
         }
-
-        public T GetBehaviour<T>() where T : StateMachineBehaviour => null;
-
-        public T[] GetBehaviours<T>() where T : StateMachineBehaviour => new T[0];
     }
 
     // Script attached to an animator state. The controller's states are asset data that is not here,
@@ -262,9 +217,6 @@ namespace UnityEngine
         public virtual void OnStateEnter(Animator animator, AnimatorStateInfo stateInfo, int layerIndex) { }
         public virtual void OnStateUpdate(Animator animator, AnimatorStateInfo stateInfo, int layerIndex) { }
         public virtual void OnStateExit(Animator animator, AnimatorStateInfo stateInfo, int layerIndex) { }
-        public virtual void OnStateMove(Animator animator, AnimatorStateInfo stateInfo, int layerIndex) { }
-        public virtual void OnStateIK(Animator animator, AnimatorStateInfo stateInfo, int layerIndex) { }
-        public virtual void OnStateMachineEnter(Animator animator, int stateMachinePathHash) { }
         public virtual void OnStateMachineExit(Animator animator, int stateMachinePathHash) { }
     }
 
@@ -275,15 +227,6 @@ namespace UnityEngine
         string m_Playing;
 
         public AnimationClip clip { get; set; }
-        public bool playAutomatically { get; set; } = true;
-        public WrapMode wrapMode { get; set; }
-        public bool isPlaying => m_Playing != null;
-
-        public void AddClip(AnimationClip clip, string newName)
-        {
-            clip.name = newName;
-            m_Clips.Add(clip);
-        }
 
         public bool Play() => clip != null ? Play(clip.name) : false;
 
@@ -294,9 +237,5 @@ namespace UnityEngine
             m_Playing = animation;
             return true;
         }
-
-        public bool IsPlaying(string name) => m_Playing == name;
-
-        public void Stop() => m_Playing = null;
     }
 }

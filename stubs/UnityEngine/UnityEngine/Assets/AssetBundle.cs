@@ -53,11 +53,6 @@ namespace UnityEngine
             return new AssetBundleCreateRequest(() => LoadFromFile(path));
         }
 
-        public static AssetBundleCreateRequest LoadFromMemoryAsync(byte[] binary)
-        {
-            return new AssetBundleCreateRequest(() => LoadFromMemory(binary));
-        }
-
         static AssetBundle Open(byte[] bytes, string source, string name)
         {
             if (source != null && s_Loaded.Exists(b => b.m_Source == source))
@@ -97,11 +92,6 @@ namespace UnityEngine
         public string[] GetAllAssetNames()
         {
             return m_Entries.ConvertAll(e => e.Key).ToArray();
-        }
-
-        public bool Contains(string name)
-        {
-            return m_Entries.Exists(e => Matches(e.Key, name));
         }
 
         public Object LoadAsset(string name)
@@ -214,11 +204,6 @@ namespace UnityEngine
         {
             foreach (var bundle in s_Loaded.ToArray())
                 bundle.Unload(unloadAllObjects);
-        }
-
-        public static IEnumerable<AssetBundle> GetAllLoadedAssetBundles()
-        {
-            return s_Loaded.ToArray();
         }
 
         static bool Matches(string path, string name)

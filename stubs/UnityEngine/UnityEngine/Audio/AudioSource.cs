@@ -5,25 +5,15 @@ using UnityEngine.Audio;
 
 namespace UnityEngine
 {
-    public enum AudioRolloffMode { Logarithmic = 0, Linear = 1, Custom = 2 }
-
-    public enum AudioDataLoadState { Unloaded = 0, Loading = 1, Loaded = 2, Failed = 3 }
+    public enum AudioRolloffMode { Linear = 1 }
 
     public sealed partial class AudioClip : Object
     {
         public AudioClip() { name = ""; }
 
         public int samples { get; private set; }
-        public int channels { get; private set; } = 1;
         public int frequency { get; private set; } = 44100;
         public float length => frequency > 0 ? (float)samples / frequency : 0f;
-        public AudioDataLoadState loadState => AudioDataLoadState.Loaded;
-
-        public static AudioClip Create(string name, int lengthSamples, int channels, int frequency, bool stream)
-            => new AudioClip { name = name, samples = lengthSamples, channels = channels, frequency = frequency };
-
-        public bool LoadAudioData() => true;
-        public bool UnloadAudioData() => true;
     }
 
     public sealed partial class AudioSource : Behaviour
@@ -36,7 +26,6 @@ namespace UnityEngine
         public float pitch { get; set; } = 1f;
         public bool loop { get; set; }
         public bool mute { get; set; }
-        public bool playOnAwake { get; set; } = true;
         public int priority { get; set; } = 128;
         public float spatialBlend { get; set; }
         public float minDistance { get; set; } = 1f;
@@ -58,19 +47,6 @@ namespace UnityEngine
             }
         }
 
-        // Seconds into the clip.
-        public float time
-        {
-            get
-            {
-                if (!m_Playing || clip == null)
-                    return 0f;
-                float t = Elapsed;
-                return loop && clip.length > 0f ? t % clip.length : System.Math.Min(t, clip.length);
-            }
-            set => m_StartTime = (m_Paused ? m_PausedAt : Now) - value / System.Math.Max(System.Math.Abs(pitch), 1e-6f);
-        }
-
         public void Play()
         {
             m_Playing = true;
@@ -78,15 +54,8 @@ namespace UnityEngine
             m_StartTime = Now;
         }
 
-        public void PlayDelayed(float delay)
-        {
-            Play();
-            m_StartTime += delay;
-        }
-
         // A one-shot plays over whatever the source plays and leaves its state alone.
         public void PlayOneShot(AudioClip clip) { }
-        public void PlayOneShot(AudioClip clip, float volumeScale) { }
 
         public void Stop()
         {
@@ -113,7 +82,5 @@ namespace UnityEngine
 
     public sealed partial class AudioListener : Behaviour
     {
-        public static float volume { get; set; } = 1f;
-        public static bool pause { get; set; }
     }
 }

@@ -22,20 +22,7 @@ namespace UnityEngine
             m_Center = min + m_Extents;
         }
 
-        // Both faces are inside.
-        public bool Contains(Vector3 point)
-        {
-            Vector3 lo = min, hi = max;
-            return point.x >= lo.x && point.x <= hi.x && point.y >= lo.y && point.y <= hi.y && point.z >= lo.z && point.z <= hi.z;
-        }
-
         public void Encapsulate(Vector3 point) { SetMinMax(Vector3.Min(min, point), Vector3.Max(max, point)); }
-
-        public void Encapsulate(Bounds bounds)
-        {
-            Encapsulate(bounds.center - bounds.extents);
-            Encapsulate(bounds.center + bounds.extents);
-        }
 
         // Grows the size (not the extents) by amount.
         public void Expand(float amount)
@@ -44,8 +31,6 @@ namespace UnityEngine
             m_Extents += new Vector3(amount, amount, amount);
         }
 
-        public void Expand(Vector3 amount) { m_Extents += amount * 0.5f; }
-
         public bool Intersects(Bounds bounds)
         {
             Vector3 aMin = min, aMax = max, bMin = bounds.min, bMax = bounds.max;
@@ -53,46 +38,6 @@ namespace UnityEngine
         }
 
         public Vector3 ClosestPoint(Vector3 point) { return Vector3.Min(Vector3.Max(point, min), max); }
-
-        public float SqrDistance(Vector3 point) { return (ClosestPoint(point) - point).sqrMagnitude; }
-
-        public bool IntersectRay(Ray ray)
-        {
-            float distance;
-            return IntersectRay(ray, out distance);
-        }
-
-        // Slab test. A ray starting inside hits at distance 0 or at the negative distance of its entry point.
-        public bool IntersectRay(Ray ray, out float distance)
-        {
-            Vector3 lo = min, hi = max, o = ray.origin, d = ray.direction;
-            float tMin = float.NegativeInfinity, tMax = float.PositiveInfinity;
-            for (int i = 0; i < 3; i++)
-            {
-                if (Math.Abs(d[i]) < 1e-12f)
-                {
-                    if (o[i] < lo[i] || o[i] > hi[i])
-                    {
-                        distance = 0f;
-                        return false;
-                    }
-                }
-                else
-                {
-                    float t1 = (lo[i] - o[i]) / d[i], t2 = (hi[i] - o[i]) / d[i];
-                    if (t1 > t2) { float t = t1; t1 = t2; t2 = t; }
-                    if (t1 > tMin) tMin = t1;
-                    if (t2 < tMax) tMax = t2;
-                }
-            }
-            if (tMax < tMin || tMax < 0f)
-            {
-                distance = 0f;
-                return false;
-            }
-            distance = tMin;
-            return true;
-        }
 
         public static bool operator ==(Bounds lhs, Bounds rhs) { return lhs.center == rhs.center && lhs.extents == rhs.extents; }
         public static bool operator !=(Bounds lhs, Bounds rhs) { return !(lhs == rhs); }

@@ -14,12 +14,6 @@ namespace UnityEngine
             m_Distance = -Vector3.Dot(m_Normal, inPoint);
         }
 
-        public Plane(Vector3 inNormal, float d)
-        {
-            m_Normal = inNormal.normalized;
-            m_Distance = d;
-        }
-
         // Points a, b, c seen going clockwise from the side the normal points to.
         public Plane(Vector3 a, Vector3 b, Vector3 c)
         {
@@ -27,33 +21,10 @@ namespace UnityEngine
             m_Distance = -Vector3.Dot(m_Normal, a);
         }
 
-        public Vector3 normal { get { return m_Normal; } set { m_Normal = value; } }
-        public float distance { get { return m_Distance; } set { m_Distance = value; } }
-
-        public Plane flipped { get { return new Plane(-m_Normal, -m_Distance); } }
-
-        public void SetNormalAndPosition(Vector3 inNormal, Vector3 inPoint)
-        {
-            m_Normal = inNormal.normalized;
-            m_Distance = -Vector3.Dot(m_Normal, inPoint);
-        }
-
-        public void Set3Points(Vector3 a, Vector3 b, Vector3 c) { this = new Plane(a, b, c); }
-
-        public void Flip() { m_Normal = -m_Normal; m_Distance = -m_Distance; }
-
         // Signed: positive on the side the normal points to.
         public float GetDistanceToPoint(Vector3 point) { return Vector3.Dot(m_Normal, point) + m_Distance; }
 
         public bool GetSide(Vector3 point) { return GetDistanceToPoint(point) > 0f; }
-
-        public bool SameSide(Vector3 inPt0, Vector3 inPt1)
-        {
-            float d0 = GetDistanceToPoint(inPt0), d1 = GetDistanceToPoint(inPt1);
-            return (d0 > 0f && d1 > 0f) || (d0 <= 0f && d1 <= 0f);
-        }
-
-        public Vector3 ClosestPointOnPlane(Vector3 point) { return point - m_Normal * GetDistanceToPoint(point); }
 
         // enter is the distance along the ray; a ray parallel to the plane gives false and 0, a plane
         // behind the ray gives false and a negative distance.

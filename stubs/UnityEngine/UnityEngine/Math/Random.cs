@@ -22,12 +22,6 @@ namespace UnityEngine
             s_W = s_Z * 1812433253u + 1u;
         }
 
-        public static int seed
-        {
-            get { return s_Seed; }
-            set { InitState(value); }
-        }
-
         private static uint Next()
         {
             uint t = s_X ^ (s_X << 11);
@@ -59,32 +53,6 @@ namespace UnityEngine
             }
             ulong back = (ulong)((long)minInclusive - maxExclusive);
             return (int)(minInclusive - (long)(Next() % back));
-        }
-
-        public static Vector2 insideUnitCircle
-        {
-            get
-            {
-                float r = (float)Math.Sqrt(value);
-                float a = value * 2f * Mathf.PI;
-                return new Vector2(r * (float)Math.Cos(a), r * (float)Math.Sin(a));
-            }
-        }
-
-        public static Vector3 onUnitSphere
-        {
-            get
-            {
-                float z = value * 2f - 1f;
-                float a = value * 2f * Mathf.PI;
-                float r = (float)Math.Sqrt(Math.Max(0f, 1f - z * z));
-                return new Vector3(r * (float)Math.Cos(a), r * (float)Math.Sin(a), z);
-            }
-        }
-
-        public static Vector3 insideUnitSphere
-        {
-            get { return onUnitSphere * (float)Math.Pow(value, 1.0 / 3.0); }
         }
     }
 }

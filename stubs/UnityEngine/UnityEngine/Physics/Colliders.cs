@@ -5,20 +5,19 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public enum QueryTriggerInteraction { UseGlobal = 0, Ignore = 1, Collide = 2 }
-    public enum ForceMode { Force = 0, Acceleration = 5, Impulse = 1, VelocityChange = 2 }
-    public enum ForceMode2D { Force = 0, Impulse = 1 }
-    public enum RigidbodyInterpolation { None = 0, Interpolate = 1, Extrapolate = 2 }
-    public enum CollisionDetectionMode { Discrete = 0, Continuous = 1, ContinuousDynamic = 2, ContinuousSpeculative = 3 }
-    public enum RigidbodyType2D { Dynamic = 0, Kinematic = 1, Static = 2 }
-    public enum CollisionDetectionMode2D { None = 0, Discrete = 0, Continuous = 1 }
-    public enum RigidbodySleepMode2D { NeverSleep = 0, StartAwake = 1, StartAsleep = 2 }
+    public enum QueryTriggerInteraction { UseGlobal = 0, Collide = 2 }
+    public enum ForceMode { Acceleration = 5, Impulse = 1, VelocityChange = 2 }
+    public enum ForceMode2D { Impulse = 1 }
+    public enum RigidbodyInterpolation { }
+    public enum CollisionDetectionMode { }
+    public enum RigidbodyType2D { Dynamic = 0, Kinematic = 1 }
+    public enum CollisionDetectionMode2D { Continuous = 1 }
+    public enum RigidbodySleepMode2D { NeverSleep = 0, StartAwake = 1 }
 
     public partial class Collider : Component
     {
         public bool enabled { get; set; } = true;
         public bool isTrigger { get; set; }
-        public Rigidbody attachedRigidbody => GetComponentInParent<Rigidbody>();
 
         internal bool Active => enabled && gameObject != null && gameObject.activeInHierarchy;
 
@@ -44,10 +43,6 @@ namespace UnityEngine
                 return new Bounds((min + max) * 0.5f, max - min);
             }
         }
-
-        public Vector3 ClosestPointOnBounds(Vector3 position) => bounds.ClosestPoint(position);
-
-        public Vector3 ClosestPoint(Vector3 position) => bounds.ClosestPoint(position);
     }
 
     public partial class BoxCollider : Collider
@@ -110,7 +105,6 @@ namespace UnityEngine
 
     public partial class Rigidbody : Component
     {
-        public Vector3 velocity { get; set; }
         public Vector3 angularVelocity { get; set; }
         public float mass { get; set; } = 1f;
         public float maxAngularVelocity { get; set; } = 7f;
@@ -130,11 +124,6 @@ namespace UnityEngine
             }
         }
 
-        public void AddForce(Vector3 force) => AddForce(force, ForceMode.Force);
-        public void AddForce(Vector3 force, ForceMode mode) { if (!isKinematic) velocity += Change(force, mode); }
-
-        // Inertia is taken as the mass (a unit sphere would differ by a constant).
-        public void AddRelativeTorque(Vector3 torque) => AddRelativeTorque(torque, ForceMode.Force);
         public void AddRelativeTorque(Vector3 torque, ForceMode mode)
         {
             if (isKinematic)
@@ -148,7 +137,6 @@ namespace UnityEngine
     {
         public bool isTrigger { get; set; }
         public Vector2 offset { get; set; }
-        public Rigidbody2D attachedRigidbody => GetComponentInParent<Rigidbody2D>();
 
         internal bool Active => enabled && gameObject != null && gameObject.activeInHierarchy;
 
@@ -209,12 +197,6 @@ namespace UnityEngine
             set => m_Points = value != null ? (Vector2[])value.Clone() : new Vector2[0];
         }
 
-        public int pathCount => 1;
-
-        public Vector2[] GetPath(int index) => points;
-
-        public void SetPath(int index, Vector2[] points) => this.points = points;
-
         internal override Vector2 LocalSize => Extent(out _);
 
         Vector2 Extent(out Vector2 center)
@@ -252,32 +234,21 @@ namespace UnityEngine
             get => (Vector2[])m_Points.Clone();
             set => m_Points = value != null ? (Vector2[])value.Clone() : new Vector2[0];
         }
-
-        public int pointCount => m_Points.Length;
-        public float edgeRadius { get; set; }
     }
 
     public partial class Rigidbody2D : Component
     {
         public RigidbodyType2D bodyType { get; set; }
-        public bool isKinematic { get => bodyType == RigidbodyType2D.Kinematic; set => bodyType = value ? RigidbodyType2D.Kinematic : RigidbodyType2D.Dynamic; }
         public Vector2 velocity { get; set; }
-        public float angularVelocity { get; set; }
         public float mass { get; set; } = 1f;
-        public float gravityScale { get; set; } = 1f;
         public CollisionDetectionMode2D collisionDetectionMode { get; set; }
         public RigidbodySleepMode2D sleepMode { get; set; } = RigidbodySleepMode2D.StartAwake;
-        public bool simulated { get; set; } = true;
 
         public Vector2 position
         {
             get => transform.position;
             set => transform.position = new Vector3(value.x, value.y, transform.position.z);
         }
-
-        public void MovePosition(Vector2 position) => this.position = position;
-
-        public void AddForce(Vector2 force) => AddForce(force, ForceMode2D.Force);
 
         public void AddForce(Vector2 force, ForceMode2D mode)
         {

@@ -5,7 +5,7 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public enum SimulationMode2D { FixedUpdate = 0, Update = 1, Script = 2 }
+    public enum SimulationMode2D { FixedUpdate = 0, Script = 2 }
 
     public struct RaycastHit
     {
@@ -15,7 +15,6 @@ namespace UnityEngine
         public Vector2 textureCoord { get; set; }
         public Collider collider { get; internal set; }
         public Transform transform => collider != null ? collider.transform : null;
-        public Rigidbody rigidbody => collider != null ? collider.attachedRigidbody : null;
     }
 
     public struct RaycastHit2D
@@ -26,10 +25,6 @@ namespace UnityEngine
         public float distance { get; set; }
         public float fraction { get; set; }
         public Collider2D collider { get; internal set; }
-        public Transform transform => collider != null ? collider.transform : null;
-        public Rigidbody2D rigidbody => collider != null ? collider.attachedRigidbody : null;
-
-        public static implicit operator bool(RaycastHit2D hit) => hit.collider != null;
     }
 
     public partial struct LayerMask
@@ -42,9 +37,6 @@ namespace UnityEngine
         int m_Mask;
 
         public int value { get => m_Mask; set => m_Mask = value; }
-
-        public static implicit operator int(LayerMask mask) => mask.m_Mask;
-        public static implicit operator LayerMask(int intVal) => new LayerMask { m_Mask = intVal };
 
         public static int NameToLayer(string layerName)
         {
@@ -61,27 +53,12 @@ namespace UnityEngine
                 }
             return -1;
         }
-
-        public static string LayerToName(int layer) => layer >= 0 && layer < 32 ? s_Names[layer] ?? "" : "";
-
-        public static int GetMask(params string[] layerNames)
-        {
-            int mask = 0;
-            foreach (var n in layerNames)
-            {
-                int l = NameToLayer(n);
-                if (l >= 0)
-                    mask |= 1 << l;
-            }
-            return mask;
-        }
     }
 
     public static partial class Physics
     {
         public const int IgnoreRaycastLayer = 4;
         public const int DefaultRaycastLayers = ~IgnoreRaycastLayer;
-        public const int AllLayers = -1;
 
         static readonly HashSet<long> s_IgnoredLayers = new HashSet<long>();
         static readonly HashSet<(Collider, Collider)> s_IgnoredPairs = new HashSet<(Collider, Collider)>();
@@ -89,9 +66,6 @@ namespace UnityEngine
         public static bool autoSimulation { get; set; } = true;
         public static bool autoSyncTransforms { get; set; }
         public static bool queriesHitTriggers { get; set; } = true;
-        public static Vector3 gravity { get; set; } = new Vector3(0f, -9.81f, 0f);
-
-        public static void IgnoreLayerCollision(int layer1, int layer2) => IgnoreLayerCollision(layer1, layer2, true);
 
         public static void IgnoreLayerCollision(int layer1, int layer2, bool ignore)
         {
@@ -101,17 +75,11 @@ namespace UnityEngine
 
         public static bool GetIgnoreLayerCollision(int layer1, int layer2) => s_IgnoredLayers.Contains(System.Math.Min(layer1, layer2) * 32L + System.Math.Max(layer1, layer2));
 
-        public static void IgnoreCollision(Collider collider1, Collider collider2) => IgnoreCollision(collider1, collider2, true);
-
         public static void IgnoreCollision(Collider collider1, Collider collider2, bool ignore)
         {
             if (ignore) { s_IgnoredPairs.Add((collider1, collider2)); s_IgnoredPairs.Add((collider2, collider1)); }
             else { s_IgnoredPairs.Remove((collider1, collider2)); s_IgnoredPairs.Remove((collider2, collider1)); }
         }
-
-        public static bool GetIgnoreCollision(Collider collider1, Collider collider2) => s_IgnoredPairs.Contains((collider1, collider2));
-
-        public static void SyncTransforms() { }
 
         static IEnumerable<Collider> Candidates(int layerMask, QueryTriggerInteraction q)
         {
@@ -178,8 +146,6 @@ namespace UnityEngine
             return true;
         }
 
-        public static RaycastHit[] RaycastAll(Ray ray) => RaycastAll(ray, float.PositiveInfinity, DefaultRaycastLayers, QueryTriggerInteraction.UseGlobal);
-        public static RaycastHit[] RaycastAll(Ray ray, float maxDistance) => RaycastAll(ray, maxDistance, DefaultRaycastLayers, QueryTriggerInteraction.UseGlobal);
         public static RaycastHit[] RaycastAll(Ray ray, float maxDistance, int layerMask) => RaycastAll(ray, maxDistance, layerMask, QueryTriggerInteraction.UseGlobal);
         public static RaycastHit[] RaycastAll(Vector3 origin, Vector3 direction, float maxDistance, int layerMask) => RaycastAll(new Ray(origin, direction), maxDistance, layerMask, QueryTriggerInteraction.UseGlobal);
 
@@ -204,12 +170,7 @@ namespace UnityEngine
             return hits.Length > 0;
         }
 
-        public static bool Raycast(Vector3 origin, Vector3 direction) => Raycast(new Ray(origin, direction), out _, float.PositiveInfinity, DefaultRaycastLayers, QueryTriggerInteraction.UseGlobal);
-        public static bool Raycast(Vector3 origin, Vector3 direction, float maxDistance, int layerMask) => Raycast(new Ray(origin, direction), out _, maxDistance, layerMask, QueryTriggerInteraction.UseGlobal);
-        public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo) => Raycast(new Ray(origin, direction), out hitInfo, float.PositiveInfinity, DefaultRaycastLayers, QueryTriggerInteraction.UseGlobal);
-        public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance) => Raycast(new Ray(origin, direction), out hitInfo, maxDistance, DefaultRaycastLayers, QueryTriggerInteraction.UseGlobal);
         public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance, int layerMask) => Raycast(new Ray(origin, direction), out hitInfo, maxDistance, layerMask, QueryTriggerInteraction.UseGlobal);
-        public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance, int layerMask, QueryTriggerInteraction q) => Raycast(new Ray(origin, direction), out hitInfo, maxDistance, layerMask, q);
 
         public static int RaycastNonAlloc(Ray ray, RaycastHit[] results, float maxDistance, int layerMask) => RaycastNonAlloc(ray, results, maxDistance, layerMask, QueryTriggerInteraction.UseGlobal);
 
@@ -251,9 +212,6 @@ namespace UnityEngine
             return result.ToArray();
         }
 
-        public static Collider[] OverlapSphere(Vector3 position, float radius) => OverlapSphere(position, radius, AllLayers, QueryTriggerInteraction.UseGlobal);
-        public static Collider[] OverlapSphere(Vector3 position, float radius, int layerMask) => OverlapSphere(position, radius, layerMask, QueryTriggerInteraction.UseGlobal);
-
         public static Collider[] OverlapSphere(Vector3 position, float radius, int layerMask, QueryTriggerInteraction q)
         {
             var result = new List<Collider>();
@@ -292,12 +250,10 @@ namespace UnityEngine
     public static partial class Physics2D
     {
         public const int DefaultRaycastLayers = ~(1 << 2);
-        public const int AllLayers = -1;
 
         public static bool autoSyncTransforms { get; set; }
         public static SimulationMode2D simulationMode { get; set; }
         public static bool queriesHitTriggers { get; set; } = true;
-        public static Vector2 gravity { get; set; } = new Vector2(0f, -9.81f);
 
         static IEnumerable<Collider2D> Candidates(int layerMask)
         {
@@ -339,15 +295,12 @@ namespace UnityEngine
         static bool Overlaps(Bounds b, Vector2 p, Vector2 grow) => p.x >= b.min.x - grow.x && p.x <= b.max.x + grow.x && p.y >= b.min.y - grow.y && p.y <= b.max.y + grow.y;
 
         public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction) => Raycast(origin, direction, float.PositiveInfinity, DefaultRaycastLayers);
-        public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction, float distance) => Raycast(origin, direction, distance, DefaultRaycastLayers);
 
         public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction, float distance, int layerMask)
         {
             var hits = Cast(origin, Vector2.zero, direction, distance, layerMask);
             return hits.Length > 0 ? hits[0] : default;
         }
-
-        public static RaycastHit2D[] RaycastAll(Vector2 origin, Vector2 direction, float distance, int layerMask) => Cast(origin, Vector2.zero, direction, distance, layerMask);
 
         public static RaycastHit2D[] CircleCastAll(Vector2 origin, float radius, Vector2 direction, float distance, int layerMask) => Cast(origin, new Vector2(radius, radius), direction, distance, layerMask);
 
@@ -358,15 +311,5 @@ namespace UnityEngine
         }
 
         public static RaycastHit2D[] LinecastAll(Vector2 start, Vector2 end, int layerMask) => Cast(start, Vector2.zero, end - start, (end - start).magnitude, layerMask);
-
-        public static Collider2D OverlapPoint(Vector2 point) => OverlapPoint(point, DefaultRaycastLayers);
-
-        public static Collider2D OverlapPoint(Vector2 point, int layerMask)
-        {
-            foreach (var c in Candidates(layerMask))
-                if (c.OverlapPoint(point))
-                    return c;
-            return null;
-        }
     }
 }

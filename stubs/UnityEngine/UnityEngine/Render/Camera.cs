@@ -6,12 +6,12 @@ using UnityEngine.Rendering;
 
 namespace UnityEngine
 {
-    public enum CameraClearFlags { Skybox = 1, Color = 2, SolidColor = 2, Depth = 3, Nothing = 4 }
+    public enum CameraClearFlags { Skybox = 1, Color = 2, Depth = 3 }
 
     [System.Flags]
-    public enum DepthTextureMode { None = 0, Depth = 1, DepthNormals = 2, MotionVectors = 4 }
+    public enum DepthTextureMode { Depth = 1 }
 
-    public enum TransparencySortMode { Default = 0, Perspective = 1, Orthographic = 2, CustomAxis = 3 }
+    public enum TransparencySortMode { Perspective = 1, CustomAxis = 3 }
 
     public partial class Camera : Behaviour
     {
@@ -32,14 +32,8 @@ namespace UnityEngine
         public TransparencySortMode transparencySortMode { get; set; }
         public Vector3 transparencySortAxis { get; set; } = new Vector3(0f, 0f, 1f);
         public Vector2 sensorSize { get; set; } = new Vector2(36f, 24f);
-        public bool usePhysicalProperties { get; set; }
-        public bool allowHDR { get; set; }
-        public bool allowMSAA { get; set; }
-        public bool useOcclusionCulling { get; set; } = true;
         public Shader replacementShader { get; private set; }
         public string replacementTag { get; private set; }
-
-        public static Camera current => null;
 
         // The first enabled camera on an active object tagged "MainCamera".
         public static Camera main
@@ -66,8 +60,6 @@ namespace UnityEngine
             }
         }
 
-        public static int allCamerasCount => allCameras.Length;
-
         float TargetWidth => targetTexture != null ? targetTexture.width : Screen.width;
         float TargetHeight => targetTexture != null ? targetTexture.height : Screen.height;
 
@@ -88,9 +80,6 @@ namespace UnityEngine
             }
         }
 
-        public int pixelWidth => (int)pixelRect.width;
-        public int pixelHeight => (int)pixelRect.height;
-
         // Width over height of the viewport, unless set.
         public float aspect
         {
@@ -104,8 +93,6 @@ namespace UnityEngine
             set => m_Aspect = value;
         }
 
-        public void ResetAspect() => m_Aspect = null;
-
         Matrix4x4? m_Projection;
 
         public Matrix4x4 projectionMatrix
@@ -116,12 +103,8 @@ namespace UnityEngine
             set => m_Projection = value;
         }
 
-        public void ResetProjectionMatrix() => m_Projection = null;
-
         // Camera space looks down -z, as in OpenGL.
         public Matrix4x4 worldToCameraMatrix => Matrix4x4.Scale(new Vector3(1f, 1f, -1f)) * Matrix4x4.TRS(transform.position, transform.rotation, Vector3.one).inverse;
-
-        public Matrix4x4 cameraToWorldMatrix => worldToCameraMatrix.inverse;
 
         // Half extents of the view at distance 1 (perspective) or at any distance (orthographic).
         Vector2 HalfExtents(float distance)
@@ -181,8 +164,6 @@ namespace UnityEngine
             replacementShader = shader;
             this.replacementTag = replacementTag;
         }
-
-        public void ResetReplacementShader() => SetReplacementShader(null, null);
 
         // Nothing is drawn.
         public void Render() { }

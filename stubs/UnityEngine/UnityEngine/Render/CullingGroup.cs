@@ -13,8 +13,6 @@ namespace UnityEngine
         public float radius;
 
         public BoundingSphere(Vector3 pos, float rad) { position = pos; radius = rad; }
-
-        public BoundingSphere(Vector4 packedSphere) { position = new Vector3(packedSphere.x, packedSphere.y, packedSphere.z); radius = packedSphere.w; }
     }
 
     public struct CullingGroupEvent
@@ -30,11 +28,6 @@ namespace UnityEngine
 
         public int index => m_Index;
         public bool isVisible => m_IsVisible;
-        public bool wasVisible => m_WasVisible;
-        public bool hasBecomeVisible => m_IsVisible && !m_WasVisible;
-        public bool hasBecomeInvisible => !m_IsVisible && m_WasVisible;
-        public int currentDistance => m_Distance;
-        public int previousDistance => m_PrevDistance;
     }
 
     public partial class CullingGroup : IDisposable
@@ -117,8 +110,6 @@ namespace UnityEngine
         public void SetBoundingDistances(float[] distances) => m_Distances = distances ?? new float[0];
 
         public void SetDistanceReferencePoint(Vector3 point) { m_ReferencePoint = point; m_ReferenceTransform = null; }
-
-        public void SetDistanceReferencePoint(Transform transform) => m_ReferenceTransform = transform;
 
         public bool IsVisible(int index)
         {

@@ -7,11 +7,9 @@ namespace UnityEngine
 {
     public enum AnisotropicFiltering { Disable = 0, Enable = 1, ForceEnable = 2 }
 
-    public enum SkinWeights { OneBone = 1, TwoBones = 2, FourBones = 4, Unlimited = 255 }
+    public enum SkinWeights { OneBone = 1, TwoBones = 2, Unlimited = 255 }
 
-    public enum FogMode { Linear = 1, Exponential = 2, ExponentialSquared = 3 }
-
-    public enum ShadowQuality { Disable = 0, HardOnly = 1, All = 2 }
+    public enum FogMode { Linear = 1, ExponentialSquared = 3 }
 
     public static partial class Graphics
     {
@@ -33,8 +31,6 @@ namespace UnityEngine
         }
 
         public static void ExecuteCommandBuffer(CommandBuffer buffer) { }
-
-        public static void DrawMesh(Mesh mesh, Matrix4x4 matrix, Material material, int layer) { }
     }
 
     public static partial class GL
@@ -43,14 +39,11 @@ namespace UnityEngine
 
         // The projection as a GPU takes it: OpenGL conventions here, so unchanged.
         public static Matrix4x4 GetGPUProjectionMatrix(Matrix4x4 proj, bool renderIntoTexture) => proj;
-
-        public static void Clear(bool clearDepth, bool clearColor, Color backgroundColor) { }
     }
 
     public static partial class Gizmos
     {
         public static Color color { get; set; } = Color.white;
-        public static Matrix4x4 matrix { get; set; } = Matrix4x4.identity;
 
         public static void DrawLine(Vector3 from, Vector3 to) { }
         public static void DrawRay(Vector3 from, Vector3 direction) { }
@@ -82,14 +75,10 @@ namespace UnityEngine
         public static int antiAliasing { get; set; }
         public static bool billboardsFaceCameraPosition { get; set; }
         public static float lodBias { get; set; } = 1f;
-        public static int maximumLODLevel { get; set; }
         public static int masterTextureLimit { get; set; }
         public static SkinWeights skinWeights { get; set; } = SkinWeights.TwoBones;
         public static bool softParticles { get; set; }
         public static int vSyncCount { get; set; } = 1;
-        public static int pixelLightCount { get; set; } = 1;
-        public static ShadowQuality shadows { get; set; } = ShadowQuality.All;
-        public static float shadowDistance { get; set; } = 40f;
     }
 
     public static partial class RenderSettings
@@ -98,7 +87,6 @@ namespace UnityEngine
         public static bool fog { get; set; }
         public static Color fogColor { get; set; } = Color.gray;
         public static FogMode fogMode { get; set; } = FogMode.ExponentialSquared;
-        public static float fogDensity { get; set; } = 0.01f;
         public static float fogStartDistance { get; set; }
         public static float fogEndDistance { get; set; } = 300f;
         public static Material skybox { get; set; }
@@ -122,25 +110,6 @@ namespace UnityEngine
             planes[3] = new Plane(c[2], c[3], c[7]);
             planes[4] = new Plane(c[0], c[1], c[3]);
             planes[5] = new Plane(c[4], c[6], c[7]);
-        }
-
-        public static Plane[] CalculateFrustumPlanes(Camera camera)
-        {
-            var planes = new Plane[6];
-            CalculateFrustumPlanes(camera, planes);
-            return planes;
-        }
-
-        public static bool TestPlanesAABB(Plane[] planes, Bounds bounds)
-        {
-            foreach (var p in planes)
-            {
-                var n = p.normal;
-                var far = new Vector3(n.x >= 0 ? bounds.max.x : bounds.min.x, n.y >= 0 ? bounds.max.y : bounds.min.y, n.z >= 0 ? bounds.max.z : bounds.min.z);
-                if (p.GetDistanceToPoint(far) < 0)
-                    return false;
-            }
-            return true;
         }
     }
 }

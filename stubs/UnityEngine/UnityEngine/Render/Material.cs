@@ -34,12 +34,6 @@ namespace UnityEngine
             set => m_RenderQueue = value;
         }
 
-        public Color color
-        {
-            get => GetColor("_Color");
-            set => SetColor("_Color", value);
-        }
-
         public Texture mainTexture
         {
             get => GetTexture("_MainTex");
@@ -85,12 +79,6 @@ namespace UnityEngine
         public Color GetColor(string name) => GetColor(Shader.PropertyToID(name));
         public float GetFloat(int id) => m_Props.TryGetValue(id, out var v) && v is float f ? f : 0f;
         public float GetFloat(string name) => GetFloat(Shader.PropertyToID(name));
-        public int GetInt(int id) => (int)GetFloat(id);
-        public int GetInt(string name) => GetInt(Shader.PropertyToID(name));
-        public Vector4 GetVector(int id) => m_Props.TryGetValue(id, out var v) ? (v is Vector4 w ? w : v is Color c ? (Vector4)c : default) : default;
-        public Vector4 GetVector(string name) => GetVector(Shader.PropertyToID(name));
-        public Matrix4x4 GetMatrix(int id) => m_Props.TryGetValue(id, out var v) && v is Matrix4x4 m ? m : default;
-        public Matrix4x4 GetMatrix(string name) => GetMatrix(Shader.PropertyToID(name));
         public Texture GetTexture(int id) => m_Props.TryGetValue(id, out var v) ? v as Texture : null;
         public Texture GetTexture(string name) => GetTexture(Shader.PropertyToID(name));
     }

@@ -7,8 +7,6 @@ namespace UnityEngine
     {
         internal readonly Dictionary<int, object> m_Props = new Dictionary<int, object>();
 
-        public bool isEmpty => m_Props.Count == 0;
-
         public void Clear() => m_Props.Clear();
 
         public void SetColor(int id, Color value) => m_Props[id] = value;
@@ -18,16 +16,12 @@ namespace UnityEngine
         public void SetVector(int id, Vector4 value) => m_Props[id] = value;
         public void SetVector(string name, Vector4 value) => SetVector(Shader.PropertyToID(name), value);
         public void SetMatrix(int id, Matrix4x4 value) => m_Props[id] = value;
-        public void SetMatrix(string name, Matrix4x4 value) => SetMatrix(Shader.PropertyToID(name), value);
         public void SetTexture(int id, Texture value) => m_Props[id] = value;
-        public void SetTexture(string name, Texture value) => SetTexture(Shader.PropertyToID(name), value);
 
         public Color GetColor(int id) => m_Props.TryGetValue(id, out var v) && v is Color c ? c : default;
-        public Color GetColor(string name) => GetColor(Shader.PropertyToID(name));
         public float GetFloat(int id) => m_Props.TryGetValue(id, out var v) && v is float f ? f : 0f;
         public float GetFloat(string name) => GetFloat(Shader.PropertyToID(name));
         public Vector4 GetVector(int id) => m_Props.TryGetValue(id, out var v) && v is Vector4 f ? f : default;
-        public Texture GetTexture(int id) => m_Props.TryGetValue(id, out var v) ? v as Texture : null;
 
         internal void CopyFrom(MaterialPropertyBlock other)
         {

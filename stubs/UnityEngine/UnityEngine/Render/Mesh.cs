@@ -23,7 +23,6 @@ namespace UnityEngine
             set { m_Vertices = value != null ? (Vector3[])value.Clone() : new Vector3[0]; RecalculateBounds(); }
         }
 
-        public int vertexCount => m_Vertices.Length;
         public int[] triangles { get; set; } = new int[0];
         public Vector3[] normals { get; set; } = new Vector3[0];
         public Vector4[] tangents { get; set; } = new Vector4[0];
@@ -81,9 +80,6 @@ namespace UnityEngine
             normals = n;
         }
 
-        // Sub-meshes are not tracked apart, so every instance adds all of its mesh.
-        public void CombineMeshes(CombineInstance[] combine) => CombineMeshes(combine, true, true);
-
         public void CombineMeshes(CombineInstance[] combine, bool mergeSubMeshes, bool useMatrices)
         {
             var verts = new List<Vector3>();
@@ -115,14 +111,6 @@ namespace UnityEngine
 
     public struct BoneWeight
     {
-        public int boneIndex0 { get; set; }
-        public int boneIndex1 { get; set; }
-        public int boneIndex2 { get; set; }
-        public int boneIndex3 { get; set; }
-        public float weight0 { get; set; }
-        public float weight1 { get; set; }
-        public float weight2 { get; set; }
-        public float weight3 { get; set; }
     }
 
     public sealed partial class MeshFilter : Component

@@ -4,9 +4,7 @@ namespace UnityEngine
 {
     public enum ParticleSystemStopBehavior { StopEmittingAndClear = 0, StopEmitting = 1 }
 
-    public enum ParticleSystemScalingMode { Hierarchy = 0, Local = 1, Shape = 2 }
-
-    public enum ParticleSystemSimulationSpace { Local = 0, World = 1, Custom = 2 }
+    public enum ParticleSystemScalingMode { Local = 1 }
 
     public sealed partial class ParticleSystem : Component
     {
@@ -15,7 +13,6 @@ namespace UnityEngine
         internal bool m_Loop = true, m_PlayOnAwake = true, m_Emission = true;
         internal float m_Duration = 5f, m_SimulationSpeed = 1f;
         internal ParticleSystemScalingMode m_ScalingMode = ParticleSystemScalingMode.Local;
-        internal ParticleSystemSimulationSpace m_SimulationSpace = ParticleSystemSimulationSpace.Local;
 
         public MainModule main => new MainModule(this);
 
@@ -31,16 +28,6 @@ namespace UnityEngine
             }
         }
 
-        public bool isPaused => m_Paused;
-
-        public bool isStopped => !isPlaying && !m_Paused;
-
-        public bool isEmitting => isPlaying && m_Emission;
-
-        public float time => m_Playing ? (Time.time - m_StartTime) * m_SimulationSpeed : 0f;
-
-        public int particleCount => 0;
-
         public void Play() => Play(true);
 
         public void Play(bool withChildren)
@@ -53,17 +40,6 @@ namespace UnityEngine
                 foreach (var child in GetComponentsInChildren<ParticleSystem>())
                     if (child != this)
                         child.Play(false);
-        }
-
-        public void Pause() => Pause(true);
-
-        public void Pause(bool withChildren)
-        {
-            m_Paused = true;
-            if (withChildren)
-                foreach (var child in GetComponentsInChildren<ParticleSystem>())
-                    if (child != this)
-                        child.Pause(false);
         }
 
         public void Stop() => Stop(true, ParticleSystemStopBehavior.StopEmitting);
@@ -79,12 +55,6 @@ namespace UnityEngine
                     if (child != this)
                         child.Stop(false, stopBehavior);
         }
-
-        public void Clear() => Clear(true);
-
-        public void Clear(bool withChildren) { }
-
-        public void Simulate(float t) { }
 
         public bool IsAlive() => IsAlive(true);
 
@@ -107,10 +77,8 @@ namespace UnityEngine
 
             public bool loop { get => m_System.m_Loop; set => m_System.m_Loop = value; }
             public bool playOnAwake { get => m_System.m_PlayOnAwake; set => m_System.m_PlayOnAwake = value; }
-            public float duration { get => m_System.m_Duration; set => m_System.m_Duration = value; }
             public float simulationSpeed { get => m_System.m_SimulationSpeed; set => m_System.m_SimulationSpeed = value; }
             public ParticleSystemScalingMode scalingMode { get => m_System.m_ScalingMode; set => m_System.m_ScalingMode = value; }
-            public ParticleSystemSimulationSpace simulationSpace { get => m_System.m_SimulationSpace; set => m_System.m_SimulationSpace = value; }
         }
 
         public partial struct EmissionModule

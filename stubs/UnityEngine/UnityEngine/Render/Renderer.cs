@@ -7,16 +7,6 @@ using UnityEngine.Rendering;
 
 namespace UnityEngine
 {
-    public enum SpriteDrawMode { Simple = 0, Sliced = 1, Tiled = 2 }
-
-    public enum SpriteMaskInteraction { None = 0, VisibleInsideMask = 1, VisibleOutsideMask = 2 }
-
-    public enum SpriteSortPoint { Center = 0, Pivot = 1 }
-
-    public enum LineAlignment { View = 0, TransformZ = 1 }
-
-    public enum SkinQuality { Auto = 0, Bone1 = 1, Bone2 = 2, Bone4 = 4 }
-
     public partial class Renderer : Component
     {
         Material[] m_Materials = new Material[0];
@@ -33,8 +23,6 @@ namespace UnityEngine
         public bool receiveShadows { get; set; } = true;
         public ShadowCastingMode shadowCastingMode { get; set; } = ShadowCastingMode.On;
         public int sortingOrder { get; set; }
-        public int rendererPriority { get; set; }
-        public uint renderingLayerMask { get; set; } = 1;
 
         public int sortingLayerID
         {
@@ -112,8 +100,6 @@ namespace UnityEngine
             m_Instanced[i] = true;
         }
 
-        public bool HasPropertyBlock() => !m_Block.isEmpty;
-
         public void GetPropertyBlock(MaterialPropertyBlock properties) => properties.CopyFrom(m_Block);
 
         public void SetPropertyBlock(MaterialPropertyBlock properties) => m_Block.CopyFrom(properties);
@@ -153,8 +139,6 @@ namespace UnityEngine
         public Transform[] bones { get; set; } = new Transform[0];
         public Transform rootBone { get; set; }
         public Mesh sharedMesh { get; set; }
-        public SkinQuality quality { get; set; }
-        public bool updateWhenOffscreen { get; set; }
 
         Bounds? m_LocalBounds;
 
@@ -172,10 +156,6 @@ namespace UnityEngine
         public Sprite sprite { get; set; }
         public Color color { get; set; } = Color.white;
         public bool flipX { get; set; }
-        public bool flipY { get; set; }
-        public SpriteDrawMode drawMode { get; set; }
-        public SpriteMaskInteraction maskInteraction { get; set; }
-        public SpriteSortPoint spriteSortPoint { get; set; }
 
         // The sprite's own size unless a size was set (for sliced and tiled drawing).
         public Vector2 size
@@ -189,9 +169,6 @@ namespace UnityEngine
 
     public partial class SpriteMask : Renderer
     {
-        public Sprite sprite { get; set; }
-        public float alphaCutoff { get; set; } = 0.2f;
-        public bool isCustomRangeActive { get; set; }
         public int frontSortingLayerID { get; set; }
         public int frontSortingOrder { get; set; }
         public int backSortingLayerID { get; set; }
@@ -203,15 +180,10 @@ namespace UnityEngine
         readonly List<Vector3> m_Positions = new List<Vector3>();
 
         public bool loop { get; set; }
-        public bool useWorldSpace { get; set; } = true;
         public float startWidth { get; set; } = 1f;
-        public float endWidth { get; set; } = 1f;
-        public float widthMultiplier { get; set; } = 1f;
         public Color startColor { get; set; } = Color.white;
         public Color endColor { get; set; } = Color.white;
         public int numCornerVertices { get; set; }
-        public int numCapVertices { get; set; }
-        public LineAlignment alignment { get; set; }
 
         public int positionCount
         {
@@ -234,28 +206,15 @@ namespace UnityEngine
             for (int i = 0; i < positions.Length && i < m_Positions.Count; i++)
                 m_Positions[i] = positions[i];
         }
-
-        public int GetPositions(Vector3[] positions)
-        {
-            int n = System.Math.Min(positions.Length, m_Positions.Count);
-            for (int i = 0; i < n; i++)
-                positions[i] = m_Positions[i];
-            return n;
-        }
     }
 
     public partial class TrailRenderer : Renderer
     {
-        public float time { get; set; } = 5f;
-        public bool emitting { get; set; } = true;
-
         // No trail points are recorded, so there are none to clear.
         public void Clear() { }
     }
 
     public partial class ParticleSystemRenderer : Renderer
     {
-        public Mesh mesh { get; set; }
-        public Material trailMaterial { get; set; }
     }
 }

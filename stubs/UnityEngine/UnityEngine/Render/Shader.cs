@@ -18,8 +18,6 @@ namespace UnityEngine
 
         public bool isSupported => true;
 
-        public int maximumLOD { get; set; } = -1;
-
         public static int globalMaximumLOD { get; set; } = -1;
 
         // Shaders are engine data built into the player: every name the game asks for is there, one
@@ -46,8 +44,6 @@ namespace UnityEngine
             return id;
         }
 
-        internal static string IDToName(int id) => id > 0 && id <= s_Names.Count ? s_Names[id - 1] : null;
-
         public static void EnableKeyword(string keyword) => s_GlobalKeywords.Add(keyword);
 
         public static void DisableKeyword(string keyword) => s_GlobalKeywords.Remove(keyword);
@@ -58,23 +54,11 @@ namespace UnityEngine
         public static void SetGlobalColor(string name, Color value) => SetGlobalColor(PropertyToID(name), value);
         public static void SetGlobalFloat(int id, float value) => s_Globals[id] = value;
         public static void SetGlobalFloat(string name, float value) => SetGlobalFloat(PropertyToID(name), value);
-        public static void SetGlobalInt(int id, int value) => s_Globals[id] = (float)value;
-        public static void SetGlobalInt(string name, int value) => SetGlobalInt(PropertyToID(name), value);
         public static void SetGlobalVector(int id, Vector4 value) => s_Globals[id] = value;
         public static void SetGlobalVector(string name, Vector4 value) => SetGlobalVector(PropertyToID(name), value);
         public static void SetGlobalMatrix(int id, Matrix4x4 value) => s_Globals[id] = value;
-        public static void SetGlobalMatrix(string name, Matrix4x4 value) => SetGlobalMatrix(PropertyToID(name), value);
         public static void SetGlobalTexture(int id, Texture value) => s_Globals[id] = value;
         public static void SetGlobalTexture(string name, Texture value) => SetGlobalTexture(PropertyToID(name), value);
-
-        public static Color GetGlobalColor(int id) => s_Globals.TryGetValue(id, out var v) && v is Color c ? c : default;
-        public static Color GetGlobalColor(string name) => GetGlobalColor(PropertyToID(name));
-        public static float GetGlobalFloat(int id) => s_Globals.TryGetValue(id, out var v) && v is float f ? f : 0f;
-        public static float GetGlobalFloat(string name) => GetGlobalFloat(PropertyToID(name));
-        public static Vector4 GetGlobalVector(int id) => s_Globals.TryGetValue(id, out var v) && v is Vector4 f ? f : default;
-        public static Vector4 GetGlobalVector(string name) => GetGlobalVector(PropertyToID(name));
-        public static Texture GetGlobalTexture(int id) => s_Globals.TryGetValue(id, out var v) ? v as Texture : null;
-        public static Texture GetGlobalTexture(string name) => GetGlobalTexture(PropertyToID(name));
 
         // Nothing is compiled for a GPU, so there is nothing to warm up.
         public static void WarmupAllShaders() { }

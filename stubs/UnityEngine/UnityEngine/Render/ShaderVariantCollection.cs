@@ -5,8 +5,6 @@ namespace UnityEngine
     public sealed partial class ShaderVariantCollection : Object
     {
         public bool isWarmedUp { get; private set; }
-        public int shaderCount => 0;
-        public int variantCount => 0;
 
         public void WarmUp() => isWarmedUp = true;
     }

@@ -8,24 +8,6 @@ namespace UnityEngine
     {
         static readonly List<string> s_Names = new List<string> { "Default" };
 
-        public int id => m_Id;
-        int m_Id;
-
-        public string name => IDToName(m_Id);
-
-        public int value => GetLayerValueFromID(m_Id);
-
-        public static SortingLayer[] layers
-        {
-            get
-            {
-                var result = new SortingLayer[s_Names.Count];
-                for (int i = 0; i < result.Length; i++)
-                    result[i].m_Id = i;
-                return result;
-            }
-        }
-
         public static int NameToID(string name)
         {
             if (string.IsNullOrEmpty(name))
@@ -45,7 +27,5 @@ namespace UnityEngine
 
         // The layer's place in the drawing order.
         public static int GetLayerValueFromID(int id) => IsValid(id) ? id : 0;
-
-        public static int GetLayerValueFromName(string name) => GetLayerValueFromID(NameToID(name));
     }
 }

@@ -4,9 +4,7 @@ namespace UnityEngine
 {
     public enum SpriteMeshType { FullRect = 0, Tight = 1 }
 
-    public enum SpritePackingRotation { None = 0, FlipHorizontal = 1, FlipVertical = 2, Rotate180 = 3, Any = 15 }
-
-    public enum SpritePackingMode { Tight = 0, Rectangle = 1 }
+    public enum SpritePackingRotation { None = 0 }
 
     public sealed partial class Sprite : Object
     {
@@ -15,19 +13,13 @@ namespace UnityEngine
         public Texture2D texture { get; private set; }
         public Rect rect { get; private set; }
         public Rect textureRect => rect;
-        public Vector2 textureRectOffset => Vector2.zero;
         // In pixels from the rect's bottom-left corner, as Unity gives it.
         public Vector2 pivot { get; private set; }
         public float pixelsPerUnit { get; private set; }
         public Vector4 border { get; private set; }
-        public bool packed => false;
         public SpritePackingRotation packingRotation => SpritePackingRotation.None;
-        public SpritePackingMode packingMode => SpritePackingMode.Rectangle;
-        public Texture2D associatedAlphaSplitTexture => null;
 
         public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot) => Create(texture, rect, pivot, 100f, 0, SpriteMeshType.Tight, Vector4.zero);
-        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot, float pixelsPerUnit) => Create(texture, rect, pivot, pixelsPerUnit, 0, SpriteMeshType.Tight, Vector4.zero);
-        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot, float pixelsPerUnit, uint extrude) => Create(texture, rect, pivot, pixelsPerUnit, extrude, SpriteMeshType.Tight, Vector4.zero);
         public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot, float pixelsPerUnit, uint extrude, SpriteMeshType meshType) => Create(texture, rect, pivot, pixelsPerUnit, extrude, meshType, Vector4.zero);
 
         // pivot is given normalised (0..1 of the rect) and kept in pixels.

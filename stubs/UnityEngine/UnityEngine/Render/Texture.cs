@@ -1,6 +1,7 @@
 // Stand-in for UnityEngine.Texture, Texture2D and RenderTexture: nothing reaches a GPU, but sizes,
 // formats and settings are kept, and a Texture2D keeps its pixels (or, for block-compressed formats,
-// its raw blocks) in memory: Get/SetPixel(s), Apply, raw data, and PNG/JPG through stb_image.
+// its raw blocks) in memory: Get/SetPixel(s), Apply, raw data, LoadImage (PNG, JPG) and EncodeToPNG
+// through stb_image.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -12,14 +13,14 @@ namespace UnityEngine
         Alpha8 = 1, ARGB4444 = 2, RGB24 = 3, RGBA32 = 4, ARGB32 = 5, RGB565 = 7, R16 = 9, DXT1 = 10, DXT5 = 12,
         RGBA4444 = 13, BGRA32 = 14, RHalf = 15, RGHalf = 16, RGBAHalf = 17, RFloat = 18, RGFloat = 19, RGBAFloat = 20,
         PVRTC_RGB2 = 30, PVRTC_RGBA2 = 31, PVRTC_RGB4 = 32, PVRTC_RGBA4 = 33, ETC_RGB4 = 34, ETC2_RGB = 45,
-        ETC2_RGBA1 = 46, ETC2_RGBA8 = 47, ASTC_4x4 = 48, ASTC_5x5 = 49, ASTC_6x6 = 50, ASTC_8x8 = 51, R8 = 63,
+        ETC2_RGBA1 = 46, ETC2_RGBA8 = 47, ASTC_4x4 = 48, R8 = 63,
     }
 
-    public enum RenderTextureFormat { ARGB32 = 0, Depth = 1, ARGBHalf = 2, Shadowmap = 3, RGB565 = 4, ARGB4444 = 5, ARGB1555 = 6, Default = 7, ARGBFloat = 11, R8 = 16 }
+    public enum RenderTextureFormat { ARGB32 = 0, Depth = 1, Default = 7 }
 
-    public enum FilterMode { Point = 0, Bilinear = 1, Trilinear = 2 }
+    public enum FilterMode { Bilinear = 1, Trilinear = 2 }
 
-    public enum TextureWrapMode { Repeat = 0, Clamp = 1, Mirror = 2, MirrorOnce = 3 }
+    public enum TextureWrapMode { Repeat = 0, Clamp = 1 }
 
     public partial class Texture : Object
     {
@@ -54,8 +55,6 @@ namespace UnityEngine
         public TextureFormat format => m_Format;
 
         public int mipmapCount { get; private set; }
-
-        public bool isReadable => true;
 
         // Bytes of the first mip level: 4x4 blocks for the block-compressed formats.
         static int DataSize(TextureFormat f, int w, int h)
@@ -201,14 +200,6 @@ namespace UnityEngine
                     SetPixel(x + i, y + j, colors[j * blockWidth + i]);
         }
 
-        public void SetPixels32(Color32[] colors)
-        {
-            var c = new Color[colors.Length];
-            for (int i = 0; i < c.Length; i++)
-                c[i] = colors[i];
-            SetPixels(c);
-        }
-
         // Uploading to a GPU is not done; the pixels are already where they are read from.
         public void Apply() { }
         public void Apply(bool updateMipmaps) { }
@@ -223,8 +214,6 @@ namespace UnityEngine
             Buffer.BlockCopy(data, 0, m_Data, 0, m_Data.Length);
         }
 
-        public bool Reinitialize(int width, int height) => Reinitialize(width, height, m_Format, mipmapCount > 1);
-
         public bool Reinitialize(int width, int height, TextureFormat format, bool hasMipMap)
         {
             m_Width = width;
@@ -234,8 +223,6 @@ namespace UnityEngine
             m_Data = new byte[DataSize(format, width, height)];
             return true;
         }
-
-        public bool Resize(int width, int height) => Reinitialize(width, height);
 
         // Reads from the active render target; nothing is ever drawn there, so the block comes back
         // as the target's clear colour (transparent black).
@@ -290,13 +277,6 @@ namespace UnityEngine
             return stream.ToArray();
         }
 
-        public byte[] EncodeToJPG(int quality = 75)
-        {
-            using var stream = new MemoryStream();
-            new StbImageWriteSharp.ImageWriter().WriteJpg(TopDownRGBA(), m_Width, m_Height, StbImageWriteSharp.ColorComponents.RedGreenBlueAlpha, stream, quality);
-            return stream.ToArray();
-        }
-
         internal void CopyBlock(int srcX, int srcY, int w, int h, Texture2D dst, int dstX, int dstY)
         {
             if (m_Format == dst.m_Format && BytesPerPixel(m_Format) > 0 && !IsBlockFormat(m_Format))
@@ -343,15 +323,11 @@ namespace UnityEngine
         public bool isPowerOfTwo { get; set; }
         public bool useMipMap { get; set; }
         public bool autoGenerateMips { get; set; } = true;
-        public bool IsCreated() => created;
         bool created;
         internal bool inPool;
 
         public bool Create() { created = true; return true; }
 
-        public void Release() { created = false; }
-
-        public void DiscardContents() { }
         public void DiscardContents(bool discardColor, bool discardDepth) { }
         public void ResolveAntiAliasedSurface() { }
 

@@ -14,7 +14,6 @@ namespace UnityEngine
     [System.Flags]
     public enum AdditionalCanvasShaderChannels
     {
-        None = 0,
         TexCoord1 = 1,
         TexCoord2 = 2,
         TexCoord3 = 4,

@@ -9,8 +9,6 @@ namespace UnityEngine
         public Color32 color;
         public Vector4 uv0;
         public Vector4 uv1;
-        public Vector4 uv2;
-        public Vector4 uv3;
 
         public static UIVertex simpleVert = new UIVertex
         {
