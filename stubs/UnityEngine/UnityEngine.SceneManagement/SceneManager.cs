@@ -2,7 +2,8 @@
 // data that the source doesn't hold, so the host (the Launcher) fills EngineLoop.scenes: for each
 // scene name, the code that creates the scene's objects. A load runs on a later frame, as Unity's does: a
 // single-mode load destroys the objects of the scenes before it (except DontDestroyOnLoad ones),
-// builds the new scene's objects, makes it the active scene and raises the events.
+// builds the new scene's objects, restarts Time.timeSinceLevelLoad, makes it the active scene and raises
+// the events.
 using System;
 using System.Collections.Generic;
 
@@ -172,6 +173,8 @@ namespace UnityEngine.SceneManagement
                     loaded.roots.Add(root);
             }
             s_Scenes.Add(loaded);
+            if (mode == LoadSceneMode.Single)
+                Time.LevelLoaded();
             if (s_Active == null)
             {
                 s_Active = loaded;
