@@ -1,3 +1,4 @@
+// Stand-in for the Unity player's host: the paths, the first scene and the frame loop (see Program below).
 using System;
 using System.IO;
 using UnityEngine;

@@ -1,3 +1,5 @@
+// Stand-in for the game's scene files, which are engine data not in the source: the objects and
+// components that each scene the game loads holds (see Scenes below).
 using System;
 using System.IO;
 using System.Reflection;

@@ -1,5 +1,5 @@
-// Part of the DragonBones stand-in: the game's fork of UnityFactory loads an armature's data (a
-// data asset per bundle) through the game's asset loader, once for all requests of that bundle.
+// Stand-in for DragonBones' UnityFactory as the game forked it (data loading): it loads an armature's
+// data (a data asset per bundle) through the game's asset loader, once for all requests of that bundle.
 using System.Collections.Generic;
 using AssetBundleSystem;
 using AssetBundleSystem.Loader;

@@ -1,6 +1,6 @@
-// Part of the DragonBones stand-in: the game's fork of UnityFactory loads the slot images through
-// the game's asset loader (a sprite atlas per image bundle), shares what is loaded between
-// requests, and releases armature data that no request holds any more after ReleaseDeltaTime
+// Stand-in for DragonBones' UnityFactory as the game forked it (image loading): it loads the slot
+// images through the game's asset loader (a sprite atlas per image bundle), shares what is loaded
+// between requests, and releases armature data that no request holds any more after ReleaseDeltaTime
 // seconds (at once when the release pool is off).
 using System;
 using System.Collections.Generic;

@@ -1,4 +1,4 @@
-// Part of the SuperScrollView stand-in: the prefabs a view makes its items from (set on the
+// Stand-in for SuperScrollView's item pools: the prefabs a view makes its items from (set on the
 // component, as in the inspector), the pool of hidden items per prefab name, and the base the list
 // and the grid share.
 using System;

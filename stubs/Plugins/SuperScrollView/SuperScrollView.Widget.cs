@@ -1,4 +1,4 @@
-// Part of the SuperScrollView stand-in: the game's additions that name its own widget class
+// Stand-in for the game's additions to SuperScrollView: the members that name its own widget class
 // (the item's widget, the grid's fresh action).
 using UnityEngine.Events;
 using VELNOZO;
