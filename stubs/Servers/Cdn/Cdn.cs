@@ -4,7 +4,6 @@
 // list (assetbundleServerInfo.bytes) and the files, under {version}/{path}.
 using System;
 using System.IO;
-using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading;
@@ -15,19 +14,18 @@ namespace Servers
     public sealed class Cdn : IDisposable
     {
         readonly string root;
-        readonly TcpListener listener;
-        readonly CancellationTokenSource stop = new CancellationTokenSource();
+        readonly LoopbackListener listener;
 
         /// <summary>The port the server listens on (the one asked for, or the one given for 0).</summary>
-        public int Port { get; private set; }
+        public int Port
+        {
+            get { return listener.Port; }
+        }
 
         Cdn(string root, int port)
         {
             this.root = Path.GetFullPath(root);
-            listener = new TcpListener(IPAddress.Loopback, port);
-            listener.Start();
-            Port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            Task.Run(AcceptLoop);
+            listener = new LoopbackListener(port, Serve);
         }
 
         public static Cdn Start(string root, int port)
@@ -37,25 +35,7 @@ namespace Servers
 
         public void Dispose()
         {
-            stop.Cancel();
-            listener.Stop();
-        }
-
-        async Task AcceptLoop()
-        {
-            while (!stop.IsCancellationRequested)
-            {
-                TcpClient client;
-                try
-                {
-                    client = await listener.AcceptTcpClientAsync(stop.Token);
-                }
-                catch (Exception)
-                {
-                    return;
-                }
-                _ = Task.Run(() => Serve(client));
-            }
+            listener.Dispose();
         }
 
         async Task Serve(TcpClient client)
@@ -83,7 +63,7 @@ namespace Servers
                     byte[] body = new byte[length];
                     for (int got = 0; got < length;)
                     {
-                        int read = await stream.ReadAsync(body, got, length - got, stop.Token);
+                        int read = await stream.ReadAsync(body, got, length - got, listener.Token);
                         if (read == 0)
                         {
                             return;
@@ -92,16 +72,16 @@ namespace Servers
                     }
                     string file = request.Length == 3 && (request[0] == "GET" || request[0] == "POST") ? Find(request[1]) : null;
                     Console.WriteLine("Cdn: {0} {1} -> {2}", request[0], request.Length > 1 ? request[1] : "", file == null ? "404" : "200");
-                    byte[] content = file == null ? new byte[0] : await File.ReadAllBytesAsync(file, stop.Token);
+                    byte[] content = file == null ? new byte[0] : await File.ReadAllBytesAsync(file, listener.Token);
                     string status = file == null ? "404 Not Found" : "200 OK";
                     byte[] answer = Encoding.ASCII.GetBytes("HTTP/1.1 " + status + "\r\nContent-Type: application/octet-stream\r\nContent-Length: " + content.Length + "\r\nConnection: close\r\n\r\n");
-                    await stream.WriteAsync(answer, 0, answer.Length, stop.Token);
-                    await stream.WriteAsync(content, 0, content.Length, stop.Token);
+                    await stream.WriteAsync(answer, 0, answer.Length, listener.Token);
+                    await stream.WriteAsync(content, 0, content.Length, listener.Token);
                 }
             }
             catch (Exception e)
             {
-                if (!stop.IsCancellationRequested)
+                if (!listener.Token.IsCancellationRequested)
                 {
                     Console.WriteLine("Cdn: " + e.Message);
                 }

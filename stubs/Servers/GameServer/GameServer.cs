@@ -7,7 +7,6 @@
 using System;
 using System.Collections.Concurrent;
 using System.IO;
-using System.Net;
 using System.Net.Sockets;
 using System.Net.WebSockets;
 using System.Security.Cryptography;
@@ -34,11 +33,14 @@ namespace Servers
         const int KeyOffset = 8254;
         const int MaxBody = 32768;
 
-        readonly TcpListener listener;
-        readonly CancellationTokenSource stop = new CancellationTokenSource();
+        readonly LoopbackListener listener;
 
         /// <summary>The port the server listens on (the one asked for, or the one given for 0).</summary>
-        public int Port { get; private set; }
+        public int Port
+        {
+            get { return listener.Port; }
+        }
+
         public bool WebSocket { get; private set; }
         /// <summary>Every packet read, in order, from all connections.</summary>
         public BlockingCollection<ClientPacket> Received { get; private set; }
@@ -47,10 +49,7 @@ namespace Servers
         {
             WebSocket = webSocket;
             Received = new BlockingCollection<ClientPacket>();
-            listener = new TcpListener(IPAddress.Loopback, port);
-            listener.Start();
-            Port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            Task.Run(AcceptLoop);
+            listener = new LoopbackListener(port, Serve);
         }
 
         public static GameServer Start(int port, bool webSocket)
@@ -60,25 +59,7 @@ namespace Servers
 
         public void Dispose()
         {
-            stop.Cancel();
-            listener.Stop();
-        }
-
-        async Task AcceptLoop()
-        {
-            while (!stop.IsCancellationRequested)
-            {
-                TcpClient client;
-                try
-                {
-                    client = await listener.AcceptTcpClientAsync(stop.Token);
-                }
-                catch (Exception)
-                {
-                    return;
-                }
-                _ = Task.Run(() => Serve(client));
-            }
+            listener.Dispose();
         }
 
         async Task Serve(TcpClient client)
@@ -89,7 +70,7 @@ namespace Servers
                 using (client)
                 {
                     client.NoDelay = true;
-                    Link link = WebSocket ? await WsLink.Accept(client.GetStream(), stop.Token) : new TcpLink(client.GetStream(), stop.Token);
+                    Link link = WebSocket ? await WsLink.Accept(client.GetStream(), listener.Token) : new TcpLink(client.GetStream(), listener.Token);
                     if (link == null)
                     {
                         Log(who, "not a WebSocket upgrade request");
@@ -101,7 +82,7 @@ namespace Servers
             }
             catch (Exception e)
             {
-                if (!stop.IsCancellationRequested)
+                if (!listener.Token.IsCancellationRequested)
                 {
                     Log(who, "connection ended: " + e.Message);
                 }
