@@ -1,6 +1,6 @@
 // Stand-in for SuperScrollView's item pools: the prefabs a view makes its items from (set on the
-// component, as in the inspector), the pool of hidden items per prefab name, and the base the list
-// and the grid share.
+// component, as in the inspector), the pool of hidden items per prefab name, and the bases that the
+// list and the grid, and their items, share.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -14,6 +14,19 @@ namespace SuperScrollView
     {
         public GameObject mItemPrefab;
         public float mPadding;
+    }
+
+    // What the list's and the grid's items share: the index of the data shown (-1 when none) and the
+    // prefab the item was made from.
+    public abstract partial class LoopItemBase : MonoBehaviour
+    {
+        public int ItemIndex = -1;
+        public string ItemPrefabName;
+
+        public RectTransform CachedRectTransform
+        {
+            get { return transform as RectTransform; }
+        }
     }
 
     // What the list and the grid share: their ScrollRect and content, the scroll position along
@@ -103,7 +116,7 @@ namespace SuperScrollView
         }
     }
 
-    internal sealed class ItemPool<T> where T : Component
+    internal sealed class ItemPool<T> where T : LoopItemBase
     {
         readonly Dictionary<string, List<T>> hidden = new Dictionary<string, List<T>>();
 
@@ -141,16 +154,29 @@ namespace SuperScrollView
             return made != null ? made : go.AddComponent<T>();
         }
 
-        public void Hide(string name, T item)
+        public void Hide(T item)
         {
             item.gameObject.SetActive(false);
             List<T> list;
-            if (!hidden.TryGetValue(name, out list))
+            if (!hidden.TryGetValue(item.ItemPrefabName, out list))
             {
                 list = new List<T>();
-                hidden.Add(name, list);
+                hidden.Add(item.ItemPrefabName, list);
             }
             list.Add(item);
+        }
+
+        // Takes the item at shownIndex out of the view's shown items and hides it; a stale item (its
+        // data gone) forgets its index.
+        public void Hide(List<T> shown, int shownIndex, bool stale)
+        {
+            T item = shown[shownIndex];
+            shown.RemoveAt(shownIndex);
+            if (stale)
+            {
+                item.ItemIndex = -1;
+            }
+            Hide(item);
         }
 
         public void DestroyHidden()

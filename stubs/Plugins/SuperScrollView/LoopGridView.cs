@@ -37,18 +37,11 @@ namespace SuperScrollView
     {
     }
 
-    public partial class LoopGridViewItem : MonoBehaviour
+    public partial class LoopGridViewItem : LoopItemBase
     {
-        public int ItemIndex = -1;
         public int Row = -1;
         public int Column = -1;
-        public string ItemPrefabName;
         public LoopGridView ParentGridView;
-
-        public RectTransform CachedRectTransform
-        {
-            get { return transform as RectTransform; }
-        }
     }
 
     public partial class LoopGridView : LoopViewBase
@@ -172,7 +165,7 @@ namespace SuperScrollView
             {
                 if (resetPos || shown[i].ItemIndex >= count)
                 {
-                    Hide(i, true);
+                    pool.Hide(shown, i, true);
                 }
             }
             if (resetPos)
@@ -242,7 +235,7 @@ namespace SuperScrollView
             {
                 return;
             }
-            Hide(i, true);
+            pool.Hide(shown, i, true);
             Show(itemIndex, onGetItem);
         }
 
@@ -257,7 +250,7 @@ namespace SuperScrollView
             List<int> indices = shown.ConvertAll(x => x.ItemIndex);
             for (int i = shown.Count - 1; i >= 0; --i)
             {
-                Hide(i, onGetUsedItem == null);
+                pool.Hide(shown, i, onGetUsedItem == null);
             }
             foreach (int index in indices)
             {
@@ -372,7 +365,7 @@ namespace SuperScrollView
             {
                 if (shown[i].ItemIndex < first || shown[i].ItemIndex > last)
                 {
-                    Hide(i, false);
+                    pool.Hide(shown, i, false);
                 }
             }
             for (int index = first; index <= last; ++index)
@@ -388,7 +381,7 @@ namespace SuperScrollView
         {
             for (int i = shown.Count - 1; i >= 0; --i)
             {
-                Hide(i, false);
+                pool.Hide(shown, i, false);
             }
         }
 
@@ -444,17 +437,6 @@ namespace SuperScrollView
                 item.ParentGridView = this;
             }
             return item;
-        }
-
-        void Hide(int shownIndex, bool stale)
-        {
-            LoopGridViewItem item = shown[shownIndex];
-            shown.RemoveAt(shownIndex);
-            if (stale)
-            {
-                item.ItemIndex = -1;
-            }
-            pool.Hide(item.ItemPrefabName, item);
         }
     }
 }

@@ -17,9 +17,8 @@ namespace SuperScrollView
     {
     }
 
-    public partial class LoopListViewItem2 : MonoBehaviour
+    public partial class LoopListViewItem2 : LoopItemBase
     {
-        public int ItemIndex = -1;
         public int ItemId = -1;
         public object UserObjectData;
         public int UserIntData1;
@@ -30,14 +29,8 @@ namespace SuperScrollView
         public float StartPosOffset;
         public int ItemCreatedCheckFrameCount;
         public float Padding;
-        public string ItemPrefabName;
         public bool IsInitHandlerCalled;
         public LoopListView2 ParentListView;
-
-        public RectTransform CachedRectTransform
-        {
-            get { return transform as RectTransform; }
-        }
 
         public float TopY
         {
@@ -150,7 +143,7 @@ namespace SuperScrollView
             {
                 if (resetPos || shown[i].ItemIndex >= count)
                 {
-                    Hide(i, true);
+                    pool.Hide(shown, i, true);
                 }
             }
             if (resetPos)
@@ -163,7 +156,7 @@ namespace SuperScrollView
                 if (last != null)
                 {
                     Measure(last, count - 1);
-                    pool.Hide(last.ItemPrefabName, last);
+                    pool.Hide(last);
                 }
             }
             UpdateContentSize();
@@ -199,7 +192,7 @@ namespace SuperScrollView
             {
                 return;
             }
-            Hide(i, true);
+            pool.Hide(shown, i, true);
             LoopListViewItem2 item = Ask(itemIndex);
             if (item != null)
             {
@@ -213,7 +206,7 @@ namespace SuperScrollView
             List<int> indices = shown.ConvertAll(x => x.ItemIndex);
             for (int i = shown.Count - 1; i >= 0; --i)
             {
-                Hide(i, true);
+                pool.Hide(shown, i, true);
             }
             foreach (int index in indices)
             {
@@ -295,7 +288,7 @@ namespace SuperScrollView
             {
                 if (shown[i].ItemIndex < first || shown[i].ItemIndex > last)
                 {
-                    Hide(i, false);
+                    pool.Hide(shown, i, false);
                 }
             }
             for (int index = first; index <= last; ++index)
@@ -340,17 +333,6 @@ namespace SuperScrollView
             item.Padding = conf != null ? conf.mPadding : 0f;
             item.ParentListView = this;
             return item;
-        }
-
-        void Hide(int shownIndex, bool stale)
-        {
-            LoopListViewItem2 item = shown[shownIndex];
-            shown.RemoveAt(shownIndex);
-            if (stale)
-            {
-                item.ItemIndex = -1;
-            }
-            pool.Hide(item.ItemPrefabName, item);
         }
 
         void Measure(LoopListViewItem2 item, int index)

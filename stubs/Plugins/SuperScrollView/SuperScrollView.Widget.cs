@@ -1,32 +1,15 @@
 // Stand-in for the game's additions to SuperScrollView: the members that name its own widget class
-// (the item's widget, the grid's fresh action).
+// (the items' widget, the grid's fresh action).
 using UnityEngine.Events;
 using VELNOZO;
 
 namespace SuperScrollView
 {
-    public partial class LoopListViewItem2
+    public partial class LoopItemBase
     {
         VELNOZOWidgetBase widget;
 
         // The game's widget on the item.
-        public VELNOZOWidgetBase Widget
-        {
-            get
-            {
-                if (widget == null)
-                {
-                    widget = GetComponent<VELNOZOWidgetBase>();
-                }
-                return widget;
-            }
-        }
-    }
-
-    public partial class LoopGridViewItem
-    {
-        VELNOZOWidgetBase widget;
-
         public VELNOZOWidgetBase Widget
         {
             get
