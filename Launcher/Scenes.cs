@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Reflection;
 using UnityEngine;
+using UnityEngine.EventSystems;
 
 namespace Launcher
 {
@@ -33,8 +34,9 @@ namespace Launcher
         /// <summary>
         /// GUI_ROOT, which MainEntryState finds by name and keeps, with what the code looks up on it:
         /// VELNOZOManager (with its default canvas, where toasts and error boxes go) and ScreenSlash, and
-        /// ApplicationStateController (low memory and quit reach SIMApplication through it); then the
-        /// start component (MainEntry, or another start by name) with its string table.
+        /// ApplicationStateController (low memory and quit reach SIMApplication through it), and the
+        /// EventSystem and EasyTouch; then the start component (MainEntry, or another start by name)
+        /// with its string table.
         /// </summary>
         private static void BuildFirst(string startType)
         {
@@ -45,6 +47,14 @@ namespace Launcher
             Add(root, "VELNOZO.VELNOZOManager", "defaultCanvas", canvas.GetComponent<Canvas>());
             Add(root, "ApplicationSystem.ScreenSlash");
             Add(root, "ApplicationSystem.ApplicationStateController");
+            // The game's code uses EventSystem.current and EasyTouch's gestures (PlayerInput, from the
+            // update scene on) and creates neither; the update's windows that Lua makes need them before
+            // the boot preload loads its prefabs, and only GUI_ROOT outlives the scene loads, so they are
+            // here (UIEventLog finds the EventSystem by its default name).
+            new GameObject("EventSystem", typeof(EventSystem), typeof(StandaloneInputModule)).transform.SetParent(root.transform, false);
+            GameObject touch = new GameObject("EasyTouch");
+            touch.transform.SetParent(root.transform, false);
+            Add(touch, "HedgehogTeam.EasyTouch.EasyTouch");
             root.SetActive(true);
 
             GameObject start = new GameObject(startType.Substring(startType.LastIndexOf('.') + 1));

@@ -1,8 +1,14 @@
+using System;
 using System.IO;
+using System.IO.Compression;
 using ActionSystem;
+using ActorSystem;
+using AssetBundleSystem;
+using AssetBundleSystem.Loader;
 using Common;
 using ConfigData;
 using EntitySystem;
+using PoolSystem;
 using UnityEngine;
 using Xunit;
 
@@ -72,6 +78,75 @@ namespace Tests
             Assert.False(target.activeSelf);
             Assert.Equal(ActionStatus.Success, runner.CurrentTaskStatus);
             Assert.True(entity.gameObject.activeSelf);
+        }
+
+        static void Zeros(RawFile file, int count)
+        {
+            for (int i = 0; i < count; i++)
+                file.WriteByte(0);
+        }
+
+        [Fact]
+        public void AnEntitysActorLoadsTheBodyItsTableNamesFromItsAssetBundle()
+        {
+            EngineLoop.Reset();
+            string dir = Path.Combine(Path.GetTempPath(), "actor-tests-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(dir, "model"));
+            try
+            {
+                // The start's tables (EntityConfig sets up the body parts from the common table,
+                // then loads the body table): the common row names one render-body tag; body 3 is
+                // in model/hero.ab. The other cells are empty: strings take 2 bytes, numbers and
+                // lists 4.
+                RawDataConfig.rootPath = dir;
+                RawTable.Write(Path.Combine(dir, "config", "rawdata", "commonconfig.data"), commonconfig.MAXKEY, commonconfig.CRC, 1, row =>
+                {
+                    Zeros(row, 38);
+                    row.WriteInt(1);
+                    row.WriteString("TagModel_BODY");
+                    Zeros(row, 90);
+                });
+                RawTable.Write(Path.Combine(dir, "body.data"), charactermodelconfig.MAXKEY, charactermodelconfig.CRC, 1, row =>
+                {
+                    row.WriteInt(3);
+                    row.WriteString("model/hero.ab");
+                    Zeros(row, 110);
+                });
+                ActorModelBuilder.SetupBodyParts();
+                ActorModelBuilder.LoadBodyConfig("body");
+                // The bundle: the model, whose root is its AttachmentBehavior, with a hang point.
+                using (ZipArchive zip = ZipFile.Open(Path.Combine(dir, "model", "hero.ab"), ZipArchiveMode.Create))
+                using (var w = new StreamWriter(zip.CreateEntry("hero.prefab").Open()))
+                    w.Write("{\"name\": \"hero\", \"components\": [\"ActorSystem.AttachmentBehavior\"], \"children\": [{\"name\": \"hp_head\"}]}");
+
+                // What the start makes first: the managers' root, the asset loaders, the bundle
+                // cache over the writable folder and the attachments' pool.
+                ManagerRoot.Create();
+                AssetLoader.GetInstance();
+                AssetBundleWWWLoader.Initialize();
+                AssetBundleCacheManager.SetAssetBundleWritablePath(dir);
+                AssetBundleCacheManager.isFullGameForTest = true;
+                AssetBundleCacheManager.Initialize().MoveNext();
+                new GameObject("[Pool]Attachments").AddComponent<SpawnPool>();
+                Singletons.Renew<CoroutineRunnerBehaviour>();
+
+                var manager = new GameObject("EntityManager").AddComponent<EntityManager>();
+                int loaded = 0;
+                Entity entity = manager.Add3DEntity(0, id => loaded = id);
+                entity.ChangeBody(3, null, false);
+                for (int i = 0; i < 10 && loaded == 0; i++)
+                    EngineLoop.Step();
+                Assert.Equal(3, loaded);
+                Transform model = entity.GetActorTransform().Find("hero(Clone)");
+                Assert.NotNull(model);
+                Assert.True(model.gameObject.activeInHierarchy);
+                Assert.NotNull(model.Find("hp_head"));
+            }
+            finally
+            {
+                AssetBundleCacheManager.isFullGameForTest = false;
+                Directory.Delete(dir, true);
+            }
         }
     }
 }

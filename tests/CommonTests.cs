@@ -90,6 +90,7 @@ namespace Tests
             {
                 File.WriteAllText(Path.Combine(dir, i + ".ab"), "x");
             }
+            Singletons.Renew<CoroutineRunnerBehaviour>();
             CoroutineRunner.StartCoroutine(FileHelper.CleanupDirectory(dir));
             Assert.NotEmpty(Directory.GetFileSystemEntries(dir));
             EngineLoop.Run(3);

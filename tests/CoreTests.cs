@@ -1,6 +1,10 @@
+using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
 using ApplicationSystem;
 using Common;
+using ConfigData;
 using MessageSystem;
 using PoolSystem;
 using UnityEngine;
@@ -12,6 +16,37 @@ using Xunit;
 
 namespace Tests
 {
+    /// <summary>
+    /// The game's SingletonBehaviour makes its object once a process, but each test's EngineLoop.Reset
+    /// destroys it: a test that uses one (CoroutineRunner) has it made again.
+    /// </summary>
+    static class Singletons
+    {
+        public static void Renew<T>() where T : MonoBehaviour
+        {
+            typeof(SingletonBehaviour<T>).GetField("m_HasInstance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
+        }
+    }
+
+    /// <summary>A raw data file as the game's tables are written: the header, then the rows.</summary>
+    static class RawTable
+    {
+        public static void Write(string path, int columns, string crc, int rows, Action<RawFile> write)
+        {
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            var file = new RawFile();
+            file.StartWrite(256);
+            file.WriteInt(0);
+            file.WriteInt(0);
+            file.WriteInt(0);
+            file.WriteInt(columns);
+            file.WriteString(crc);
+            file.WriteInt(rows);
+            write(file);
+            file.EndWrite(path);
+        }
+    }
+
     /// <summary>The game's components that rest on the engine core, run over frames of 0.25 s.</summary>
     public class CoreTests
     {
@@ -29,6 +64,8 @@ namespace Tests
             EngineLoop.Step();
             Assert.NotNull(GameObject.Find("GUI_ROOT"));
             Assert.NotNull(Object.FindObjectOfType<TimerComponent>());
+            Assert.NotNull(UnityEngine.EventSystems.EventSystem.current);
+            Assert.NotNull(HedgehogTeam.EasyTouch.EasyTouch.instance);
         }
 
         [Fact]

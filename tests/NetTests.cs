@@ -10,6 +10,7 @@ using AssetBundleSystem;
 using Common;
 using ConfigData;
 using FileSystem;
+using Helpers;
 using LuaInterface;
 using MessageSystem;
 using NetWorkUnit;
@@ -91,10 +92,6 @@ namespace Tests
             File.WriteAllText(Path.Combine(luaDir, "main.lua"), Script);
             string oldDir = LuaConst.luaDir;
             LuaConst.luaDir = luaDir;
-            // The game's creators of these delegates are in DelegateFactory.6.cs, which is not in
-            // the build yet (it waits on other areas' types); until then the test registers them.
-            DelegateTraits<Action<uint>>.Init((func, self, flag) => id => func.Call(id));
-            DelegateTraits<NetworkManagerBase.OnSocketErrorEventDelegate>.Init((func, self, flag) => (kind, code, msg, id) => func.Call(kind, code, msg, id));
             m_Lua = new GameObject("lua");
             m_Lua.AddComponent<LuaClient>();
             LuaConst.luaDir = oldDir;
@@ -151,7 +148,7 @@ namespace Tests
         }
 
         /// <summary>What UpdateScript sets up before Lua runs the update: the loaders and the file lists.</summary>
-        UpdateManager StartUpdate()
+        void StartUpdate()
         {
             Transform root = ManagerRoot.GetRoot();
             root.gameObject.AddComponent<WWWLoader>();
@@ -167,7 +164,6 @@ namespace Tests
             AssetBundleCacheManager.SetAssetBundleStreamingPath(GamePath.streamingAssetsAssetBundlePath);
             update.StartCoroutine(AssetBundleCacheManager.Initialize());
             Assert.True(StepUntil(() => ready));
-            return update;
         }
 
         static System.Collections.IEnumerator Then(System.Collections.IEnumerator first, Action then)
@@ -205,21 +201,21 @@ namespace Tests
             using (Cdn server = Cdn.Start(cdn, 0))
             {
                 string url = "http://127.0.0.1:" + server.Port;
-                UpdateManager update = StartUpdate();
-                // As Lua does through Helpers.ResourceHelper.
+                StartUpdate();
+                // As Lua calls them.
                 string reply = null;
-                update.DownloadCDNData(url + "/server.txt", new[] { "platform", "linux" }, (error, text) => reply = error ?? text);
+                ResourceHelper.DownloadCDNData(url + "/server.txt", new[] { "platform", "linux" }, (error, text) => reply = error ?? text);
                 Assert.True(StepUntil(() => reply != null));
                 Assert.Equal(md5, reply);
-                update.SetCDNBaseURL(url + "/");
+                ResourceHelper.SetCDNBaseURL(url + "/");
                 int listVersion = 0;
-                update.DownloadFileListManifest(url + "/assetbundleServerInfo.bytes", reply, (error, version) => listVersion = version);
+                ResourceHelper.DownloadFileListManifest(url + "/assetbundleServerInfo.bytes", reply, (error, version) => listVersion = version);
                 Assert.True(StepUntil(() => listVersion != 0));
                 Assert.Equal(2, listVersion);
 
                 string result = "not yet";
                 int count;
-                int size = update.DownloadGroup(0, true, 4, null, (error, group, version) => result = error ?? "group " + group + " version " + version, out count);
+                int size = ResourceHelper.DownloadGroup(0, true, 4, null, (error, group, version) => result = error ?? "group " + group + " version " + version, out count);
                 Assert.Equal(2, count);
                 Assert.Equal(10, size);
                 Assert.True(StepUntil(() => result != "not yet"));
@@ -241,9 +237,9 @@ namespace Tests
             WriteCdn(cdn, ("a.ab", 2, "new a"));
             using (Cdn server = Cdn.Start(cdn, 0))
             {
-                UpdateManager update = StartUpdate();
+                StartUpdate();
                 int listVersion = 0;
-                update.DownloadFileListManifest("http://127.0.0.1:" + server.Port + "/assetbundleServerInfo.bytes", "0123456789abcdef0123456789abcdef", (error, version) => listVersion = version);
+                ResourceHelper.DownloadFileListManifest("http://127.0.0.1:" + server.Port + "/assetbundleServerInfo.bytes", "0123456789abcdef0123456789abcdef", (error, version) => listVersion = version);
                 Assert.True(StepUntil(() => listVersion != 0));
                 Assert.Equal(-1, listVersion);
             }

@@ -165,24 +165,17 @@ namespace Tests
         static void AnimationStates(params (int id, string name, int repeat, int leaveTo)[] rows)
         {
             string path = Path.Combine(Path.GetTempPath(), "plugin-tests", "dbanimationstate");
-            Directory.CreateDirectory(Path.GetDirectoryName(path));
-            RawFile file = new RawFile();
-            file.StartWrite(256);
-            file.WriteInt(0);
-            file.WriteInt(0);
-            file.WriteInt(0);
-            file.WriteInt(dbanimationstate.MAXKEY);
-            file.WriteString(dbanimationstate.CRC);
-            file.WriteInt(rows.Length);
-            foreach (var row in rows)
+            RawTable.Write(path + ".data", dbanimationstate.MAXKEY, dbanimationstate.CRC, rows.Length, file =>
             {
-                file.WriteInt(row.id);
-                file.WriteString(row.name);
-                file.WriteInt(row.repeat);
-                file.WriteInt(0);
-                file.WriteInt(row.leaveTo);
-            }
-            file.EndWrite(path + ".data");
+                foreach (var row in rows)
+                {
+                    file.WriteInt(row.id);
+                    file.WriteString(row.name);
+                    file.WriteInt(row.repeat);
+                    file.WriteInt(0);
+                    file.WriteInt(row.leaveTo);
+                }
+            });
             RawDataConfig.rootPath = "";
             AnimationNameKey.m_Data = dbanimationstate.CreateRawDataIntDictionary(path);
         }

@@ -99,28 +99,20 @@ namespace Tests
         // One row of the effect table, written as the game's raw data file.
         static void EffectConfig(string folder, int id, string bundle, int lifetimeMs)
         {
-            string path = Path.Combine(folder, "config", "rawdata", "effectconfig.data");
-            Directory.CreateDirectory(Path.GetDirectoryName(path));
-            var file = new RawFile();
-            file.StartWrite(256);
-            file.WriteInt(0);
-            file.WriteInt(0);
-            file.WriteInt(0);
-            file.WriteInt(effectconfig.MAXKEY);
-            file.WriteString(effectconfig.CRC);
-            file.WriteInt(1);
-            RawFileWritter.Write(file, id);
-            RawFileWritter.Write(file, bundle);
-            RawFileWritter.Write(file, "");
-            RawFileWritter.Write(file, 0);
-            RawFileWritter.WriteList(file, (List<int>)null);
-            RawFileWritter.WriteList(file, (List<int>)null);
-            RawFileWritter.WriteList(file, (List<float>)null);
-            RawFileWritter.WriteList(file, (List<float>)null);
-            RawFileWritter.Write(file, true);
-            RawFileWritter.Write(file, lifetimeMs);
-            RawFileWritter.Write(file, "");
-            file.EndWrite(path);
+            RawTable.Write(Path.Combine(folder, "config", "rawdata", "effectconfig.data"), effectconfig.MAXKEY, effectconfig.CRC, 1, file =>
+            {
+                RawFileWritter.Write(file, id);
+                RawFileWritter.Write(file, bundle);
+                RawFileWritter.Write(file, "");
+                RawFileWritter.Write(file, 0);
+                RawFileWritter.WriteList(file, (List<int>)null);
+                RawFileWritter.WriteList(file, (List<int>)null);
+                RawFileWritter.WriteList(file, (List<float>)null);
+                RawFileWritter.WriteList(file, (List<float>)null);
+                RawFileWritter.Write(file, true);
+                RawFileWritter.Write(file, lifetimeMs);
+                RawFileWritter.Write(file, "");
+            });
         }
 
         [Fact]
