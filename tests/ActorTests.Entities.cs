@@ -120,7 +120,7 @@ namespace Tests
                     w.Write("{\"name\": \"hero\", \"components\": [\"ActorSystem.AttachmentBehavior\"], \"children\": [{\"name\": \"hp_head\"}]}");
 
                 // What the start makes first: the managers' root, the asset loaders, the bundle
-                // cache over the writable folder and the attachments' pool.
+                // cache (in its no-update mode, over the writable folder) and the attachments' pool.
                 ManagerRoot.Create();
                 AssetLoader.GetInstance();
                 AssetBundleWWWLoader.Initialize();
@@ -133,6 +133,7 @@ namespace Tests
                 var manager = new GameObject("EntityManager").AddComponent<EntityManager>();
                 int loaded = 0;
                 Entity entity = manager.Add3DEntity(0, id => loaded = id);
+                // A 3D entity's ChangeBody loads through its IActor, the Actor.
                 entity.ChangeBody(3, null, false);
                 for (int i = 0; i < 10 && loaded == 0; i++)
                     EngineLoop.Step();

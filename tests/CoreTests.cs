@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
@@ -31,7 +30,7 @@ namespace Tests
     /// <summary>A raw data file as the game's tables are written: the header, then the rows.</summary>
     static class RawTable
     {
-        public static void Write(string path, int columns, string crc, int rows, Action<RawFile> write)
+        public static void Write(string path, int columns, string crc, int rows, System.Action<RawFile> write)
         {
             Directory.CreateDirectory(Path.GetDirectoryName(path));
             var file = new RawFile();
