@@ -164,7 +164,7 @@ namespace Tests
         // count, fade time, leave-to) rows.
         static void AnimationStates(params (int id, string name, int repeat, int leaveTo)[] rows)
         {
-            string path = Path.Combine(Path.GetTempPath(), "plugin-tests", "dbanimationstate");
+            string path = Path.Combine(Path.GetTempPath(), "plugin-tests-" + Guid.NewGuid().ToString("N"), "dbanimationstate");
             RawTable.Write(path + ".data", dbanimationstate.MAXKEY, dbanimationstate.CRC, rows.Length, file =>
             {
                 foreach (var row in rows)

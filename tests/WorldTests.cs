@@ -118,7 +118,7 @@ namespace Tests
         [Fact]
         public void AnEffectPlaysItsPooledParticlesForItsLifetimeThenBothAreRecycledForTheNextPlay()
         {
-            string folder = Path.Combine(Path.GetTempPath(), "world-tests");
+            string folder = Path.Combine(Path.GetTempPath(), "world-tests-" + System.Guid.NewGuid().ToString("N"));
             EffectConfig(folder, 7, "effect/fx_hit.ab", 500);
             RawDataConfig.rootPath = folder;
 
