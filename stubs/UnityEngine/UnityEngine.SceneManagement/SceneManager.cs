@@ -2,7 +2,8 @@
 // data that the source doesn't hold, so the host (the Launcher) fills EngineLoop.scenes: for each
 // scene name, the code that creates the scene's objects. A load runs on a later frame, as Unity's does: a
 // single-mode load destroys the objects of the scenes before it (except DontDestroyOnLoad ones),
-// builds the new scene's objects, makes it the active scene and raises the events.
+// builds the new scene's objects, restarts Time.timeSinceLevelLoad, makes it the active scene and raises
+// the events.
 using System;
 using System.Collections.Generic;
 
@@ -35,16 +36,6 @@ namespace UnityEngine.SceneManagement
         public bool IsValid()
         {
             return SceneManager.Find(m_Handle) != null;
-        }
-
-        public static bool operator ==(Scene lhs, Scene rhs)
-        {
-            return lhs.m_Handle == rhs.m_Handle;
-        }
-
-        public static bool operator !=(Scene lhs, Scene rhs)
-        {
-            return lhs.m_Handle != rhs.m_Handle;
         }
 
         public override bool Equals(object other)
@@ -182,6 +173,8 @@ namespace UnityEngine.SceneManagement
                     loaded.roots.Add(root);
             }
             s_Scenes.Add(loaded);
+            if (mode == LoadSceneMode.Single)
+                Time.LevelLoaded();
             if (s_Active == null)
             {
                 s_Active = loaded;
