@@ -25,7 +25,7 @@ namespace Tests
             return canvas;
         }
 
-        static RectTransform MakeRect(string name, Transform parent, Vector2 size, Vector2 position)
+        internal static RectTransform MakeRect(string name, Transform parent, Vector2 size, Vector2 position)
         {
             var rt = new GameObject(name, typeof(RectTransform)).GetComponent<RectTransform>();
             rt.SetParent(parent, false);
@@ -34,7 +34,7 @@ namespace Tests
             return rt;
         }
 
-        static void Click(Vector2 screenPoint)
+        internal static void Click(Vector2 screenPoint)
         {
             Input.mousePosition = screenPoint;
             Input.SetMouseButton(0, true);

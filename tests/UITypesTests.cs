@@ -34,24 +34,6 @@ namespace Tests
             return manager;
         }
 
-        static RectTransform MakeRect(string name, Transform parent, Vector2 size, Vector2 position)
-        {
-            var rt = new GameObject(name, typeof(RectTransform)).GetComponent<RectTransform>();
-            rt.SetParent(parent, false);
-            rt.sizeDelta = size;
-            rt.anchoredPosition = position;
-            return rt;
-        }
-
-        static void Click(Vector2 screenPoint)
-        {
-            Input.mousePosition = screenPoint;
-            Input.SetMouseButton(0, true);
-            EngineLoop.Step();
-            Input.SetMouseButton(0, false);
-            EngineLoop.Step();
-        }
-
         // A window prefab as the game's are: inactive until shown, the window script on its root,
         // a title and an OK button that the script reaches through ChildTransformArray.
         static GameObject MakeWindowPrefab()
@@ -59,9 +41,9 @@ namespace Tests
             var prefab = new GameObject("TestWindow", typeof(RectTransform));
             prefab.SetActive(false);
             ((RectTransform)prefab.transform).sizeDelta = new Vector2(800f, 600f);
-            RectTransform title = MakeRect("Title", prefab.transform, new Vector2(300f, 40f), new Vector2(0f, 100f));
+            RectTransform title = UITests.MakeRect("Title", prefab.transform, new Vector2(300f, 40f), new Vector2(0f, 100f));
             title.gameObject.AddComponent<Text>();
-            RectTransform ok = MakeRect("OK", prefab.transform, new Vector2(120f, 40f), new Vector2(0f, -100f));
+            RectTransform ok = UITests.MakeRect("OK", prefab.transform, new Vector2(120f, 40f), new Vector2(0f, -100f));
             ok.gameObject.AddComponent<Image>();
             ok.gameObject.AddComponent<Button>();
             var window = prefab.AddComponent<VELNOZOWindowLua>();
@@ -86,9 +68,9 @@ namespace Tests
             window.SetChildButtonClick(1, () => clicks++, true, 0);
             Assert.Equal("Hello", window.GetChildTransform(0).GetComponent<Text>().text);
 
-            Click(new Vector2(400f, 300f - 100f));
+            UITests.Click(new Vector2(400f, 300f - 100f));
             Assert.Equal(1, clicks);
-            Click(new Vector2(400f, 300f + 100f));
+            UITests.Click(new Vector2(400f, 300f + 100f));
             Assert.Equal(1, clicks);
 
             // With no transitions the window has no exit time: Close destroys it at the frame's end.
@@ -105,7 +87,7 @@ namespace Tests
             MakeGuiRoot();
             EngineLoop.frameTime = 0.05f;
             var tipPrefab = new GameObject("TipText", typeof(RectTransform), typeof(CanvasGroup));
-            RectTransform label = MakeRect("Label", tipPrefab.transform, new Vector2(300f, 40f), Vector2.zero);
+            RectTransform label = UITests.MakeRect("Label", tipPrefab.transform, new Vector2(300f, 40f), Vector2.zero);
             var tipText = tipPrefab.AddComponent<TipText>();
             tipText._tipText = label.gameObject.AddComponent<Text>();
             tipText._canvasGroup = tipPrefab.GetComponent<CanvasGroup>();
@@ -113,7 +95,7 @@ namespace Tests
             var hub = new GameObject("SystemMsgTip", typeof(RectTransform));
             hub.SetActive(false);
             hub.transform.SetParent(VELNOZOManager.Instance.defaultCanvas.transform, false);
-            var notify = MakeRect("SystemNotify", hub.transform, new Vector2(600f, 300f), Vector2.zero).gameObject.AddComponent<SystemWarnTip>();
+            var notify = UITests.MakeRect("SystemNotify", hub.transform, new Vector2(600f, 300f), Vector2.zero).gameObject.AddComponent<SystemWarnTip>();
             notify._tipTextPrefab = tipPrefab;
             var msgTip = hub.AddComponent<SystemMsgTip>();
             msgTip._systemNotify = notify;
