@@ -44,7 +44,7 @@ namespace Tests
         public void LoopsReplayRestartYoyoOrAddUp(LoopType loopType, float midSecondLoop, float end)
         {
             GameObject go = new GameObject("mover");
-            int steps = 0, completed = 0;
+            int completed = 0;
             DoTweenHelper tween = DoTweenHelper.DOMove(go, Vector3.zero, new Vector3(1, 0, 0), 1f, null, () => completed++);
             tween.SetEase(Ease.Linear);
             tween.SetLoops(2, loopType);
