@@ -163,5 +163,57 @@ namespace Tests
                 Directory.Delete(dir, true);
             }
         }
+
+        [Fact]
+        public void ScriptsReachWhatGameClassesInheritFromTheirBases()
+        {
+            EngineLoop.Reset();
+            UITypesTests.MakeGuiRoot();
+            string dir = Path.Combine(Path.GetTempPath(), "luatest-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(Path.Combine(dir, "main.lua"), @"
+                function Main()
+                    local prefab = UnityEngine.GameObject.New('Win')
+                    prefab:AddComponent(typeof(Lua.VELNOZOWindowLua))
+                    win = Helpers.ResourceHelper.UpdateScript_CreateWindow(prefab, 0, '')
+                    owner = win.gameObject.name
+                    tween = win:SetChildDOLocalMoveX(-1, 100, 1)
+                    local world = UnityEngine.GameObject.New('World')
+                    found = world:AddComponent(typeof(WorldObject.WorldObjectManager)) == WorldObject.WorldObjectManager.Instance
+                    UnityEngine.Object.DestroyImmediate(world)
+                    local entity = UnityEngine.GameObject.New('Monster'):AddComponent(typeof(obdeRex.MonsterEntity))
+                    entity:OnRespawn()
+                    entity:InitDir(90)
+                    dir = entity:GetDir()
+                end");
+            string luaDir = LuaConst.luaDir;
+            LuaConst.luaDir = dir;
+            GameObject go = new GameObject("lua");
+            try
+            {
+                go.AddComponent<LuaClient>();
+                LuaState state = LuaClient.GetMainState();
+                Assert.Equal("Win(Clone)", state["owner"]);
+                Assert.Equal(true, state["found"]);
+                Assert.Equal(90.0, (double)state["dir"], 3);
+                for (int i = 0; i < 10; i++) EngineLoop.Step();
+                Transform win = ((VELNOZOWindowLua)state["win"]).transform;
+                float x = win.localPosition.x;
+                state.DoString("tween:Kill()");
+                for (int i = 0; i < 10; i++) EngineLoop.Step();
+                Assert.InRange(x, 1f, 99f);
+                Assert.Equal(x, win.localPosition.x);
+                state.DoString("win:Close()");
+                EngineLoop.Step();
+                Assert.True(win == null);
+            }
+            finally
+            {
+                UnityEngine.Object.DestroyImmediate(go);
+                LuaConst.luaDir = luaDir;
+                EngineLoop.Reset();
+                Directory.Delete(dir, true);
+            }
+        }
     }
 }

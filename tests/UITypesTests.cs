@@ -20,7 +20,7 @@ namespace Tests
         // The asset system the windows' bundles come from, GUI_ROOT as the first scene holds it
         // (VELNOZOManager with its default canvas, which takes raycasts), and an event system with its
         // input module.
-        static VELNOZOManager MakeGuiRoot()
+        internal static VELNOZOManager MakeGuiRoot()
         {
             new GameObject("AssetBundleCacheManager", typeof(AssetBundleCacheManager));
             new GameObject("EventSystem", typeof(EventSystem), typeof(StandaloneInputModule));

@@ -65,6 +65,12 @@ namespace LuaInterface
             RegFunction("__add", EventObject.Add);
             RegFunction("__sub", EventObject.Sub);
             EndClass();
+            BeginModule("System");
+            System_ObjectWrap.Register(this);
+            EndModule();
+            BeginModule("UnityEngine");
+            UnityEngine_ObjectWrap.Register(this);
+            EndModule();
             InitLoader();
             LuaDLL.lua_settop(L, 0);
         }
