@@ -5,9 +5,11 @@ using System.IO.Compression;
 using System.Text;
 using ConfigData;
 using GameState;
+using IsoTilemapGame;
 using Lua;
 using FileSystem;
 using LuaInterface;
+using MessageSystem;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
@@ -78,16 +80,22 @@ namespace Tests
                     local widget = UnityEngine.GameObject.New('widget'):AddComponent(typeof(VELNOZO.VELNOZOWidgetBase))
                     widget:SetChildActive(-1, false)
                     shown = widget:GetChildActiveSelf(-1)
+                    coroutine.wrap(function() found = UnityEngine.GameObject.Find('[Runtime]GameModeManager') end)()
+                    print('printed', 1)
                 end
+                function Update() updates = (updates or 0) + 1 end
                 function Twice(n) return n * 2 end
                 function Remember(n) remembered = n end
                 function OnLevelWasLoaded(level) loaded = level end");
             AppDataModel.SetAppConfig(PropertiesReader.Load("entry:boot"));
-            DataLoader.baseFileLoadFlag = true;
+            DataLoader.baseFileLoadFlag = LuaConst.enableLuaLooper = true;
             GameObject runtime = new GameObject("[Runtime]GameModeManager");
             runtime.AddComponent<GameModeManager>();
             runtime.AddComponent<TimerHelper>();
             ManagerRoot.Create();
+            List<string> logged = new List<string>();
+            Application.LogCallback log = (message, trace, type) => logged.Add(message);
+            Application.logMessageReceived += log;
             try
             {
                 LuaManager.Create(ManagerRoot.GetRoot(), false);
@@ -97,23 +105,29 @@ namespace Tests
                 Assert.Equal(1.0, state["timer"]);
                 Assert.Equal("boot.lua:8: bad argument #2 (number expected, got string)", state["refused"]);
                 Assert.Equal(false, state["shown"]);
+                Assert.Same(runtime, state["found"]);
+                Assert.Contains("printed\t1", logged);
+                double updates = (double)state["updates"];
+                EngineLoop.Step();
+                Assert.Equal(updates + 1, state["updates"]);
                 for (int i = 0; i < 30 && state["sequenced"] == null; i++) EngineLoop.Step();
-                Assert.Equal(1, state["fired"]);
+                Assert.Equal(1.0, state["fired"]);
                 Assert.Equal(true, state["resumed"]);
                 Assert.Equal(true, state["sequenced"]);
 
                 Assert.Equal(42, state.GetFunction("Twice").Invoke<int, int>(21));
                 Action<int> remember = (Action<int>)DelegateFactory.CreateDelegate(typeof(Action<int>), state.GetFunction("Remember"));
                 remember(7);
-                Assert.Equal(7, state["remembered"]);
+                Assert.Equal(7.0, state["remembered"]);
 
                 EngineLoop.scenes["LuaTestScene"] = () => { };
                 SceneManager.LoadScene("LuaTestScene", LoadSceneMode.Additive);
                 EngineLoop.Step();
-                Assert.Equal(new List<string>(EngineLoop.scenes.Keys).IndexOf("LuaTestScene"), state["loaded"]);
+                Assert.Equal((double)new List<string>(EngineLoop.scenes.Keys).IndexOf("LuaTestScene"), state["loaded"]);
             }
             finally
             {
+                Application.logMessageReceived -= log;
                 UnityEngine.Object.DestroyImmediate(ManagerRoot.GetRoot().gameObject);
                 UnityEngine.Object.DestroyImmediate(runtime);
                 EngineLoop.scenes.Remove("LuaTestScene");
@@ -122,6 +136,42 @@ namespace Tests
                 AppDataModel.SetAppConfig(appConfig);
                 Application.persistentDataPath = persistent;
                 GamePath.Init();
+                Directory.Delete(dir, true);
+            }
+        }
+
+        [Fact]
+        public void ArraysAndListsReadZeroBasedInLuaAndLuaNumbersReachTheGameAsDoubles()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "luatest-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(Path.Combine(dir, "main.lua"), @"
+                function Main()
+                    typed = Lua.ReflectionInterface.InvokeMethod('Lua.ReflectionInterface', 'PrivateStatieMethod_2', 40, nil, { 'int', 3, 'string', 'x' })
+                    Framework.MessageInterface.AddEventListener(1001, function(p) got = p.Length .. ' ' .. p[0] .. ' ' .. p:get_Item(1) .. ' ' .. #p:ToTable() end)
+                    local path = IsoTilemapGame.HexagonMapManagerInterface.GetMovePath(Vector3.New(10, 10, 0), Vector3.New(12, 10, 0), 0, 0)
+                    way = path.Count .. ' ' .. path[0].x .. ' ' .. path:get_Item(2).x .. ' ' .. path:ToTable()[2].x
+                end");
+            HexagonMapManager map = HexagonMapManager.Instance();
+            HexCellAttr ground = new HexCellAttr { ID = 1 };
+            for (int x = 10; x < 13; x++) map.AddMapData(new Vector3Int(x, 10, 0), new Vector3(x, 0f, 10f), ground, 0f, true, HexMapLayer.Ground);
+            string oldDir = LuaConst.luaDir;
+            LuaConst.luaDir = dir;
+            GameObject go = new GameObject("lua");
+            try
+            {
+                go.AddComponent<LuaClient>();
+                MsgDispatcher.Instance.Execute(1001, new object[] { "a", 7 });
+                LuaState state = LuaClient.GetMainState();
+                Assert.Equal("OK", state["typed"]);
+                Assert.Equal("2 a 7 2", state["got"]);
+                Assert.Equal("3 10.0 12.0 11.0", state["way"]);
+            }
+            finally
+            {
+                for (int x = 10; x < 13; x++) map.RemoveMapData(new Vector3Int(x, 10, 0), ground, 0f, true, HexMapLayer.Ground);
+                LuaConst.luaDir = oldDir;
+                UnityEngine.Object.DestroyImmediate(go);
                 Directory.Delete(dir, true);
             }
         }

@@ -148,6 +148,15 @@ namespace Tests
             Assert.Null(lua["communicated"]);
         }
 
+        [Fact]
+        public void APacketThatTheProtocolRefusesIsALuaErrorThoughSendNetPacketReturnsNormally()
+        {
+            LuaState lua = StartNetworkAndLua("NetProtocolType:0\n");
+            lua.DoString("ok, err = pcall(CS.SendNetPacket, 1, 1, 0, 42, 1)");
+            Assert.Equal(false, lua["ok"]);
+            Assert.Equal("Protocel 1 1 arg not match", lua["err"]);
+        }
+
         /// <summary>What UpdateScript sets up before Lua runs the update: the loaders and the file lists.</summary>
         void StartUpdate()
         {

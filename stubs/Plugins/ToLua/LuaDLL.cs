@@ -1,7 +1,8 @@
 // Stand-in for ToLua's LuaDLL (the tolua native library's API), on the Lua 5.4 of the served KeraLua package (liblua54).
 // Functions that would raise a Lua error (luaL_check*, luaL_throw, toluaL_exception) never long-jump here:
-// checks throw a LuaException, and luaL_throw/toluaL_exception push the message and return
-// LuaDLL.LUA_ERROR_RESULT, which the function trampoline (LuaState.PushCSFunction) turns into a Lua error.
+// checks throw a LuaException, and luaL_throw/toluaL_exception record the message as the pending error and return
+// LuaDLL.LUA_ERROR_RESULT; once the C# function returns, whatever it returns, the function trampoline
+// (LuaState.PushCSFunction) raises the pending error in Lua.
 using System;
 using System.Runtime.InteropServices;
 using System.Text;
@@ -16,7 +17,7 @@ namespace LuaInterface
         public const int LUA_REGISTRYINDEX = -LUAI_MAXSTACK - 1000;
         public const int LUA_RIDX_MAINTHREAD = 1;
         public const int LUA_RIDX_GLOBALS = 2;
-        /// <summary>What a LuaCSFunction returns when it left an error message on the stack.</summary>
+        /// <summary>What a LuaCSFunction returns when it raised an error (or left an error message on the stack).</summary>
         public const int LUA_ERROR_RESULT = -1;
 
         [DllImport(LIB, CallingConvention = CallingConvention.Cdecl)] public static extern IntPtr luaL_newstate();
@@ -164,11 +165,22 @@ namespace LuaInterface
             return tolua_touint64(L, idx);
         }
 
-        /// <summary>Pushes the message and returns the error marker: the caller's Lua code gets it as a Lua error.</summary>
+        static string pendingError;
+
+        /// <summary>Records the message as the pending error (the first one stands, as a raise would end the function):
+        /// the caller's Lua code gets it as a Lua error once the C# function returns.</summary>
         public static int luaL_throw(IntPtr L, string message)
         {
-            lua_pushstring(L, message);
+            if (pendingError == null) pendingError = message ?? "";
             return LUA_ERROR_RESULT;
+        }
+
+        /// <summary>The pending error, now cleared; null when there is none.</summary>
+        internal static string TakePendingError()
+        {
+            string e = pendingError;
+            pendingError = null;
+            return e;
         }
 
         /// <summary>A getter or setter failed: with no target object the fault is the nil receiver, named by msg.</summary>

@@ -1,5 +1,5 @@
 // Stand-in for ToLua's LuaLooper: each frame calls the script's global Update(deltaTime, unscaledDeltaTime),
-// LateUpdate() and FixedUpdate(fixedDeltaTime), where the script defines them.
+// LateUpdate() and FixedUpdate(fixedDeltaTime), from the frame the script defines them on.
 using LuaInterface;
 using UnityEngine;
 
@@ -7,15 +7,14 @@ public partial class LuaLooper : MonoBehaviour
 {
     public LuaState luaState = null;
     LuaFunction update, lateUpdate, fixedUpdate;
-    bool looked;
 
+    /// <summary>Looks again for each function not found yet: the entry module is required after the looper starts.</summary>
     void Find()
     {
-        if (looked || luaState == null) return;
-        looked = true;
-        update = luaState.GetFunction("Update", false);
-        lateUpdate = luaState.GetFunction("LateUpdate", false);
-        fixedUpdate = luaState.GetFunction("FixedUpdate", false);
+        if (!Alive) return;
+        if (update == null) update = luaState.GetFunction("Update", false);
+        if (lateUpdate == null) lateUpdate = luaState.GetFunction("LateUpdate", false);
+        if (fixedUpdate == null) fixedUpdate = luaState.GetFunction("FixedUpdate", false);
     }
 
     bool Alive { get { return luaState != null && luaState.L != System.IntPtr.Zero; } }

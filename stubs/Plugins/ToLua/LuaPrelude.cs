@@ -1,12 +1,14 @@
 // Stand-in for ToLua's Lua-side runtime (tolua.lua and its class and value-type scripts), cut to what the bindings need:
-// the error trampoline for C# functions, the class/static index events, typeof, and Vector2/3/4, Quaternion, Color as Lua tables.
+// the error trampoline for C# functions, the class/static index events, typeof, print to the engine's log, and
+// Vector2/3/4, Quaternion, Color as Lua tables.
 namespace LuaInterface
 {
     public partial class LuaState
     {
-        /// <summary>Run once per state; gets the error marker, returns the function wrapper and the class tables' events.</summary>
+        /// <summary>Run once per state; gets the error marker, the type finder and the log, returns the function wrapper
+        /// and the class tables' events.</summary>
         const string Prelude = @"
-local MARK, gettype = ...
+local MARK, gettype, log = ...
 local rawget, rawset, getmetatable, setmetatable, error, select, type = rawget, rawset, getmetatable, setmetatable, error, select, type
 unpack = unpack or table.unpack
 loadstring = loadstring or load
@@ -46,6 +48,10 @@ local function findset(m, k)
 end
 
 local function index(obj, k)
+    if type(k) == 'number' then
+        local geti = lookup(getmetatable(obj), '.geti')
+        if geti then return geti(obj, k) end
+    end
     local v, g = lookup(getmetatable(obj), k)
     if g then return g(obj) end
     return v
@@ -78,6 +84,13 @@ static.__call = function(t, ...)
     local new = t.New
     if new == nil then error('no constructor for ' .. tostring(rawget(t, '__name')), 2) end
     return new(...)
+end
+
+-- as Lua's print, to the engine's log (Debugger.Log)
+function print(...)
+    local r = {}
+    for i = 1, select('#', ...) do r[i] = tostring((select(i, ...))) end
+    log(table.concat(r, '\t'))
 end
 
 function typeof(x)

@@ -54,7 +54,8 @@ namespace LuaInterface
             LoadChunk(Encoding.UTF8.GetBytes(Prelude), "tolua");
             LuaDLL.lua_pushlightuserdata(L, ErrorMarker);
             LuaDLL.lua_pushcclosure(L, Trampoline(GetTypeByName), 0);
-            PCallTop(2, 4);
+            LuaDLL.lua_pushcclosure(L, Trampoline(Print), 0);
+            PCallTop(3, 4);
             staticRef = LuaDLL.luaL_ref(L, LuaDLL.LUA_REGISTRYINDEX);
             newindexRef = LuaDLL.luaL_ref(L, LuaDLL.LUA_REGISTRYINDEX);
             indexRef = LuaDLL.luaL_ref(L, LuaDLL.LUA_REGISTRYINDEX);
@@ -65,6 +66,14 @@ namespace LuaInterface
             RegFunction("__add", EventObject.Add);
             RegFunction("__sub", EventObject.Sub);
             EndClass();
+            BeginModule("System");
+            System_ArrayWrap.Register(this);
+            BeginModule("Collections");
+            BeginModule("Generic");
+            System_Collections_Generic_ListWrap.Register(this);
+            EndModule();
+            EndModule();
+            EndModule();
             InitLoader();
             LuaDLL.lua_settop(L, 0);
         }
@@ -109,7 +118,8 @@ namespace LuaInterface
         }
 
         /// <summary>A C function pointer for fn that never lets an error or exception cross into Lua's C code:
-        /// a failure returns the marker and the message, which the prelude's wrapper raises as a Lua error.</summary>
+        /// a failure (a pending error, or a negative result over a message) returns the marker and the message,
+        /// which the prelude's wrapper raises as a Lua error.</summary>
         IntPtr Trampoline(LuaCSFunction fn)
         {
             LuaCSFunction t = ptr =>
@@ -117,7 +127,9 @@ namespace LuaInterface
                 int n;
                 try { n = fn(ptr); }
                 catch (Exception e) { n = LuaDLL.toluaL_exception(ptr, e); }
-                if (n >= 0) return n;
+                string error = LuaDLL.TakePendingError();
+                if (error != null) LuaDLL.lua_pushstring(ptr, error);
+                else if (n >= 0) return n;
                 LuaDLL.lua_pushlightuserdata(ptr, ErrorMarker);
                 LuaDLL.lua_insert(ptr, -2);
                 return 2;
@@ -155,6 +167,12 @@ namespace LuaInterface
             Type t = LuaMisc.FindType(name);
             ToLua.Push(L, t);
             return 1;
+        }
+
+        static int Print(IntPtr L)
+        {
+            Debugger.Log(ToLua.CheckString(L, 1));
+            return 0;
         }
 
         // ---- class registration, as the generated wraps call it ----
@@ -199,7 +217,8 @@ namespace LuaInterface
             return r;
         }
 
-        /// <summary>The metatable for an object of type t: its own class's, else the nearest registered base's.</summary>
+        /// <summary>The metatable for an object of type t: its own class's (or its generic definition's, List&lt;&gt;),
+        /// else the nearest registered base's.</summary>
         internal int GetMetaReference(Type t)
         {
             int r;
@@ -207,7 +226,7 @@ namespace LuaInterface
             r = objectMetaRef;
             for (Type b = t; b != null; b = b.BaseType)
             {
-                if (metaMap.TryGetValue(b, out r)) break;
+                if (metaMap.TryGetValue(b, out r) || b.IsGenericType && metaMap.TryGetValue(b.GetGenericTypeDefinition(), out r)) break;
                 r = objectMetaRef;
             }
             metaCache[t] = r;
@@ -332,7 +351,8 @@ namespace LuaInterface
 
         // ---- object userdata ----
 
-        internal void PushObject(object o)
+        /// <summary>Pushes o on L, the thread the call came with (a coroutine's own stack inside a coroutine).</summary>
+        internal void PushObject(IntPtr L, object o)
         {
             int h;
             if (translator.TryGetHandle(o, out h))

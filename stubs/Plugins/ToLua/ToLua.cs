@@ -64,7 +64,7 @@ namespace LuaInterface
         public static void PushObject(IntPtr L, object o)
         {
             if (o == null) LuaDLL.lua_pushnil(L);
-            else LuaState.Get(L).PushObject(o);
+            else LuaState.Get(L).PushObject(L, o);
         }
 
         public static void PushSealed<T>(IntPtr L, T o)
@@ -184,13 +184,12 @@ namespace LuaInterface
             return LuaDLL.lua_tonumber(L, pos);
         }
 
-        /// <summary>Any Lua value as C#: numbers as double (integers as int/long), tables as LuaTable or engine values.</summary>
+        /// <summary>Any Lua value as C#: numbers as double (whole ones too, as ToLua gives them), tables as LuaTable or engine values.</summary>
         public static object ToVarObject(IntPtr L, int pos)
         {
             switch (LuaDLL.lua_type(L, pos))
             {
-                case LuaTypes.LUA_TNUMBER:
-                    return LuaDLL.lua_isinteger(L, pos) != 0 ? ToNumberObject(L, pos) : LuaDLL.lua_tonumber(L, pos);
+                case LuaTypes.LUA_TNUMBER: return LuaDLL.lua_tonumber(L, pos);
                 case LuaTypes.LUA_TSTRING: return LuaDLL.lua_tostring(L, pos);
                 case LuaTypes.LUA_TBOOLEAN: return LuaDLL.lua_toboolean(L, pos);
                 case LuaTypes.LUA_TFUNCTION: return ToLuaFunction(L, pos);
