@@ -2,13 +2,26 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Net;
+using System.IO.Compression;
 using System.Net.Sockets;
+using System.Text;
 using System.Threading;
+using AssetBundleSystem;
+using AssetBundleSystem.Loader;
 using Common;
+using ConfigData;
+using Framework;
+using Helpers;
+using IsoTilemapGame;
+using Lua;
+using PoolSystem;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using UnityEngine.Networking;
 using UnityEngine.SceneManagement;
+using UnityEngine.UI;
 using UpdateSystem;
+using VELNOZO;
 using Xunit;
 using Crc32 = ICSharpCode.SharpZipLib.Checksums.Crc32;
 
@@ -28,6 +41,7 @@ namespace Tests
 
         public void Dispose()
         {
+            AssetBundleCacheManager.isFullGameForTest = false;
             if (m_Server != null)
                 m_Server.Close();
             Directory.Delete(m_Dir, true);
@@ -73,6 +87,35 @@ namespace Tests
                 Thread.Sleep(5);
             }
             Assert.True(done());
+        }
+
+        /// <summary>Writes a bundle (a zip) under the test folder with the entries given (text or bytes).</summary>
+        void Bundle(string name, params (string entry, object content)[] entries)
+        {
+            string path = Path.Combine(m_Dir, name);
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            using (ZipArchive zip = ZipFile.Open(path, ZipArchiveMode.Create))
+            {
+                foreach (var (entry, content) in entries)
+                {
+                    byte[] bytes = content as byte[] ?? Encoding.UTF8.GetBytes((string)content);
+                    using (Stream s = zip.CreateEntry(entry).Open())
+                        s.Write(bytes, 0, bytes.Length);
+                }
+            }
+        }
+
+        /// <summary>What the start makes before it loads from bundles: the managers' root, the asset
+        /// loader and the bundle cache in its no-update mode, over the test folder.</summary>
+        void StartLoaders()
+        {
+            ManagerRoot.Create();
+            AssetLoader.GetInstance();
+            AssetBundleWWWLoader.Initialize();
+            AssetBundleCacheManager.SetAssetBundleWritablePath(m_Dir);
+            AssetBundleCacheManager.isFullGameForTest = true;
+            AssetBundleCacheManager.Initialize().MoveNext();
+            AssetBundleRef.OnDeleteSelfCallback = AssetBundleCacheManager.OnDeleteAssetBundleRef;
         }
 
         static long Crc(byte[] data)
@@ -126,5 +169,191 @@ namespace Tests
             Assert.StartsWith("[TFDL]: wrong filesize", missing.error);
         }
 
+
+        const string WinPrefab = """
+            {"name": "Win", "components": [{"type": "UnityEngine.RectTransform", "fields": {"sizeDelta": {"x": 800, "y": 600}}},
+                "UnityEngine.Canvas", "UnityEngine.UI.GraphicRaycaster",
+                {"type": "Lua.VELNOZOWindowLua", "fields": {"hideType": "active", "ChildTransformArray": [{"ref": "Title"}, {"ref": "Ok"}, {"ref": "List"}]}}],
+             "children": [
+                {"name": "Title", "components": ["UnityEngine.RectTransform", {"type": "UnityEngine.UI.Text", "fields": {"text": "Hello"}}]},
+                {"name": "Ok", "components": [{"type": "UnityEngine.RectTransform", "fields": {"sizeDelta": {"x": 100, "y": 40}, "anchoredPosition": {"x": 0, "y": -200}}},
+                    "UnityEngine.UI.Image", "UnityEngine.UI.Button",
+                    {"type": "Framework.SimulationButtonRaycastComponent", "fields": {"ButtonType": 7, "Window": {"ref": ""}}}]},
+                {"name": "List", "active": false, "components": ["UnityEngine.RectTransform",
+                    {"type": "VELNOZO.VELNOZOWidgetList", "fields": {"ItemPrefab": {"asset": "item"}, "Context": {"ref": "List"}}}]}]}
+            """;
+
+        [Fact]
+        public void AWindowFromItsBundlesPrefabRunsWithItsFieldsAndTakesASimulatedClick()
+        {
+            Screen.width = 800;
+            Screen.height = 600;
+            Bundle("ui/win.ab", ("Win.prefab", WinPrefab), ("Item.prefab", """{"name": "Item", "components": ["VELNOZO.VELNOZOWidgetBase"]}"""));
+            StartLoaders();
+            new GameObject("EventSystem", typeof(EventSystem), typeof(StandaloneInputModule));
+            GameObject gui = new GameObject("GUI_ROOT");
+            gui.SetActive(false);
+            gui.AddComponent<VELNOZOManager>().defaultCanvas = new GameObject("Canvas", typeof(Canvas)).GetComponent<Canvas>();
+            gui.SetActive(true);
+            GameObject prefab = null;
+            ResourceHelper.LoadGameObjectFromBundle("ui/win.ab", "win", (p, assetRef) => prefab = p);
+            StepUntil(() => prefab != null);
+            Assert.Equal("Win", prefab.name);
+            Assert.False(prefab.activeInHierarchy);
+
+            VELNOZOWindowLua win = UIManager.CreateWindow(prefab, 0, "ui/win.ab");
+            Assert.Equal("Win(Clone)", win.name);
+            Assert.True(win.isActiveAndEnabled);
+            Assert.Equal(0f, win.WindowKillTime);
+            Assert.Equal("Hello", win.GetChildText(0).text);
+            Transform list = win.GetChildTransform(2);
+            Assert.False(list.gameObject.activeSelf);
+            list.GetComponent<VELNOZOWidgetList>().SetListCount(2);
+            Assert.Equal(2, list.childCount);
+
+            bool clicked = false;
+            win.GetChildTransform(1).GetComponent<Button>().onClick.AddListener(() => clicked = true);
+            win.Show();
+            EngineLoop.Run(2);
+            Assert.True(GameInterface.SimulationClickOneButton(7));
+            Assert.True(clicked);
+            win.Close();
+            EngineLoop.Step();
+            Assert.True(win == null);
+        }
+
+        [Fact]
+        public void ABundleAndItsDependencyAreReleasedOnceTheCachedPrefabIsUnloadedAndItsLastCloneDestroyed()
+        {
+            Bundle("ui/box.ab", ("Box.prefab", """{"name": "Box", "children": [{"name": "Lid"}]}"""));
+            Bundle("ui/common.ab", ("readme.txt", "common"));
+            StartLoaders();
+            AssetBundleCacheManager.SetDependencies("ui/box.ab", new[] { "ui/common.ab" });
+            bool cached = false;
+            ResourceHelper.LoadPrefab("ui/box.ab", ab => cached = true);
+            StepUntil(() => cached);
+            GameObject box = ResourceHelper.CloneGameObject("ui/box.ab", null);
+            Assert.True(box.GetComponent<AssetRefHolderMono>().isActiveAndEnabled);
+            ResourceHelper.UnloadPrefab("ui/box.ab");
+            EngineLoop.Run(10);
+            AssetCacheManager.Clear(false);
+            Assert.Contains("ui/box.ab", AssetBundleCacheManager.ShowLoaded());
+
+            UnityEngine.Object.Destroy(box);
+            EngineLoop.Run(10);
+            AssetCacheManager.Clear(false);
+            Assert.DoesNotContain("ui/box.ab", AssetBundleCacheManager.ShowLoaded());
+            Assert.DoesNotContain("ui/common.ab", AssetBundleCacheManager.ShowLoaded());
+        }
+
+        [Fact]
+        public void AHexMapAndItsTileFromABundleGiveAPathThroughTheOnlyGapOfAWall()
+        {
+            Bundle("map/hex.ab", ("HexMap.prefab", """
+                {"name": "HexMap", "components": ["UnityEngine.Grid", {"type": "IsoTilemapGame.HexagonGameMap", "fields": {
+                    "mapLayerList": [{"layer": "Ground", "tilemap": {"ref": "Ground"}}], "m_MapCamera": {"ref": "Camera"}}}],
+                 "children": [{"name": "Ground", "components": ["UnityEngine.Tilemaps.Tilemap"]}, {"name": "Camera", "components": ["UnityEngine.Camera"]}]}
+                """), ("Ground.asset", """{"m_GroupID": 1, "cellConfigList": [{"ID": 1}, {"ID": 2}]}"""));
+            // The surface table: ground (1) lets a unit pass, wall (2) does not.
+            RawDataConfig.rootPath = m_Dir;
+            RawTable.Write(Path.Combine(m_Dir, "config", "rawdata", "secretscentsurfaceconfig.data"), secretscentsurfaceconfig.MAXKEY, secretscentsurfaceconfig.CRC, 2, rows =>
+            {
+                for (int id = 1; id <= 2; id++)
+                {
+                    rows.WriteInt(id);
+                    rows.WriteInt(1);
+                    rows.WriteByte((byte)(id == 1 ? 1 : 0));
+                    rows.WriteByte(0);
+                    rows.WriteInt(0);
+                    rows.WriteInt(0);
+                    rows.WriteInt(1);
+                    rows.WriteString("");
+                }
+            });
+            Singleton<HexagonMapManager>.Release();
+            StartLoaders();
+            bool loaded = false;
+            HexagonMapManagerInterface.LoadMap("map/hex.ab", "HexMap", () => HexagonMapManagerInterface.LoadTile("map/hex.ab", "Ground", () => loaded = true));
+            StepUntil(() => loaded);
+
+            // A 5 x 3 patch of ground whose column x = 2 is a wall but for its top cell.
+            for (int x = 0; x < 5; x++)
+            {
+                for (int y = 0; y < 3; y++)
+                    HexagonMapManagerInterface.Paint(new Vector3(x, y, 0f), 1, x == 2 && y < 2 ? 2 : 1, (int)HexMapLayer.Ground, 0f);
+            }
+            List<Vector3> path = HexagonMapManagerInterface.GetMovePath(Vector3.zero, new Vector3(4f, 0f, 0f), 0, (int)HexMapLayer.Ground);
+            Assert.Contains(new Vector3(2f, 2f, 0f), path);
+            Assert.Equal(new Vector3(4f, 0f, 0f), path[path.Count - 1]);
+        }
+
+        static byte[] Wav(int rate, short channels, int samples)
+        {
+            var ms = new MemoryStream();
+            var w = new BinaryWriter(ms);
+            int bytes = samples * channels * 2;
+            w.Write(Encoding.ASCII.GetBytes("RIFF"));
+            w.Write(36 + bytes);
+            w.Write(Encoding.ASCII.GetBytes("WAVEfmt "));
+            w.Write(16);
+            w.Write((short)1);
+            w.Write(channels);
+            w.Write(rate);
+            w.Write(rate * channels * 2);
+            w.Write((short)(channels * 2));
+            w.Write((short)16);
+            w.Write(Encoding.ASCII.GetBytes("data"));
+            w.Write(bytes);
+            w.Write(new byte[bytes]);
+            return ms.ToArray();
+        }
+
+        // Two Ogg pages: the Vorbis identification header, then an empty last page with the granule
+        // position (the sample count).
+        static byte[] Ogg(int rate, byte channels, long samples)
+        {
+            var ms = new MemoryStream();
+            var w = new BinaryWriter(ms);
+            var ident = new MemoryStream();
+            ident.WriteByte(1);
+            ident.Write(Encoding.ASCII.GetBytes("vorbis"));
+            ident.Write(new byte[4]);
+            ident.WriteByte(channels);
+            ident.Write(BitConverter.GetBytes(rate));
+            ident.Write(new byte[14]);
+            foreach (var (granule, packet) in new[] { (0L, ident.ToArray()), (samples, new byte[0]) })
+            {
+                w.Write(Encoding.ASCII.GetBytes("OggS"));
+                w.Write((short)0);
+                w.Write(granule);
+                w.Write(new byte[12]);
+                w.Write((byte)1);
+                w.Write((byte)packet.Length);
+                w.Write(packet);
+            }
+            return ms.ToArray();
+        }
+
+        [Fact]
+        public void SoundsFromABundleLoadAsClipsWithTheirHeadersValuesAndPlayForTheirLength()
+        {
+            Bundle("sound/ui.ab", ("Click.wav", Wav(22050, 2, 11025)), ("Theme.ogg", Ogg(44100, 1, 88200)));
+            StartLoaders();
+            AudioClip click = null, theme = null;
+            AssetLoader.LoadAsset<AudioClip>(null, "sound/ui.ab", "click", false, 1, (args, clip, assetRef) => click = clip, null);
+            AssetLoader.LoadAsset<AudioClip>(null, "sound/ui.ab", "theme", false, 1, (args, clip, assetRef) => theme = clip, null);
+            StepUntil(() => click != null && theme != null);
+            Assert.Equal(("Click", 0.5f, 22050, 2), (click.name, click.length, click.frequency, click.channels));
+            Assert.Equal(("Theme", 2f, 44100, 1), (theme.name, theme.length, theme.frequency, theme.channels));
+
+            EngineLoop.frameTime = 0.1f;
+            AudioSource source = new GameObject("player").AddComponent<AudioSource>();
+            source.clip = click;
+            source.Play();
+            EngineLoop.Run(4);
+            Assert.True(source.isPlaying);
+            EngineLoop.Run(2);
+            Assert.False(source.isPlaying);
+        }
     }
 }

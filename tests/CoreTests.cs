@@ -8,6 +8,7 @@ using MessageSystem;
 using PoolSystem;
 using UnityEngine;
 using UnityEngine.SceneManagement;
+using VELNOZO;
 using Xunit;
 
 // The engine stand-in's world is static: tests that step frames must not run side by side.
@@ -210,6 +211,19 @@ namespace Tests
             EngineLoop.Run(4);
             Assert.Equal(1, pool.TransformCount);
             Assert.Equal(3, items.FindAll(i => i == null).Count);
+        }
+
+        [Fact]
+        public void AnErrorBoxThatCannotBeMadeThrowsInTheLogHandlerAndTheLoggingCallReturns()
+        {
+            GameObject gui = new GameObject("GUI_ROOT");
+            gui.SetActive(false);
+            VELNOZOManager manager = gui.AddComponent<VELNOZOManager>();
+            manager.defaultCanvas = new GameObject("Canvas", typeof(Canvas)).GetComponent<Canvas>();
+            gui.SetActive(true);
+            // Errors (bit 0) get a box, and the manager has no box prefab to make one from.
+            manager.RegisterShowErrorBox(1);
+            Assert.Null(Record.Exception(() => Debug.LogError("boom")));
         }
     }
 }

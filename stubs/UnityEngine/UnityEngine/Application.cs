@@ -84,7 +84,8 @@ namespace UnityEngine
         }
 
         /// <summary>logMessageReceived runs on the main thread only (the one that steps the frames):
-        /// a message logged on another thread waits for the next frame.</summary>
+        /// a message logged on another thread waits for the next frame. An exception thrown by a
+        /// handler goes to the console, not to the logger (which would raise the event again).</summary>
         internal static void RaiseLog(string condition, string stackTrace, LogType type)
         {
             if (!EngineLoop.OnMainThread)
@@ -92,14 +93,26 @@ namespace UnityEngine
                 s_PendingLogs.Enqueue((condition, stackTrace, type));
                 return;
             }
-            logMessageReceived?.Invoke(condition, stackTrace, type);
+            Raise(condition, stackTrace, type);
+        }
+
+        private static void Raise(string condition, string stackTrace, LogType type)
+        {
+            try
+            {
+                logMessageReceived?.Invoke(condition, stackTrace, type);
+            }
+            catch (Exception e)
+            {
+                Console.Error.WriteLine("Exception in a logMessageReceived handler: " + e);
+            }
         }
 
         internal static void RaisePendingLogs()
         {
             while (s_PendingLogs.TryDequeue(out (string condition, string stackTrace, LogType type) log))
             {
-                logMessageReceived?.Invoke(log.condition, log.stackTrace, log.type);
+                Raise(log.condition, log.stackTrace, log.type);
             }
         }
 

@@ -12,6 +12,8 @@ namespace UnityEngine
         internal Transform m_Transform;
         private bool m_ActiveSelf = true;
         private string m_Tag = "Untagged";
+        /// <summary>The root of a prefab asset (a bundle's): in no scene, so never active in the hierarchy.</summary>
+        internal bool m_PrefabAsset;
 
         public int layer { get; set; }
         public bool isStatic { get; set; }
@@ -72,7 +74,7 @@ namespace UnityEngine
                     return false;
                 }
                 Transform p = m_Transform.m_Parent;
-                return (object)p == null || p.gameObject.activeInHierarchy;
+                return (object)p == null ? !m_PrefabAsset : p.gameObject.activeInHierarchy;
             }
         }
 

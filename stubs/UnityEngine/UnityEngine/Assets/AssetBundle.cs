@@ -1,8 +1,9 @@
 // Stand-in for UnityEngine.AssetBundle. A bundle file is a zip of named entries (read with .NET's
 // zip classes); each entry is one asset, named by its path in the zip. The entry's extension gives
 // the asset's type (see CreateAssets): a TextAsset unless it says otherwise; a ".prefab" entry is a
-// GameObject tree and a ".asset" entry a ScriptableObject, both in JSON. A missing or broken bundle
-// loads as null, with Unity's error log.
+// GameObject tree and a ".asset" entry a ScriptableObject, both in JSON; a ".wav" or ".ogg" entry an
+// AudioClip. An asset keeps the case of its entry's name; lookups by name ignore case. A missing or
+// broken bundle loads as null, with Unity's error log.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -14,7 +15,7 @@ namespace UnityEngine
     {
         static readonly List<AssetBundle> s_Loaded = new List<AssetBundle>();
 
-        // lower-case entry path → bytes, in the zip's order
+        // entry path → bytes, in the zip's order
         readonly List<KeyValuePair<string, byte[]>> m_Entries = new List<KeyValuePair<string, byte[]>>();
         // entry path → the assets made from it
         readonly Dictionary<string, Object[]> m_Assets = new Dictionary<string, Object[]>();
@@ -73,7 +74,7 @@ namespace UnityEngine
                         {
                             var ms = new MemoryStream();
                             s.CopyTo(ms);
-                            bundle.m_Entries.Add(new KeyValuePair<string, byte[]>(entry.FullName.Replace('\\', '/').ToLowerInvariant(), ms.ToArray()));
+                            bundle.m_Entries.Add(new KeyValuePair<string, byte[]>(entry.FullName.Replace('\\', '/'), ms.ToArray()));
                         }
                     }
                 }
@@ -91,7 +92,7 @@ namespace UnityEngine
 
         public string[] GetAllAssetNames()
         {
-            return m_Entries.ConvertAll(e => e.Key).ToArray();
+            return m_Entries.ConvertAll(e => e.Key.ToLowerInvariant()).ToArray();
         }
 
         public Object LoadAsset(string name)
@@ -127,7 +128,7 @@ namespace UnityEngine
         // fields); it is made, once, as the ScriptableObject type it is asked for.
         Object ScriptableAsset(KeyValuePair<string, byte[]> entry, Type type)
         {
-            if (!typeof(ScriptableObject).IsAssignableFrom(type) || type.IsAbstract || Path.GetExtension(entry.Key) != ".asset")
+            if (!typeof(ScriptableObject).IsAssignableFrom(type) || type.IsAbstract || !entry.Key.EndsWith(".asset", StringComparison.OrdinalIgnoreCase))
                 return null;
             var asset = (ScriptableObject)JsonUtility.FromJson(new TextAsset(entry.Value).text, type);
             if (asset == null)
@@ -232,10 +233,10 @@ namespace UnityEngine
         }
 
         // By the entry's extension: an image is a Texture2D with a Sprite of the whole image, a
-        // ".prefab" a GameObject (AssetBundle.Prefab.cs), the entry "AssetBundleManifest" is the
-        // manifest, anything else a TextAsset. Each is named by
-        // the file name without extension.
-        internal static Object[] CreateAssets(string path, byte[] bytes)
+        // ".prefab" a GameObject (AssetBundle.Prefab.cs), a ".wav" or ".ogg" an AudioClip (none when
+        // its header does not read), the entry "AssetBundleManifest" is the manifest, anything else a
+        // TextAsset. Each is named by the file name without extension.
+        Object[] CreateAssets(string path, byte[] bytes)
         {
             Object[] assets;
             switch (Path.GetExtension(path).ToLowerInvariant())
@@ -249,7 +250,12 @@ namespace UnityEngine
                     assets = new Object[] { texture, Sprite.Create(texture, new Rect(0, 0, texture.width, texture.height), new Vector2(0.5f, 0.5f)) };
                     break;
                 case ".prefab":
-                    assets = new Object[] { CreatePrefab(bytes) };
+                    assets = new Object[] { CreatePrefab(bytes, this) };
+                    break;
+                case ".wav":
+                case ".ogg":
+                    AudioClip clip = AudioClip.Read(bytes);
+                    assets = clip == null ? new Object[0] : new Object[] { clip };
                     break;
                 default:
                     if (string.Equals(ShortName(path), "AssetBundleManifest", StringComparison.OrdinalIgnoreCase))

@@ -1,6 +1,7 @@
 // Stand-in for UnityEngine.JsonUtility, over System.Text.Json: as Unity's serializer, it reads and
 // writes fields only (public ones, and others marked [SerializeField]; not [NonSerialized] ones),
-// enums as numbers; JSON members that match no field are skipped.
+// enums as numbers; JSON members that match no field are skipped. An object read that is an
+// ISerializationCallbackReceiver gets OnAfterDeserialize.
 using System;
 using System.Reflection;
 using System.Text.Json;
@@ -27,7 +28,9 @@ namespace UnityEngine
         {
             if (string.IsNullOrEmpty(json))
                 return null;
-            return JsonSerializer.Deserialize(json, type, s_Options);
+            object value = JsonSerializer.Deserialize(json, type, s_Options);
+            (value as ISerializationCallbackReceiver)?.OnAfterDeserialize();
+            return value;
         }
 
         public static string ToJson(object obj)
