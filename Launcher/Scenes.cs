@@ -35,7 +35,8 @@ namespace Launcher
 
         /// <summary>
         /// GUI_ROOT, which MainEntryState finds by name and keeps, with what the code looks up on it:
-        /// VELNOZOManager (with its default canvas, where toasts and error boxes go) and ScreenSlash, and
+        /// VELNOZOManager (with its default canvas, where toasts and error boxes go, and the prefabs of
+        /// these, see BuildUIPrefabs) and ScreenSlash, and
         /// ApplicationStateController (low memory and quit reach SIMApplication through it), and the
         /// EventSystem and EasyTouch; then the start component (MainEntry, or another start by name)
         /// with its string table.
@@ -46,7 +47,9 @@ namespace Launcher
             GameObject canvas = new GameObject("Canvas", typeof(Canvas));
             canvas.transform.SetParent(root.transform, false);
             root.SetActive(false);
-            Add(root, "VELNOZO.VELNOZOManager", "defaultCanvas", canvas.GetComponent<Canvas>());
+            GameObject[] prefabs = BuildUIPrefabs();
+            Add(root, "VELNOZO.VELNOZOManager", "defaultCanvas", canvas.GetComponent<Canvas>(),
+                "ToastPrefab", prefabs[0], "NotifyPrefab", prefabs[1], "ErrorBoxPrefab", prefabs[2]);
             Add(root, "ApplicationSystem.ScreenSlash");
             Add(root, "ApplicationSystem.ApplicationStateController");
             // The game's code uses EventSystem.current and EasyTouch's gestures (PlayerInput, from the
@@ -67,6 +70,37 @@ namespace Launcher
                 Console.Error.WriteLine("Launcher: the frame loop runs over the first scene without its start component.");
             }
             start.SetActive(true);
+        }
+
+        /// <summary>
+        /// VELNOZOManager's toast, notice and error box prefabs, with what its code looks up and no art:
+        /// each a VELNOZOTextArea over a child Text (the toast also a VELNOZOToast that slides it, the
+        /// error box a ScrollRect around the text area). Prefabs are assets that no scene holds: they
+        /// sit, active themselves, under an inactive holder kept across loads, so they run nothing and
+        /// their clones are active.
+        /// </summary>
+        private static GameObject[] BuildUIPrefabs()
+        {
+            GameObject holder = new GameObject("UIPrefabs");
+            holder.SetActive(false);
+            UnityEngine.Object.DontDestroyOnLoad(holder);
+            GameObject toast = TextArea(holder.transform, "Toast");
+            Add(toast, "VELNOZO.VELNOZOToast", "contentRectTransform", toast.transform, "speed", 200f);
+            GameObject errorBox = new GameObject("ErrorBox", typeof(RectTransform));
+            errorBox.transform.SetParent(holder.transform, false);
+            Add(errorBox, "UnityEngine.UI.ScrollRect", "m_Content", TextArea(errorBox.transform, "Content").transform);
+            return new[] { toast, TextArea(holder.transform, "Notify"), errorBox };
+        }
+
+        /// <summary>An object with a VELNOZOTextArea over its child Text, sized to the text.</summary>
+        private static GameObject TextArea(Transform parent, string name)
+        {
+            GameObject area = new GameObject(name, typeof(RectTransform));
+            area.transform.SetParent(parent, false);
+            GameObject text = new GameObject("Text");
+            text.transform.SetParent(area.transform, false);
+            Add(area, "VELNOZO.VELNOZOTextArea", "mTextComp", Add(text, "UnityEngine.UI.Text"), "mBackgroundRect", area.transform);
+            return area;
         }
 
         /// <summary>The install scene: FirstInstallScript with its canvas (faded out at the end) and progress text and bar.</summary>

@@ -127,26 +127,21 @@ namespace Tests
         }
 
         [Fact]
-        public void ScriptsComeFromTheGamesLuaBundleWhenItsDataDoes()
+        public void InBundleModeTheEntryModuleComesFromTheBaseBundleAndTheGamesScriptsFromTheBinaryBundleItLoads()
         {
             string persistent = Application.persistentDataPath;
             string dir = Path.Combine(Path.GetTempPath(), "luatest-" + Guid.NewGuid().ToString("N"));
             Application.persistentDataPath = dir;
             GamePath.Init();
             Directory.CreateDirectory(GamePath.writableAssetBundlePath);
-            using (ZipArchive zip = ZipFile.Open(Path.Combine(GamePath.writableAssetBundlePath, "binary.ab"), ZipArchiveMode.Create))
-            {
-                using (StreamWriter w = new StreamWriter(zip.CreateEntry("main.bytes").Open(), new UTF8Encoding(false)))
-                    w.Write("function Main() page = require('ui.login') end");
-                using (StreamWriter w = new StreamWriter(zip.CreateEntry("ui.login.bytes").Open(), new UTF8Encoding(false)))
-                    w.Write("return 'login page'");
-            }
+            WriteBundle("base.ab", "main.lua", "function Main() Helpers.ResourceHelper.ReLoadBinaryBundle(function() page = require('ui.login') end) end");
+            WriteBundle("binary.ab", "ui.login.lua", "return 'login page'");
             GameObject data = new GameObject("data");
             GameObject go = new GameObject("lua");
             try
             {
-                data.AddComponent<DataLoader>();
-                DataLoader.LoadBinaryBundle(null);
+                data.AddComponent<DataLoader>().StartCoroutine(DataLoader.LoadStartupBundles());
+                EngineLoop.Step();
                 DataLoader.s_data_from_bundle = LuaConst.loadFromBundle = true;
                 go.AddComponent<LuaClient>();
                 Assert.Equal("login page", LuaClient.GetMainState()["page"]);
@@ -155,13 +150,20 @@ namespace Tests
             }
             finally
             {
-                DataLoader.s_data_from_bundle = LuaConst.loadFromBundle = false;
+                DataLoader.s_data_from_bundle = LuaConst.loadFromBundle = DataLoader.baseFileLoadFlag = false;
                 UnityEngine.Object.DestroyImmediate(go);
                 UnityEngine.Object.DestroyImmediate(data);
                 Application.persistentDataPath = persistent;
                 GamePath.Init();
                 Directory.Delete(dir, true);
             }
+        }
+
+        static void WriteBundle(string bundle, string entry, string script)
+        {
+            using (ZipArchive zip = ZipFile.Open(Path.Combine(GamePath.writableAssetBundlePath, bundle), ZipArchiveMode.Create))
+            using (StreamWriter w = new StreamWriter(zip.CreateEntry(entry).Open(), new UTF8Encoding(false)))
+                w.Write(script);
         }
     }
 }

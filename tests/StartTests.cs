@@ -5,6 +5,7 @@ using System.Threading.Tasks;
 using ApplicationSystem;
 using FileSystem;
 using GameDLLBridge;
+using Servers;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
@@ -94,6 +95,63 @@ namespace Tests
                     "LoadingScript : start", "LoadingScript : OnDestroy", "AssetBundleCacheManager:OnDestroy");
                 Assert.DoesNotContain("Exception", output);
             }
+        }
+
+        [Fact]
+        public void TheInstallBringsTheProtocolSoALoginPacketFromLuaReachesTheServerAndItsAnswerComesBack()
+        {
+            using (GameServer server = GameServer.Start(0, false))
+            {
+                string output = RunEntry(@"
+                    function Main()
+                        Lua.NetworkHelper.InitNetWorkProtocolParser('config/protocol/protocols.bytes')
+                        Lua.NetworkHelper.SetOnSocketCommunicateDelegate(function() CS.SendNetPacket(1, 1, 0, 'player', 7) end)
+                        Lua.NetworkHelper.Connect('127.0.0.1', " + server.Port + @", 0)
+                    end
+                    function OnRecvPacket(sid, pid, account, version) print('answer:', sid, pid, account, version) end
+                    function OnPrintPacket() end");
+                Assert.Contains("answer:\t1\t1\tplayer\t7", output);
+                ClientPacket read;
+                Assert.True(server.Received.TryTake(out read, 1000));
+                Assert.Equal(new byte[] { 1, 1 }, new[] { read.SysId, read.MsgId });
+            }
+        }
+
+        [Fact]
+        public void ToastNoticeAndErrorBoxesOfTheFirstSceneShowTheirTextUnderGuiRoot()
+        {
+            string output = RunEntry(@"
+                local R, M = Lua.ReflectionInterface, Framework.MessageInterface
+                function Show(what, box, text)
+                    local go = UnityEngine.GameObject.Find('GUI_ROOT/Canvas/' .. box .. '/' .. text)
+                    print(what, go and R.GetPropertyValue('UnityEngine.UI.Text', 'text', 20, go:GetComponent('Text')))
+                    if go then R.SetPropertyValue('UnityEngine.Object', 'name', 20, UnityEngine.GameObject.Find('GUI_ROOT/Canvas/' .. box), 'seen') end
+                end
+                function Main()
+                    Show('toast:', 'Toast(Clone)', 'Text')
+                    Framework.GameInterface.SendServerErrorOnEditor('no such account')
+                    Show('server error:', 'ErrorBox(Clone)', 'Content/Text')
+                    R.InvokeMethod('VELNOZO.VELNOZOManager', 'ShowNotify', 20, R.GetFieldValue('VELNOZO.VELNOZOManager', 'Instance', 24, nil), {'string', 'a notice'})
+                    Show('notice:', 'Notify(Clone)', 'Text')
+                    M.AddEventListener(9001, function() error('a handler failed') end)
+                    M.AddEventListener(9002, function() Show('logged error:', 'ErrorBox(Clone)', 'Content/Text') end)
+                    M.SendMessageDelay(9001)
+                    M.SendMessageDelay(9002)
+                end", "supportToastLog:true", "strict_mode:17");
+            // the toast of the state change to the update scene (CSTRING 119, which the string table lacks)
+            Assert.Contains("toast:\t119", output);
+            Assert.Contains("server error:\t[Server error!]:\r\nno such account", output);
+            Assert.Contains("notice:\ta notice", output);
+            Assert.Contains("logged error:\t[Exception]:LuaException: bar.lua:15: a handler failed", output);
+        }
+
+        /// <summary>The start over an entry module of the test's own (lua/bar.lua in the writable folder, as ../shared/launch does).</summary>
+        string RunEntry(string script, params string[] appConfig)
+        {
+            Directory.CreateDirectory(Path.Combine(m_Dir, "lua"));
+            File.WriteAllText(Path.Combine(m_Dir, "lua", "bar.lua"), "LuaApplication = {}\n" + script);
+            File.WriteAllText(Path.Combine(m_Dir, "AppConfig.json"), "entry:bar\n" + string.Join("\n", appConfig) + "\n");
+            return RunLauncher();
         }
 
         static void AssertInOrder(string output, params string[] lines)

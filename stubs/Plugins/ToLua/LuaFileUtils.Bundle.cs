@@ -1,6 +1,9 @@
 // Stand-in for ToLua's LuaFileUtils, its bundle part: with LuaConst.loadFromBundle (set by the game's start from AppConfig
-// data_from_bundle, as DataLoader.s_data_from_bundle), a script "a/b" is the game's "lua/a/b.lua",
-// read through ConfigData.DataLoader.ReadData (the lua bundle, or an injected file). Null when it is not there.
+// data_from_bundle, as DataLoader.s_data_from_bundle), a script "a/b" is read through ConfigData.DataLoader.ReadData (a
+// bundle's asset "a.b", or an injected file), from the bundles that the game has loaded: "lua/a/b.lua" from binary.ab once
+// the game's Lua has loaded it (ResourceHelper.ReLoadBinaryBundle), else, or when it is not there, "tolua/a/b.lua" from
+// base.ab, the one bundle that the start loads (DataLoader.LoadStartupBundles) and so the one that holds the boot scripts.
+// Null when it is in neither.
 namespace LuaInterface
 {
     public partial class LuaFileUtils
@@ -8,14 +11,19 @@ namespace LuaInterface
         partial void ReadFromBundle(string fileName, ref byte[] buffer)
         {
             if (!fileName.EndsWith(LuaConst.LuaFileExtension)) fileName += LuaConst.LuaFileExtension;
-            try
+            ConfigData.DataLoader loader = ConfigData.DataLoader.Instance;
+            foreach (string prefix in new[] { "lua/", "tolua/" })
             {
-                buffer = ConfigData.DataLoader.ReadData("lua/" + fileName);
-            }
-            catch (System.Exception e)
-            {
-                Debugger.Log("lua file {0} not in the bundle: {1}", fileName, e.Message);
-                buffer = null;
+                if (loader == null || (prefix == "lua/" ? loader.binaryBundle : loader.baseBundle) == null) continue;
+                try
+                {
+                    buffer = ConfigData.DataLoader.ReadData(prefix + fileName);
+                    return;
+                }
+                catch (System.Exception e)
+                {
+                    Debugger.Log("lua file {0} not in the bundle: {1}", prefix + fileName, e.Message);
+                }
             }
         }
     }
