@@ -145,6 +145,43 @@ namespace Tests
             Assert.Contains("logged error:\t[Exception]:LuaException: bar.lua:15: a handler failed", output);
         }
 
+        [Fact]
+        public void TheBootManagersShowASystemTipAndPlayAnEffectAndASoundFromTheirBundles()
+        {
+            string output = RunEntry(@"
+                local R, M, G = Lua.ReflectionInterface, Framework.MessageInterface, Framework.GameInterface
+                function LuaApplication.onAppStart() M.SendMessage(85) M.SendMessage(89) end
+                local frame, hit, sound = 0
+                local function Shown(path) return UnityEngine.GameObject.Find(path) ~= nil end
+                local function Playing() local a = G.SoundManager_GetAudioByUGUID(sound) return a ~= nil and R.GetPropertyValue('UnityEngine.AudioSource', 'isPlaying', 20, a) end
+                function Tick()
+                    frame = frame + 1
+                    if frame == 1 then
+                        G.SendSystemNotify('a system tip')
+                        G.PlayEffect(1, Vector3.New(0, 0, 0))
+                        sound = G.SoundManager_PlaySound(1, 1)
+                    elseif frame == 10 then
+                        hit = UnityEngine.GameObject.Find('Hit(Clone)')
+                        local tip = UnityEngine.GameObject.Find('GUI_ROOT/[Preload]Managers/SystemMsgTip/systemNotify/SystemTip(Clone)/Text')
+                        print('playing:', R.GetPropertyValue('UnityEngine.UI.Text', 'text', 20, tip:GetComponent('Text')), hit ~= nil, Playing())
+                    elseif frame == 60 then
+                        print('ended:', Shown('Hit(Clone)'), Playing())
+                        G.PlayEffect(1, Vector3.New(0, 0, 0))
+                    elseif frame == 65 then
+                        print('again:', UnityEngine.GameObject.Find('Hit(Clone)') == hit)
+                        return
+                    end
+                    M.SendMessageDelay(9002)
+                end
+                function Main()
+                    M.AddEventListener(78, function() M.SendMessageDelay(9002) end)   -- APPLICATION_PRELOAD_FINISH
+                    M.AddEventListener(9002, Tick)
+                end");
+            // effect 1 lives 0.5 s (config/rawdata/effectconfig.data), sound 1 is half a second of sounds.ab
+            AssertInOrder(output, "playing:\ta system tip\ttrue\ttrue", "ended:\tfalse\tfalse", "again:\ttrue");
+            Assert.DoesNotContain("Error", output);
+        }
+
         /// <summary>The start over an entry module of the test's own (lua/bar.lua in the writable folder, as ../shared/launch does).</summary>
         string RunEntry(string script, params string[] appConfig)
         {

@@ -1,6 +1,8 @@
 // Stand-in for UnityEngine.Audio (AudioMixer, AudioMixerGroup, AudioMixerSnapshot): mixes nothing;
-// a mixer keeps its exposed parameters, groups and snapshots, and the snapshot last moved to.
+// a mixer keeps its exposed parameters, groups and snapshots, and the snapshot last moved to. A
+// bundle's ".mixer" entry is a mixer in JSON: {"groups": [names], "snapshots": [names]}.
 using System.Collections.Generic;
+using System.Text.Json;
 
 namespace UnityEngine.Audio
 {
@@ -36,6 +38,22 @@ namespace UnityEngine.Audio
         }
 
         public AudioMixerSnapshot FindSnapshot(string name) => m_Snapshots.Find(s => s.name == name);
+
+        internal static AudioMixer Read(byte[] bytes)
+        {
+            var mixer = new AudioMixer();
+            using (var json = JsonDocument.Parse(new TextAsset(bytes).text))
+            {
+                JsonElement names;
+                if (json.RootElement.TryGetProperty("groups", out names))
+                    foreach (var name in names.EnumerateArray())
+                        mixer.m_Groups.Add(new AudioMixerGroup { name = name.GetString(), audioMixer = mixer });
+                if (json.RootElement.TryGetProperty("snapshots", out names))
+                    foreach (var name in names.EnumerateArray())
+                        mixer.m_Snapshots.Add(new AudioMixerSnapshot { name = name.GetString(), audioMixer = mixer });
+            }
+            return mixer;
+        }
     }
 
     public partial class AudioMixerGroup : Object

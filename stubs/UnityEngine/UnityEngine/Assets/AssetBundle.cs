@@ -2,8 +2,9 @@
 // zip classes); each entry is one asset, named by its path in the zip. The entry's extension gives
 // the asset's type (see CreateAssets): a TextAsset unless it says otherwise; a ".prefab" entry is a
 // GameObject tree and a ".asset" entry a ScriptableObject, both in JSON; a ".wav" or ".ogg" entry an
-// AudioClip. An asset keeps the case of its entry's name; lookups by name ignore case. A missing or
-// broken bundle loads as null, with Unity's error log.
+// AudioClip; a ".mixer" entry an AudioMixer (JSON, see UnityEngine.Audio). An asset keeps the case of
+// its entry's name; lookups by name ignore case. A missing or broken bundle loads as null, with
+// Unity's error log.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -251,6 +252,9 @@ namespace UnityEngine
                     break;
                 case ".prefab":
                     assets = new Object[] { CreatePrefab(bytes, this) };
+                    break;
+                case ".mixer":
+                    assets = new Object[] { Audio.AudioMixer.Read(bytes) };
                     break;
                 case ".wav":
                 case ".ogg":

@@ -1,6 +1,7 @@
 // Stand-in for UnityEngine.AudioSource, AudioClip and AudioListener: no sound is made. A source keeps
 // its clip and settings and whether it plays; a clip that does not loop stops by itself once its
-// length (over the pitch) has passed on the unscaled clock, as audio ignores the time scale. A clip
+// length (over the pitch) has passed on the unscaled clock, as audio ignores the time scale, and so
+// does a one-shot (the source plays until its clip and its last one-shot have ended). A clip
 // read from a bundle's sound file takes its samples, frequency and channels from the file's header.
 using System;
 using UnityEngine.Audio;
@@ -81,7 +82,7 @@ namespace UnityEngine
     public sealed partial class AudioSource : Behaviour
     {
         bool m_Playing, m_Paused;
-        float m_StartTime, m_PausedAt;
+        float m_StartTime, m_PausedAt, m_OneShotEnd;
 
         public AudioClip clip { get; set; }
         public float volume { get; set; } = 1f;
@@ -105,7 +106,7 @@ namespace UnityEngine
             {
                 if (m_Playing && !m_Paused && !loop && (clip == null || Elapsed >= clip.length))
                     m_Playing = false;
-                return m_Playing && !m_Paused;
+                return !m_Paused && (m_Playing || Now < m_OneShotEnd);
             }
         }
 
@@ -116,11 +117,16 @@ namespace UnityEngine
             m_StartTime = Now;
         }
 
-        // A one-shot plays over whatever the source plays and leaves its state alone.
-        public void PlayOneShot(AudioClip clip) { }
+        // A one-shot plays over whatever the source plays and leaves its clip alone.
+        public void PlayOneShot(AudioClip clip)
+        {
+            if (clip != null && pitch != 0f)
+                m_OneShotEnd = Math.Max(m_OneShotEnd, Now + clip.length / Math.Abs(pitch));
+        }
 
         public void Stop()
         {
+            m_OneShotEnd = 0f;
             m_Playing = false;
             m_Paused = false;
         }
