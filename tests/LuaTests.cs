@@ -165,7 +165,7 @@ namespace Tests
                 LuaState state = LuaClient.GetMainState();
                 Assert.Equal("OK", state["typed"]);
                 Assert.Equal("2 a 7 2", state["got"]);
-                Assert.Equal("3 10.0 12.0 11.0", state["way"]);
+                Assert.Equal("3 10 12 11", state["way"]);
             }
             finally
             {

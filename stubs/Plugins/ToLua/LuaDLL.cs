@@ -38,7 +38,7 @@ namespace LuaInterface
         [DllImport(LIB, CallingConvention = CallingConvention.Cdecl)] public static extern IntPtr lua_touserdata(IntPtr L, int idx);
         [DllImport(LIB, CallingConvention = CallingConvention.Cdecl)] public static extern IntPtr lua_tothread(IntPtr L, int idx);
         [DllImport(LIB, CallingConvention = CallingConvention.Cdecl)] public static extern void lua_pushnil(IntPtr L);
-        [DllImport(LIB, CallingConvention = CallingConvention.Cdecl)] public static extern void lua_pushnumber(IntPtr L, double n);
+        [DllImport(LIB, CallingConvention = CallingConvention.Cdecl, EntryPoint = "lua_pushnumber")] static extern void lua_pushnumber_(IntPtr L, double n);
         [DllImport(LIB, CallingConvention = CallingConvention.Cdecl)] public static extern void lua_pushinteger(IntPtr L, long n);
         [DllImport(LIB, CallingConvention = CallingConvention.Cdecl)] public static extern IntPtr lua_pushlstring(IntPtr L, byte[] s, UIntPtr len);
         [DllImport(LIB, CallingConvention = CallingConvention.Cdecl)] public static extern void lua_pushcclosure(IntPtr L, IntPtr fn, int n);
@@ -64,6 +64,14 @@ namespace LuaInterface
         public static LuaTypes lua_type(IntPtr L, int idx) { return (LuaTypes)lua_type_(L, idx); }
         public static bool lua_toboolean(IntPtr L, int idx) { return lua_toboolean_(L, idx) != 0; }
         public static void lua_pushboolean(IntPtr L, bool b) { lua_pushboolean_(L, b ? 1 : 0); }
+
+        /// <summary>A whole number within ±2^53 (not -0.0) goes as a Lua integer, so that it prints as LuaJIT's numbers do (2, not 2.0).</summary>
+        public static void lua_pushnumber(IntPtr L, double n)
+        {
+            if (Math.Abs(n) <= 9007199254740992.0 && Math.Floor(n) == n && !(n == 0 && double.IsNegative(n))) lua_pushinteger(L, (long)n);
+            else lua_pushnumber_(L, n);
+        }
+
         public static int lua_upvalueindex(int i) { return LUA_REGISTRYINDEX - i; }
         public static void lua_pop(IntPtr L, int n) { lua_settop(L, -n - 1); }
         public static void lua_insert(IntPtr L, int idx) { lua_rotate(L, idx, 1); }
