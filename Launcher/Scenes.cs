@@ -36,7 +36,7 @@ namespace Launcher
         /// <summary>
         /// GUI_ROOT, which MainEntryState finds by name and keeps, with what the code looks up on it:
         /// VELNOZOManager (with its default canvas, where toasts and error boxes go, and the prefabs of
-        /// these, see BuildUIPrefabs) and ScreenSlash, and
+        /// these, see BuildUIPrefabs), GUIConfig and ScreenSlash, and
         /// ApplicationStateController (low memory and quit reach SIMApplication through it), and the
         /// EventSystem and EasyTouch; then the start component (MainEntry, or another start by name)
         /// with its string table.
@@ -50,6 +50,18 @@ namespace Launcher
             GameObject[] prefabs = BuildUIPrefabs();
             Add(root, "VELNOZO.VELNOZOManager", "defaultCanvas", canvas.GetComponent<Canvas>(),
                 "ToastPrefab", prefabs[0], "NotifyPrefab", prefabs[1], "ErrorBoxPrefab", prefabs[2]);
+            // GUIConfig, the UI's registry that TextEx, ImageEx and the widgets read, in its plainest
+            // form: the gray material and one UIMaterials entry (plain materials with names, no art),
+            // its other lists empty as a scene saves them.
+            Component config = Add(root, "VELNOZO.GUIConfig", "uiGrayMat", new Material(Shader.Find("UI/Default")) { name = "UIGray" },
+                "UIMaterials", new[] { new Material(Shader.Find("UI/Default")) { name = "UI-Unlit-TextUnderline" } });
+            foreach (FieldInfo field in config.GetType().GetFields())
+            {
+                if (field.FieldType.IsArray && field.GetValue(config) == null)
+                {
+                    field.SetValue(config, Array.CreateInstance(field.FieldType.GetElementType(), 0));
+                }
+            }
             Add(root, "ApplicationSystem.ScreenSlash");
             Add(root, "ApplicationSystem.ApplicationStateController");
             // The game's code uses EventSystem.current and EasyTouch's gestures (PlayerInput, from the

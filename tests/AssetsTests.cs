@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.IO.Compression;
+using System.Linq;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading;
@@ -220,6 +221,73 @@ namespace Tests
             win.Close();
             EngineLoop.Step();
             Assert.True(win == null);
+        }
+
+        /// <summary>The first scene (GUI_ROOT), the loaders, and the bundle's prefab loaded through ResourceHelper.</summary>
+        GameObject LoadFromFirstScene(string bundle, string asset)
+        {
+            Launcher.Scenes.Register("Common.TimerComponent");
+            SceneManager.LoadScene(Launcher.Scenes.First);
+            EngineLoop.Step();
+            StartLoaders();
+            GameObject prefab = null;
+            ResourceHelper.LoadGameObjectFromBundle(bundle, asset, (p, assetRef) => prefab = p);
+            StepUntil(() => prefab != null);
+            return prefab;
+        }
+
+        [Fact]
+        public void TheFirstScenesGUIConfigGraysATextExAndNamesTheMaterialsOfAWindowsImages()
+        {
+            Bundle("ui/text.ab", ("Win.prefab", """
+                {"name": "Win", "components": ["UnityEngine.RectTransform", {"type": "Lua.VELNOZOWindowLua", "fields": {"ChildTransformArray": [{"ref": "Label"}, {"ref": "Icon"}]}}],
+                 "children": [{"name": "Label", "components": ["UnityEngine.RectTransform", {"type": "TextEx", "fields": {"m_Text": "Hello"}}]},
+                    {"name": "Icon", "components": ["UnityEngine.RectTransform", "UnityEngine.UI.Image", {"type": "VELNOZO.VELNOZOImage", "fields": {"IconImage": {"ref": "Icon"}}}]}]}
+                """));
+            VELNOZOWindowLua win = UIManager.CreateWindow(LoadFromFirstScene("ui/text.ab", "win"), 0, "ui/text.ab");
+            EngineLoop.Step();
+            TextEx label = win.GetChildTransform(0).GetComponent<TextEx>();
+            Assert.Equal("Hello", label.text);
+            Material normal = label.material;
+            label.SetGray(true);
+            Assert.Same(GUIConfig.Instance.uiGrayMat, label.material);
+            label.SetGray(false);
+            Assert.Same(normal, label.material);
+
+            win.SetChildCSImageMaterial(1, "UI-Unlit-TextUnderline");
+            Assert.Equal("UI-Unlit-TextUnderline", win.GetChildImage(1).material.name);
+            win.SetChildCSImageMaterial(1, "UI-Unlit-TextUnderlin");
+            Assert.Equal("UI-Unlit-TextUnderline", win.GetChildImage(1).material.name);
+        }
+
+        [Fact]
+        public void AWindowPrefabsRootCanvasKeepsItsSavedSizeSoItsScrollerMakesOnlyTheRowsInView()
+        {
+            Bundle("ui/list.ab", ("List.prefab", """
+                {"name": "List", "components": [{"type": "UnityEngine.RectTransform", "fields": {"sizeDelta": {"x": 200, "y": 100}}}, "UnityEngine.Canvas",
+                    {"type": "Lua.VELNOZOWindowLua", "fields": {"ChildTransformArray": [{"ref": "Rows"}]}}],
+                 "children": [{"name": "Rows", "components": [
+                    {"type": "UnityEngine.RectTransform", "fields": {"anchorMin": {"x": 0, "y": 0}, "anchorMax": {"x": 1, "y": 1}, "sizeDelta": {"x": 0, "y": 0}}},
+                    {"type": "UnityEngine.UI.ScrollRect", "fields": {"content": {"ref": "Rows/Content"}}}, "VELNOZO.VELNOZOEnhancedScroller",
+                    {"type": "Lua.EnhancedScrollerLua", "fields": {"Scroller": {"ref": "Rows"}, "CellViewPrefabs": [{"asset": "cell"}]}}],
+                    "children": [{"name": "Content", "components": ["UnityEngine.RectTransform"]}]}]}
+                """), ("Cell.prefab", """
+                {"name": "Cell", "components": [{"type": "UnityEngine.RectTransform", "fields": {"sizeDelta": {"x": 200, "y": 25}}},
+                    {"type": "Lua.EnhancedScrollerCellViewLua", "fields": {"cellIdentifier": "cell"}}]}
+                """));
+            VELNOZOWindowLua win = UIManager.CreateWindow(LoadFromFirstScene("ui/list.ab", "list"), 0, "ui/list.ab");
+            EnhancedScrollerLua list = win.GetChildTransform(0).GetComponent<EnhancedScrollerLua>();
+            Transform content = list.Scroller.ScrollRect.content;
+            list.InitData(8, 25f);
+            Assert.Equal(new Vector2(200f, 100f), ((RectTransform)win.transform).sizeDelta);
+            Assert.Equal(3, list.GetEndCellViewIndex());
+            Assert.Equal(4, content.childCount);
+
+            Transform first = list.GetActiveCellView(0).transform;
+            list.JumpToDataIndex(4);
+            Assert.Equal(7, list.GetEndCellViewIndex());
+            Assert.Equal(4, content.childCount);
+            Assert.Contains(first, new[] { 4, 5, 6, 7 }.Select(i => list.GetActiveCellView(i).transform));
         }
 
         [Fact]

@@ -1,7 +1,8 @@
 // Stand-in for UnityEngine.Canvas, RenderMode and AdditionalCanvasShaderChannels: a root canvas
-// covers the screen (its RectTransform is sized to the screen divided by the scale factor and,
-// in camera space, placed in front of its camera at the plane distance); nested canvases keep
-// their sorting settings. Nothing is drawn.
+// in a scene covers the screen (its RectTransform is sized to the screen divided by the scale
+// factor and, in camera space, placed in front of its camera at the plane distance); a prefab
+// asset's root canvas, in no scene, keeps its saved size; nested canvases keep their sorting
+// settings. Nothing is drawn.
 namespace UnityEngine
 {
     public enum RenderMode
@@ -95,11 +96,12 @@ namespace UnityEngine
             }
         }
 
-        // Sizes and places a root canvas's RectTransform over the screen.
+        // Sizes and places a root canvas's RectTransform over the screen (not a prefab asset's).
         internal static void PlaceRoot(RectTransform rectTransform)
         {
             Canvas canvas = rectTransform.GetComponent<Canvas>();
-            if (canvas == null || canvas.m_Placing || !canvas.enabled || canvas.renderMode == RenderMode.WorldSpace)
+            if (canvas == null || canvas.m_Placing || !canvas.enabled || canvas.renderMode == RenderMode.WorldSpace
+                || rectTransform.gameObject.m_PrefabAsset)
                 return;
             canvas.m_Placing = true;
             try
