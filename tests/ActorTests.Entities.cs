@@ -1,13 +1,16 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.IO.Compression;
 using ActionSystem;
 using ActorSystem;
 using AssetBundleSystem;
 using AssetBundleSystem.Loader;
+using BehaviorDesigner.Runtime;
 using Common;
 using ConfigData;
 using EntitySystem;
+using MessageSystem;
 using PoolSystem;
 using UnityEngine;
 using Xunit;
@@ -78,6 +81,62 @@ namespace Tests
             Assert.False(target.activeSelf);
             Assert.Equal(ActionStatus.Success, runner.CurrentTaskStatus);
             Assert.True(entity.gameObject.activeSelf);
+        }
+
+        [Fact]
+        public void AnActionTreeWaitsForTheBehaviorTreeThatABundlesPrefabGives()
+        {
+            EngineLoop.Reset();
+            RawDataConfig.rootPath = Path.GetTempPath();
+            string path = Path.Combine(Path.GetTempPath(), "tree-" + Guid.NewGuid().ToString("N") + ".ab");
+            using (ZipArchive zip = ZipFile.Open(path, ZipArchiveMode.Create))
+            using (var w = new StreamWriter(zip.CreateEntry("Tree.prefab").Open()))
+                w.Write("""
+                    {"name": "Tree", "components": [{"type": "BehaviorDesigner.Runtime.BehaviorTree", "fields": {"StartWhenEnabled": false,
+                      "mBehaviorSource": {"RootTask": {"type": "BehaviorDesigner.Runtime.Tasks.Sequence", "fields": {"Children": [
+                        {"type": "BehaviorDesigner.Runtime.Tasks.RandomArrayNumber", "fields": {"ArrayOfInteger": [3], "storeResult": {"mName": "N"}}},
+                        {"type": "BehaviorDesigner.Runtime.Tasks.SendGameMessage", "fields": {"Message": 5000, "nParam": 7}}]}}}}}]}
+                    """);
+            GameObject prefab = AssetBundle.LoadFromFile(path).LoadAsset<GameObject>("Tree");
+            File.Delete(path);
+            GameObject first = UnityEngine.Object.Instantiate(prefab), second = UnityEngine.Object.Instantiate(prefab);
+            var sent = new List<string>();
+            MsgDispatcher.Clear();
+            MsgDispatcher.AddEventListener(5000, p => sent.Add("tree " + p[0]));
+            MsgDispatcher.AddEventListener(5001, p => sent.Add("next " + p[0]));
+
+            // Sequence: StartBehaviorTree(the object in the runner's slot 4, group 0, wait for
+            // completion), then SendGameMessage(5001, 2).
+            var bytes = new MemoryStream();
+            using (var w = new BinaryWriter(bytes))
+            {
+                w.Write((byte)0);
+                Node(w, ActionType.Sequence, new object[0], new int[0], new (int, object)[0], 2);
+                Node(w, ActionType.StartBehaviorTree, new object[0], new[] { 4, -1, -1, -1 }, new[] { (1, (object)0), (2, true), (3, false) }, 0);
+                Node(w, ActionType.SendGameMessage, new object[] { 5001, 2, false, false }, new int[0], new (int, object)[0], 0);
+                w.Write(1L);
+                w.Write("editor-id");
+            }
+            Singleton<ActionGroupPool>.Instance().CreateActionDataSourceReplace(new TextAsset(bytes.ToArray()) { name = "start_tree" });
+            Entity entity = new GameObject("EntityManager").AddComponent<EntityManager>().Add3DEntity(0);
+            entity.InitializeBehavior(1);
+            ActionRunner runner = entity.MainActionRunner;
+            runner.SetRootAction("start_tree");
+            runner.SetSharedVariable(4, first);
+            runner.Enable();
+
+            for (int i = 0; i < 10 && runner.CurrentTaskStatus != ActionStatus.Success; i++)
+                EngineLoop.Step();
+            Assert.Equal(new[] { "tree 7", "next 2" }, sent);
+            Assert.Equal(3, first.GetComponent<BehaviorTree>().GetVariable("N").GetValue());
+
+            BehaviorTree other = second.GetComponent<BehaviorTree>();
+            Assert.Null(other.GetVariable("N"));   // its own tasks, not yet run
+            other.EnableBehavior();
+            for (int i = 0; i < 5; i++)
+                EngineLoop.Step();
+            Assert.Equal(new[] { "tree 7", "next 2", "tree 7" }, sent);
+            MsgDispatcher.Clear();
         }
 
         static void Zeros(RawFile file, int count)

@@ -1,4 +1,5 @@
-// Stand-in for Behavior Designer's Behavior and BehaviorTree components: a tree of tasks run on the frame loop.
+// Stand-in for Behavior Designer's Behavior and BehaviorTree components: a tree of tasks, kept as serialized
+// data (mBehaviorSource, so a prefab gives it and Instantiate copies it), run on the frame loop.
 using System.Collections.Generic;
 using BehaviorDesigner.Runtime.Tasks;
 using UnityEngine;
@@ -22,7 +23,7 @@ namespace BehaviorDesigner.Runtime
         public bool StartWhenEnabled = true;
         public bool RestartWhenComplete;
 
-        private BehaviorSource source = new BehaviorSource();
+        [SerializeField] private BehaviorSource mBehaviorSource = new BehaviorSource();
         private ExternalBehavior externalBehavior;
         private List<Task> tasks;
         private bool awoken;
@@ -36,11 +37,11 @@ namespace BehaviorDesigner.Runtime
 
         public Task RootTask
         {
-            get { return source.RootTask; }
+            get { return mBehaviorSource.RootTask; }
             set
             {
                 StopForChange();
-                source.RootTask = value;
+                mBehaviorSource.RootTask = value;
                 tasks = null;
             }
         }
@@ -53,7 +54,7 @@ namespace BehaviorDesigner.Runtime
             {
                 bool wasRunning = StopForChange();
                 externalBehavior = value;
-                source = value != null ? value.Source.Copy() : new BehaviorSource();
+                mBehaviorSource = value != null ? value.Source.Copy() : new BehaviorSource();
                 tasks = null;
                 if (wasRunning)
                 {
@@ -64,12 +65,12 @@ namespace BehaviorDesigner.Runtime
 
         public SharedVariable GetVariable(string name)
         {
-            return source.GetVariable(name);
+            return mBehaviorSource.GetVariable(name);
         }
 
         public void SetVariableValue(string name, object value)
         {
-            source.SetVariableValue(name, value);
+            mBehaviorSource.SetVariableValue(name, value);
         }
 
         /// <summary> Starts the tree, or resumes it when it was paused. </summary>
@@ -80,14 +81,14 @@ namespace BehaviorDesigner.Runtime
                 paused = false;
                 return;
             }
-            if (source.RootTask == null || ExecutionStatus == TaskStatus.Running)
+            if (mBehaviorSource.RootTask == null || ExecutionStatus == TaskStatus.Running)
             {
                 return;
             }
             if (tasks == null)
             {
                 events.Clear();
-                tasks = source.Load(this);
+                tasks = mBehaviorSource.Load(this);
                 awoken = false;
             }
             if (!awoken)
@@ -118,7 +119,7 @@ namespace BehaviorDesigner.Runtime
                 return;
             }
             paused = false;
-            Abort(source.RootTask);
+            Abort(mBehaviorSource.RootTask);
             Complete(TaskStatus.Inactive);
         }
 
@@ -175,7 +176,7 @@ namespace BehaviorDesigner.Runtime
                 return;
             }
             TickCount++;
-            TaskStatus status = Run(source.RootTask);
+            TaskStatus status = Run(mBehaviorSource.RootTask);
             if (status == TaskStatus.Running)
             {
                 return;

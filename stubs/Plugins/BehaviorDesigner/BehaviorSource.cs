@@ -4,6 +4,7 @@ using BehaviorDesigner.Runtime.Tasks;
 
 namespace BehaviorDesigner.Runtime
 {
+    [System.Serializable]
     public partial class BehaviorSource
     {
         public Task RootTask;

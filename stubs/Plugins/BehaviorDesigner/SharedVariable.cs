@@ -7,7 +7,9 @@ namespace BehaviorDesigner.Runtime
     public abstract partial class SharedVariable
     {
         /// <summary> A variable with a name is the tree's variable of that name; without one it belongs to its task. </summary>
-        public string Name { get; set; }
+        public string Name { get { return mName; } set { mName = value; } }
+
+        [SerializeField] private string mName;
 
         public abstract object GetValue();
         public abstract void SetValue(object value);
@@ -20,7 +22,7 @@ namespace BehaviorDesigner.Runtime
 
     public abstract partial class SharedVariable<T> : SharedVariable
     {
-        protected T mValue;
+        [SerializeField] protected T mValue;
 
         public T Value
         {
@@ -56,29 +58,35 @@ namespace BehaviorDesigner.Runtime
         }
     }
 
+    [Serializable]
     public partial class SharedInt : SharedVariable<int>
     {
     }
 
+    [Serializable]
     public partial class SharedFloat : SharedVariable<float>
     {
         public static implicit operator SharedFloat(float value) { return new SharedFloat { mValue = value }; }
     }
 
+    [Serializable]
     public partial class SharedBool : SharedVariable<bool>
     {
         public static implicit operator SharedBool(bool value) { return new SharedBool { mValue = value }; }
     }
 
+    [Serializable]
     public partial class SharedString : SharedVariable<string>
     {
         public static implicit operator SharedString(string value) { return new SharedString { mValue = value }; }
     }
 
+    [Serializable]
     public partial class SharedVector3 : SharedVariable<Vector3>
     {
     }
 
+    [Serializable]
     public partial class SharedGameObject : SharedVariable<GameObject>
     {
         public static implicit operator SharedGameObject(GameObject value) { return new SharedGameObject { mValue = value }; }
