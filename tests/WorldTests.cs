@@ -4,6 +4,7 @@ using System.Reflection;
 using ConfigData;
 using EffectSystem;
 using IsoTilemapGame;
+using LuaInterface;
 using PoolSystem;
 using UnityEngine;
 using WorldObject;
@@ -94,6 +95,55 @@ namespace Tests
             Assert.Equal(new[] { "flight" }, completed);
             team.ReleaseMember();
             Assert.False(unit.Moving);
+        }
+
+        [Fact]
+        public void AScriptPushesAUnitAndItsTeamOverTwoFlyWaysAndTheManagerMovesItToTheEnd()
+        {
+            // The manager as its prefab gives it: its camera data over a camera.
+            var manager = new GameObject("World").AddComponent<WorldObjectManager>();
+            var cinema = new WorldCameraData();
+            typeof(WorldCameraData).GetField("cinema", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(cinema, new GameObject("Camera").AddComponent<Camera>());
+            typeof(WorldObjectManager).GetField("cinemaMachine", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(manager, cinema);
+            string dir = Path.Combine(Path.GetTempPath(), "world-tests-" + System.Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            // Two 10-unit ways at speed 2, five seconds each.
+            File.WriteAllText(Path.Combine(dir, "main.lua"), @"
+                function Main()
+                    local W = WorldObject
+                    local first = W.WorldFlyWay.New({ Vector3.New(0, 0, 0), Vector3.New(10, 0, 0) }, 2, 0, 0, 1, Vector3Int.New(1, 2, 3))
+                    local second = W.WorldFlyWay.New({ Vector3.New(10, 0, 0), Vector3.New(10, 0, 10) }, 2, 0, 0, 1, Vector3Int.New(1, 2, 3))
+                    local moment = first:GetMoment(2.5)
+                    middle, animation = moment.position, moment.animation
+                    local unit = W.WorldObjectData.New('unit', Vector3.New(0, 0, 0))
+                    local path = W.WorldMovePath.New({ first, second }, W.WorldLoopType.Restart, 1)
+                    W.WorldObjectManager.Instance:PushData(unit)
+                    W.WorldObjectManager.Instance:PushMove(W.WorldSingelTeam.New('flight', { path }, unit))
+                end
+                function Where() return WorldObject.WorldObjectManager.Instance:GetData('unit').Position end");
+            string luaDir = LuaConst.luaDir;
+            LuaConst.luaDir = dir;
+            GameObject go = new GameObject("lua");
+            try
+            {
+                go.AddComponent<LuaClient>();
+                LuaState state = LuaClient.GetMainState();
+                Assert.Equal(new Vector3(5f, 0f, 0f), state["middle"]);
+                Assert.Equal(2.0, state["animation"]);
+                for (int i = 0; i < 10; i++) EngineLoop.Step();
+                Vector3 part = state.GetFunction("Where").Invoke<Vector3>();
+                Assert.InRange(part.x, 1f, 9f);
+                Assert.Equal(0f, part.z);
+                for (int i = 0; i < 40; i++) EngineLoop.Step();
+                Assert.Equal(new Vector3(10f, 0f, 10f), state.GetFunction("Where").Invoke<Vector3>());
+            }
+            finally
+            {
+                UnityEngine.Object.DestroyImmediate(go);
+                UnityEngine.Object.DestroyImmediate(manager.gameObject);
+                LuaConst.luaDir = luaDir;
+                Directory.Delete(dir, true);
+            }
         }
 
         // One row of the effect table, written as the game's raw data file.

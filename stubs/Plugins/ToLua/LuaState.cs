@@ -298,6 +298,17 @@ namespace LuaInterface
             EndModule();
         }
 
+        /// <summary>An enum's table: its values are plain numbers here, read through the wrap's getters.</summary>
+        public int BeginEnum(Type t)
+        {
+            return BeginClass(t, null);
+        }
+
+        public void EndEnum()
+        {
+            EndClass();
+        }
+
         public void BeginStaticLibs(string name)
         {
             BeginTable();
