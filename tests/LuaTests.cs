@@ -151,12 +151,22 @@ namespace Tests
                     Framework.MessageInterface.AddEventListener(1001, function(p) got = p.Length .. ' ' .. p[0] .. ' ' .. p:get_Item(1) .. ' ' .. #p:ToTable() end)
                     local path = IsoTilemapGame.HexagonMapManagerInterface.GetMovePath(Vector3.New(10, 10, 0), Vector3.New(12, 10, 0), 0, 0)
                     way = path.Count .. ' ' .. path[0].x .. ' ' .. path:get_Item(2).x .. ' ' .. path:ToTable()[2].x
+                    local texts = UnityEngine.GameObject.Find('texts'):GetComponentsInChildren(typeof(UnityEngine.UI.Text))
+                    local ok, err = pcall(function() return texts[2] end)
+                    typedArray = texts.Length .. ' ' .. texts[0].text .. texts[1].text .. ' ' .. texts:ToTable()[2].text .. ' ' .. err
                 end");
             HexagonMapManager map = HexagonMapManager.Instance();
             HexCellAttr ground = new HexCellAttr { ID = 1 };
             for (int x = 10; x < 13; x++) map.AddMapData(new Vector3Int(x, 10, 0), new Vector3(x, 0f, 10f), ground, 0f, true, HexMapLayer.Ground);
             string oldDir = LuaConst.luaDir;
             LuaConst.luaDir = dir;
+            GameObject texts = new GameObject("texts");
+            foreach (string t in new[] { "a", "b" })
+            {
+                GameObject child = new GameObject(t);
+                child.transform.SetParent(texts.transform);
+                child.AddComponent<UnityEngine.UI.Text>().text = t;
+            }
             GameObject go = new GameObject("lua");
             try
             {
@@ -166,12 +176,14 @@ namespace Tests
                 Assert.Equal("OK", state["typed"]);
                 Assert.Equal("2 a 7 2", state["got"]);
                 Assert.Equal("3 10 12 11", state["way"]);
+                Assert.Equal("2 ab b main.lua:8: System.IndexOutOfRangeException: Index was outside the bounds of the array.", state["typedArray"]);
             }
             finally
             {
                 for (int x = 10; x < 13; x++) map.RemoveMapData(new Vector3Int(x, 10, 0), ground, 0f, true, HexMapLayer.Ground);
                 LuaConst.luaDir = oldDir;
                 UnityEngine.Object.DestroyImmediate(go);
+                UnityEngine.Object.DestroyImmediate(texts);
                 Directory.Delete(dir, true);
             }
         }

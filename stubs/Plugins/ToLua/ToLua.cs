@@ -50,16 +50,8 @@ namespace LuaInterface
         public static void Push(IntPtr L, Type t) { if (t == null) LuaDLL.lua_pushnil(L); else PushObject(L, t); }
         public static void Push(IntPtr L, EventObject ev) { PushObject(L, ev); }
 
-        public static void Push(IntPtr L, Array array)
-        {
-            if (array == null) { LuaDLL.lua_pushnil(L); return; }
-            LuaDLL.lua_createtable(L, array.Length, 0);
-            for (int i = 0; i < array.Length; i++)
-            {
-                Push(L, array.GetValue(i));
-                LuaDLL.lua_rawseti(L, -2, i + 1);
-            }
-        }
+        /// <summary>Every array, whatever its element type, as the System.Array userdata (arr.Length, arr[0], arr:ToTable()).</summary>
+        public static void Push(IntPtr L, Array array) { PushObject(L, array); }
 
         public static void PushObject(IntPtr L, object o)
         {

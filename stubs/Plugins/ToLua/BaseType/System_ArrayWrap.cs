@@ -1,5 +1,5 @@
-// Stand-in for ToLua's base type wrap of System.Array: an array handed to Lua as an object (the object[] of a message's
-// parameters) reads as arr.Length, arr[i] or arr:get_Item(i) (zero-based) and arr:ToTable() (a Lua array from 1).
+// Stand-in for ToLua's base type wrap of System.Array: every array handed to Lua, whatever its element type, reads as
+// arr.Length, arr[i] or arr:get_Item(i) (zero-based) and arr:ToTable() (a Lua array from 1).
 using System;
 using System.Collections;
 using LuaInterface;
