@@ -285,6 +285,27 @@ namespace Tests
         }
 
         [Fact]
+        public void The4399SignInTextCheckAndOrderAnswerLuasCallbackWithAFailure()
+        {
+            List<string> answers = new List<string>();
+            Helpers.PC4399Helper.Init("");
+            Helpers.PC4399Helper.SetCallbacks((name, json) => answers.Add(name + " " + json));
+            string order = "{" + string.Join(",", Array.ConvertAll("json_shop_id data json_roleid json_test json_sid json_url adid json_shop_name json_attach json_level lang json_viplevel json_shop_desc json_rolename product_type json_rmb json_sname".Split(' '), k => "\"" + k + "\":\"1\"")) + "}";
+            try
+            {
+                Helpers.PC4399Helper.ExecCmd("reqLogin", "");
+                Helpers.PC4399Helper.ExecCmd("MsgSecCheck", "{\"text\":\"hi\"}");
+                Helpers.PC4399Helper.ExecCmd("Pay", order);
+            }
+            finally
+            {
+                Helpers.PC4399Helper.SetCallbacks(null);
+            }
+
+            Assert.Equal(new[] { "onLogin {\"jsonStr\":{\"result\":\"false\"}}", "onreMsgSecCheck {\"jsonStr\":{\"output_words\":\"\"}}", "onPay {\"jsonStr\":{\"result\":\"false\"}}" }, answers);
+        }
+
+        [Fact]
         public void TipWidensItsBackgroundToItsTextMeshProText()
         {
             GameObject prefab = new GameObject("tip", typeof(RectTransform), typeof(CanvasGroup));

@@ -1,6 +1,8 @@
 // Stand-in for the 4399 PC SDK's PC4399Manager (sign-in, role reports, orders, content check):
-// the platform is not available here, so every call does nothing and no callback is raised
-// (no sign-in, no order paid).
+// the platform is not available here, so the role reports do nothing and the sign-in, the text
+// check and the order answer at once, in Helpers.PC4399Helper's callback format, with a failure:
+// "onLogin" {"jsonStr":{"result":"false"}} (not signed in), the text check's callback
+// {"jsonStr":{"output_words":""}} (no text passed), "onPay" {"jsonStr":{"result":"false"}} (not paid).
 using System;
 
 public partial class PC4399Manager
@@ -21,12 +23,16 @@ public partial class PC4399Manager
         }
     }
 
+    const string Failed = "{\"jsonStr\":{\"result\":\"false\"}}";
+
     public void onLogin()
     {
+        otherCallback?.Invoke("onLogin", Failed);
     }
 
     public void InputFieldEndEdit(string text, Action<string> callback)
     {
+        callback?.Invoke("{\"jsonStr\":{\"output_words\":\"\"}}");
     }
 
     public void CreateCharacter(string roleId, string roleName, string serverId, string serverName, string level, string versionCode)
@@ -43,5 +49,6 @@ public partial class PC4399Manager
 
     public void CreateOrder(string shopId, string data, string roleId, string test, string serverId, string url, string shopName, string attach, string level, string lang, string vipLevel, string shopDesc, string roleName, string productType, string rmb, string serverName)
     {
+        otherCallback?.Invoke("onPay", Failed);
     }
 }
