@@ -261,6 +261,39 @@ namespace Tests
             }
         }
 
+        [Fact]
+        public void AScriptBuildsTheWorldAndClickTypesThatGameMembersTakeAndASetStructFieldSticks()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "luatest-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(Path.Combine(dir, "main.lua"), @"
+                function Main()
+                    local sound = WorldObject.WorldModelSound.New(7, 0.8, 2, 30)
+                    local setting = WorldObject.WorldEntitySetting.New(Vector2.New(0, 100), 1.5, sound, 3, { 1 }, 'Default', 1, Vector3.New(0, 0, 0))
+                    kept = setting.sound == sound and setting.sound.distance.y
+                    local click = XianJie.XJClickData.New()
+                    click.pos = Vector3.New(1, 2, 3)
+                    pos = click.pos
+                end");
+            string oldDir = LuaConst.luaDir;
+            LuaConst.luaDir = dir;
+            GameObject go = new GameObject("lua");
+            try
+            {
+                go.AddComponent<LuaClient>();
+                LuaState state = LuaClient.GetMainState();
+                Assert.Equal(30.0, state["kept"]);
+                // The struct's copy that the setter changed goes back into its userdata.
+                Assert.Equal(new Vector3(1f, 2f, 3f), state["pos"]);
+            }
+            finally
+            {
+                LuaConst.luaDir = oldDir;
+                UnityEngine.Object.DestroyImmediate(go);
+                Directory.Delete(dir, true);
+            }
+        }
+
         static void WriteBundle(string bundle, string entry, string script)
         {
             using (ZipArchive zip = ZipFile.Open(Path.Combine(GamePath.writableAssetBundlePath, bundle), ZipArchiveMode.Create))

@@ -105,6 +105,8 @@ public static class LuaBinder
 			UnityEngine_GameObjectWrap.Register(L);
 			UnityEngine_MonoBehaviourWrap.Register(L);
 			L.BeginModule("EventSystems");
+				UnityEngine_EventSystems_BaseEventDataWrap.Register(L);
+				UnityEngine_EventSystems_PointerEventDataWrap.Register(L);
 				UnityEngine_EventSystems_UIBehaviourWrap.Register(L);
 			L.EndModule();
 			L.BeginModule("UI");
@@ -115,6 +117,7 @@ public static class LuaBinder
 		L.EndModule();
 		L.BeginModule("VELNOZO");
 			VELNOZO_BaseScrollViewWrap.Register(L);
+			VELNOZO_UILoopListViewWrap.Register(L);
 			VELNOZO_UILoopTreeViewWrap.Register(L);
 			VELNOZO_VELNOZOBaseItemWrap.Register(L);
 			VELNOZO_VELNOZOCoolDownWrap.Register(L);
@@ -139,10 +142,12 @@ public static class LuaBinder
 			WorldObject_WorldEntitySettingWrap.Register(L);
 			WorldObject_WorldFlyWayWrap.Register(L);
 			WorldObject_WorldHUDDataWrap.Register(L);
+			WorldObject_WorldHUDSettingWrap.Register(L);
 			WorldObject_WorldLODSettingWrap.Register(L);
 			WorldObject_WorldLineTeamWrap.Register(L);
 			WorldObject_WorldLoopTypeWrap.Register(L);
 			WorldObject_WorldModelSettingWrap.Register(L);
+			WorldObject_WorldModelSoundWrap.Register(L);
 			WorldObject_WorldMoveMoment2DWrap.Register(L);
 			WorldObject_WorldMoveMoment3DWrap.Register(L);
 			WorldObject_WorldMoveMomentWrap.Register(L);
@@ -158,6 +163,7 @@ public static class LuaBinder
 			WorldObject_WorldWaitWayWrap.Register(L);
 		L.EndModule();
 		L.BeginModule("XianJie");
+			XianJie_XJClickDataWrap.Register(L);
 			XianJie_XianJieSystemWrap.Register(L);
 		L.EndModule();
 		L.BeginModule("obdeRex");

@@ -406,6 +406,14 @@ namespace LuaInterface
             return Get(L).translator.Get(Marshal.ReadInt32(p, 4));
         }
 
+        /// <summary>The userdata at pos, pushed by this runtime, holds o from now on (ToLua.SetBack).</summary>
+        internal static void SetUserdataObject(IntPtr L, int pos, object o)
+        {
+            bool isObject;
+            ToUserdataObject(L, pos, out isObject);
+            if (isObject) Get(L).translator.SetBack(Marshal.ReadInt32(LuaDLL.lua_touserdata(L, pos), 4), o);
+        }
+
         // ---- scripts ----
 
         void LoadChunk(byte[] buffer, string chunkName)

@@ -36,6 +36,12 @@ namespace LuaInterface
             return h > 0 && h < objects.Count ? objects[h] : null;
         }
 
+        /// <summary>Handle h holds o from now on (a struct's changed copy; a struct is in no objectMap).</summary>
+        public void SetBack(int h, object o)
+        {
+            if (h > 0 && h < objects.Count) objects[h] = o;
+        }
+
         /// <summary>The userdata of handle h was collected by Lua.</summary>
         public void Remove(int h)
         {

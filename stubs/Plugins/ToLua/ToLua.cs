@@ -91,6 +91,12 @@ namespace LuaInterface
             return 1;
         }
 
+        /// <summary>A struct that a wrap changed (a field set on its copy) goes back into its userdata at pos.</summary>
+        public static void SetBack(IntPtr L, int pos, object o)
+        {
+            LuaState.SetUserdataObject(L, pos, o);
+        }
+
         // ---- read and check ----
 
         public static void CheckArgsCount(IntPtr L, int count)
