@@ -355,6 +355,64 @@ namespace Tests
             Assert.Equal(new Vector3(4f, 0f, 0f), path[path.Count - 1]);
         }
 
+        [Fact]
+        public void SerializedFieldsThatTheDataLeavesOutGetUnitysValuesSoA3DViewWindowAndARotationBuilderRun()
+        {
+            Bundle("ui/view.ab", ("View.prefab", """
+                {"name": "View", "components": ["UnityEngine.RectTransform", {"type": "Lua.VELNOZOWindowLua3DView", "fields": {"m_Cameras": [{"ref": "Cam"}]}}],
+                 "children": [{"name": "Cam", "components": ["UnityEngine.Camera"]}]}
+                """), ("Spin.prefab", """
+                {"name": "Spin", "components": [{"type": "Common.DOTweenBuilder", "fields": {"mDOTweenRotation": [{"value": {"x": 0, "y": 0, "z": 90}, "duration": 0.5, "easeType": "Linear"}]}}]}
+                """));
+            var win = (VELNOZOWindowLua3DView)UIManager.CreateWindow(LoadFromFirstScene("ui/view.ab", "view"), 0, "ui/view.ab");
+            Assert.Empty(win.TweenUITransitionList);
+            win.SetActive(false);
+            Assert.False(win.m_Cameras[0].gameObject.activeSelf);
+            win.SetActive(true);
+            Assert.True(win.m_Cameras[0].gameObject.activeSelf);
+
+            GameObject spin = null;
+            ResourceHelper.LoadGameObjectFromBundle("ui/view.ab", "spin", (p, assetRef) => spin = UnityEngine.Object.Instantiate(p));
+            StepUntil(() => spin != null);
+            Assert.Equal("", spin.GetComponent<DOTweenBuilder>().sharedTweenID);
+            Assert.Empty(spin.GetComponent<DOTweenBuilder>().mDOTweenScale);
+            EngineLoop.frameTime = 0.1f;
+            EngineLoop.Run(8);
+            Assert.Equal(90f, spin.transform.localEulerAngles.z, 3);
+
+            // JsonUtility: a list, string or [Serializable] class left out is empty; a [NonSerialized] field stays null.
+            var config = JsonUtility.FromJson<XianJie.XJSceneConfig>("""{"sceneID": 3, "islandABList": ["isle"], "isLands": [{"id": 0}]}""");
+            config.Init();
+            Assert.Equal(("", 0), (config.sceneName, config.mapHeightInfo.Count));
+            Assert.Equal("isle", config.isLands[0].assetBundleName);
+            Assert.Null(JsonUtility.FromJson<XianJie.XJSceneConfig>("""{"isLands": [{}]}""").isLands[0].assetBundleName);
+        }
+
+        [Fact]
+        public void ATilemapDissolvePlaysOnItsRenderersDefaultMaterialOrOnTheBundlesMaterialItsDataNames()
+        {
+            Bundle("map/fade.ab", ("Fade.prefab", """{"name": "Fade", "components": ["UnityEngine.Tilemaps.TilemapRenderer", "IsoTilemapGame.TilemapDissolve"]}"""),
+                ("FadeMat.prefab", """{"name": "FadeMat", "components": [{"type": "UnityEngine.Tilemaps.TilemapRenderer", "fields": {"sharedMaterial": {"asset": "dissolve"}}}, "IsoTilemapGame.TilemapDissolve"]}"""),
+                ("dissolve.mat", """{"shader": "Custom/Dissolve"}"""));
+            StartLoaders();
+            EngineLoop.frameTime = 0.1f;
+            foreach (var (name, material, shader) in new[] { ("fade", "Sprites-Default (Instance)", "Sprites/Default"), ("fademat", "dissolve (Instance)", "Custom/Dissolve") })
+            {
+                GameObject fade = null;
+                ResourceHelper.LoadGameObjectFromBundle("map/fade.ab", name, (p, assetRef) => fade = UnityEngine.Object.Instantiate(p));
+                StepUntil(() => fade != null);
+                TilemapDissolve dissolve = fade.GetComponent<TilemapDissolve>();
+                dissolve.SetOption(1f, 0f, 0.1f, 0.5f);
+                dissolve.SetDissolveValue(0.25f);
+                bool done = false;
+                dissolve.PlayDissolve(1f, 0.5f).OnComplete(() => done = true);
+                EngineLoop.Run(7);
+                Material used = fade.GetComponent<UnityEngine.Tilemaps.TilemapRenderer>().sharedMaterial;
+                Assert.True(done);
+                Assert.Equal((material, shader, 1f), (used.name, used.shader.name, used.GetFloat("_Edge")));
+            }
+        }
+
         static byte[] Wav(int rate, short channels, int samples)
         {
             var ms = new MemoryStream();

@@ -1,7 +1,8 @@
 // Stand-in for UnityEngine.Tilemaps: Tilemap keeps the tiles set on it and, for each cell, the tile
 // data its tile gives (sprite, colour, transform, flags, collider type), refreshed as Unity does when
 // a tile is set or refreshed; colours set on cells respect the tiles' lock flags.
-// Positions come from the parent Grid's layout. TilemapRenderer draws nothing.
+// Positions come from the parent Grid's layout. TilemapRenderer draws nothing; it begins with the
+// default sprite material (Renderer.cs).
 using System;
 using System.Collections.Generic;
 
@@ -163,6 +164,11 @@ namespace UnityEngine.Tilemaps
     public partial class TilemapRenderer : Renderer
     {
         public enum Mode { Chunk = 0 }
+
+        public TilemapRenderer()
+        {
+            sharedMaterial = spritesDefault;
+        }
 
         public Mode mode { get; set; }
     }

@@ -2,7 +2,8 @@
 // zip classes); each entry is one asset, named by its path in the zip. The entry's extension gives
 // the asset's type (see CreateAssets): a TextAsset unless it says otherwise; a ".prefab" entry is a
 // GameObject tree and a ".asset" entry a ScriptableObject, both in JSON; a ".wav" or ".ogg" entry an
-// AudioClip; a ".mixer" entry an AudioMixer (JSON, see UnityEngine.Audio). An asset keeps the case of
+// AudioClip; a ".mixer" entry an AudioMixer (JSON, see UnityEngine.Audio); a ".mat" entry a Material,
+// {"shader": name} or nothing. An asset keeps the case of
 // its entry's name; lookups by name ignore case. A missing or broken bundle loads as null, with
 // Unity's error log.
 using System;
@@ -234,7 +235,8 @@ namespace UnityEngine
         }
 
         // By the entry's extension: an image is a Texture2D with a Sprite of the whole image, a
-        // ".prefab" a GameObject (AssetBundle.Prefab.cs), a ".wav" or ".ogg" an AudioClip (none when
+        // ".prefab" a GameObject (AssetBundle.Prefab.cs), a ".mat" a Material (of the shader that its JSON
+        // names, if any), a ".wav" or ".ogg" an AudioClip (none when
         // its header does not read), the entry "AssetBundleManifest" is the manifest, anything else a
         // TextAsset. Each is named by the file name without extension.
         Object[] CreateAssets(string path, byte[] bytes)
@@ -252,6 +254,9 @@ namespace UnityEngine
                     break;
                 case ".prefab":
                     assets = new Object[] { CreatePrefab(bytes, this) };
+                    break;
+                case ".mat":
+                    assets = new Object[] { ReadMaterial(bytes) };
                     break;
                 case ".mixer":
                     assets = new Object[] { Audio.AudioMixer.Read(bytes) };
@@ -271,6 +276,18 @@ namespace UnityEngine
             foreach (var asset in assets)
                 asset.name = ShortName(path);
             return assets;
+        }
+
+        static Material ReadMaterial(byte[] bytes)
+        {
+            string text = new TextAsset(bytes).text;
+            if (text.Trim().Length == 0)
+                return new Material((Shader)null);
+            using (var json = System.Text.Json.JsonDocument.Parse(text))
+            {
+                System.Text.Json.JsonElement shader;
+                return new Material(json.RootElement.TryGetProperty("shader", out shader) ? Shader.Find(shader.GetString()) : null);
+            }
         }
     }
 }

@@ -1,7 +1,8 @@
 // Stand-in for UnityEngine.Renderer and its kinds (MeshRenderer, SkinnedMeshRenderer, SpriteRenderer,
 // LineRenderer, TrailRenderer, ParticleSystemRenderer, SpriteMask): nothing is drawn; materials
 // (shared, and per-renderer copies made on first use of .material as Unity does), property blocks,
-// sorting and the kinds' own settings are kept.
+// sorting and the kinds' own settings are kept. A SpriteRenderer or TilemapRenderer begins with the
+// engine's default sprite material, shared by all of them, as Unity's do.
 using System.Collections.Generic;
 using UnityEngine.Rendering;
 
@@ -13,6 +14,9 @@ namespace UnityEngine
         bool[] m_Instanced = new bool[0];
         readonly MaterialPropertyBlock m_Block = new MaterialPropertyBlock();
         int m_SortingLayerID;
+        static Material s_SpritesDefault;
+
+        internal static Material spritesDefault => s_SpritesDefault ?? (s_SpritesDefault = new Material(Shader.Find("Sprites/Default")) { name = "Sprites-Default" });
 
         public bool enabled { get; set; } = true;
 
@@ -152,6 +156,11 @@ namespace UnityEngine
     public partial class SpriteRenderer : Renderer
     {
         Vector2? m_Size;
+
+        public SpriteRenderer()
+        {
+            sharedMaterial = spritesDefault;
+        }
 
         public Sprite sprite { get; set; }
         public Color color { get; set; } = Color.white;
