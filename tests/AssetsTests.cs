@@ -413,6 +413,101 @@ namespace Tests
             }
         }
 
+        [Fact]
+        public void AnAssetEntrysFieldsNameAssetsOfItsBundleSoASpriteAnimationPlaysItsFramesAndASkeletonReadsItsJson()
+        {
+            Bundle("ui/anim.ab", ("Anim.prefab", """
+                {"name": "Anim", "components": ["UnityEngine.RectTransform", "UnityEngine.UI.Image", {"type": "SpriteAnimationPlayer", "fields": {"visualize": {"ref": ""}}}]}
+                """), ("Spin.asset", """{"loop": true, "spriteFrames": [{"deltaTime": 0.1, "sprite": {"asset": "f1"}}, {"deltaTime": 0.1, "sprite": {"asset": "f2"}}]}"""),
+                ("f1.png", new Texture2D(8, 8).EncodeToPNG()), ("f2.png", new Texture2D(16, 16).EncodeToPNG()),
+                // The prefab and the skeleton's export share a name: each field finds the entry of its own type.
+                ("Girl.prefab", """{"name": "Girl", "components": [{"type": "Spine.Unity.SkeletonGraphic", "fields": {"skeletonDataAsset": {"asset": "girl_SkeletonData"}}}]}"""),
+                ("girl_SkeletonData.asset", """{"skeletonJSON": {"asset": "girl"}}"""),
+                ("girl.json", """{"bones": [{"name": "root"}], "slots": [{"name": "body", "bone": "root"}], "skins": [{"name": "default", "attachments": {}}, {"name": "red", "attachments": {}}]}"""));
+            StartLoaders();
+            GameObject anim = null, girl = null;
+            ResourceHelper.LoadGameObjectFromBundle("ui/anim.ab", "anim", (p, assetRef) => anim = UnityEngine.Object.Instantiate(p));
+            ResourceHelper.LoadGameObjectFromBundle("ui/anim.ab", "girl", (p, assetRef) => girl = p);
+            StepUntil(() => anim != null && girl != null);
+            Assert.NotNull(girl.GetComponent<Spine.Unity.SkeletonGraphic>().skeletonDataAsset.GetSkeletonData(false).FindSkin("red"));
+
+            var player = anim.GetComponent<SpriteAnimationPlayer>();
+            int loops = 0;
+            player.SetSpriteAniCompleteCallback(() => loops++);
+            player.Load("ui/anim.ab", "spin");
+            EngineLoop.frameTime = 0.06f;
+            StepUntil(() => player.currentFrames != null);
+            var shown = new List<string>();
+            for (int i = 0; i < 8; i++)
+            {
+                shown.Add(player.visualize.overrideSprite.name);
+                EngineLoop.Step();
+            }
+            // Each frame shows for its 0.1 s (two frames of 0.06 s), then the first comes round again.
+            Assert.Contains("f2 f2 f1 f1 f2", string.Join(" ", shown));
+            Assert.True(loops >= 1);
+        }
+
+        // An MP4 file's boxes as the format lays them out: "ftyp", then "moov" holding the movie
+        // header "mvhd" (version, flags, times, timescale, duration, then rate, volume, matrix and
+        // the next track id, left zero here).
+        static byte[] Mp4(byte version, uint timescale, ulong duration)
+        {
+            static byte[] Box(string type, byte[] body) => BitConverter.GetBytes(System.Buffers.Binary.BinaryPrimitives.ReverseEndianness(8 + body.Length))
+                .Concat(Encoding.ASCII.GetBytes(type)).Concat(body).ToArray();
+            var mvhd = new MemoryStream();
+            mvhd.Write(new byte[] { version, 0, 0, 0 });
+            mvhd.Write(new byte[version == 1 ? 16 : 8]);
+            mvhd.Write(BitConverter.GetBytes(System.Buffers.Binary.BinaryPrimitives.ReverseEndianness(timescale)));
+            mvhd.Write(version == 1 ? BitConverter.GetBytes(System.Buffers.Binary.BinaryPrimitives.ReverseEndianness(duration))
+                : BitConverter.GetBytes(System.Buffers.Binary.BinaryPrimitives.ReverseEndianness((uint)duration)));
+            mvhd.Write(new byte[80]);
+            return Box("ftyp", Encoding.ASCII.GetBytes("isom\0\0\u0002\0isom")).Concat(Box("moov", Box("mvhd", mvhd.ToArray()))).ToArray();
+        }
+
+        [Fact]
+        public void AWindowsVideosPrepareOnALaterFrameAndEndAtTheLengthTheirMp4Gives()
+        {
+            string persistent = Application.persistentDataPath;
+            Application.persistentDataPath = m_Dir;
+            FileSystem.GamePath.Init();
+            Application.persistentDataPath = persistent;
+            File.WriteAllBytes(Path.Combine(m_Dir, "clip.mp4"), Mp4(1, 1000, 1000));
+            File.WriteAllText(Path.Combine(m_Dir, "plain.mp4"), "no boxes");
+            Bundle("ui/movie.ab", ("Movie.prefab", """
+                {"name": "Movie", "components": ["UnityEngine.RectTransform", {"type": "Lua.VELNOZOWindowLua", "fields": {"ChildTransformArray": [{"ref": "Clip"}, {"ref": "Url"}]}}],
+                 "children": [{"name": "Clip", "components": ["UnityEngine.RectTransform", "UnityEngine.UI.RawImage", {"type": "VideoClipPlayer", "fields": {"clip": {"asset": "intro"}, "rawImage": {"ref": "Clip"}}}]},
+                    {"name": "Url", "components": ["UnityEngine.RectTransform", "UnityEngine.UI.RawImage", {"type": "VideoURLPlayer", "fields": {"rawImage": {"ref": "Url"}, "mPathType": 1}}]}]}
+                """), ("intro.mp4", Mp4(0, 600, 900)));
+            VELNOZOWindowLua win = UIManager.CreateWindow(LoadFromFirstScene("ui/movie.ab", "movie"), 0, "ui/movie.ab");
+            var events = new List<string>();
+            win.SetClipVideoPrepareAction(0, ok => events.Add("clip prepared " + ok));
+            win.SetClipVideoCompleteAction(0, () => events.Add("clip end"));
+            win.SetURLVideoPrepareAction(1, (key, ok) => events.Add(key + " prepared " + ok));
+            win.SetURLVideoCompleteAction(1, key => events.Add(key + " end"));
+            EngineLoop.frameTime = 0.1f;
+            win.PlayClipVideo(0, false);
+            win.PlayURLVideo(1, "", "clip.mp4", false, "url");
+            Assert.Empty(events);
+            EngineLoop.Step();
+            Assert.Equal(new[] { "clip prepared True", "url prepared True" }, events);
+
+            // Paused at 0.3 s, resumed by playing it again: it ends after the rest of its second.
+            EngineLoop.Run(3);
+            win.PauseURLVideo(1);
+            EngineLoop.Run(10);
+            win.PlayURLVideo(1, "", "clip.mp4", false, "url");
+            EngineLoop.Run(5);
+            Assert.DoesNotContain("url end", events);
+            EngineLoop.Run(5);
+            Assert.Equal(new[] { "clip end", "url end" }, events.Skip(2));
+
+            // A file with no movie header plays without an end.
+            win.PlayURLVideo(1, "", "plain.mp4", false, "plain");
+            EngineLoop.Run(30);
+            Assert.Equal(new[] { "plain prepared True" }, events.Skip(4));
+        }
+
         static byte[] Wav(int rate, short channels, int samples)
         {
             var ms = new MemoryStream();

@@ -2,9 +2,9 @@
 // zip classes); each entry is one asset, named by its path in the zip. The entry's extension gives
 // the asset's type (see CreateAssets): a TextAsset unless it says otherwise; a ".prefab" entry is a
 // GameObject tree and a ".asset" entry a ScriptableObject, both in JSON; a ".wav" or ".ogg" entry an
-// AudioClip; a ".mixer" entry an AudioMixer (JSON, see UnityEngine.Audio); a ".mat" entry a Material,
-// {"shader": name} or nothing. An asset keeps the case of
-// its entry's name; lookups by name ignore case. A missing or broken bundle loads as null, with
+// AudioClip; a ".mp4" entry a VideoClip; a ".mixer" entry an AudioMixer (JSON, see
+// UnityEngine.Audio); a ".mat" entry a Material, {"shader": name} or nothing. An asset keeps the
+// case of its entry's name; lookups by name ignore case. A missing or broken bundle loads as null, with
 // Unity's error log.
 using System;
 using System.Collections.Generic;
@@ -126,15 +126,18 @@ namespace UnityEngine
             return null;
         }
 
-        // An entry "<name>.asset" holds a ScriptableObject in JsonUtility's form (its serialized
-        // fields); it is made, once, as the ScriptableObject type it is asked for.
+        // An entry "<name>.asset" holds a ScriptableObject's serialized fields in JSON, in the form
+        // of a prefab component's fields (AssetBundle.Prefab.cs), so a field may name an asset of this
+        // bundle; it is made, once, as the ScriptableObject type it is asked for.
         Object ScriptableAsset(KeyValuePair<string, byte[]> entry, Type type)
         {
             if (!typeof(ScriptableObject).IsAssignableFrom(type) || type.IsAbstract || !entry.Key.EndsWith(".asset", StringComparison.OrdinalIgnoreCase))
                 return null;
-            var asset = (ScriptableObject)JsonUtility.FromJson(new TextAsset(entry.Value).text, type);
-            if (asset == null)
-                return null;
+            var asset = (ScriptableObject)Activator.CreateInstance(type, true);
+            using (var json = System.Text.Json.JsonDocument.Parse(new TextAsset(entry.Value).text))
+                ReadFields(asset, json.RootElement, null, this);
+            JsonUtility.FillNulls(asset, 0);
+            (asset as ISerializationCallbackReceiver)?.OnAfterDeserialize();
             asset.name = ShortName(entry.Key);
             asset.Created();
             m_Assets[entry.Key] = new Object[] { asset };
@@ -228,6 +231,9 @@ namespace UnityEngine
             Object[] assets;
             if (!m_Assets.TryGetValue(entry.Key, out assets) || Array.Exists(assets, a => a == null))
             {
+                // While it is made, the entry holds nothing: a field of its own that names an asset
+                // of the same name (a prefab "girl" and its "girl.json") finds the other entry.
+                m_Assets[entry.Key] = new Object[0];
                 assets = CreateAssets(entry.Key, entry.Value);
                 m_Assets[entry.Key] = assets;
             }
@@ -236,7 +242,7 @@ namespace UnityEngine
 
         // By the entry's extension: an image is a Texture2D with a Sprite of the whole image, a
         // ".prefab" a GameObject (AssetBundle.Prefab.cs), a ".mat" a Material (of the shader that its JSON
-        // names, if any), a ".wav" or ".ogg" an AudioClip (none when
+        // names, if any), a ".mp4" a VideoClip, a ".wav" or ".ogg" an AudioClip (none when
         // its header does not read), the entry "AssetBundleManifest" is the manifest, anything else a
         // TextAsset. Each is named by the file name without extension.
         Object[] CreateAssets(string path, byte[] bytes)
@@ -260,6 +266,9 @@ namespace UnityEngine
                     break;
                 case ".mixer":
                     assets = new Object[] { Audio.AudioMixer.Read(bytes) };
+                    break;
+                case ".mp4":
+                    assets = new Object[] { Video.VideoClip.Read(bytes) };
                     break;
                 case ".wav":
                 case ".ogg":
