@@ -64,6 +64,9 @@ namespace Launcher
                 e.Cancel = true;
                 Application.Quit();
             };
+            // The code-page encodings (GB2312, ...) that the game's code names exist on .NET only once
+            // their provider is registered; the player has them built in.
+            System.Text.Encoding.RegisterProvider(System.Text.CodePagesEncodingProvider.Instance);
             Scenes.Register(start);
             SceneManager.LoadScene(Scenes.First);
             int ran = EngineLoop.Run(frames, true);

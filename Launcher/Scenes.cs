@@ -62,7 +62,11 @@ namespace Launcher
                     field.SetValue(config, Array.CreateInstance(field.FieldType.GetElementType(), 0));
                 }
             }
-            Add(root, "ApplicationSystem.ScreenSlash");
+            // ScreenSlash's splash: a blank object (no art) over the canvas, which Slash shows for its
+            // time, then fades out and destroys (with ShowScreenSlash off, it only fades out and goes).
+            GameObject splash = new GameObject("ScreenSlash", typeof(RectTransform));
+            splash.transform.SetParent(canvas.transform, false);
+            Add(root, "ApplicationSystem.ScreenSlash", "slashObject", splash);
             Add(root, "ApplicationSystem.ApplicationStateController");
             // The game's code uses EventSystem.current and EasyTouch's gestures (PlayerInput, from the
             // update scene on) and creates neither; the update's windows that Lua makes need them before

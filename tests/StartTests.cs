@@ -182,6 +182,49 @@ namespace Tests
             Assert.DoesNotContain("Error", output);
         }
 
+        [Fact]
+        public void TheBootDataShowsTheSplashAndTipsSetsSoundGroupsOnItsCurveAndReadsTextTablesAndCodePages()
+        {
+            string output = RunEntry(@"
+                local R, M, G = Lua.ReflectionInterface, Framework.MessageInterface, Framework.GameInterface
+                local function Text(path) local go = UnityEngine.GameObject.Find('GUI_ROOT/[Preload]Managers/SystemMsgTip/' .. path) return go and R.GetPropertyValue('UnityEngine.UI.Text', 'text', 20, go:GetComponent('Text')) end
+                local function Splash() return UnityEngine.GameObject.Find('GUI_ROOT/Canvas/ScreenSlash') ~= nil end
+                function LuaApplication.onAppStart() M.SendMessage(85) M.SendMessage(89) end
+                local frame = 0
+                function Tick()
+                    frame = frame + 1
+                    if frame == 1 then
+                        G.SendHorseLampMessage('news')
+                        G.SendPlayerComnon('a sword', 0)
+                        G.SoundManager_SetGroupVolume(1, 0.25)
+                        local volume = G.SoundManager_GetGroupVolume(1)
+                        G.SoundManager_SetMute(1, true)
+                        local muted = G.SoundManager_IsMute(1)
+                        G.SoundManager_SetMute(1, false)
+                        print('sound:', volume, muted, G.SoundManager_GetGroupVolume(1))
+                        Helpers.ResourceHelper.ReloadAllRawData()
+                        local codes = G.replaceencode('ab')
+                        print('widget and codes:', G.GetSystemMsgWidget().name, codes[1], codes[2])
+                    elseif frame == 5 then
+                        print('tips:', Text('horseRaceLamp/LampText(Clone)'), Text('ComnonPanel/ComnonTip(Clone)/Text'))
+                    elseif frame == 50 then
+                        print('splash later:', Splash())
+                        return
+                    end
+                    M.SendMessageDelay(9002)
+                end
+                function Main()
+                    print('splash at Main:', Splash())
+                    M.AddEventListener(78, function() M.SendMessageDelay(9002) end)   -- APPLICATION_PRELOAD_FINISH
+                    M.AddEventListener(9002, Tick)
+                end", "ShowScreenSlash:true", "ScreenSlashWaitTime:0.1");
+            // managers.ab: AudioMixerManager's curve is linear (0.25 gives -55 dB of -80..20), SetMute
+            // restores the volume set before; lang.data and the other raw tables read, with no rows
+            AssertInOrder(output, "splash at Main:\ttrue", "sound:\t0.25\ttrue\t0.25", "widget and codes:\tSystemMsgTip\t97\t98",
+                "tips:\tnews  \ta sword", "splash later:\tfalse");
+            Assert.DoesNotContain("Exception", output);
+        }
+
         /// <summary>The start over an entry module of the test's own (lua/bar.lua in the writable folder, as ../shared/launch does).</summary>
         string RunEntry(string script, params string[] appConfig)
         {

@@ -33,7 +33,9 @@ namespace UnityEngine
     [Serializable]
     public partial class AnimationCurve
     {
-        readonly List<Keyframe> m_Keys = new List<Keyframe>();
+        // Not readonly: Instantiate copies a curve by its fields (the engine keeps a curve's keys as
+        // serialized data), so a prefab's curve reaches its clones.
+        List<Keyframe> m_Keys = new List<Keyframe>();
 
         public AnimationCurve() { }
 
