@@ -22,6 +22,9 @@ namespace Launcher
         /// <summary>The string table that MainEntry hands CSTRING (its inspector field), in the streaming assets.</summary>
         public const string StringTable = "cstring_cn.txt";
 
+        /// <summary>The built-in bundle (in the streaming assets' AssetBundles) whose prefab GUIConfig is the first scene's.</summary>
+        public const string GUIConfigBundle = "guiconfig.ab";
+
         public static void Register(string startType)
         {
             EngineLoop.scenes[First] = () => BuildFirst(startType);
@@ -36,10 +39,10 @@ namespace Launcher
         /// <summary>
         /// GUI_ROOT, which MainEntryState finds by name and keeps, with what the code looks up on it:
         /// VELNOZOManager (with its default canvas, where toasts and error boxes go, and the prefabs of
-        /// these, see BuildUIPrefabs), GUIConfig and ScreenSlash, and
+        /// these, see BuildUIPrefabs) and ScreenSlash, and
         /// ApplicationStateController (low memory and quit reach SIMApplication through it), and the
-        /// EventSystem and EasyTouch; then the start component (MainEntry, or another start by name)
-        /// with its string table.
+        /// EventSystem and EasyTouch; GUIConfig, from its bundle (GUIConfigBundle); then the start
+        /// component (MainEntry, or another start by name) with its string table.
         /// </summary>
         private static void BuildFirst(string startType)
         {
@@ -50,17 +53,22 @@ namespace Launcher
             GameObject[] prefabs = BuildUIPrefabs();
             Add(root, "VELNOZO.VELNOZOManager", "defaultCanvas", canvas.GetComponent<Canvas>(),
                 "ToastPrefab", prefabs[0], "NotifyPrefab", prefabs[1], "ErrorBoxPrefab", prefabs[2]);
-            // GUIConfig, the UI's registry that TextEx, ImageEx and the widgets read, in its plainest
-            // form: the gray material and one UIMaterials entry (plain materials with names, no art),
-            // its other lists empty as a scene saves them.
-            Component config = Add(root, "VELNOZO.GUIConfig", "uiGrayMat", new Material(Shader.Find("UI/Default")) { name = "UIGray" },
-                "UIMaterials", new[] { new Material(Shader.Find("UI/Default")) { name = "UI-Unlit-TextUnderline" } });
-            foreach (FieldInfo field in config.GetType().GetFields())
+            // GUIConfig, the UI's registry that TextEx, ImageEx and the widgets read, is data: the
+            // prefab GUIConfig of a built-in bundle (README), a root object of its own (its Awake keeps
+            // it across loads), made before any widget starts.
+            AssetBundle gui = AssetBundle.LoadFromFile(Path.Combine(Application.streamingAssetsPath, "AssetBundles", GUIConfigBundle));
+            GameObject config = gui != null ? gui.LoadAsset<GameObject>("GUIConfig") : null;
+            if (config != null)
             {
-                if (field.FieldType.IsArray && field.GetValue(config) == null)
-                {
-                    field.SetValue(config, Array.CreateInstance(field.FieldType.GetElementType(), 0));
-                }
+                UnityEngine.Object.Instantiate(config).name = config.name;
+            }
+            else
+            {
+                Console.Error.WriteLine("Launcher: the first scene is built without GUIConfig, which " + GUIConfigBundle + " should hold");
+            }
+            if (gui != null)
+            {
+                gui.Unload(false);
             }
             // ScreenSlash's splash: a blank object (no art) over the canvas, which Slash shows for its
             // time, then fades out and destroys (with ShowScreenSlash off, it only fades out and goes).

@@ -223,12 +223,16 @@ namespace Tests
             Assert.True(win == null);
         }
 
-        /// <summary>The first scene (GUI_ROOT), the loaders, and the bundle's prefab loaded through ResourceHelper.</summary>
+        /// <summary>The first scene (GUI_ROOT, and GUIConfig from the shipped streaming assets), the loaders,
+        /// and the bundle's prefab loaded through ResourceHelper.</summary>
         GameObject LoadFromFirstScene(string bundle, string asset)
         {
+            string streaming = Application.streamingAssetsPath;
+            Application.streamingAssetsPath = StartTests.Streaming();
             Launcher.Scenes.Register("Common.TimerComponent");
             SceneManager.LoadScene(Launcher.Scenes.First);
             EngineLoop.Step();
+            Application.streamingAssetsPath = streaming;
             StartLoaders();
             GameObject prefab = null;
             ResourceHelper.LoadGameObjectFromBundle(bundle, asset, (p, assetRef) => prefab = p);
@@ -258,6 +262,47 @@ namespace Tests
             Assert.Equal("UI-Unlit-TextUnderline", win.GetChildImage(1).material.name);
             win.SetChildCSImageMaterial(1, "UI-Unlit-TextUnderlin");
             Assert.Equal("UI-Unlit-TextUnderline", win.GetChildImage(1).material.name);
+        }
+
+        [Fact]
+        public void TheShippedGUIConfigGivesAnItemSlotItsQualityTextsFlagsAndCoolDownAClonePrefabAndASharedTween()
+        {
+            Bundle("ui/item.ab", ("Win.prefab", """
+                {"name": "Win", "components": ["UnityEngine.RectTransform", {"type": "Lua.VELNOZOWindowLua", "fields": {"ChildTransformArray": [{"ref": "Item"}, {"ref": "Clones"}, {"ref": "Pop"}]}}],
+                 "children": [{"name": "Item", "components": ["UnityEngine.RectTransform", {"type": "VELNOZO.VELNOZOItemBase", "fields": {"ChildTransformArray": [], "qualityImage": {"ref": "Item/Quality"}, "coolDownIndex": 0}}],
+                    "children": [{"name": "Quality", "components": ["UnityEngine.RectTransform", "UnityEngine.UI.Image"]}]},
+                  {"name": "Clones", "components": ["UnityEngine.RectTransform", {"type": "VELNOZO.UIChildCloneControl", "fields": {"mPrivotList": [{"ref": "Clones/Pivot"}]}}],
+                    "children": [{"name": "Pivot", "components": ["UnityEngine.RectTransform", {"type": "VELNOZO.UIChildPrivotItem", "fields": {"Index": 0}}]}]},
+                  {"name": "Pop", "components": ["UnityEngine.RectTransform", {"type": "Common.DOTweenBuilder", "fields": {"sharedTweenID": "Pop"}}]}]}
+                """));
+            VELNOZOWindowLua win = UIManager.CreateWindow(LoadFromFirstScene("ui/item.ab", "win"), 0, "ui/item.ab");
+            VELNOZOItemBase item = win.GetChildItemBase(0);
+            item.SetIconQuality(1);
+            Assert.Equal("Quality1", item.qualityImage.overrideSprite.name);
+            item.SetIconQuality(-1);
+            Assert.Null(item.qualityImage.overrideSprite);
+
+            // runtime children from the item template, placed in its sibling order whatever the order made
+            item.SetCenterText("Lv 3");
+            item.SetCommonText(20, "x2");
+            item.SetTopLeftFlag(2);
+            item.SetCoolDown(0, 5);
+            item.SetCoolDown(0, 5);
+            item.SetBottomLeftFlag(1);
+            Assert.Equal(new[] { "Quality", "CenterText(Clone)", "BottomLeftFlag(Clone)", "TopLeftFlag(Clone)", "TopLeftText(Clone)", "CoolDown(Clone)" },
+                item.transform.Cast<Transform>().Select(t => t.name));
+            Assert.Equal(new[] { "Lv 3", "x2" }, new[] { "CenterText(Clone)", "TopLeftText(Clone)" }.Select(n => item.transform.Find(n).GetComponent<Text>().text));
+            Image flag = item.transform.Find("TopLeftFlag(Clone)").GetComponent<Image>();
+            Assert.Equal("Flag2", flag.overrideSprite.name);
+            item.SetTopLeftFlag(-1);
+            Assert.False(flag.enabled);
+            item.SetIconGrayByIndex(6, true);
+            Assert.True(flag.GetComponent<ImageGray>().enabled);
+
+            win.SetCreatChildClonePrefabEx(1, new[] { 0 }, new[] { 0 }, new[] { "a" });
+            Assert.NotNull(win.transform.Find("Clones/Pivot/a").GetComponent<UIChildItem>());
+            EngineLoop.Run(40);
+            Assert.Equal(1.2f, win.transform.Find("Pop").localScale.x, 3);
         }
 
         [Fact]

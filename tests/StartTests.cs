@@ -269,7 +269,7 @@ namespace Tests
             }
         }
 
-        static string Streaming()
+        internal static string Streaming()
         {
             return Path.Combine(Checkout(), "Assets", "StreamingAssets");
         }

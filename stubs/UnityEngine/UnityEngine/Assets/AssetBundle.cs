@@ -2,9 +2,9 @@
 // zip classes); each entry is one asset, named by its path in the zip. The entry's extension gives
 // the asset's type (see CreateAssets): a TextAsset unless it says otherwise; a ".prefab" entry is a
 // GameObject tree and a ".asset" entry a ScriptableObject, both in JSON; a ".wav" or ".ogg" entry an
-// AudioClip; a ".mixer" entry an AudioMixer (JSON, see UnityEngine.Audio). An asset keeps the case of
-// its entry's name; lookups by name ignore case. A missing or broken bundle loads as null, with
-// Unity's error log.
+// AudioClip; a ".mixer" entry an AudioMixer (JSON, see UnityEngine.Audio); a ".mat" entry a Material,
+// {"shader": name}. An asset keeps the case of its entry's name; lookups by name ignore case. A
+// missing or broken bundle loads as null, with Unity's error log.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -126,14 +126,16 @@ namespace UnityEngine
         }
 
         // An entry "<name>.asset" holds a ScriptableObject in JsonUtility's form (its serialized
-        // fields); it is made, once, as the ScriptableObject type it is asked for.
+        // fields), read as a prefab's component is, so a field of an asset type names an asset of the
+        // bundle ({"asset": name}); it is made, once, as the ScriptableObject type it is asked for.
         Object ScriptableAsset(KeyValuePair<string, byte[]> entry, Type type)
         {
             if (!typeof(ScriptableObject).IsAssignableFrom(type) || type.IsAbstract || !entry.Key.EndsWith(".asset", StringComparison.OrdinalIgnoreCase))
                 return null;
-            var asset = (ScriptableObject)JsonUtility.FromJson(new TextAsset(entry.Value).text, type);
-            if (asset == null)
-                return null;
+            var asset = (ScriptableObject)Activator.CreateInstance(type, true);
+            using (var json = System.Text.Json.JsonDocument.Parse(new TextAsset(entry.Value).text))
+                ReadFields(asset, json.RootElement, null, this);
+            (asset as ISerializationCallbackReceiver)?.OnAfterDeserialize();
             asset.name = ShortName(entry.Key);
             asset.Created();
             m_Assets[entry.Key] = new Object[] { asset };
@@ -235,8 +237,9 @@ namespace UnityEngine
 
         // By the entry's extension: an image is a Texture2D with a Sprite of the whole image, a
         // ".prefab" a GameObject (AssetBundle.Prefab.cs), a ".wav" or ".ogg" an AudioClip (none when
-        // its header does not read), the entry "AssetBundleManifest" is the manifest, anything else a
-        // TextAsset. Each is named by the file name without extension.
+        // its header does not read), a ".mat" a Material of the shader it names, the entry
+        // "AssetBundleManifest" is the manifest, anything else a TextAsset. Each is named by the file
+        // name without extension.
         Object[] CreateAssets(string path, byte[] bytes)
         {
             Object[] assets;
@@ -255,6 +258,10 @@ namespace UnityEngine
                     break;
                 case ".mixer":
                     assets = new Object[] { Audio.AudioMixer.Read(bytes) };
+                    break;
+                case ".mat":
+                    using (var json = System.Text.Json.JsonDocument.Parse(new TextAsset(bytes).text))
+                        assets = new Object[] { new Material(Shader.Find(json.RootElement.GetProperty("shader").GetString())) };
                     break;
                 case ".wav":
                 case ".ogg":
