@@ -39,7 +39,7 @@ namespace Launcher
         /// <summary>
         /// GUI_ROOT, which MainEntryState finds by name and keeps, with what the code looks up on it:
         /// VELNOZOManager (with its default canvas, where toasts and error boxes go, and the prefabs of
-        /// these, see BuildUIPrefabs) and ScreenSlash, and
+        /// these, see BuildUIPrefabs), SavePowerModeSet and ScreenSlash, and
         /// ApplicationStateController (low memory and quit reach SIMApplication through it), and the
         /// EventSystem and EasyTouch; GUIConfig, from its bundle (GUIConfigBundle); then the start
         /// component (MainEntry, or another start by name) with its string table.
@@ -53,6 +53,13 @@ namespace Launcher
             GameObject[] prefabs = BuildUIPrefabs();
             Add(root, "VELNOZO.VELNOZOManager", "defaultCanvas", canvas.GetComponent<Canvas>(),
                 "ToastPrefab", prefabs[0], "NotifyPrefab", prefabs[1], "ErrorBoxPrefab", prefabs[2]);
+            // SavePowerModeSet, disabled until VELNOZOManager.Apply (a UI root's GUISettings) hands it
+            // the touch mask button and enables it.
+            Component savePower = Add(root, "SavePowerModeSet");
+            if (savePower != null)
+            {
+                ((Behaviour)savePower).enabled = false;
+            }
             // GUIConfig, the UI's registry that TextEx, ImageEx and the widgets read, is data: the
             // prefab GUIConfig of a built-in bundle (README), a root object of its own (its Awake keeps
             // it across loads), made before any widget starts.

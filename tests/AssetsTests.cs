@@ -306,6 +306,29 @@ namespace Tests
         }
 
         [Fact]
+        public void AUIRootPrefabsSettingsGiveGuiRootItsCanvasAndTouchMaskSoAWindowGoesUnderThatCanvas()
+        {
+            Bundle("ui/root.ab", ("UIRoot.prefab", """
+                {"name": "UIRoot", "components": ["UnityEngine.RectTransform", "GUIRoot", {"type": "GUISettings", "fields": {"UICanvas": [{"ref": "UICanvas"}], "touchMaskButton": {"ref": "TouchMask"}}}],
+                 "children": [{"name": "UICanvas", "components": ["UnityEngine.RectTransform", "UnityEngine.Canvas"]},
+                    {"name": "TouchMask", "components": ["UnityEngine.RectTransform", "UnityEngine.UI.Image", "UnityEngine.UI.Button"]}]}
+                """), ("Win.prefab", """{"name": "Win", "components": ["UnityEngine.RectTransform", "Lua.VELNOZOWindowLua"]}"""));
+            GameObject root = LoadFromFirstScene("ui/root.ab", "uiroot");
+            SavePowerModeSet savePower = GameObject.Find("GUI_ROOT").GetComponent<SavePowerModeSet>();
+            Assert.False(savePower.enabled);
+            UnityEngine.Object.Instantiate(root);
+            EngineLoop.Step();
+            Assert.True(savePower.enabled);
+            Assert.Equal("TouchMask", savePower.maskImg.name);
+            Assert.False(savePower.maskImg.gameObject.activeSelf);
+            GameObject win = null;
+            ResourceHelper.LoadGameObjectFromBundle("ui/root.ab", "win", (p, assetRef) => win = p);
+            StepUntil(() => win != null);
+            Transform canvas = UIManager.CreateWindow(win, 0, "ui/root.ab").transform.parent;
+            Assert.Equal(new[] { "UICanvas", "GUI_ROOT" }, new[] { canvas.name, canvas.parent.name });
+        }
+
+        [Fact]
         public void AWindowPrefabsRootCanvasKeepsItsSavedSizeSoItsScrollerMakesOnlyTheRowsInView()
         {
             Bundle("ui/list.ab", ("List.prefab", """
