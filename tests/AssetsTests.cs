@@ -508,6 +508,60 @@ namespace Tests
             Assert.Equal(new[] { "plain prepared True" }, events.Skip(4));
         }
 
+        [Fact]
+        public void ABundlesSceneLoadsThroughTheMapHelperAndItsObjectsRunUntilItIsUnloaded()
+        {
+            // A hex map scene: the map with its ground layer and camera (references by path from a
+            // root), and a behaviour tree that sends message 5000 when it starts.
+            Bundle("map/xj13.ab", ("xj_map_1.unity", """
+                [{"name": "HexMap", "components": ["UnityEngine.Grid", {"type": "IsoTilemapGame.HexagonGameMap", "fields": {
+                    "mapLayerList": [{"layer": "Ground", "tilemap": {"ref": "HexMap/Ground"}}], "m_MapCamera": {"ref": "HexMap/Camera"}}}],
+                  "children": [{"name": "Ground", "components": ["UnityEngine.Tilemaps.Tilemap"]}, {"name": "Camera", "components": ["UnityEngine.Camera"]}]},
+                 {"name": "Logic", "components": [{"type": "BehaviorDesigner.Runtime.BehaviorTree", "fields": {"mBehaviorSource": {"RootTask":
+                    {"type": "BehaviorDesigner.Runtime.Tasks.SendGameMessage", "fields": {"Message": 5000, "nParam": 34}}}}}]}]
+                """));
+            EngineLoop.scenes["AssetsTestScene"] = () => new GameObject("first");
+            SceneManager.LoadScene("AssetsTestScene");
+            EngineLoop.Step();
+            EngineLoop.scenes.Remove("AssetsTestScene");
+            StartLoaders();
+            MessageSystem.MsgDispatcher.Clear();
+            ApplicationSystem.Looper.Create().AddLoopAble(MessageSystem.MsgDispatcher.Instance);
+            new GameObject("loader").AddComponent<SceneSystem.UnitySceneLoader>();
+            Singleton<HexagonMapManager>.Release();
+            var got = new List<string>();
+            MessageSystem.MsgDispatcher.AddEventListener(MessageSystem.GlobalEventType.SCENE_EVT_SCENE_LOADED, p => got.Add(p[0] + " loaded " + p[1]));
+            MessageSystem.MsgDispatcher.AddEventListener(5000, p => got.Add("started " + p[0]));
+            Scene first = SceneManager.GetActiveScene();
+
+            MapHelper.LoadScenceAndAddtion("map/xj13.ab", "xj_map_1", false);
+            StepUntil(() => got.Contains("xj_map_1 loaded 1") && got.Contains("started 34"));
+            Assert.Equal(first, SceneManager.GetActiveScene());
+            var map = GameObject.Find("HexMap").GetComponent<HexagonGameMap>();
+            Assert.NotNull(map.transform.Find("m_SOContainer"));
+            Assert.Same(map.transform.Find("Camera").GetComponent<Camera>(), map.m_MapCamera);
+            Assert.NotNull(map.GetMap(HexMapLayer.Ground));
+
+            MapHelper.UnLoadScene("xj_map_1");
+            StepUntil(() => !SceneManager.GetSceneByName("xj_map_1").isLoaded);
+            Assert.Null(GameObject.Find("HexMap"));
+            Assert.Null(GameObject.Find("Logic"));
+
+            // Single mode: the scene replaces the first one and is the active one; a name in no
+            // bundle keeps Unity's error.
+            Assert.NotNull(GameObject.Find("first"));
+            SceneManager.LoadSceneAsync("xj_map_1", LoadSceneMode.Single);
+            EngineLoop.Step();
+            Assert.Equal(("xj_map_1", 1), (SceneManager.GetActiveScene().name, SceneManager.sceneCount));
+            Assert.Null(GameObject.Find("first"));
+            string error = null;
+            Application.LogCallback log = (text, trace, type) => error = text;
+            Application.logMessageReceived += log;
+            Assert.Null(SceneManager.LoadSceneAsync("xj_map_9", LoadSceneMode.Additive));
+            Application.logMessageReceived -= log;
+            Assert.StartsWith("Scene 'xj_map_9' couldn't be loaded", error);
+        }
+
         static byte[] Wav(int rate, short channels, int samples)
         {
             var ms = new MemoryStream();

@@ -1,6 +1,7 @@
 // Stand-in for UnityEngine.SceneManagement (SceneManager, Scene, LoadSceneMode). Scenes are engine
 // data that the source doesn't hold, so the host (the Launcher) fills EngineLoop.scenes: for each
-// scene name, the code that creates the scene's objects. A load runs on a later frame, as Unity's does: a
+// scene name, the code that creates the scene's objects; a scene of a loaded asset bundle is its
+// entry "NAME.unity" (AssetBundle.Prefab.cs). A load runs on a later frame, as Unity's does: a
 // single-mode load destroys the objects of the scenes before it (except DontDestroyOnLoad ones),
 // builds the new scene's objects, restarts Time.timeSinceLevelLoad, makes it the active scene and raises
 // the events.
@@ -19,12 +20,13 @@ namespace UnityEngine.SceneManagement
     {
         internal int m_Handle;
 
+        // An unloaded scene keeps its name (sceneUnloaded's handlers read it).
         public string name
         {
             get
             {
-                var record = SceneManager.Find(m_Handle);
-                return record != null ? record.name : null;
+                string name;
+                return SceneManager.s_Names.TryGetValue(m_Handle, out name) ? name : null;
             }
         }
 
@@ -59,6 +61,7 @@ namespace UnityEngine.SceneManagement
         }
 
         static readonly List<SceneRecord> s_Scenes = new List<SceneRecord>();
+        internal static readonly Dictionary<int, string> s_Names = new Dictionary<int, string>();
         static SceneRecord s_Active;
         static int s_NextHandle;
 
@@ -114,11 +117,13 @@ namespace UnityEngine.SceneManagement
             LoadSceneAsync(sceneName, mode);
         }
 
-        // null, with Unity's error, for a scene that is not in the build.
+        // null, with Unity's error, for a scene that is neither in the build nor in a loaded bundle.
         public static AsyncOperation LoadSceneAsync(string sceneName, LoadSceneMode mode)
         {
-            Action build;
-            if (sceneName == null || !EngineLoop.scenes.TryGetValue(sceneName, out build))
+            Action build = null;
+            if (sceneName != null && !EngineLoop.scenes.TryGetValue(sceneName, out build))
+                build = AssetBundle.SceneBuilder(sceneName);
+            if (build == null)
             {
                 Debug.LogError("Scene '" + sceneName + "' couldn't be loaded because it has not been added to the build settings or the AssetBundle has not been loaded.");
                 return null;
@@ -165,6 +170,7 @@ namespace UnityEngine.SceneManagement
                 }
             }
             var loaded = new SceneRecord { handle = ++s_NextHandle, name = sceneName };
+            s_Names[loaded.handle] = sceneName;
             var existing = new HashSet<GameObject>(EngineLoop.RootGameObjects());
             build();
             foreach (var root in EngineLoop.RootGameObjects())
