@@ -19,15 +19,12 @@ namespace UnityEngine.SceneManagement
     public partial struct Scene
     {
         internal int m_Handle;
+        internal string m_Name;
 
         // An unloaded scene keeps its name (sceneUnloaded's handlers read it).
         public string name
         {
-            get
-            {
-                string name;
-                return SceneManager.s_Names.TryGetValue(m_Handle, out name) ? name : null;
-            }
+            get { return m_Name; }
         }
 
         public bool isLoaded
@@ -61,7 +58,6 @@ namespace UnityEngine.SceneManagement
         }
 
         static readonly List<SceneRecord> s_Scenes = new List<SceneRecord>();
-        internal static readonly Dictionary<int, string> s_Names = new Dictionary<int, string>();
         static SceneRecord s_Active;
         static int s_NextHandle;
 
@@ -150,7 +146,7 @@ namespace UnityEngine.SceneManagement
 
         static Scene ToScene(SceneRecord record)
         {
-            return new Scene { m_Handle = record != null ? record.handle : 0 };
+            return record != null ? new Scene { m_Handle = record.handle, m_Name = record.name } : new Scene();
         }
 
         static void Load(string sceneName, Action build, LoadSceneMode mode)
@@ -170,7 +166,6 @@ namespace UnityEngine.SceneManagement
                 }
             }
             var loaded = new SceneRecord { handle = ++s_NextHandle, name = sceneName };
-            s_Names[loaded.handle] = sceneName;
             var existing = new HashSet<GameObject>(EngineLoop.RootGameObjects());
             build();
             foreach (var root in EngineLoop.RootGameObjects())

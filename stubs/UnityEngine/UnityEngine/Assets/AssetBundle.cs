@@ -135,9 +135,7 @@ namespace UnityEngine
                 return null;
             var asset = (ScriptableObject)Activator.CreateInstance(type, true);
             using (var json = System.Text.Json.JsonDocument.Parse(new TextAsset(entry.Value).text))
-                ReadFields(asset, json.RootElement, null, this);
-            JsonUtility.FillNulls(asset, 0);
-            (asset as ISerializationCallbackReceiver)?.OnAfterDeserialize();
+                ReadObject(asset, json.RootElement, null, this);
             asset.name = ShortName(entry.Key);
             asset.Created();
             m_Assets[entry.Key] = new Object[] { asset };
