@@ -214,8 +214,11 @@ namespace AssetBundleSystem
             }
             // Reads the manifest and unloads only the container (false), so the loaded manifest
             // object stays usable.
-            m_AssetBundleManifest = manifestab.LoadAsset("AssetBundleManifest") as AssetBundleManifest;
-            manifestab.Unload(false);
+            if (manifestab != null)
+            {
+                m_AssetBundleManifest = manifestab.LoadAsset("AssetBundleManifest") as AssetBundleManifest;
+                manifestab.Unload(false);
+            }
             Log(LogType.Important, "AssetBundleCache Initialize end");
         }
 
@@ -672,9 +675,8 @@ namespace AssetBundleSystem
             // bundle again.
             mgr.RemoveLocalVersionFileRecord(assetbundlename);
 
-            // The path map is keyed by bundle name, so removing by fullpath here only works when
-            // the two are the same string.
-            Instance.m_AssetBundlePathCache.Remove(fullpath);
+            // The path map is keyed by bundle name, so the entry is removed by that name.
+            Instance.m_AssetBundlePathCache.Remove(assetbundlename);
         }
 
         public static void SetDependencies(string abname, string[] deparray)
@@ -897,6 +899,8 @@ namespace AssetBundleSystem
         {
             if (error == null)
             {
+                if (m_error != null)
+                    return;
                 AddLoaded(assetBundle);
                 m_missingCount--;
                 // Finishes when every missing bundle has arrived; bundles already cached were
@@ -910,7 +914,7 @@ namespace AssetBundleSystem
             else
             {
                 // The first error ends the request and releases what has been gathered; later
-                // callbacks still add their bundles and count down.
+                // successful callbacks are ignored.
                 m_error = error;
                 OnError();
                 MarkDone();
