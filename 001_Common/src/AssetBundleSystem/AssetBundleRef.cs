@@ -253,7 +253,7 @@ namespace AssetBundleSystem
         {
             if (m_MainAsset != null)
             {
-                m_Assets.Remove(m_MainAsset.name);
+                m_Assets.Remove(m_AllAssetNames[0]);
             }
         }
 
