@@ -11,6 +11,7 @@ namespace AssetBundleSystem
     {
         private int m_loadSessionID;
         protected LoadAssetMultiCallback<GameObject> m_callback;
+        private Dictionary<int, LoadAssetMultiCallback<GameObject>> m_callbacks = new Dictionary<int, LoadAssetMultiCallback<GameObject>>();
 
         /// <summary>
         /// Every call for an id starts a new session. Only the latest session's result for that id
@@ -22,6 +23,7 @@ namespace AssetBundleSystem
             int loadSessionID = ++m_loadSessionID;
             m_loadingEntry[id] = loadSessionID;   
             m_callback = callback;
+            m_callbacks[id] = callback;
             AssetLoader.LoadAssetAsGameObject
                 (
                     new object[] { loadSessionID ,id},
@@ -45,10 +47,11 @@ namespace AssetBundleSystem
             {
                 return;
             }
-            if (m_callback is null)
-                return;
             int loadSessionID = (int)args[0];
             int id = (int)args[1];
+            LoadAssetMultiCallback<GameObject> callback;
+            if (!m_callbacks.TryGetValue(id, out callback) || callback is null)
+                return;
             int currLoadSessionID = 0;
             bool isRemove = false;
             if(m_loadingEntry.TryGetValue(id,out currLoadSessionID))
@@ -67,10 +70,13 @@ namespace AssetBundleSystem
             //如果unload则直接删除，否则替换loadref
             if (isRemove)
             {
+                m_callbacks.Remove(id);
                 UnloadAssetRef(id);
             }
             else
             {
+                m_callbacks.Remove(id);
+                m_callback = callback;
                 ReplaceAssetRef(id, newAssetRef);
                 OnGameObjectLoaded(id, result);
 
