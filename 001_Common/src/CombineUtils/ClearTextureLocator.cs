@@ -100,8 +100,8 @@ namespace CombineUtils
 				}
 				if (AtlasConfig.kUsingCopyTexture)
 				{
-					// Because (currently) the External Texture cannot be generated as rnd target , it is set to unload to avoid memory warehouse accumulation.
-					needUnload = true;
+					// Because (currently) the External Texture cannot be generated as rnd target , it is set to unload (unless kept as a clear texture) to avoid memory warehouse accumulation.
+					needUnload = !config.canUsedToClearTexture;
 				}
 				else if (config.canUsedToClearRenderTexture)
 				{
