@@ -61,11 +61,12 @@ namespace CombineUtils {
                 Material original_Smr_Material = smrCombineInstance[i].sharedMaterial;
                 foreach (string boneName in smrCombineInstance[i].bones) {
                     Transform bone;
-                    // Bones that the callback cannot find are dropped without notice, which shifts
-                    // the indices of later bones away from the mesh bone weights.
-                    if (tryGetBoneCallback(boneName, out bone)) {
-                        bones_toCombine.Add(bone);
+                    // Bones that the callback cannot find are kept as null entries, so the indices
+                    // of later bones still match the mesh bone weights.
+                    if (!tryGetBoneCallback(boneName, out bone)) {
+                        bone = null;
                     }
+                    bones_toCombine.Add(bone);
                 }
 
                 // Adds one CombineInstance per submesh. Since CombineMeshes is later told to merge
