@@ -47,11 +47,8 @@ namespace CombineUtils
             }
         }
 
-        static TextureAtlas AllocTextureAtlas_Impl(SkinnedMeshTextureCombineInstance inst)
+        static TextureAtlas AllocTextureAtlas_Impl(SkinnedMeshTextureCombineInstance inst, TextureFormat format)
         {
-            TextureFormat format = inst.subTextureList[0].format;
-            // The atlas format comes from the first sub-texture, so subTextureList must hold at
-            // least one texture before this runs.
             TextureAtlas combinedAtlasTextureCache = AllocTextureAtlas(inst.m_AtlasTextureSize, format);
             inst.m_CombinedAtlasTexture = combinedAtlasTextureCache.texture;
             return combinedAtlasTextureCache;
@@ -75,7 +72,7 @@ namespace CombineUtils
                 }
             }
 
-            return AllocTextureAtlas_Impl(inst);
+            return AllocTextureAtlas_Impl(inst, format);
         }
 
         public static void ApplyAtlas(SkinnedMeshTextureCombineInstance inst, TextureAtlas combinedAtlasTextureCache)
