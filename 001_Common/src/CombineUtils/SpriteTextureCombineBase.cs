@@ -112,8 +112,7 @@ namespace CombineUtils
     {
         bool CreateSpriteAltas(string atlasTextureName, int atlasTextureSize, out SpriteAtlas newAtlasTexture)
         {
-            // Platform default format, used when a full atlas is replaced. On unlisted platforms
-            // it stays ETC2.
+            // Platform default format. On unlisted platforms it stays ETC2.
             TextureFormat subTextureFormat = TextureFormat.ETC2_RGBA8;
             switch (Application.platform)
             {
@@ -209,14 +208,31 @@ namespace CombineUtils
             {
                 m_CurrentSpriteAtlas.Remove(atlasTextureName);
 
-                // The new atlas uses the platform format, not the sprite's, and its success is not
-                // checked, so a format mismatch or null here goes unnoticed.
-                CreateSpriteAltas(atlasTextureName, atlasTextureSize, out textureAtlasCache);
-                m_CurrentSpriteAtlas.Add(atlasTextureName, textureAtlasCache);
-                m_SpriteAtlasCache.Add(textureAtlasCache);
+                // The new atlas uses the sprite's format. It is cached only when allocation
+                // succeeds and the sprite fits in it.
+                if (!CreateSpriteAltas(atlasTextureName, atlasTextureSize, format, out textureAtlasCache))
+                {
+                    hasError = true;
+                }
+                else if (!textureAtlasCache.packer.Insert(texture2D.width, texture2D.height, out node))
+                {
+                    TextureCombineLowLevel.Instance.FreeTexture(textureAtlasCache.textureAtlas);
+                    hasError = true;
+                }
+                else
+                {
+                    m_CurrentSpriteAtlas.Add(atlasTextureName, textureAtlasCache);
+                    m_SpriteAtlasCache.Add(textureAtlasCache);
+                }
 
 
-                textureAtlasCache.packer.Insert(texture2D.width, texture2D.height, out node);
+                if (hasError)
+                {
+                    Debug.LogErrorFormat("Unable To Pack Sprite {0} {1}", sprite.name, format);
+                    outSprite = sprite;
+                    outSpriteAtlas = null;
+                    return false;
+                }
             }
 
             // Copies by texel position inside the atlas. A texture larger than the atlas cannot be
