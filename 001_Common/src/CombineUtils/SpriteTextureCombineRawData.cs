@@ -48,7 +48,9 @@ namespace CombineUtils
             int bitsPerblock = TextureCombineRawData.Instance.AllocRawTextureData(subTextureFormat, 0, atlasTextureSize, out rawTextureData);
             if (bitsPerblock == 0)
             {
-                throw new System.Exception(string.Format("Unable to CreateSpriteAltas {0} {1}", atlasTextureName, subTextureFormat));
+                Debug.LogErrorFormat("Unable to CreateSpriteAltas {0} {1}", atlasTextureName, subTextureFormat);
+                newAtlasTexture = null;
+                return false;
             }
             #endregion
 
@@ -137,15 +139,21 @@ namespace CombineUtils
             Node packedNode;
             // When the packer is full, the current atlas is finished and replaced under the same
             // name, and the insert is tried again in the new atlas. The new atlas uses the
-            // platform format, not the sprite's format.
+            // sprite's format.
             if (!spriteAtlas.packer.Insert(spriteSrcTexture.width, spriteSrcTexture.height, out packedNode))
             {
                 spriteAtlas.FinishWrite();
                 m_CurrentSpriteAtlas.Remove(atlasTextureName);
-                CreateSpriteAltas(atlasTextureName, atlasTextureSize, out spriteAtlas);
+                CreateSpriteAltas(atlasTextureName, atlasTextureSize, format, out spriteAtlas);
                 m_CurrentSpriteAtlas.Add(atlasTextureName, spriteAtlas);
                 m_SpriteAtlasCache.Add(spriteAtlas);
-                spriteAtlas.packer.Insert(spriteSrcTexture.width, spriteSrcTexture.height, out packedNode);
+                if (!spriteAtlas.packer.Insert(spriteSrcTexture.width, spriteSrcTexture.height, out packedNode))
+                {
+                    Debug.LogErrorFormat("Unable To Pack Sprite {0} {1}", sprite.name, format);
+                    outSprite = sprite;
+                    outSpriteAtlas = null;
+                    return false;
+                }
             }
 
 
