@@ -155,6 +155,7 @@ namespace Common
         public static bool SetOnComplete(string id, TweenCallback callback)
         {
             List<Tween> queryTweens = DOTween.TweensById(id);
+            if (queryTweens == null) return false;
             for (var i = 0; i < queryTweens.Count; ++i)
             {
                 // OnComplete replaces any callback already set on the tween rather than adding to
