@@ -233,7 +233,7 @@ namespace Common
         /// </summary>
         private static bool CheckFileSavePath(string path)
         {
-            string savePath = path;
+            string savePath = ".";
             int index = path.LastIndexOf("/");
             if(index >= 0)
             {
