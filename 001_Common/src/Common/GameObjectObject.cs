@@ -43,10 +43,20 @@ namespace Common
         static void DOJobThread(System.Object param)
         {
             JobThreadRequest query = (JobThreadRequest)param;
-            // If the callback throws, Done is never called and a coroutine waiting on the request
-            // waits forever.
-            query.jobCallback(query);
-            query.Done();
+            // If the callback throws, the exception is recorded in error and Done is still called,
+            // so a coroutine waiting on the request finishes.
+            try
+            {
+                query.jobCallback(query);
+            }
+            catch (Exception e)
+            {
+                query.error = e.ToString();
+            }
+            finally
+            {
+                query.Done();
+            }
         }
 
         /// <summary>
