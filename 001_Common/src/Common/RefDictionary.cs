@@ -24,7 +24,7 @@ namespace Common
         {
             foreach (var pair in data)
             {
-                pair.Value.Release();
+                pair.Value?.Release();
             }
             data.Clear();
         }
@@ -64,7 +64,7 @@ namespace Common
                 value?.Retain();
                 if (data.TryGetValue(key, out var valueRef))
                 {
-                    valueRef.Release();
+                    valueRef?.Release();
                 }
                 data[key] = value;
             }
