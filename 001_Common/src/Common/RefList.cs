@@ -81,7 +81,7 @@ namespace Common
         }
 
         /// <summary>
-        /// The CopyFrom methods add without Retain, unlike Add.
+        /// CopyFrom(List) adds without Retain, unlike Add; CopyFrom(RefList) retains each copied slot.
         /// </summary>
         public void CopyFrom(List<T> input)
         {
@@ -95,6 +95,8 @@ namespace Common
         {
             for (int i = 0; i < input.Count; ++i)
             {
+                if (input[i] != null)
+                    input[i].Retain();
                 data.Add(input[i]);
             }
         }
