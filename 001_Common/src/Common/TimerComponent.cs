@@ -107,7 +107,12 @@ namespace Common
 
         public void StopAllTimers()
         {
-            mRunningTimers.Clear();
+            // Slots are only nulled, so this is safe from inside a callback. Update compacts later.
+            for (var i = 0; i < mRunningTimers.Count; i++)
+            {
+                mRunningTimers[i] = null;
+            }
+            mMarkRemoved = true;
         }
     }
 }
