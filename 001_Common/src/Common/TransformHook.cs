@@ -3,8 +3,9 @@ using UnityEngine;
 namespace Common
 {
     /// <summary>
-    /// Each LateUpdate, moves and turns the target node toward this object at the set speeds. Once
-    /// within 0.1 units it locks the node to this transform and fires onHookCallback once.
+    /// Each LateUpdate, moves and turns the target node toward this object (plus translateOffset) at
+    /// the set speeds. Once within 0.1 units it locks the node to this transform and fires
+    /// onHookCallback once.
     /// </summary>
     public class TransformHook : MonoBehaviour
     {
@@ -157,9 +158,9 @@ namespace Common
                 Vector3.MoveTowards(m_TargetNode.position, targetPos, translateSpeed * this.translateSpeed),
                 Quaternion.RotateTowards(m_TargetNode.rotation, m_ThisTransform.rotation, rotateSpeed * this.rotationSpeed));
 
-            // The finish test compares with this object's position, not targetPos. 0.01 squared
-            // means a distance under 0.1 units.
-            if ((m_ThisTransform.position - m_TargetNode.position).sqrMagnitude < 0.01f)
+            // The finish test compares with targetPos, so an offset still lets the node hook.
+            // 0.01 squared means a distance under 0.1 units.
+            if ((targetPos - m_TargetNode.position).sqrMagnitude < 0.01f)
             {
                 OnFinishHookLerpStep();
             }
