@@ -35,8 +35,9 @@ namespace Common
 
         void LateUpdate()
         {
-            // Safe mode here tests the target, which Awake defaults to this transform.
-            if (m_SafeMode && !m_Target)
+            // Safe mode here tests the target, which Awake defaults to this transform, and the
+            // source, which has no default.
+            if (m_SafeMode && (!m_Target || !m_Source))
             {
                 enabled = false;
                 return;
