@@ -269,7 +269,7 @@ namespace ConfigData
         /// Defined from eBehaviorTreeType.eMax, so it follows when a tree type is added before
         /// eMax.
         /// </summary>
-        eValue = eBehaviorTreeType.eMax,
+        eValue = (int)eBehaviorTreeType.eMax,
     }
     public enum ePetAttackType
     {
