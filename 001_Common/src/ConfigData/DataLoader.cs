@@ -135,12 +135,12 @@ namespace ConfigData
         }
 
         /// <summary>
-        /// LoadBaseBundle is a coroutine, so calling it without iterating it runs none of its body;
-        /// the base bundle is not reloaded here.
+        /// LoadBaseBundle is a coroutine, so the synchronous ReLoadBaseBundle is used here;
+        /// the base bundle is unloaded and reloaded along with the others.
         /// </summary>
         public static void ReloadBundles()
         {
-            LoadBaseBundle();
+            ReLoadBaseBundle(null);
             LoadBinaryBundle(null);
             LoadConfigBundle(null);
         }
