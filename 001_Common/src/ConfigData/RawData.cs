@@ -240,7 +240,11 @@ namespace ConfigData
 
         public void Clear()
         {
-            m_Data.Clear();
+            if (m_Data != null)
+            {
+                m_Data.Clear();
+                m_Data = null;
+            }
         }
     }
 
