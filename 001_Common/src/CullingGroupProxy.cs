@@ -105,6 +105,7 @@ public class CullingGroupProxy
         boundingSpheres = newSphereArray;
         size = newSphereArray.Length;
 
+        m_CullingGroup.SetBoundingSpheres(boundingSpheres);
         m_CullingGroup.SetBoundingSphereCount(size);
     }
 
