@@ -190,11 +190,11 @@ namespace CustomShaders
 				default:
 					break;
 				case "anisotropicFiltering":
-					QualitySettings.anisotropicFiltering = ison ? AnisotropicFiltering.Enable : AnisotropicFiltering.Disable;
+					QualitySettings.anisotropicFiltering = ison ? (QualitySettings.anisotropicFiltering == AnisotropicFiltering.Disable ? AnisotropicFiltering.Enable : QualitySettings.anisotropicFiltering) : AnisotropicFiltering.Disable;
 					break;
 				case "antiAliasing":
-					// The toggle only chooses between 2x MSAA and none.
-					QualitySettings.antiAliasing = ison ? 2 : 0;
+					// Turning the toggle on uses 2x MSAA unless MSAA is already on; off turns it off.
+					QualitySettings.antiAliasing = ison ? (QualitySettings.antiAliasing == 0 ? 2 : QualitySettings.antiAliasing) : 0;
 					break;
 				case "billboardsFaceCameraPosition":
 					QualitySettings.billboardsFaceCameraPosition = ison ? true : false;
@@ -261,11 +261,11 @@ namespace CustomShaders
 
 		private void OnApplicationPause(bool paused)
 		{
-			// On resume the chosen resolution is applied again, the scaled one if it has been
-			// worked out, otherwise the default.
+			// On resume the chosen resolution is applied again, the scaled one if scaling is on
+			// and it has been worked out, otherwise the default.
 			if (!paused)
 			{
-				if (scaleWidth == 0 || scaleHeight == 0)
+				if (scaleWidth == 0 || scaleHeight == 0 || !resolution.isOn)
 				{
 					Screen.SetResolution(defaultWidth, defaultHeight, true);
 				}
