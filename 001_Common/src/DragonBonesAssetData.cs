@@ -27,14 +27,14 @@ public class DragonBonesAssetData
     //       第三位是骨骼名称的索引
     //       第四位是插槽名称的索引
     //       第五位是插槽里的display的display的索引
-    public Dictionary<string, List<int>> DisplayIndex;
+    public Dictionary<string, List<int>> DisplayIndex = new Dictionary<string, List<int>>();
     // {"inside_Clothes.xml", {0, 0, 0, 0}}
     // key 骨骼数据名字.xml
     // value 第一位是prefab在AssetBundles的索引
     //       第二位是DragonBonesData在DragonBonesName的索引
     //       第三位是骨骼名称的索引
     //       第四位是插槽名称的索引
-    public Dictionary<string, List<int>> BodyIndex;
+    public Dictionary<string, List<int>> BodyIndex = new Dictionary<string, List<int>>();
 
     /// <summary>
     /// Layout: version, the four name lists, then DisplayIndex and BodyIndex; Read must follow the
@@ -155,7 +155,7 @@ public class DragonBonesAssetData
 
         // 读取最后两张表
         count = RawFileReaderUtils.intRead(file);
-        // A zero count leaves DisplayIndex null or as it was.
+        // A zero count leaves DisplayIndex as it was.
         if (count > 0)
         {
             DisplayIndex = new Dictionary<string, List<int>>(count);
