@@ -8,7 +8,7 @@ using ConfigData;
 /// </summary>
 public class DragonBonesDataInfoConfig : Common.Singleton<DragonBonesDataInfoConfig> {
 
-    DragonBonesAssetData m_DragonBonesAssetConfig;
+    DragonBonesAssetData m_DragonBonesAssetConfig = new DragonBonesAssetData();
     Dictionary<string, DragonSlotInfo> m_DragonSlotInfos = new Dictionary<string, DragonSlotInfo>();
     Dictionary<string, SlotLoadInfo> m_DragonBodyInfos = new Dictionary<string, SlotLoadInfo>();
 
@@ -129,8 +129,9 @@ public class DragonBonesDataInfoConfig : Common.Singleton<DragonBonesDataInfoCon
         if (raw.ReadData(root, localUrl)) {
             m_DragonBonesAssetConfig = new DragonBonesAssetData();
             m_DragonBonesAssetConfig.Read(raw);
+            return true;
         }
-        return true;
+        return false;
     }
 
     public static bool WriteDragonBonesDataInfo(DragonBonesAssetData dbAssetConfig, string localUrl) {
