@@ -124,7 +124,7 @@ namespace EffectSystem
                         dir.y = 0;
                         dir = dir.normalized;
                         Quaternion qua = Quaternion.LookRotation(dir);
-                        m_SrcOffset = qua * m_PathConfig.Points[m_PathConfig.Points.Length-1];
+                        m_DstOffset = qua * m_PathConfig.Points[m_PathConfig.Points.Length-1];
                     }
                 }
             }
