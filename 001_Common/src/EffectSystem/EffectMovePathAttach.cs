@@ -127,12 +127,12 @@ namespace EffectSystem
                     break;
                 case eAttachType.eDampRotation:
                     // This branch applies mOffset in world space even when rotated, and turns by
-                    // rotationTimeStep rather than rotationDelay.
+                    // rotationDelay.
                     if (IsRotated)
                     {
                         var t = target.cachedTransform;
                         m_ThisTransform.SetPositionAndRotation(target.cachedTransform.position + mOffset,
-                        Quaternion.RotateTowards(transform.rotation, t.rotation, Time.deltaTime * m_Config.rotationTimeStep));
+                        Quaternion.RotateTowards(transform.rotation, t.rotation, Time.deltaTime * rotationDelay));
                     }
                     else
                     {
