@@ -29,12 +29,13 @@ namespace EffectSystem
 
         protected int _poolID = -1;
         /// <summary>
-        /// An effect destroyed while its asset was loading drops the result.
+        /// An effect destroyed while its asset was loading returns the result to its pool.
         /// </summary>
         public override void SpawnAssetFinish(int id, PooledAsset asset)
         {
             if (_mIsDead)
             {
+                asset.Despawn();
                 return;
             }
             Transform tr = asset.transform;
