@@ -151,6 +151,7 @@ namespace EffectSystem
             transform.SetParent(null, true);
             if (SleepDelay > 0)
             {
+                pooledAsset = null;
                 DOSleep();
                 Destroy(gameObject, SleepDelay);
             }
