@@ -108,6 +108,7 @@ namespace FileSystem.Compress
                 zipStream.PutNextEntry(ent);
                 zipStream.SetLevel(level);
                 zipStream.Write(buffer, 0, buffer.Length);
+                zipStream.Finish();
                 fs.Close();
             }
             catch
