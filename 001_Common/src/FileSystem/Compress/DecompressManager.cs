@@ -71,10 +71,13 @@ namespace FileSystem.Compress
 
         void StartDecompressThead()
         {
-            if (m_DecompressThread == null)
+            lock (m_WaitTaskList)
             {
-                m_DecompressThread = new Thread(TheadFunc);
-                m_DecompressThread.Start();
+                if (m_DecompressThread == null)
+                {
+                    m_DecompressThread = new Thread(TheadFunc);
+                    m_DecompressThread.Start();
+                }
             }
         }
         void AbortDecompressThread()
@@ -98,8 +101,8 @@ namespace FileSystem.Compress
                     {
                         task = m_WaitTaskList.Dequeue();
                     }
+                    if (task == null) { m_DecompressThread = null; return; }
                 }
-                if (task == null) { m_DecompressThread = null; return; }
 
                 CommonStateCode stateCode = CommonStateCode.eOK;
                 if (!CrcVerifyOp(task))
@@ -141,7 +144,15 @@ namespace FileSystem.Compress
             string crc = task.getFileCRC();
             if (crc == null)
                 return true;
-            string hash = CrcVerify.Instance().GenHash(task.getZipFileName());
+            string hash;
+            try
+            {
+                hash = CrcVerify.Instance().GenHash(task.getZipFileName());
+            }
+            catch (System.Exception)
+            {
+                return false;
+            }
             if (crc.CompareTo(hash) == 0)
                 return true;
             return false;
