@@ -55,6 +55,8 @@ namespace GameState.Effect
                 // the next access rebuilds it.
                 if (curMaterial == null)
                 {
+                    if (curShader == null)
+                        curShader = CustomShaders.ShaderManager.Find("ImageEffect/Bloom");
                     curMaterial = new Material(curShader);
                     // Keeps the runtime material out of the scene and stops it from being saved.
                     curMaterial.hideFlags = HideFlags.HideAndDontSave;
