@@ -43,6 +43,7 @@ namespace GameState.Effect
                 fadeState = FadeState.SHOW;
                 m_TimePassed = 0;
                 OnRenderersShow();
+                UpdateRender(1f);
             }
         }
 
