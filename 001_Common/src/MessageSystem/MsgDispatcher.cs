@@ -42,8 +42,8 @@ namespace MessageSystem
         }
         public MsgDispatcher()
         {
-            // Each new instance subscribes again and nothing here unsubscribes, so after ClearAll
-            // both the old and new instances keep receiving scene callbacks.
+            // Each new instance subscribes again; ClearAll unsubscribes the old instance before
+            // replacing it.
             SceneManager.sceneLoaded += OnSceneLoaded;
             SceneManager.sceneUnloaded += OnSceneUnLoaded;
             SceneManager.activeSceneChanged += OnActiveSceneChanged;
@@ -83,6 +83,9 @@ namespace MessageSystem
         {
             // Replaces the singleton rather than emptying it; pending delayed messages on the old
             // instance are no longer processed by this hub.
+            SceneManager.sceneLoaded -= OnSceneLoaded;
+            SceneManager.sceneUnloaded -= OnSceneUnLoaded;
+            SceneManager.activeSceneChanged -= OnActiveSceneChanged;
             _instance = new MsgDispatcher();
         }
 
