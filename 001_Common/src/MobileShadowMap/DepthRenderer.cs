@@ -313,5 +313,27 @@ namespace MobileShadowMap
 			m_DepthCamera.orthographicSize = m_OrthographicSize;
 			m_DepthCamera.farClipPlane = m_FarClipPlane;
 		}
+
+		void OnDestroy()
+		{
+			if (m_RenderTexture == null)
+			{
+				return;
+			}
+			if (m_DepthCamera != null && m_DepthCamera.targetTexture == m_RenderTexture)
+			{
+				m_DepthCamera.targetTexture = null;
+			}
+			m_RenderTexture.Release();
+			if (Application.isPlaying)
+			{
+				Destroy(m_RenderTexture);
+			}
+			else
+			{
+				DestroyImmediate(m_RenderTexture);
+			}
+			m_RenderTexture = null;
+		}
 	}
 }

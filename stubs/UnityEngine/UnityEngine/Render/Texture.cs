@@ -327,6 +327,7 @@ namespace UnityEngine
         internal bool inPool;
 
         public bool Create() { created = true; return true; }
+        public void Release() { created = false; }
 
         public void DiscardContents(bool discardColor, bool discardDepth) { }
         public void ResolveAntiAliasedSurface() { }
