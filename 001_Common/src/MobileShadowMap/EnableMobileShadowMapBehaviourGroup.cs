@@ -23,10 +23,16 @@ namespace MobileShadowMap
 		{
 			foreach (var item in m_EnableMobileShadowMapBehaviourGroupItemArray)
 			{
-				var eMSM = item.target.gameObject.AddComponent<EnableMobileShadowMapBehaviour>();
+				var targetObject = item.target.gameObject;
+				bool wasActive = targetObject.activeSelf;
+				if (wasActive)
+					targetObject.SetActive(false);
+				var eMSM = targetObject.AddComponent<EnableMobileShadowMapBehaviour>();
 				eMSM.m_Delay = item.delay;
 				eMSM.m_ShadowAnchor = item.shadowAnchor;
 				eMSM.m_LayerMask = item.layerMask;
+				if (wasActive)
+					targetObject.SetActive(true);
 			}
 		}
 	}
