@@ -117,6 +117,23 @@ namespace MobileShadowMap
 		void OnDestroy()
 		{
 			OnDisable_Impl();
+			if (m_RenderTexture != null)
+			{
+				if (m_DepthCamera != null && m_DepthCamera.targetTexture == m_RenderTexture)
+				{
+					m_DepthCamera.targetTexture = null;
+				}
+				m_RenderTexture.Release();
+				if (Application.isPlaying)
+				{
+					Destroy(m_RenderTexture);
+				}
+				else
+				{
+					DestroyImmediate(m_RenderTexture);
+				}
+				m_RenderTexture = null;
+			}
 		}
 
 		private void OnDisable_Impl()
