@@ -52,7 +52,7 @@ namespace MobileShadowMap
 			if (delay > 0)
 			{
 				m_MobileShadowMapBehaviourGameObject.SetActive(false);
-				StartCoroutine(DelayEnableShadowMap(delay));
+				Invoke(nameof(ReactivateShadowMap), delay);
 			}
 
 			m_MobileShadowMapBehaviour.SetLayerMask(layerMask);
@@ -65,11 +65,17 @@ namespace MobileShadowMap
 			m_MobileShadowMapBehaviourGameObject.SetActive(true);
 		}
 
+		private void ReactivateShadowMap()
+		{
+			m_MobileShadowMapBehaviourGameObject.SetActive(true);
+		}
+
 		public void DisableShadowMap()
 		{
 			// Cancels any pending delayed enable, so it cannot reactivate the camera after this
 			// disable.
 			StopAllCoroutines();
+			CancelInvoke(nameof(ReactivateShadowMap));
 			m_MobileShadowMapBehaviour.gameObject.SetActive(false);
 		}
 	}
