@@ -22,6 +22,8 @@ public class MusicGroup : SoundGroupBase
 
     private string _mAssetName;
 
+    private int _mLoadCount;
+
     protected Tweener _mFadeTween = null;
 
     public float musicEnterTime = 2;
@@ -74,19 +76,27 @@ public class MusicGroup : SoundGroupBase
 
     public void PauseSound()
     {
-        _mBgMusic.Stop();
+        _mBgMusic.Pause();
     }
 
     public void ResumeSound()
     {
-        _mBgMusic.Play();
+        _mBgMusic.UnPause();
     }
 
     private void LoadSoundRes()
     {
         const int kMaxRetryCount = 1;
+        int loadCount = ++_mLoadCount;
         AssetBundleSystem.Loader.AssetLoader.LoadAsset<AudioClip>(null, _mBundleName, _mAssetName, false, kMaxRetryCount,
-            new AssetBundleSystem.Loader.LoadAssetRefCallback<AudioClip>(OnAssetLoadFinish));
+            new AssetBundleSystem.Loader.LoadAssetRefCallback<AudioClip>((data, clip, assetRef) =>
+            {
+                // Only the most recently requested track is accepted.
+                if (loadCount == _mLoadCount)
+                {
+                    OnAssetLoadFinish(data, clip, assetRef);
+                }
+            }));
     }
 
     private void OnAssetLoadFinish(object[] data, AudioClip audioClip, IAssetRef newAssetRef)
