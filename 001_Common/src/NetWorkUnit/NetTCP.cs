@@ -53,7 +53,7 @@ namespace NetWorkUnit
         /// <summary>
         /// 游戏服务器数据接受缓存区大小
         /// </summary>
-        static int MAX_RECV_BUFF = 256 * 1024; //256KB
+        int MAX_RECV_BUFF = 256 * 1024; //256KB
 
         public class NetPacketStream : NetworkStream
         {
@@ -830,6 +830,12 @@ namespace NetWorkUnit
                 }
                 if (!m_SendDataBuffer.Write(pack.GetData(), pack.PackageLength))
                 {
+                    if (0 == m_SendDataBuffer.dataSize)
+                    {
+                        m_SendQueue.Dequeue();
+                        Common.Singleton<NetPoolManager>.Instance().RecycleNetPacket(pack);
+                        continue;
+                    }
                     break;
                 }
                 m_SendQueue.Dequeue();
@@ -849,7 +855,9 @@ namespace NetWorkUnit
             }
             else
             {
-                SendAsyncQueue_Impl(m_SendDataBuffer.bufferBytes, m_SendDataBuffer.dataSize);
+                var sendBytes = new byte[m_SendDataBuffer.dataSize];
+                Array.Copy(m_SendDataBuffer.bufferBytes, sendBytes, m_SendDataBuffer.dataSize);
+                SendAsyncQueue_Impl(sendBytes, sendBytes.Length);
             }
         }
 
