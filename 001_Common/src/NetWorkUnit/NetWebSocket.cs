@@ -80,6 +80,8 @@ namespace NetWorkUnit {
         }
 
         public void OnClose(object sender, CloseEventArgs args) {
+            if (sender != webSocket)
+                return;
             SetError(NetRet.NS_RET_RECV_REMOTE_CLOSE, args.Code, args.Reason, connectionID);
         }
 
@@ -127,6 +129,7 @@ namespace NetWorkUnit {
                 lock (_mConnLocker) {
                     Address = address;
                     Port = remotePort;
+                    _mState = NetStatus.NS_NONE;
                     string url;
                     // Config value 0 (the default) selects wss; any other value selects plain ws.
                     if (AppDataModel.AppConfig_GetInt("WebSocketConnectType", 0) == 0)
