@@ -238,13 +238,10 @@ namespace PoolSystem
                 while (iter.MoveNext())
                 {
                     var list = iter.Current.Value;
-                    for (int i = 0; i < list.Count; i++)
+                    if (list.deleteSelfWhenEmpty && list.Count == 0)
                     {
-                        if (list.deleteSelfWhenEmpty && list.Count == 0)
-                        {
-                            freeTransform.Remove(iter.Current.Key);
-                            break;
-                        }
+                        freeTransform.Remove(iter.Current.Key);
+                        break;
                     }
                 }
             }
