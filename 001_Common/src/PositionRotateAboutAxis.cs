@@ -24,6 +24,7 @@ public class PositionRotateAboutAxis : MonoBehaviour
 
     bool m_isStartAngleSet = true;
     float angle = 0;
+    Vector3 m_center;
     void RotateAround()
     {
         angle += Time.deltaTime*speedAround;
@@ -33,16 +34,17 @@ public class PositionRotateAboutAxis : MonoBehaviour
         {
             angle = startAngle;
             m_isStartAngleSet = false;
+            m_center = transform.position;
         }
         // radiusVect turned by angle degrees about axisVector; e.g. (0,1,1) at 90° about forward
         // gives (-1,0,1).
         offset = Quaternion.AngleAxis(angle, axisVector) * radiusVect;
         if (useWorldPosition)
         {
-            // The target is the current position plus offset, so the object moves along offset
-            // each frame rather than on a fixed circle.
+            // The target is the starting position plus offset, so the object orbits a fixed
+            // centre.
             transform.position = Vector3.MoveTowards(transform.position,
-                                                     transform.position + offset, Time.deltaTime * speedAround);
+                                                     m_center + offset, Time.deltaTime * speedAround);
         }
         else
         {
