@@ -222,10 +222,11 @@ public class PropertiesReader
     /// <returns>键值</returns>
     public string[] GetStringArray(string propName, char split = ',', string[] defaultValue = null)
     {
-        if (IsExist(propName))
+        string value = Get<string>(propName);
+        if (IsExist(propName) && value != null)
         {
-            // An empty stored value returns null here, so Split then throws.
-            return Get<string>(propName).Split(split);
+            // An empty stored value returns null here and falls back to the default.
+            return value.Split(split);
         }
 
         return defaultValue;
