@@ -129,6 +129,11 @@ public class RendererGroupBehaviour : MonoBehaviour
 			rendererGroup = RendererGroup.Create();
 
 		rendererGroup.SetRenderers(rnd);
+
+		if (m_RendererEnableFlag != -1)
+		{
+			SetRendererEnableInternal(m_RendererEnableFlag == 1);
+		}
 	}
 
 	public virtual void GetRenderers(List<Renderer> renderers)
