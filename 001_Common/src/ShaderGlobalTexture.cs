@@ -26,6 +26,7 @@ public class ShaderGlobalTexture:MonoBehaviour
 
 	void OnEnable()
 	{
+		Shader.SetGlobalTexture(m_GlobalTextureNameID, m_GlobalTexture);
 		if (!string.IsNullOrEmpty(m_Keyword))
 		{
 			Shader.EnableKeyword(m_Keyword);
@@ -39,8 +40,7 @@ public class ShaderGlobalTexture:MonoBehaviour
 			Shader.DisableKeyword(m_Keyword);
 		}
 		
-		// Clearing the global here means re-enabling the component does not restore the texture,
-		// because Start runs only once.
+		// The global cleared here is set again by OnEnable when the component is re-enabled.
 		Shader.SetGlobalTexture(m_GlobalTextureNameID, null);
 	}
 	void OnDestroy()
