@@ -14,6 +14,7 @@ public class Sound3DEffectInfo
 	public float volWeight
 	{
 		get { return _mVolWeight; }
+		set { _mVolWeight = value; }
 	}
 
     public AudioSource AudioSource

@@ -92,6 +92,7 @@ public class Sound3DGroup : SoundGroupBase
         int find = _mSoundList.FindIndex(x => x.AudioSource == audio);
         if (find >= 0)
         {
+            _mSoundList[find].volWeight = volWeight;
             _mSoundList[find].AudioSource.volume = _mVolume * volWeight;
             _mSoundList[find].AudioSource.minDistance = minDistance;
             _mSoundList[find].AudioSource.maxDistance = maxDistance;            
@@ -103,14 +104,15 @@ public class Sound3DGroup : SoundGroupBase
             Sound3DEffectInfo audioParam = new Sound3DEffectInfo();
             audioParam.AudioSource = audio;
             audioParam.AudioSource.rolloffMode = AudioRolloffMode.Linear;
+            audioParam.volWeight = volWeight;
             audioParam.AudioSource.volume = _mVolume * volWeight;
             audioParam.AudioSource.minDistance = minDistance;
             audioParam.AudioSource.maxDistance = maxDistance;
             audioParam.AudioSource.mute = _mIsMute;
             
-            // Reuses a slot whose source was destroyed or cleared, so the list does not grow with
+            // Reuses a slot whose source was destroyed, so the list does not grow with
             // stale entries.
-            int empty = _mSoundList.FindIndex(x => x.AudioSource == null || x.AudioSource.clip == null);
+            int empty = _mSoundList.FindIndex(x => x.AudioSource == null);
             if (empty >= 0)
             {
                 _mSoundList[empty] = audioParam;
