@@ -58,6 +58,7 @@ public class SoundEffectInfo
     public float volWeight
     {
         get { return _mVolWeight; }
+        set { _mVolWeight = value; }
     }
 
     private GameCore.SoundEffectFilter _mFilterType;

@@ -63,6 +63,7 @@ public class SoundGroup : SoundGroupBase
         }
 
         info.Play(bundleName, assetName, filterType, loop, priority, loopInterval);
+        info.volWeight = volWeight;
         // Set after Play so this call's weight applies on top of the group volume, e.g. 0.8 * 0.5
         // = 0.4.
         info.AudioSource.volume = _mVolume * volWeight;
@@ -171,6 +172,7 @@ public class SoundGroup : SoundGroupBase
             var info = _mSoundList[i];
             if (info.HandleId == handleId)
             {
+                info.volWeight = weight;
                 info.AudioSource.volume = info.volWeight * _mVolume;
                 return;
             }
