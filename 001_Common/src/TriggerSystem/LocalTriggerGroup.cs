@@ -18,10 +18,10 @@ namespace TriggerSystem
             List<ILocalTrigger> childrenTriggers = this.ChildrenTriggers;
             for (int index = 0; index < childCount; ++index)
             {
-                // Every direct child is added, even one lacking LocalTrigger, which adds a null
-                // entry that later loops call into.
+                // Only direct children carrying a LocalTrigger are added.
                 LocalTrigger component = transform.GetChild(index).GetComponent<LocalTrigger>();
-                childrenTriggers.Add(component);
+                if (component != null)
+                    childrenTriggers.Add(component);
             }
         }
 
