@@ -176,9 +176,10 @@ namespace UnityEngine.UI
 
         private void GenerateSlicedSprite(VertexHelper toFill)
         {
-            // Without any sprite border this adds no quads.
+            // Without any sprite border this falls back to Image's own mesh.
             if (!hasBorder)
             {
+                base.OnPopulateMesh(toFill);
                 return;
             }
 
@@ -201,11 +202,11 @@ namespace UnityEngine.UI
             // up the rest of the rect.
             Vector2 textureSliceScale = new Vector2(spriteSize.x - (border.x + border.z), spriteSize.y - (border.y + border.w));
             // 四角边（绿色区域）
-            float scaleWidth = (r.width - textureSliceScale.x) / (spriteSize.x - textureSliceScale.x);
-            // Each axis needs a nonzero combined border, because that sum is the divisor. Example:
+            float scaleWidth = (spriteSize.x - textureSliceScale.x) != 0 ? (r.width - textureSliceScale.x) / (spriteSize.x - textureSliceScale.x) : 0f;
+            // An axis whose combined border is zero gets a scale of 0, because that sum is the divisor. Example:
             // a sprite 100 wide with borders 20 and 20 has a centre of 60. In a rect 200 wide,
             // scaleWidth = 140/40 = 3.5, so each side column is 70 and 70+60+70 = 200.
-            float scaleHeight = (r.height - textureSliceScale.y) / (spriteSize.y - textureSliceScale.y);
+            float scaleHeight = (spriteSize.y - textureSliceScale.y) != 0 ? (r.height - textureSliceScale.y) / (spriteSize.y - textureSliceScale.y) : 0f;
 
             var padLeft = r.x + border.x * scaleWidth;
             var padBottom = r.y + border.y * scaleHeight;
@@ -340,6 +341,7 @@ namespace UnityEngine.UI
         {
             if (!hasBorder)
             {
+                base.OnPopulateMesh(toFill);
                 return;
             }
 
@@ -368,8 +370,8 @@ namespace UnityEngine.UI
             var spriteSize = activeSprite.rect.size;
             Vector2 textureSliceScale = new Vector2(spriteSize.x - (border.x + border.z), spriteSize.y - (border.y + border.w));
             // 四角边（绿色区域）
-            float scaleWidth = (r.width - textureSliceScale.x) / (spriteSize.x - textureSliceScale.x);
-            float scaleHeight = (r.height - textureSliceScale.y) / (spriteSize.y - textureSliceScale.y);
+            float scaleWidth = (spriteSize.x - textureSliceScale.x) != 0 ? (r.width - textureSliceScale.x) / (spriteSize.x - textureSliceScale.x) : 0f;
+            float scaleHeight = (spriteSize.y - textureSliceScale.y) != 0 ? (r.height - textureSliceScale.y) / (spriteSize.y - textureSliceScale.y) : 0f;
 
             var padLeft = r.x + border.x * scaleWidth;
             var padLeftPer = r.x + border.x;
@@ -379,10 +381,12 @@ namespace UnityEngine.UI
             // the sprite, which would flip the column.
             padLeftPer = Mathf.Clamp(padLeftPer, r.x, padLeft);
             var padBottomPer = r.y + border.y * scaleHeight;
+            padBottom = Mathf.Clamp(padBottom, r.y, padBottomPer);
             var padRightPer = padLeft + textureSliceScale.x;
             var padTop = padBottomPer + textureSliceScale.y;
             var padRightPerA = r.max.x - border.z;
             var padTopPerA = r.max.y - border.w;
+            padTopPerA = Mathf.Clamp(padTopPerA, padTop, r.max.y);
             // Same guard on the right side, so the right fixed part never starts left of the
             // centre slice.
             padRightPerA = Mathf.Clamp(padRightPerA, padRightPer, r.max.x);
