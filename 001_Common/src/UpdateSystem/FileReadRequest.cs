@@ -77,9 +77,14 @@ namespace UpdateSystem
             };
 
             // The lookup and the add take the lock separately, so two threads can both miss the
-            // lookup; the second Add then throws.
+            // lookup; the add checks again and shares a request started meanwhile.
             lock (runningFileReadRequestLock)
             {
+                FileReadRequest findReq = null;
+                if (runningFileReadRequest.TryGetValue(filename, out findReq))
+                {
+                    return findReq;
+                }
                 runningFileReadRequest.Add(filename, req);
             }
 
