@@ -146,7 +146,7 @@ namespace UpdateSystem
                 MemoryStream downloadStream = null;
                 try
                 {
-                    WWWLoader.Instance.StartCoroutine(FileWritterCoroutine(v_request,fileStream,downloadStream));
+                    WWWLoader.Instance.StartCoroutine(GuardCoroutine(v_request, FileWritterCoroutine(v_request,fileStream,downloadStream)));
                 }
                 catch (Exception e)
                 {
@@ -173,6 +173,26 @@ namespace UpdateSystem
         {
             s_DoingFileWriteRequestPool.Remove(request.filename);
             ObjectRecyclablePool<FileWriteRequest>.Recycle(request);
+        }
+
+        static IEnumerator GuardCoroutine(FileWriteRequest request, IEnumerator routine)
+        {
+            while (true)
+            {
+                object current;
+                try
+                {
+                    if (!routine.MoveNext())
+                        yield break;
+                    current = routine.Current;
+                }
+                catch (Exception e)
+                {
+                    request.Done((request.bytes == null ? "[r]" : "[w]") + e.Message);
+                    yield break;
+                }
+                yield return current;
+            }
         }
 
         IEnumerator FileWritterCoroutine(FileWriteRequest writeFile,FileStream fileStream,MemoryStream downloadStream)
@@ -222,26 +242,20 @@ namespace UpdateSystem
                         byte[] buffer = new byte[1024];
                         int writeBytes = 0;
                         downloadStream = new MemoryStream(bytes);
-                        // OpenOrCreate does not truncate, so if a longer .tmp file is left over
-                        // from an earlier run, its trailing bytes remain after this write.
-                        fileStream = new FileStream(tempName, FileMode.OpenOrCreate, FileAccess.ReadWrite);
+                        // Create truncates any .tmp file left over from an earlier run.
+                        fileStream = new FileStream(tempName, FileMode.Create, FileAccess.ReadWrite);
                         int len = 0;
                         while ((len = downloadStream.Read(buffer, 0, buffer.Length)) > 0){
-                            // Streaming was turned off partway through. The rest of the data is
-                            // written in one go straight into the .tmp file and the method returns
-                            // without moving it into place. Example: with Length 10000 and one
-                            // 1024-byte chunk already read, len is still 1024 here, so the new
-                            // buffer holds 8976 bytes, while 7952 bytes are actually left to read.
+                            // Streaming was turned off partway through. The current chunk and the
+                            // rest of the data are written in one go into the .tmp file, which is
+                            // then moved into place as usual.
                             if(!writeFile.useStream){
-                                buffer = new byte[downloadStream.Length - len];
+                                fileStream.Write(buffer, 0, len);
+                                buffer = new byte[downloadStream.Length - downloadStream.Position];
                                 len = downloadStream.Read(buffer, 0, buffer.Length);
                                 fileStream.Write(buffer, 0, len);
-                                fileStream.Close();
-                                downloadStream.Close();
                                 UpdateDefines.LogStreamMsg("download use immedliately write file 1:{0}",filename);
-                                yield return Yielders.EndOfFrame;
-                                writeFile.Done(error);
-                                yield break;
+                                break;
                             }
                             else{
                                 writeBytes += len;
