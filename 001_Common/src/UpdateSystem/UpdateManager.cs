@@ -142,6 +142,7 @@ namespace UpdateSystem
                     Debug.Log("UFDL.FileListManifest");
                     string header;
                     var version = ReadAssetbundleInfoList(stream, out m_ServerAssetBundleListExternal, out m_ServerAssetBundleLookupExternal, out header);
+                    m_ServerAssetBundleGroupExternal.Clear();
                     WriteExternalAssetbundleInfoList(bytes);
                     callback(null, version);
                 }
@@ -985,6 +986,7 @@ namespace UpdateSystem
                 }
             }
             this.m_LocalVersion.Clear();
+            this.SaveLocalVersionFile();
 
             if (UpdateDefines.UpdateLog)
             {
