@@ -243,6 +243,9 @@ namespace UpdateSystem
                 if (m_Handler != null)
                     m_Handler.Dispose();
                 m_Handler = null;
+                if (m_CurrentWWW != null)
+                    m_CurrentWWW.Dispose();
+                m_CurrentWWW = null;
                 // Clearing both lists here means that a later finish or progress call on this
                 // entry reaches no caller.
                 callbacks.Clear();
