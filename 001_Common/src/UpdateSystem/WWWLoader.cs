@@ -381,6 +381,7 @@ namespace UpdateSystem
 
 			protected UnityWebRequest m_CurrentWWW;
 			protected UnityEngine.Coroutine m_DownloadCoroutine;
+			protected int m_LoadVersion = 0;
 			protected float m_LastDownloadProgressCheckTime = 0;
 
 			public WWWLoaderEntry(AssetBundleInfo input_dlc_info, string url, string input_custom_id, bool input_checkcrc, sbyte input_priority, Action<object, string, object> input_callback, bool input_writeStream = false)
@@ -441,12 +442,15 @@ namespace UpdateSystem
 					Debug.LogFormat("start seeking file:{0}", url);
 				}
 
+				int version = m_LoadVersion;
 				string error = null;
 
 				using (UnityWebRequest www = UnityWebRequest.Get(url))
 				{
 					m_CurrentWWW = www;
 					yield return www.SendWebRequest();
+					if (version != m_LoadVersion)
+						yield break;
 					// Cleared before the result is handled, so the timeout check stops watching
 					// this entry.
 					m_StartDownloadTime = -1;
@@ -520,6 +524,7 @@ namespace UpdateSystem
 			public void PrepareRetry()
 			{
 				Abort();
+				m_LoadVersion++;
 				m_RetryCount++;
 				this.priority = 7;
 				m_StartDownloadTime = -1;
@@ -605,6 +610,7 @@ namespace UpdateSystem
 					GameLogger.ShowToast("start download " + url, LogType.Warning, 3);
 				}
 
+				int version = m_LoadVersion;
 				string error = null;
 				string savePath = System.IO.Path.Combine(FileSystem.GamePath.writableAssetBundlePath, dlc_info.filePath);
 				string tmpPath = savePath + ".tmp";
@@ -617,14 +623,17 @@ namespace UpdateSystem
 					// which is done below inside the using block.
 					var preallocatedBuffer = ToFileDownloadHandler.ByteArrayPool.Alloc(dlcInfo.fileSize);
 					var downloadHandler = new ToFileDownloadHandler(preallocatedBuffer, tmpPath, dlcInfo.fileSize, dlcInfo.crc);
-					// If opening the file fails with no error text, DoneLoading is never called
-					// and the entry stays in the loading list until the timeout check clears it.
+					// If opening the file fails with no error text, a generic error is reported.
 					if (!downloadHandler.OpenFileStream())
 					{
 						if (!string.IsNullOrEmpty(downloadHandler.error))
 						{
 							error = "[file]: OpenFileStream " + downloadHandler.error;
 							WWWLoader.Instance.DoneLoading(this, error);
+						}
+						else
+						{
+							error = "[file]: OpenFileStream";
 						}
 					}
 					else
@@ -637,6 +646,11 @@ namespace UpdateSystem
 						// Closed before the error is read, so that handler errors raised during
 						// close are included.
 						downloadHandler.Close(url);
+						if (version != m_LoadVersion)
+						{
+							ToFileDownloadHandler.ByteArrayPool.Free(preallocatedBuffer);
+							yield break;
+						}
 
 						m_CurrentWWW = null;
 						m_ToFileDownloadHandler = null;
