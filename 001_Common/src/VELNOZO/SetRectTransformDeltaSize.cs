@@ -86,7 +86,7 @@ namespace VELNOZO {
                 {
                     data.rectTransform.sizeDelta = m_CurrentSizeDelta + data.resizeV2;
                 }
-                else
+                else if (data.resizeMode == ResizeMode.LocalScale)
                 {
                     data.rectTransform.localScale = data.resizeV2 * ratio;
                 }
