@@ -53,9 +53,8 @@ public class Accelerator : MonoBehaviour
 		    // interval.
 		    _curVelocity += Acc * Time.deltaTime;
 		
-		    // Velocity is capped at Fastest. With the defaults (start 1, Fastest 0.1), the first
-		    // firing drops velocity to 0.1, giving a 10 s interval.
-		    _curVelocity = Mathf.Min(_curVelocity, Fastest);
+		    // Velocity is capped at 1/Fastest, so the interval never drops below Fastest seconds.
+		    _curVelocity = Mathf.Min(_curVelocity, 1f / Fastest);
 		
 		    _interval = 1f / _curVelocity;
 		
