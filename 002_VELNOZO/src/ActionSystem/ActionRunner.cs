@@ -68,6 +68,8 @@ namespace ActionSystem
             m_ActionManager = null;
             m_Creature = null;
             m_ActionSource = null;
+            IsEnabled = false;
+            m_CurrentTaskStatus = ActionStatus.Inactive;
         }
 		#endregion
 
