@@ -269,7 +269,9 @@ namespace ActionSystem
             {
                 // The load-finish callback still fires on failure, so callers waiting on it are
                 // not left hanging even though no skeleton exists.
-                m_OnLoadFinish?.Invoke();
+                System.Action onLoadFinish = m_OnLoadFinish;
+                m_OnLoadFinish = null;
+                onLoadFinish?.Invoke();
                 Debug.LogError(string.Format("加载皮肤{0} {1} 失败", skinReq.AssetAbName, skinReq.SkinNames));
             }
         }
@@ -632,7 +634,9 @@ namespace ActionSystem
             // when the callback runs.
             if (m_OnLoadFinish != null)
             {
-                m_OnLoadFinish();
+                System.Action onLoadFinish = m_OnLoadFinish;
+                m_OnLoadFinish = null;
+                onLoadFinish();
             }
 
             // Runs last so that hidden slots stay cleared after skins and attachment replacements
@@ -1531,8 +1535,7 @@ namespace ActionSystem
             {
                 m_ZTest = s_shaderTypeAlways;
                 // Always-on-top uses the Transparent queue, and the default path restores 2550.
-                // The value is stored here but applied to materials only on the next material
-                // change.
+                // The values are applied to the current materials right away.
                 m_RenderQueue = (int)RenderQueue.Transparent;
             }
             else
@@ -1540,6 +1543,7 @@ namespace ActionSystem
                 m_ZTest = s_shaderTypeLessEqual;
                 m_RenderQueue = 2550;
             }
+            UpdateZTestMode();
 
             if (m_MountActor != null)
             {
@@ -1850,6 +1854,10 @@ namespace ActionSystem
         {
             if (m_ShowShadow)
             {
+                if (m_BodyCfg == null)
+                {
+                    return;
+                }
                 if (m_BodyCfg.shadow != null)
                 {
                     // The shadow config is read as scaleX, scaleY, offsetX, offsetY.
@@ -2217,6 +2225,7 @@ namespace ActionSystem
             if (changeSlot.targetSkinID == 0)
             {
                 changeSlot.Stop();
+                BuildSlotMap();
                 if (m_SlotMap.ContainsKey(changeSlot.slotName))
                 {
                     m_ISkeleton.Skeleton.SetAttachment(changeSlot.slotName, changeSlot.strParams);
