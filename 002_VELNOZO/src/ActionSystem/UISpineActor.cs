@@ -235,12 +235,12 @@ namespace ActionSystem
                                 foreach(var a in attachments)
                                 {
                                     // With useSrcOffset, the new region keeps the X/Y of the
-                                    // region it replaces, and its offset is recomputed. Both casts
-                                    // assume region attachments.
+                                    // region it replaces, and its offset is recomputed. Non-region
+                                    // attachments are skipped.
                                     if(useSrcOffset)
                                     {
-                                        var csrcRegion = (RegionAttachment)slot.Attachment;
-                                        var cdesRegion = (RegionAttachment)a.Attachment;
+                                        var csrcRegion = slot.Attachment as RegionAttachment;
+                                        var cdesRegion = a.Attachment as RegionAttachment;
                                         if(csrcRegion != null && cdesRegion != null)
                                         {
                                             cdesRegion.X = csrcRegion.X;
@@ -484,8 +484,8 @@ namespace ActionSystem
         protected override void RecycleSelf()
         {
             base.RecycleSelf();
-            // After recycling, clipping is off (false), while a new actor starts with clipping on.
-            m_useClipping = false;
+            // After recycling, clipping is on (true), as on a new actor.
+            m_useClipping = true;
             m_updateRectTranformSize = false;
             m_CanvasGroupCompatible = true;
             m_PMAVertexColor = true;
