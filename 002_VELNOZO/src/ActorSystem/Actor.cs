@@ -539,12 +539,11 @@ namespace ActorSystem
 
 		protected void MountActor(Actor mount)
 		{
-			IsMounting = true;
-
 			Transform tran = null;
 
 			if (mount.m_ModelBuilder.GetHardPoint("HP_MOUNT", out tran, false, true) && !m_HasActiveMountActor)
 			{
+				IsMounting = true;
 				m_MountHP = tran; //缓存Mount Transform
 				m_ActiveMountActor = mount;
 				m_HasActiveMountActor = true;
@@ -1219,8 +1218,10 @@ namespace ActorSystem
 
 		protected void SetSortingLayer(int sortingLayer)
 		{
+			m_SortingLayer = sortingLayer;
 			if (sortingLayer != -1)
 			{
+				m_ModelBuilder.SetSortingLayer(sortingLayer);
 				m_MountActor?.SetSortingLayer(sortingLayer);
 			}
 		}
