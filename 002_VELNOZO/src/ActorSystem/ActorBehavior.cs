@@ -20,6 +20,9 @@ namespace ActorSystem
         private string currentBehaviorName;
 
         private OnBehaviorTreeEvent behaviorTreeEventCallback;
+        private bool pendingHandleStart;
+        private bool pendingHandleEnd;
+        private bool pendingHandleRestart;
 
         internal BehaviorTree _currentBehaviorTree;//行为树
 
@@ -46,6 +49,19 @@ namespace ActorSystem
                 _currentBehaviorTree.StartWhenEnabled = false;
 
             }
+
+            if (pendingHandleStart)
+            {
+                _currentBehaviorTree.OnBehaviorStart += OnBehaviorStart;
+            }
+            if (pendingHandleEnd)
+            {
+                _currentBehaviorTree.OnBehaviorEnd += OnBehaviorEnd;
+            }
+            if (pendingHandleRestart)
+            {
+                _currentBehaviorTree.OnBehaviorRestart += OnBehaviorRestart;
+            }
         }
 
         // Update is called once per frame
@@ -64,8 +80,7 @@ namespace ActorSystem
             // callback without subscribing twice; the handle flags of later calls are ignored.
             if (behaviorTreeEventCallback == null)
             {
-                // With no tree yet, nothing is subscribed, and because the callback is still
-                // stored below, later calls will not subscribe either.
+                // With no tree yet, the handle flags are kept and Start subscribes them.
                 if (_currentBehaviorTree != null)
                 {
                     if (handleStart)
@@ -82,6 +97,12 @@ namespace ActorSystem
                     {
                         _currentBehaviorTree.OnBehaviorRestart += OnBehaviorRestart;//行为树重新执行事件回调
                     }
+                }
+                else
+                {
+                    pendingHandleStart = handleStart;
+                    pendingHandleEnd = handleEnd;
+                    pendingHandleRestart = handleRestart;
                 }
             }
 
