@@ -417,6 +417,7 @@ namespace ActorSystem
 			{
 				TransformUtil.DestroyAllChildren(m_InActive_transform);
 			}
+			m_HasInActive_transfrom = false;
 			m_IsRenderEnable = true;
 
 			m_ModelPoseMgr.Reset();
@@ -996,7 +997,7 @@ namespace ActorSystem
 
 			if (applyPoseChange)
 			{
-				SetAnimatorHighestPriorityPose(true);
+				SetAnimatorHighestPriorityPose(trigger);
 			}
 
 			return true;
