@@ -493,12 +493,12 @@ namespace ActorSystem
             // GetMainRenderers_Internal, which ignores the isRenderBodyReady gate.
             RefreshProperty();
 
-            // Uses the _Internal path, but that method also checks isRenderBodyReady, which is
-            // still false here, so the constructor keyword is not applied at this point.
+            state = AttachmentState.eActive;
+
+            // Uses the _Internal path, which checks isRenderBodyReady, so the constructor keyword
+            // is applied once the state is eActive.
             if (!string.IsNullOrEmpty(m_MaterialKeyword))
                 SetMaterialKeyword_Internal(m_MaterialKeyword, true);
-
-            state = AttachmentState.eActive;
         }
 
         public void MarkHide()
@@ -557,16 +557,13 @@ namespace ActorSystem
         public void StartLoad(ConfigData.IAttachment newAttachmentConfig, bool preload = false)
         {
             bool result = false;
-            // eNone always starts a load. eActive and eLoading reload only when the config ID
-            // differs, so asking again for the same ID is a no-op.
+            // eNone starts a load whenever there is one to start. eActive and eLoading reload only
+            // when the config ID differs, so asking again for the same ID is a no-op.
             switch (state)
             {
                 case AttachmentState.eNone:
-                    // The result of StartLoad_Impl is ignored here; if PrepareLoader fails,
-                    // m_AttachmentSlotAssetLoaderRecipe stays null and the StartLoadCoroutine call
-                    // below dereferences null.
-                    StartLoad_Impl(newAttachmentConfig, state, preload);
-                    result = true;
+                    // The result of StartLoad_Impl decides whether the load below is started.
+                    result = StartLoad_Impl(newAttachmentConfig, state, preload);
                     break;
                 case AttachmentState.eActive:
                     if (GetID() != newAttachmentConfig.GetID())
@@ -580,9 +577,7 @@ namespace ActorSystem
                         //程序要求状态与中心状态是匹配的
                         CleanupLoading();
 
-                        StartLoad_Impl(newAttachmentConfig, state, preload);
-
-                        result = true;
+                        result = StartLoad_Impl(newAttachmentConfig, state, preload);
                     }
 
                     break;
@@ -742,7 +737,7 @@ namespace ActorSystem
                 return;
 
             // Only one skin mesh per slot is kept; the old one is despawned before it is replaced.
-            UnloadSkinAttachment();
+            DespawnSkinObjects();
             //非null肯定是DualMeshAttachmentBehavior
             this.skinAttachmentBehavior = loadedMesh.GetComponent<AttachmentBehavior>();
             if (skinAttachmentBehavior == null)
@@ -790,6 +785,7 @@ namespace ActorSystem
 
             MarkStateActive();
             PushAnimatorPose();
+            FlushSprite2D();
             //Cost强时序
             FinishCallback(this, needToLoadModel);
         }
@@ -1284,13 +1280,13 @@ namespace ActorSystem
         /// </summary>
         public void SetVisible(bool flag)
         {
-            // Only a change of the flag does anything. Both true and false move renderers to the
-            // invisible layer, and only the stored flag differs.
+            // Only a change of the flag does anything. False moves renderers to the invisible
+            // layer and true restores the stored layer.
             if (m_IsVisible == flag)
                 return;
 
             m_IsVisible = flag;
-            SetRendererLayer(SceneDefault.LAYER_INVISIBLE);
+            SetRendererLayer_Internal(flag ? m_RendererLayer : SceneDefault.LAYER_INVISIBLE);
         }
         #endregion
 
