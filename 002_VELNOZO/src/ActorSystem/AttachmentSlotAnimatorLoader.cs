@@ -53,10 +53,11 @@ namespace ActorSystem
 
         private void OnAnimatorCtrlLoaded(object[] args, RuntimeAnimatorController prefab)
         {
-            // A missing controller leaves m_IsDone false, so the recipe coroutine keeps waiting on
-            // this loader.
+            // A missing controller still sets m_IsDone, so the recipe coroutine does not keep
+            // waiting on this loader.
             if (!prefab)
             {
+                this.m_IsDone = true;
                 return;
             }
 
