@@ -638,7 +638,7 @@ namespace ActorSystem
         public void LoadBody(int bodyID, int[] slots,float scale,System.Action onLoadFinish, bool small = false)
         {
             this.m_FadeInTime = -1f;
-            LoadBody(bodyID,slots,true,scale,false,onLoadFinish,small);
+            LoadBody(bodyID,slots,false,scale,false,onLoadFinish,small);
         }
 
         public void GUILoadBody(int bodyID, int[] slots,float scale,bool isSoftClip=false,float fadeInTime = -1f,System.Action onLoadFinish=null)
@@ -768,6 +768,7 @@ namespace ActorSystem
                 temp.Value.Release();
             }
             m_DragonSlotInfos.Clear();
+            m_SlotLoaderNum = 0;
 
             if (slotComponnets != null && slotComponnets.Count>0)
             {
@@ -789,7 +790,7 @@ namespace ActorSystem
             }
             
             
-            if (m_CurBodyLoadReq != null && m_CurBodyLoadReq.SlotInfo.slotInfo.armatureName != bodyName)
+            if (m_CurBodyLoadReq != null)
             {
                 m_CurBodyLoadReq.Release();
                 m_CurBodyLoadReq = null;
@@ -1195,8 +1196,8 @@ namespace ActorSystem
             {
                 this.m_subSlotLoadReq = new SubSlotLoadReq();
             }
-            this.m_subSlotLoadReq.targetSlot = "tou2";
-            this.m_subSlotLoadReq.targetSlotSubSlot = "biaoqing";
+            this.m_subSlotLoadReq.targetSlot = targetSlot;
+            this.m_subSlotLoadReq.targetSlotSubSlot = subSlotTarget;
             this.m_subSlotLoadReq.id = id;
             if (this.m_ArmatureComponent != null)
             {
