@@ -94,14 +94,14 @@ namespace ActorSystem
                 {
                     continue;
                 }
-                // Reads the colour from the renderer's property block, not from the material. The
-                // end colour is the block's colour and the start colour is the same colour with
-                // zero alpha.
+                // Reads the colour from the renderer's property block, or from the shared material
+                // when no block is set. The end colour is that colour and the start colour is the
+                // same colour with zero alpha.
                 render.GetPropertyBlock(block);
 
-                block.GetColor(param.nameId);
-                param.startColor = block.GetColor(param.nameId);
-                param.endColor = block.GetColor(param.nameId);
+                Color baseColor = block.isEmpty ? render.sharedMaterial.GetColor(param.nameId) : block.GetColor(param.nameId);
+                param.startColor = baseColor;
+                param.endColor = baseColor;
                 param.startColor.a = 0.0f;
                 m_CachedMaterialPropertyBlock[i] = param;
             }

@@ -8,6 +8,7 @@ namespace UnityEngine
         internal readonly Dictionary<int, object> m_Props = new Dictionary<int, object>();
 
         public void Clear() => m_Props.Clear();
+        public bool isEmpty => m_Props.Count == 0;
 
         public void SetColor(int id, Color value) => m_Props[id] = value;
         public void SetColor(string name, Color value) => SetColor(Shader.PropertyToID(name), value);
