@@ -219,7 +219,7 @@ namespace ApplicationSystem
 
             var ui_root = GameObject.Find("GUI_ROOT");
             // Kept across scene loads; if GUI_ROOT is missing the splash is skipped.
-            GameObject.DontDestroyOnLoad(ui_root);
+            if (ui_root != null) GameObject.DontDestroyOnLoad(ui_root);
 
             BuglyAgent.ConfigDebugMode(AppDataModel.AppConfig_GetBool("bugly.debugMode"));
 
