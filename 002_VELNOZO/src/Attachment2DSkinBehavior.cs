@@ -23,7 +23,7 @@ public class Attachment2DSkinBehavior : AttachmentBehavior
 
         SpriteRenderer sr;
         // An unknown node name does nothing.
-        if (m_CacheSpriteSkins != null && m_CacheSpriteSkins.TryGetValue(node, out sr))
+        if (m_CacheSpriteSkins != null && m_CacheSpriteSkins.TryGetValue(node, out sr) && sr != null)
         {
             var go = sr.gameObject;
             var assetRefSpriteLoader = go.GetComponent<AssetRef2DSpriteLoaderMono>();
