@@ -55,6 +55,7 @@ namespace BehaviorDesigner.Runtime.Tasks
                     m_CreateActor.transform.position = paths[0].transform.position;
                     if (mountID < 0)
                     {
+                        m_WalkNodeCount = 0;
                         FetchNextNode();
                     }
                     else
