@@ -19,6 +19,7 @@ namespace BehaviorDesigner.Runtime.Tasks
             // Starts as complete, so if no component carries the requested id the task succeeds on
             // its first update instead of waiting.
             IsComplete = true;
+            Tween = null;
             if (TweenID != null && !string.IsNullOrEmpty(TweenID.Value))
             {
                 var tweens = gameObject.GetComponents<DOTweenAnimation>();
@@ -41,7 +42,8 @@ namespace BehaviorDesigner.Runtime.Tasks
                 Tween.DORestart(true);
                 IsComplete = false;
             }
-            Tween.tween.OnComplete(SetComplete);
+            if (Tween != null)
+                Tween.tween.OnComplete(SetComplete);
         }
         public override TaskStatus OnUpdate()
         {
