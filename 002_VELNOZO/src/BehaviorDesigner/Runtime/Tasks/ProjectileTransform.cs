@@ -32,9 +32,9 @@ namespace BehaviorDesigner.Runtime.Tasks
         {
             // Vertical speed grows linearly with elapsed time; with Gravity -10 it reaches -5
             // after 0.5 seconds.
-            GravitySpeed.y = Gravity * (dTime += Time.fixedDeltaTime);
-            transform.position += MoveSpeed * Time.fixedDeltaTime;
-            transform.position += GravitySpeed * Time.fixedDeltaTime;
+            GravitySpeed.y = Gravity * (dTime += Time.deltaTime);
+            transform.position += MoveSpeed * Time.deltaTime;
+            transform.position += GravitySpeed * Time.deltaTime;
             if (transform.position.y < 0)
                 return TaskStatus.Success;
             return TaskStatus.Running;
