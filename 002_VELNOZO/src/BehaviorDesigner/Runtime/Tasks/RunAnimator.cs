@@ -40,6 +40,10 @@ namespace BehaviorDesigner.Runtime.Tasks
         }
         public override TaskStatus OnUpdate()
         {
+            if (_mActor == null)
+            {
+                return TaskStatus.Failure;
+            }
             if (WaitAnimationUtilEnd)
             {
                 // Any current animation id above zero counts as still playing.
