@@ -207,6 +207,7 @@ public class CaptureScreenImage : MonoBehaviour
                 //设置最终图片
                 mRawImage.texture = temporaryRenderTexture;
             }
+            mIsCreate = true;
         }
     }
 
