@@ -36,6 +36,11 @@ public class CharacterSkinCombiner : MonoBehaviour
             headSkinName += name;
             faceSkinName += name;
         }
+        // 获取当前的Skeleton组件
+        if (skeletonAnimation == null)
+        {
+            skeletonAnimation = GetComponent<SkeletonAnimation>();
+        }
         switch (gameObject.name)
         {
             // Each name picks a fixed index into skeletonDataAssets, so the list must hold at
@@ -85,12 +90,6 @@ public class CharacterSkinCombiner : MonoBehaviour
                 isEnemy=false;
                 break;
         }
-        // 获取当前的Skeleton组件
-        if (skeletonAnimation == null)
-        {
-            skeletonAnimation = GetComponent<SkeletonAnimation>();
-        }
-        
         // 初始化Skeleton确保数据已加载
         skeletonAnimation.Initialize(true);
 
