@@ -263,9 +263,17 @@ namespace Common
 
         void OnDestroy()
         {
-            // Kills tweens whose target is the Transform, while these tweens target the
-            // GameObject.
+            // Kills tweens whose target is the Transform, then this builder's own tweens, which
+            // target the GameObject.
             transform.DOKill();
+            if (PlayingTweener != null)
+            {
+                for (int i = 0; i < PlayingTweener.Count; i++)
+                {
+                    if (PlayingTweener[i] != null)
+                        PlayingTweener[i].Kill();
+                }
+            }
         }
     }
 }
