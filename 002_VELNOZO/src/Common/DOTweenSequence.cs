@@ -90,7 +90,7 @@ namespace Common
                 Transform mTranform = mTween.target;
                 if (mTranform == null)
                     mTranform = transform;
-                Tweener mTweener = null;
+                Tween mTweener = null;
                 AnimType type = mTween.type;
                 Vector3 mVector = mTween.value;
                 // Scales the target per axis, e.g. value (2,4,0) with offset (1,0.5,1) gives
@@ -108,10 +108,10 @@ namespace Common
                     case AnimType.Scale:
                         mTweener = mTranform.DOScale(mTween.endVlaue, duration);
                         break;
-                    // The jump tween is not assigned to mTweener, so it plays on its own and is
-                    // not added to the sequence.
+                    // The jump tween is itself a sequence, so it is held as a Tween and added to
+                    // the sequence like the others.
                     case AnimType.LocalJump:
-                        mTranform.DOLocalJump(mVector, mTween.strength, mTween.num, duration);
+                        mTweener = mTranform.DOLocalJump(mVector, mTween.strength, mTween.num, duration);
                         break;
                     case AnimType.Fade:
                         // With no CanvasGroup the fade entry is skipped and the sequence is left
