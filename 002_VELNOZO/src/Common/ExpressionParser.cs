@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using System.Text.RegularExpressions;
 using System;
 
@@ -64,7 +65,7 @@ namespace Common
         {
             if (IsNumber(expression))
             {
-                return float.Parse(expression);
+                return float.Parse(expression, CultureInfo.InvariantCulture);
             }
             if (IsFun(expression))
             {
@@ -95,7 +96,7 @@ namespace Common
                     }
                     // String Replace substitutes every identical occurrence, so repeated equal
                     // groups are all reduced at once.
-                    expression = expression.Replace(blockMsg, result + "");
+                    expression = expression.Replace(blockMsg, result.ToString(CultureInfo.InvariantCulture));
 
                 }
                 return GetResult(expression);
@@ -111,7 +112,7 @@ namespace Common
         {
             if (this.IsNumber(expression))
             {
-                return float.Parse(expression);
+                return float.Parse(expression, CultureInfo.InvariantCulture);
             }
             MatchCollection matchs;
             matchs = Regex.Matches(expression, this.getPow);
@@ -119,7 +120,7 @@ namespace Common
             {
                 string e = matchs[0] + "";
                 float ret = this.getSubOpera(e);
-                expression = expression.Replace(e, ret + "");
+                expression = expression.Substring(0, matchs[0].Index) + ret.ToString(CultureInfo.InvariantCulture) + expression.Substring(matchs[0].Index + e.Length);
                 return this.getOperations(expression);
             }
             matchs = Regex.Matches(expression, this.getMul);
@@ -127,7 +128,7 @@ namespace Common
             {
                 string expression2 = matchs[0] + "";
                 float ret2 = this.getSubOpera(expression2);
-                expression = expression.Replace(expression2, ret2 + "");
+                expression = expression.Substring(0, matchs[0].Index) + ret2.ToString(CultureInfo.InvariantCulture) + expression.Substring(matchs[0].Index + expression2.Length);
                 return this.getOperations(expression);
             }
             matchs = Regex.Matches(expression, this.getAdd);
@@ -135,7 +136,7 @@ namespace Common
             {
                 string expression3 = matchs[0] + "";
                 float ret3 = this.getSubOpera(expression3);
-                expression = expression.Replace(expression3, ret3 + "");
+                expression = expression.Substring(0, matchs[0].Index) + ret3.ToString(CultureInfo.InvariantCulture) + expression.Substring(matchs[0].Index + expression3.Length);
                 return this.getOperations(expression);
             }
             // Reached when no operator pattern matches, for example an unknown variable name
@@ -146,7 +147,7 @@ namespace Common
         {
             if (IsNumber(expression))
             {
-                return float.Parse(expression);
+                return float.Parse(expression, CultureInfo.InvariantCulture);
             }
             string operater;
             MatchCollection matchs = Regex.Matches(expression, this.getOperater);
@@ -215,7 +216,7 @@ namespace Common
         {
             if (IsNumber(expression))
             {
-                return float.Parse(expression.ToString() + "");
+                return float.Parse(expression.ToString() + "", CultureInfo.InvariantCulture);
             }
             if (this.values.ContainsKey(expression))
             {
