@@ -60,7 +60,14 @@ namespace Common
         public void Stop(bool complete)
         {
             if (complete)
-                m_onFinish?.Invoke();
+            {
+                Action temp = m_onFinish;
+                m_onFinish = null;
+                m_Active = false;
+                temp?.Invoke();
+                if (m_Active)
+                    return;
+            }
             m_RawData.Update(1);
             m_onFinish = null;
             m_Active = false;
