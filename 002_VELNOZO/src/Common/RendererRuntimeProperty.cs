@@ -29,7 +29,10 @@ namespace Common
         /// </summary>
         public override void OnAfterFadeIn()
         {
+            Material instance = m_renderer.sharedMaterial;
             m_renderer.sharedMaterial = m_defaultMaterial;
+            if (instance != null && instance != m_defaultMaterial)
+                UnityEngine.Object.Destroy(instance);
         }
 
         public override void ChangeValue(float t)
@@ -89,7 +92,10 @@ namespace Common
 
         public override void OnAfterFadeIn()
         {
+            Material instance = m_renderer.sharedMaterial;
             m_renderer.sharedMaterial = m_defaultMaterial;
+            if (instance != null && instance != m_defaultMaterial)
+                UnityEngine.Object.Destroy(instance);
         }
 
         public override void ChangeValue(float t)
