@@ -39,10 +39,18 @@ namespace Common
                 // Strictly greater, so a zero delay fires on the next frame, not the same one.
                 if (timenow > delay)
                 {
-                    // If a callback throws, it is not removed and will run again next frame.
-                    mDelayCallbacks[i]();
+                    // The callback is removed before it runs; if it throws, the error is logged and the rest still run.
+                    Action callback = mDelayCallbacks[i];
                     mDelayCallbacks.RemoveAt(i);
                     mDelayTime.RemoveAt(i);
+                    try
+                    {
+                        callback();
+                    }
+                    catch (Exception e)
+                    {
+                        Debug.LogException(e);
+                    }
                 }
             }
         }
