@@ -49,6 +49,12 @@ namespace Common
             VisionBlocker.sOnDestroyVisionBlocker += OnDestoryVisionBlocker;
         }
 
+        void Start()
+        {
+            // Counts blockers that awakened before this detector subscribed.
+            m_ActiveVisionBlocker = FindObjectsOfType<VisionBlocker>().Length;
+        }
+
         /// <summary>
         /// Reused buffer; at most 8 hits are reported per cast.
         /// </summary>
@@ -106,7 +112,7 @@ namespace Common
 
 
         /// <summary>
-        /// Only blockers awakened after this detector subscribed are counted.
+        /// Counts blockers awakened after this detector subscribed; Start counts those already present.
         /// </summary>
         void OnAwakeVisionBlocker(IVisionBlocker what)
         {
