@@ -87,15 +87,15 @@ namespace ConfigData
           // when the fifth value is 0.
           return t.DOShakeScale( tweenFloats[0], tweenFloats[1], (int)tweenFloats[2], tweenFloats[3], (int)tweenFloats[4] == 0 );
         case enumTweenType.PunchScale:
-          // Punch layout: x, y, z, duration, vibrato, elasticity; elasticity is truncated to an
-          // int here, so 0.5 becomes 0.
-          return t.DOPunchScale( new Vector3( tweenFloats[0], tweenFloats[1], tweenFloats[2] ), tweenFloats[3], (int)tweenFloats[4], (int)tweenFloats[5] );
+          // Punch layout: x, y, z, duration, vibrato, elasticity; elasticity is kept as a float,
+          // so 0.5 stays 0.5.
+          return t.DOPunchScale( new Vector3( tweenFloats[0], tweenFloats[1], tweenFloats[2] ), tweenFloats[3], (int)tweenFloats[4], tweenFloats[5] );
         case enumTweenType.LocalMove: // 移动
           return t.DOLocalMove( new Vector3( tweenFloats[0], tweenFloats[1], tweenFloats[2] ), tweenFloats[3] ).SetEase( (Ease)tweenEase );
         case enumTweenType.Move:// 移动
           return t.DOMove( new Vector3( tweenFloats[0], tweenFloats[1], tweenFloats[2] ), tweenFloats[3] ).SetEase( (Ease)tweenEase );
         case enumTweenType.PunchPosition:
-          return t.DOPunchPosition( new Vector3( tweenFloats[0], tweenFloats[1], tweenFloats[2] ), tweenFloats[3], (int)tweenFloats[4], (int)tweenFloats[5] );
+          return t.DOPunchPosition( new Vector3( tweenFloats[0], tweenFloats[1], tweenFloats[2] ), tweenFloats[3], (int)tweenFloats[4], tweenFloats[5] );
         case enumTweenType.ShakePosition:
           return t.DOShakePosition( tweenFloats[0], tweenFloats[1], (int)tweenFloats[2], tweenFloats[3], (int)tweenFloats[4] == 0 );
         case enumTweenType.LocalRotation: // 旋转
@@ -104,7 +104,7 @@ namespace ConfigData
         case enumTweenType.Rotation:
           return t.DORotate( new Vector3( tweenFloats[0], tweenFloats[1], tweenFloats[2] ), tweenFloats[3], (RotateMode)Mathf.FloorToInt( tweenFloats[4] ) ).SetEase( (Ease)tweenEase );
         case enumTweenType.PunchRotation:
-          return t.DOPunchRotation( new Vector3( tweenFloats[0], tweenFloats[1], tweenFloats[2] ), tweenFloats[3], (int)tweenFloats[4], (int)tweenFloats[5] );
+          return t.DOPunchRotation( new Vector3( tweenFloats[0], tweenFloats[1], tweenFloats[2] ), tweenFloats[3], (int)tweenFloats[4], tweenFloats[5] );
         case enumTweenType.ShakeRotation:
           return t.DOShakeRotation( tweenFloats[0], tweenFloats[1], (int)tweenFloats[2], tweenFloats[3], (int)tweenFloats[4] == 0 );
       }
