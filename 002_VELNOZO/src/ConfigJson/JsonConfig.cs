@@ -76,8 +76,11 @@ namespace ConfigJson
             if (null == this._config || !this._config.ContainsKey(key))
                 return null;
 
-            // Json.NET reads arrays as JArray, not string[], so a value loaded from a file gives
-            // null here.
+            // Json.NET reads arrays as JArray, not string[], so a value loaded from a file is
+            // converted here.
+            var array = this._config[key] as Newtonsoft.Json.Linq.JArray;
+            if (null != array)
+                return array.ToObject<string[]>();
             return (this._config[key]) as string[];
         }
         public int GetInt(string key, int defaultValue)
@@ -95,9 +98,9 @@ namespace ConfigJson
             if (null == this._config || !this._config.ContainsKey(key))
                 return defaultValue;
             var value = this._config[key];
-            // Json.NET reads whole numbers as long, so a value such as 5 from a file fails this
-            // test and the default is returned.
-            if (value is double)
+            // Json.NET reads whole numbers as long, so a value such as 5 from a file is accepted
+            // as well.
+            if (value is double || value is long)
             {
                 return System.Convert.ToDouble(value);
             }
