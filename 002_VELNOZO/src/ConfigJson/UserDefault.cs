@@ -20,9 +20,10 @@ namespace ConfigJson
         static string ConfigPath = "";
         public static string GetStringValueByKey(string key,string defaultValue = "")
         {
-            // Every call reads the file again, so any values set but not yet written by Flush are
-            // lost.
-            ReadFile();
+            // The file is read on first use only, so values set but not yet written by Flush are
+            // kept.
+            if (string.IsNullOrEmpty(ConfigPath))
+                ReadFile();
             if (sConfig == null || !sConfig.ContainsKey(key))
                 return defaultValue;
 
@@ -31,7 +32,8 @@ namespace ConfigJson
 
         public static void SetStringValue(string key, string value)
         {
-            ReadFile();
+            if (string.IsNullOrEmpty(ConfigPath))
+                ReadFile();
 
             if (sConfig == null)
                 sConfig = new Dictionary<string, object>();
