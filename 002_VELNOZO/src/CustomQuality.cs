@@ -119,6 +119,7 @@ public class CustomQuality
             {
                 scaleWidth = (int)(targetWidth);
                 scaleHeight = (int)(targetHeight);
+                Screen.SetResolution(scaleWidth, scaleHeight, true);
             }
         }
         else if (scaleWidth>0&& scaleHeight>0)
