@@ -436,12 +436,12 @@ namespace DorvaZo
             {
                 Mesh mesh = GetMesh(light.lightMeshType);
 
-                // x and y are overwritten below, so the info scale only affects z.
+                // The info scale applies to every axis of the light's own scale.
                 Vector3 scale = light.scale * data.scale;
                 Vector3 offset = Vector3.zero;
 
-                scale.x = light.scale.x;
-                scale.y = light.scale.y;
+                scale.x = light.scale.x * data.scale;
+                scale.y = light.scale.y * data.scale;
 
                 // The light's own offset is scaled by its scale and then placed at the info
                 // position in world space.
@@ -491,7 +491,7 @@ namespace DorvaZo
 
                 List<EmissvieData> lights = buildLightData.lights;
 
-                if (lights != null)
+                if (lights != null && renderer != null)
                 {
                     // Light positions are relative to the renderer, so lights need a renderer
                     // here.
