@@ -45,10 +45,10 @@ namespace DorvaZo
 
             m_Duration = m_Duration + delta;
 
-            // A zero TransitionTime gives infinity or NaN progress; a positive delta clamps to 1
-            // and applies the target at once.
+            // A zero TransitionTime gives infinity or NaN progress; any progress not below 1
+            // clamps to 1 and applies the target at once.
             float progress = m_Duration / (m_NextState.TransitionTime);
-            if (progress > 1)
+            if (!(progress < 1))
             {
                 progress = 1;
                 m_Transitioning = false;
