@@ -300,8 +300,8 @@ namespace DorvaZo {
                 Vector3 position = rootPos;
                 position.x += emissvieData.offset.x + offset.x;
                 position.y += emissvieData.offset.y + offset.y;
-                scale.x = emissvieData.scale.x;
-                scale.y = emissvieData.scale.y;
+                scale.x = scale.x * emissvieData.scale.x;
+                scale.y = scale.y * emissvieData.scale.y;
                 Matrix4x4 identity = Matrix4x4.identity;
                 identity[0, 1] = emissvieData.shearX;
                 identity[1, 0] = emissvieData.shearY;
@@ -319,8 +319,8 @@ namespace DorvaZo {
                 var mesh = GetMesh(emissvieData.lightMeshType);
                 Vector3 scale = (Vector3) emissvieData.scale * data.scale;
                 Vector3 position = Vector3.zero;
-                scale.x = emissvieData.scale.x;
-                scale.y = emissvieData.scale.y;
+                scale.x = emissvieData.scale.x * data.scale;
+                scale.y = emissvieData.scale.y * data.scale;
                 position.x = emissvieData.offset.x * scale.x + data.offsetX;
                 position.y = emissvieData.offset.y * scale.y + data.offsetY;
                 Matrix4x4 identity = Matrix4x4.identity;
