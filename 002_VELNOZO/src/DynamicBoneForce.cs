@@ -76,6 +76,7 @@ public class DynamicBoneForce : MonoBehaviour {
         toForce = forceVec;
         isWorld = isWorldForce;
         duration = forceDuration;
+        m_TimePass = 0;
         m_FromForce = m_DynamicBone.m_Force;
     }
 
