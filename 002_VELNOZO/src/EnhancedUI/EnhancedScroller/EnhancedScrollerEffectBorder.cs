@@ -219,7 +219,7 @@ namespace EnhancedUI.EnhancedScroller
                 yield return new WaitForEndOfFrame();
                 group.alpha = 1;
             }
-            else
+            else if (m_ChildIndex != -1)
             {
                 // Recycled cells have the child's x offset cleared so reuse starts from layout
                 // position.
