@@ -148,7 +148,7 @@ namespace EnhancedUI.EnhancedScroller
             }
             else {
                 // Recycled cells get y and rotation reset and stay transparent until shown again.
-                Transform trans = cellView.transform.GetChild(m_ChildIndex);
+                Transform trans = m_ChildIndex == -1 ? cellView.transform : cellView.transform.GetChild(m_ChildIndex);
                 var anchoredPosition = trans.rectTransform().anchoredPosition;
                 anchoredPosition.y = 0;
                 trans.rectTransform().anchoredPosition = anchoredPosition;
