@@ -124,7 +124,7 @@ namespace EntitySystem.EntityModule
                 // command already. This avoids ending or despawning it twice.
                 if (state == eCommandState.eFail || state == eCommandState.eSuccess)
                 {
-                    if (m_CommandLayers[i] != null)
+                    if (m_CommandLayers[i] == cmd)
                     {
                         m_CommandLayers[i] = null;
                         cmd.OnEnd();
