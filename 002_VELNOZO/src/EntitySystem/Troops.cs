@@ -77,6 +77,9 @@ namespace EntitySystem
             float z = 0;
             Height = maxCol * unitHeight;
             SoldierSpriteType curType = SoldierSpriteType.Front;
+            // These counters are set once per formation, so each limit holds for the whole troop.
+            int midBigNum = troopCfg.MidBigSpriteMaxNum;
+            int frontBigNum = troopCfg.FrontBigSpriteMaxNum;
             for (int i = 0; i < num; i++)
             {
                 float baseX = -row;
@@ -105,10 +108,6 @@ namespace EntitySystem
                 info.Postion = new Vector3(x, 0, z);
                 info.SpriteType = curType;
 
-                // These counters are reset on every soldier, so each limit holds for a single
-                // soldier, not the whole troop.
-                int midBigNum = troopCfg.MidBigSpriteMaxNum;
-                int frontBigNum = troopCfg.FrontBigSpriteMaxNum;
                 if (row < frontCol)
                 {
                     if (row != 0 && row >= frontCol - frontMidColDif && col != 0)
@@ -325,7 +324,7 @@ namespace EntitySystem
 
 
                         //计算大兵需要死亡的数量
-                        var remainNum = deathNum - offset;
+                        var remainNum = deathNum + removeNum - offset;
                         if (i.Count <= remainNum)
                         {
                             removeNum = 0;
@@ -372,7 +371,7 @@ namespace EntitySystem
                         }
                         else
                         {
-                            removeNum += remainNum;
+                            removeNum = remainNum;
                         }
 
                         deathNum = 0;
