@@ -52,9 +52,8 @@ public class EraseBrush : DrawBase {
     private void OnTouchStart(HedgehogTeam.EasyTouch.Gesture gesture) {
         Vector2 pos = gesture.position;
         RaycastHit info;
-        // Start uses Camera.main while dragging uses brushCamera; the two differ when brushCamera
-        // is set.
-        if (Physics.Raycast(Camera.main.ScreenPointToRay(pos), out info)) {
+        // Start and dragging both use brushCamera.
+        if (Physics.Raycast(brushCamera.ScreenPointToRay(pos), out info)) {
             Vector2 uv = info.textureCoord;
             lastUV = uv;
             lastPos = info.point;
