@@ -20,13 +20,12 @@ public static class FTP
 	public static LogCallback logCallback;
 
 	/// <summary>
-	/// Ensures the parent folder of a file path exists, trying '/' first and only falling back to
-	/// '\' when no '/' is present.
+	/// Ensures the parent folder of a file path exists, cutting at the last '/' or '\' found.
 	/// </summary>
 	public static bool CheckFileSavePath(string path)
 	{
 		string text = path;
-		int num = path.LastIndexOf("/");
+		int num = Math.Max(path.LastIndexOf("/"), path.LastIndexOf("\\"));
 		if (num >= 0)
 		{
 			text = path.Substring(0, num);
@@ -130,6 +129,8 @@ public static class FTP
 		{
 			requestUriString = "ftp://" + strFTPIP + "/" + filePath + "/" + fileInfo.Name;
 		}
+		try
+		{
 		FtpWebRequest obj = (FtpWebRequest)WebRequest.Create(new Uri(requestUriString));
 		// Credentials are skipped when no user is set, leaving the request to the platform's
 		// default login.
@@ -146,8 +147,6 @@ public static class FTP
 		int num = 2048;
 		byte[] array = new byte[num];
 		using FileStream fileStream = fileInfo.OpenRead();
-		try
-		{
 			using (Stream requestStream = obj.GetRequestStream())
 			{
 				int num2 = fileStream.Read(array, 0, num);
