@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using UnityEngine;
 using XNode;
 
@@ -72,11 +73,12 @@ namespace FightState
         /// </summary>
         public override string GenUnitStateConfig()
         {
-            // Numbers use the current culture's formatting. The bool goes through ToLower so it
+            // Numbers use invariant-culture formatting. The bool goes through ToLower so it
             // prints true or false rather than True or False.
             string str = string.Format
             (
-                "{{{0},{{{1},{2},{3},{4},{5},{6},{7},{8}}}}}"
+                CultureInfo.InvariantCulture
+                , "{{{0},{{{1},{2},{3},{4},{5},{6},{7},{8}}}}}"
                 , (int)NodeTypo
                 , (int)shakeType
                 ,duration
