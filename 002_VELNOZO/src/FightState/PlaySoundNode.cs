@@ -53,13 +53,12 @@ namespace FightState
         public override List<int> GetSoundList()
         {
             List<int> lst = new List<int>();
-            // Only the exact text "-1" is skipped; " -1" or an empty string still goes to
-            // int.Parse.
-            if(audioId != "-1")
+            // Text that is not a number, or that reads as -1, adds nothing to the list.
+            int id;
+            if(int.TryParse(this.audioId, out id) && id != -1)
             {
-                // int.Parse throws on non-numeric or empty text, which aborts config generation
-                // for the whole graph.
-                lst.Add(int.Parse(this.audioId));
+                // TryParse accepts surrounding spaces and returns false for null or empty text.
+                lst.Add(id);
             }
 
             return lst;
