@@ -56,7 +56,7 @@ public class FinalFantasy : MonoBehaviour
 
     private void Awake()
     {
-
+        InitPassNum();
     }
 
     /// <summary>
