@@ -72,7 +72,7 @@ public class FollowCamera : MonoBehaviour
 			if (delta.sqrMagnitude > _floatThreshold)
 			{
 				_orgPosition = _followNode.position;
-				transform.localPosition -= delta;
+				transform.position -= delta;
 			}
 			if (_isTestUpdate)
 			{
