@@ -1054,13 +1054,9 @@ public class ColorSettings : Common.Singleton<ColorSettings>, Common.IGameStateL
     {
         // Built by string concatenation, so cost grows quadratically with the number of aliases.
         string arrTemps = "";
-        for(int i=0;i < mColorAlias.Count;i++)
+        foreach (ColorAlias ca in mColorAlias.Values)
         {
-            ColorAlias ca;
-            // Lookup uses the loop index as the key, so this only finds entries whose aliases are
-            // "0", "1", ... up to Count-1. For any other key ca stays null and the next line
-            // throws.
-            mColorAlias.TryGetValue(i.ToString(),out ca);
+            // Every entry is visited whatever its alias, in the dictionary's enumeration order.
             arrTemps = arrTemps + ca.color_code + ",";
         }
         // The trailing comma means Split always yields one extra empty string at the end, e.g. two
