@@ -159,7 +159,12 @@ namespace Framework
                 return;
             }
             var cmp = GetNewBieComponent(cmpid);
-            // Assumes cmpid is registered; an unknown id throws here instead of ending the mask.
+            // An unknown id ends the mask, as an empty id does.
+            if (cmp == null)
+            {
+                mNewBieGuideMask.MaskDotweenEnd();
+                return;
+            }
             mNewBieGuideMask.Target = cmp.gameObject.GetComponent<RectTransform>();
             mNewBieGuideMask.MaskDotweenStart(left, top, right, bottom, delay);
         }
@@ -172,6 +177,11 @@ namespace Framework
                 return;
             }
             var cmp = GetNewBieComponent(cmpid);
+            if (cmp == null)
+            {
+                mNewBieGuideMask.MaskDotweenEnd();
+                return;
+            }
             var t = cmp.gameObject.GetComponent<RectTransform>();
             mNewBieGuideMask.SetTartget(t, left, top, right, bottom);
             mNewBieGuideMask.MaskDotweenStartX(delay, duration);
