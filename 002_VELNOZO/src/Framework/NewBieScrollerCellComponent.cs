@@ -13,6 +13,10 @@ namespace Framework
         /// </summary>
         public void SetID(VELNOZOWindowLua _win, string s)
         {
+            if (m_Window != null && m_Window != _win && m_Window.m_OnVisible != null)
+            {
+                m_Window.m_OnVisible.RemoveListener(OnVisible);
+            }
             m_Window = _win;
             if (m_Window == null)
             {
@@ -23,8 +27,7 @@ namespace Framework
                 OnVisible(false);
             }
             this.id = s;
-            // Each call adds another OnVisible listener to the window; Init is not guarded against
-            // repeats.
+            // Init keeps a single OnVisible listener on the window across repeated calls.
             Init();
             if (CanAddNewBie())
             {
@@ -40,7 +43,16 @@ namespace Framework
             {
                 m_Window.m_OnVisible = new VELNOZOWindowBase.VisibleEvent();
             }
+            m_Window.m_OnVisible.RemoveListener(OnVisible);
             m_Window.m_OnVisible.AddListener(OnVisible);
+        }
+
+        void OnDestroy()
+        {
+            if (m_Window != null && m_Window.m_OnVisible != null)
+            {
+                m_Window.m_OnVisible.RemoveListener(OnVisible);
+            }
         }
 
         public void Awake()
