@@ -46,6 +46,7 @@ namespace Framework
             // itself.
             GameObject current = data.pointerCurrentRaycast.gameObject;
             bool bNeedCheckPoint = true;
+            var clicked = new HashSet<GameObject>();
             for (int i = 0; i < results.Count; i++)
             {
                 RaycastResult curRes = results[i];
@@ -55,8 +56,11 @@ namespace Framework
                 Func<string> func = null;
                 if (mExclusives.TryGetValue(curRes.gameObject, out func))
                 {
-                    string id = func();
-                    ClickTarget(curRes.gameObject, id);
+                    if (clicked.Add(curRes.gameObject))
+                    {
+                        string id = func();
+                        ClickTarget(curRes.gameObject, id);
+                    }
                     bNeedCheckPoint = false;
                 }
                 else
@@ -69,8 +73,11 @@ namespace Framework
                         var child = kv.Value;
                         if (go != null && go.transform != null && curRes.gameObject.transform.IsChildOf(go.transform))
                         {
-                            string id = child();
-                            ClickTarget(go, id);
+                            if (clicked.Add(go))
+                            {
+                                string id = child();
+                                ClickTarget(go, id);
+                            }
                             bNeedCheckPoint = false;
                             break;
                         }
