@@ -69,18 +69,27 @@ namespace Framework
 			}
 			m_LuaFunctionTable = null;
 			m_LuaState = null;
+			s_IsLuaReady = false;
 		}
 
 		private void OnDownloadGroupProgress(int groupID, int download)
 		{
+			if (m_LuaFunctionTable == null)
+			{
+				return;
+			}
 			m_LuaFunctionTable.Call<int, int>((int)LuaApplicationEvent.onDownloadGroupProgress, groupID, download);
 		}
 
         /// <summary>
-        /// Calls the Lua table directly, so it may only fire after SetTable has bound it.
+        /// Calls the Lua table directly; does nothing while no table is bound.
         /// </summary>
         private void OnPerformanceLevelChange(float fps)
         {
+            if (m_LuaFunctionTable == null)
+            {
+                return;
+            }
             m_LuaFunctionTable.Call<float>((int)LuaApplicationEvent.onPerformanceLevelChange, fps);
         }
     }
