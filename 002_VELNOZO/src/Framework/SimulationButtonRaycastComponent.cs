@@ -58,7 +58,7 @@ public class SimulationButtonRaycastComponent : MonoBehaviour
     private Vector3 lpos = Vector3.zero;
     private   bool                       m_IsVisable    = false;
     private   bool                       m_IsAddListener= false;
-    private   bool                       m_VisableWin   = false;
+    private   bool                       m_VisableWin   = true;
 
     /// <summary>
     /// Runs when the component is added or reset in the editor, so Window is filled in from the
@@ -85,12 +85,12 @@ public class SimulationButtonRaycastComponent : MonoBehaviour
 	    }
 	}
     /// <summary>
-    /// Each frame only the scale check is applied, leaving out the window visibility and enabled
-    /// checks that OnVisible and OnEnable/OnDisable use.
+    /// Each frame the full check is applied, the same window visibility, enabled and scale checks
+    /// that OnVisible and OnEnable/OnDisable use.
     /// </summary>
     void Update()
     {
-        RefreshComponentStatusEx();
+        RefreshComponentStatus();
     }
     void OnDisable()
     {
@@ -99,6 +99,14 @@ public class SimulationButtonRaycastComponent : MonoBehaviour
     void OnEnable()
     {
         RefreshComponentStatus();
+    }
+    void OnDestroy()
+    {
+        if (m_IsAddListener && Window != null && Window.m_OnVisible != null)
+        {
+            Window.m_OnVisible.RemoveListener(OnVisible);
+            m_IsAddListener = false;
+        }
     }
     
     void InitWindow()
@@ -261,13 +269,11 @@ public class SimulationButtonRaycastComponent : MonoBehaviour
                 return transform.position;
             }
             //坐标轴向上，以中心点为原点计算坐标，这里需要做的就是去掉西心原点，将坐标强制换算到左下角为（0，0）用来求出中点坐标
-            var lDis = VELNOZOManager.Instance.UICamera.transform.InverseTransformPoint(transform.position);
             float width = m_RectTransform.rect.width;
             float height = m_RectTransform.rect.height;
-            Vector3 lscale = m_RectTransform.localScale;
-            // Moves from the pivot to the centre by (0.5 - pivot) times the scaled size; with
-            // pivot (0, 0), width 100 and scale 1, x moves by 50.
-            return transform.TransformPoint(lDis.x + width * lscale.x * (0.5f - lp.x), lDis.y + height * lscale.y * (0.5f - lp.y), 0);
+            // Moves from the pivot to the centre by (0.5 - pivot) times the local size, which
+            // TransformPoint then scales; with pivot (0, 0), width 100 and scale 1, x moves by 50.
+            return transform.TransformPoint(width * (0.5f - lp.x), height * (0.5f - lp.y), 0);
         }
         return transform.position;
     }
