@@ -114,6 +114,7 @@ namespace GameCore
             // Clearing after the loop leaves every group with no playing list; later lookups
             // create empty ones again.
             mSoundDict.Clear();
+            mSoundEqueue.Clear();
             base.OnDestroy();
 
         }
@@ -578,8 +579,10 @@ namespace GameCore
             }
             else {
                 // Restores the saved volume; 0.5 is the fallback when the group was never set.
-                if (mLastMuteDict.TryGetValue(groupId, out db))
+                if (mLastMuteDict.TryGetValue(groupId, out db)) {
                     SetGroupVolume(groupId, db);
+                    mLastMuteDict[groupId] = db;
+                }
                 else
                     SetGroupVolume(groupId, 0.5f);
             }
