@@ -102,8 +102,8 @@ namespace GameCore
 
         public void Init(bool holdSelf = false)
         {
-            // UGUID is set once here and never reset by ReleaseSelf, so a pooled player keeps the
-            // same id across reuses.
+            // UGUID is set here and renewed by ReleaseSelf, so each reuse of a pooled player gets
+            // a new id.
             this.UGUID = ++GUID;
             this.IsHoldSelf = holdSelf;
             this.Audio = this.GetComponent<AudioSource>();
@@ -121,6 +121,7 @@ namespace GameCore
             // Clearing mIsPlaying first makes any clip load still in flight return early in
             // OnResourceLoaded.
             this.mIsPlaying = false;
+            this.UGUID = ++GUID;
             this.SoundId = -1;
             this.IsLoop = false;
             // Empty names make the next Play see a different clip, so the same-clip shortcut in
