@@ -434,11 +434,20 @@ namespace GameDLL
                     go.name = "[Preload]" + prefab.name;
                     if (!string.IsNullOrEmpty(rname))
                     {
-                        // GameObject.Find returns null when the root is missing, so .transform
-                        // throws here.
-                        Transform trans = GameObject.Find(rname).transform;
-                        go.transform.SetParent(trans, false);
-                        go.transform.SetSiblingIndex(ai.siblingIndex);
+                        // GameObject.Find returns null when the root is missing; the instance
+                        // is then logged and kept across scene loads instead of being parented.
+                        GameObject root = GameObject.Find(rname);
+                        if (root == null)
+                        {
+                            go.AddComponent<Common.DontDestroyOnLoad>();
+                            Debug.LogError(rname);
+                        }
+                        else
+                        {
+                            Transform trans = root.transform;
+                            go.transform.SetParent(trans, false);
+                            go.transform.SetSiblingIndex(ai.siblingIndex);
+                        }
                     }
                     loadedGameObject.Add(go);
                 }
