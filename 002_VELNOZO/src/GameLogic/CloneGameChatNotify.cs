@@ -171,14 +171,14 @@ namespace GameLogic
             Vector2 objAnchoredPos = mRectTransform.anchoredPosition;
             Vector2 maskLocation = showRectRectTransform.sizeDelta;
 
-            float allItemH = 0;
+            float allItemH = itemOffsetY;
             // Leaves out the newest item, so the view stops where the last message begins.
             for (int i = 0; i < itemList.Count - 1; i++)
             {
                 float itemHeight = itemList[i].mGameobject.GetComponent<RectTransform>().sizeDelta.y;
-                allItemH += itemHeight;
+                allItemH -= (itemHeight + spacePosY);
             }
-            float delta = allItemH - objHeight;
+            float delta = Mathf.Abs(allItemH) - objHeight;
             float tempDelta = maskLocation.y - objHeight;
             // Clamped between viewport-minus-content and zero, so the view neither runs past the
             // end nor shows a gap.
