@@ -377,11 +377,11 @@ namespace GameLogic
                 return;
 
             Vector3 srcPos = mRectTransform.localPosition;
-            // The string "-1" jumps to y 0 instead of to an item.
+            // The string "-1" jumps to the bottom instead of to an item.
             if (attach == ("-1"))   // -1的情况需要跳到底
             {
                 showRect.velocity = Vector2.zero;
-                mRectTransform.localPosition = new Vector3(srcPos.x, 0f, srcPos.z);
+                ContentToBottom(true);
                 return;
             }
 
