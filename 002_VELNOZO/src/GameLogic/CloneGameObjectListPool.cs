@@ -115,14 +115,14 @@ namespace GameLogic
                 m_Len = _len;
                 m_Callback = callback;
                 // Items taken from the global cache are reenabled at once and never call OnLoaded,
-                // so m_Len counts them too. If any are taken, m_curLen never reaches m_Len and the
-                // callback does not fire.
+                // so they are taken off m_Len. If every item is taken, the list is disposed at once.
                 for (int i = 0; i < _len; i++)
                 {
                     //优先去global 缓存, 仅对非实例化的prefab，实例化的prefab会返回为空
                     CloneItem globalItem = control.GetGlobalCache(abName[i], assetName[i]);
                     if (globalItem != null)
                     {
+                        --m_Len;
                         globalItem.SetCreater(control);
                         control.ReableItem(globalItem, parent[i], order[i], pos[i], attach[i], showDelay[i], loadAvtive[i]);
                     }
@@ -131,6 +131,8 @@ namespace GameLogic
                         DownloadCommand.Create(control, usingPool, abName[i], assetName[i], parent[i], order[i], pos[i], attach[i], showDelay[i], loadAvtive[i], OnLoaded, m_outTime, false);
                     }
                 }
+                if (m_Len <= 0)
+                    Dispose();
             }
 
             public void Dispose()
@@ -159,11 +161,15 @@ namespace GameLogic
                 m_List.Add(new CommandInfo(key,command,obj, assetRef));
                 
                 // Fires once the count reaches m_Len; with control gone the results are never
-                // passed on and the list is not disposed here.
+                // passed on and the list is disposed here.
                 if (m_curLen >= m_Len && control != null)
                 {
                     if (m_Callback != null)
                         m_Callback.Invoke(m_List,this);
+                }
+                else if (m_curLen >= m_Len)
+                {
+                    Dispose();
                 }
             }
 
