@@ -650,7 +650,7 @@ namespace GameLogic
 
         System.Collections.IEnumerator StartCreateCacheIEnumerator(DownloadCommand command, GameObject prefab, AssetBundleSystem.IAssetRef assetRef)
         {
-            if (this == null)
+            if (this == null || command == null)
                 yield break;
             string assetname = command.m_assetName;
             string abname = command.m_abName;
