@@ -96,10 +96,11 @@ namespace GameLogic
             LevelToLoad = level;
 
             MsgDispatcher.SendMessageDelay(GlobalEventType.TYPE_EVENT_LOAD_PERCENT, 0f, LevelToLoad);
-            // A level already preloaded is activated rather than loaded a second time; that path
-            // never sets LoadingRequest, so no progress or finish message is sent.
+            // A level already preloaded is activated rather than loaded a second time; its stored
+            // operation becomes LoadingRequest, so progress and finish messages are still sent.
             if (CheckIsPreloaded(level))
             {
+                LoadingRequest = preloadSceneDic[level];
                 ActivePreloadScene(level);
             }
             else
@@ -177,9 +178,10 @@ namespace GameLogic
             // stored, so a later load takes the normal path.
             if (false == sSceneEntrys.TryGetValue(name, out entry))
             {
-                // allowSceneActivation is left unchanged here, so the scene can activate as soon
-                // as it finishes loading unless that flag is cleared elsewhere.
+                // allowSceneActivation is cleared here, so the scene waits until it is activated.
                 AsyncOperation ot = SceneManager.LoadSceneAsync(name, LoadSceneMode.Single);
+                if (ot != null)
+                    ot.allowSceneActivation = false;
                 preloadSceneDic[name] = ot;
             }
 
