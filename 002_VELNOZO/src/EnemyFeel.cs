@@ -145,6 +145,11 @@ public class EnemyFeel : MonoBehaviour
 		Object.Destroy(base.gameObject);
 	}
 
+	private void OnDestroy()
+	{
+		Object.Destroy(knifeGB);
+	}
+
 	private float GetAnimationDuration(string animName)
 	{
 		Spine.Animation animation = bodySk.SkeletonDataAsset.GetSkeletonData(quiet: false).FindAnimation(animName);

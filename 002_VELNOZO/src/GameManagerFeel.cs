@@ -125,6 +125,7 @@ public class GameManagerFeel : MonoBehaviour
 
     Transform mianTf, knifeList;
     GameObject knifelistGB, mapGB, roleGB;
+    List<GameObject> enemies = new List<GameObject>();
     public GameObject knifeListPrefab, RolePrefab;
     private void Awake()
     {
@@ -170,6 +171,7 @@ public class GameManagerFeel : MonoBehaviour
                 enemy.GetComponent<EnemyFeel>().CreateKnife(passTypes[passNum - 1].startKnifeNum);
                 // Enemies of the same prefab all spawn at the same point and overlap at the start.
                 enemy.transform.position = new Vector2(-4.6f, -4.6f);
+                enemies.Add(enemy);
             }
             else
             {
@@ -177,6 +179,7 @@ public class GameManagerFeel : MonoBehaviour
                 enemy.name = passTypes[passNum - 1].enemyList[i];
                 enemy.GetComponent<EnemyFeel>().CreateKnife(passTypes[passNum - 1].startKnifeNum);
                 enemy.transform.position = new Vector2(8.6f, -8.6f);
+                enemies.Add(enemy);
             }
 
 
@@ -193,6 +196,11 @@ public class GameManagerFeel : MonoBehaviour
         // exist until then.
         Destroy(knifelistGB);
         Destroy(roleGB);
+        foreach (GameObject oldEnemy in enemies)
+        {
+            if (oldEnemy != null) Destroy(oldEnemy);
+        }
+        enemies.Clear();
         taskText.text = "<color=#E0C952>【主】通关</color>\r\n 消灭所有敌人（0/" + passTypes[passNum - 1].enemyNum + "）";
         knifelistGB = Instantiate(knifeListPrefab, transform.parent.parent.parent);
         knifeList = knifelistGB.transform;
@@ -212,6 +220,7 @@ public class GameManagerFeel : MonoBehaviour
                 enemy.name = passTypes[passNum - 1].enemyList[i];
                 enemy.GetComponent<EnemyFeel>().CreateKnife(passTypes[passNum - 1].startKnifeNum);
                 enemy.transform.position = new Vector2(-4.6f, -4.6f);
+                enemies.Add(enemy);
             }
             else
             {
@@ -219,6 +228,7 @@ public class GameManagerFeel : MonoBehaviour
                 enemy.name = passTypes[passNum - 1].enemyList[i];
                 enemy.GetComponent<EnemyFeel>().CreateKnife(passTypes[passNum - 1].startKnifeNum);
                 enemy.transform.position = new Vector2(8.6f, -8.6f);
+                enemies.Add(enemy);
             }
         }
 
