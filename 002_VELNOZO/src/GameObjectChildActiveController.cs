@@ -8,7 +8,7 @@ using UnityEngine;
 public class GameObjectChildActiveController
 {
     GameObject root;
-    Dictionary<string, bool> childActive = new Dictionary<string, bool>();
+    Dictionary<Transform, bool> childActive = new Dictionary<Transform, bool>();
     public GameObjectChildActiveController(GameObject go)
     {
         root = go;
@@ -30,8 +30,8 @@ public class GameObjectChildActiveController
             for (int i = 0; i < count; ++i)
             {
                 Transform child = root.transform.GetChild(i);
-                // Children are keyed by name, so Add throws on two children with the same name.
-                childActive.Add(child.gameObject.name, child.gameObject.activeSelf);
+                // Children are keyed by their transform, so children sharing a name are each saved.
+                childActive.Add(child, child.gameObject.activeSelf);
                 child.gameObject.SetActive(active);
             }
         }
@@ -41,8 +41,8 @@ public class GameObjectChildActiveController
     {
         foreach (var go in childActive)
         {
-            // Children are found again by name, so renamed or removed children cannot be restored.
-            root.transform.Find(go.Key).gameObject.SetActive(go.Value);
+            // Removed children cannot be restored.
+            go.Key.gameObject.SetActive(go.Value);
         }
     }
 }
