@@ -32,9 +32,9 @@ namespace GameState.Effect
 
         void _Change(int id)
         {
-            // The id must also be below the group count, so a group whose id is at least Count is
-            // never applied even if listed.
-            if (id >=0  && id < mMaterialGroup.Count)
+            // The id must be non-negative; a listed group with a matching id is applied whatever
+            // its position in the list.
+            if (id >=0)
             {
                 for (int n = 0; n < mMaterialGroup.Count; n++)
                 {
