@@ -33,7 +33,7 @@ public class Gradient_Text : BaseMeshEffect
     /// </summary>
     public override void ModifyMesh(VertexHelper vh)
     {
-        if (posColorList.Count <= 0)
+        if (!IsActive() || posColorList.Count <= 0)
             return;
         if (isSortPosColorList)
         {
