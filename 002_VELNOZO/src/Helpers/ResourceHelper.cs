@@ -900,10 +900,13 @@ namespace Helpers
             string key = args[0] as string;
            
             // retain放在PrefabCache里边
-            PrefabCache p = PrefabCache.Get(sp, assetRef);
-            // Add throws if the key is already cached. This can happen when LoadPrefab is called
-            // twice for the same bundle before the first load finishes.
-            s_PrefabCache.Add(key, p);
+            // The key may already be cached when LoadPrefab is called twice for the same bundle
+            // before the first load finishes. The first entry is then kept.
+            if (!s_PrefabCache.ContainsKey(key))
+            {
+                PrefabCache p = PrefabCache.Get(sp, assetRef);
+                s_PrefabCache.Add(key, p);
+            }
 
             Action<string> callback = args[1] as Action<string>;
             if (callback != null)
