@@ -446,10 +446,9 @@ namespace IsoTilemapGame
 		{
 			get
 			{
-				// The wall and obstacle bits make this true even on a locked, impassable or
-				// covered cell, because they are OR-ed outside the parenthesis.
+				// The wall and obstacle bits block movement as well as lock, pass and cover.
 				return (isUnlock && cellAttr.allowPass && !isCoverObject) 
-					|| coverWall || coverObstacle;
+					&& !coverWall && !coverObstacle;
 			}
 		}
 
