@@ -139,7 +139,7 @@ namespace IsoTilemapGame
 
         public override float barrier
         {
-            get { return m_Barrier; }
+            get { return m_HexBarrier; }
         }
     }
 }
