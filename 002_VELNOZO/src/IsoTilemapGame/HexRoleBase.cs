@@ -122,9 +122,9 @@ namespace IsoTilemapGame
 			// Kill clears the sequence so later Pause, Resume or Stop calls find null.
 			m_pathSequence.OnComplete(() => 
 			{ 
-				callback?.Invoke();
 				m_pathSequence.Kill();
 				m_pathSequence = null;
+				callback?.Invoke();
 			});
 
 			return m_pathSequence;
@@ -135,7 +135,7 @@ namespace IsoTilemapGame
         /// </summary>
         public void ResumeMove()
 		{
-			m_pathSequence.Play();
+			m_pathSequence?.Play();
 		}
 
 		/// <summary>
@@ -143,12 +143,12 @@ namespace IsoTilemapGame
 		/// </summary>
 		public void PauseMove()
 		{
-			m_pathSequence.Pause();
+			m_pathSequence?.Pause();
 		}
 
 		public void StopMove()
         {
-			m_pathSequence.Kill();
+			m_pathSequence?.Kill();
 			m_pathSequence = null;
 		}
     }
