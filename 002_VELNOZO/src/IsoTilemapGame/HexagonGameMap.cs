@@ -231,7 +231,7 @@ namespace IsoTilemapGame
                 if (cellPosDic.TryGetValue(pos, out var data))
                 {
                     //地图组瓦片是否有效
-                    if (!m_DataTileGroupDict[data.groupId])
+                    if (!m_DataTileGroupDict.TryGetValue(data.groupId, out var dataTile) || !dataTile)
                     {
                         // (0, 0) means "no data" both when the cell is unknown and when its
                         // group's tile asset is gone.
@@ -251,7 +251,7 @@ namespace IsoTilemapGame
             {
                 if (cellPosDic.TryGetValue(pos, out var data) == true)
                 {
-                    // Unlike GetCellID, a missing group here gives null instead of throwing.
+                    // As in GetCellID, a missing group gives no data (here null) instead of throwing.
                     if (m_DataTileGroupDict.TryGetValue(data.groupId, out var dataTile) == false)
                     {
                         return null;
