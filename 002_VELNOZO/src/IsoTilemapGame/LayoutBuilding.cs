@@ -264,6 +264,8 @@ namespace IsoTilemapGame
                 foreach (var data in m_DecorationData.Values)
                 {
                     data.pos = new Vector3Int(data.pos.y, data.pos.x, data.pos.z);
+                    data.area = new Vector2Int(data.area.y, data.area.x);
+                    data.entity.SetActorOffset(CountCenterOffset(data.area.x, data.area.y));
                 }
                 if (m_WallData != null)
                 {
