@@ -361,7 +361,7 @@ namespace IsoTilemapGame
             {
                 var value = Mathf.Abs(offset.x);
                 bool isForward = offset.x > 0;// 正向
-                for (int i = 0; i < value; i++)
+                for (int i = 1; i <= value; i++)
                 {
                     posList.Add(new Vector3Int(beginPos.x + (isForward ? i : -i), beginPos.y, beginPos.z));
                 }
@@ -370,7 +370,7 @@ namespace IsoTilemapGame
             {
                 var value = Mathf.Abs(offset.y);
                 bool isForward = offset.y > 0;// 正向
-                for (int i = 0; i < value; i++)
+                for (int i = 1; i <= value; i++)
                 {
                     posList.Add(new Vector3Int(beginPos.x, beginPos.y + (isForward ? i : -i), beginPos.z));
                 }
@@ -417,7 +417,7 @@ namespace IsoTilemapGame
         [APILevel(33, "2024.1.4 陈晓 添加范围画图")]
         public static void DrawInRangeEx(int mapId, Vector3Int spos, Vector3Int epos, int tileId, int layer, int cfgId = -1)
         {
-            MapManager.DrawInRangeEx(mapId, spos, epos, tileId, layer, -1);
+            MapManager.DrawInRangeEx(mapId, spos, epos, tileId, layer, cfgId);
         }
 
         public static Lua.TweenerProxy SetTileColor(int mapId, int type, Vector3Int pos, int radius, Color color, float duration, int layer, int cfgId = -1)
