@@ -340,7 +340,8 @@ namespace IsoTilemapGame
                 FlipAreaGridList();
                 if (hasBuff)
                 {
-                    // Only the buff size is swapped; buffAreaPos keeps its x and y.
+                    // The buff offset and size both have their x and y swapped.
+                    this.buffAreaPos = new Vector2Int(this.buffAreaPos.y, this.buffAreaPos.x);
                     this.buffAreaSize = new Vector2Int(this.buffAreaSize.y, this.buffAreaSize.x);
                 }
                 return true;
