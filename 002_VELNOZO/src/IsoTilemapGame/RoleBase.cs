@@ -35,6 +35,7 @@ namespace IsoTilemapGame
 
         private bool m_IsMoving = false;
         private bool m_IsFlying = false;
+        private int? m_FlySavedLayer;
 
         /// <summary>
         /// 路径列表
@@ -475,6 +476,9 @@ namespace IsoTilemapGame
             if (posCfg == null)
             {
                 UnityEngine.Debug.LogError(string.Format("无法获取对应职位的飞行配置 id：{0}", flyCfg2));
+                EndSetToward();
+                callback?.Invoke((int)MoveCBType.noPath);
+                return false;
             }
             m_IsFlying = true;
             var dpos = pos - curPos;
@@ -515,10 +519,12 @@ namespace IsoTilemapGame
                 // The sorting layer is saved so the role returns to it after flying above other
                 // objects.
                 var layer = sortingLayer;
+                m_FlySavedLayer = layer;
                 SetSortingLayer(cfg.fly_layer);
                 m_Tweener.OnComplete(() =>
                 {
                     SetSortingLayer(SortingLayer.IDToName(layer));
+                    m_FlySavedLayer = null;
                     entity.UnMount();
                     MapManagerInterface.RunAnimator(GetGUID(), (int)jdArgs[0]);
 
@@ -596,6 +602,16 @@ namespace IsoTilemapGame
             {
                 m_Tweener?.Kill();
                 m_Tweener = null;
+                if (m_IsFlying)
+                {
+                    entity.ShowShadow(true);
+                    if (m_FlySavedLayer.HasValue)
+                    {
+                        SetSortingLayer(SortingLayer.IDToName(m_FlySavedLayer.Value));
+                        m_FlySavedLayer = null;
+                    }
+                    // m_IsFlying stays set, so a new fly starts from the cell under the role.
+                }
                 if (callback)
                 {
                     callback1?.Call((int)MoveCBType.breakMove);
