@@ -164,14 +164,14 @@ namespace IsoTilemapGame
             {
                 if (isFlip)
                 {
-                    if (sub_pos.x > -0.002f)
+                    if (sub_pos.x > 0.002f)
                     {
                         Flip();
                     }
                 }
                 else
                 {
-                    if (sub_pos.x < 0.002f)
+                    if (sub_pos.x < -0.002f)
                     {
                         Flip();
                     }
