@@ -46,9 +46,10 @@ public class JoystickController : MonoBehaviour, IDragHandler, IPointerDownHandl
 
     public void OnDrag(PointerEventData eventData)
     {
-        // Converts the background centre to screen pixels through Camera.main, so that it can be
+        // Converts the background centre to screen pixels through the canvas camera, so that it can be
         // compared with the pointer position.
-        Vector2 pos = RectTransformUtility.WorldToScreenPoint(Camera.main, background.position);
+        Camera cam = canvas.renderMode == RenderMode.ScreenSpaceOverlay ? null : canvas.worldCamera;
+        Vector2 pos = RectTransformUtility.WorldToScreenPoint(cam, background.position);
         Vector2 radius = background.sizeDelta / 2;
         // Divides by the radius scaled by the canvas so the stick range is independent of screen
         // scaling. Input is then clamped to the unit circle.
