@@ -45,48 +45,47 @@ public static class Language
     }
 
     /// <summary>
-    /// Float division: 125 s gives 2.0833 minutes and 5 seconds, so the format string must round or
-    /// truncate the first value itself.
+    /// Whole minutes and remaining seconds: 125 s gives 2 minutes and 5 seconds.
     /// </summary>
     public static string MinusTimeString(float time, bool backward)
     {
         if (backward)
         {
-            return string.Format(Get("cooldown_backward_min"), time/60, time%60);
+            return string.Format(Get("cooldown_backward_min"), (int)(time/60), (int)(time%60));
         }
         else
         {
-            return string.Format(Get("cooldown_forward_min"), time/60, time%60);
+            return string.Format(Get("cooldown_forward_min"), (int)(time/60), (int)(time%60));
         }
     }
 
     /// <summary>
-    /// For 3725 s the arguments are about 1.03 hours and 2.08 minutes; they are not whole numbers.
+    /// For 3725 s the arguments are 1 hour and 2 minutes, truncated to whole numbers.
     /// </summary>
     public static string HourTimeString(float time, bool backward)
     {
         if (backward)
         {
-            return string.Format(Get("cooldown_backward_hour"), time/3600, (time%3600)/60);
+            return string.Format(Get("cooldown_backward_hour"), (int)(time/3600), (int)((time%3600)/60));
         }
         else
         {
-            return string.Format(Get("cooldown_forward_hour"), time/3600, (time%3600)/60);
+            return string.Format(Get("cooldown_forward_hour"), (int)(time/3600), (int)((time%3600)/60));
         }
     }
 
     /// <summary>
-    /// For 90000 s the arguments are about 1.04 days and 1 hour.
+    /// For 90000 s the arguments are 1 day and 1 hour, truncated to whole numbers.
     /// </summary>
     public static string DayTimeString(float time, bool backward)
     {
         if (backward)
         {
-            return string.Format(Get("cooldown_backward_day"), time/86400, (time%86400)/3600);
+            return string.Format(Get("cooldown_backward_day"), (int)(time/86400), (int)((time%86400)/3600));
         }
         else
         {
-            return string.Format(Get("cooldown_forward_day"), time/86400, (time%86400)/3600);
+            return string.Format(Get("cooldown_forward_day"), (int)(time/86400), (int)((time%86400)/3600));
         }
     }
 
