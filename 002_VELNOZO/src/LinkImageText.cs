@@ -184,7 +184,7 @@ public class LinkImageText : Text, IPointerClickHandler {
         {
             var tempStr = outputText.Substring(lastIndex, match.Index - lastIndex);
             s_TextBuilder.Append(tempStr);
-            outQuadTempBuilder.Append(tempStr);
+            outQuadTempBuilder.Append(tempStr.Replace("{", "{{").Replace("}", "}}"));
             string tempRepace = ReplaceRichText(tempStr);
             int spaceCount = CountSpaces(tempRepace);
             imgListIndex += tempRepace.Length - spaceCount;
@@ -259,8 +259,8 @@ public class LinkImageText : Text, IPointerClickHandler {
             }
 
             // A numbered format slot is written instead of the placeholder text; SetFinalText
-            // fills slot {n} with the n-th emoji's size tags through string.Format. Any literal
-            // brace in the text would also be read as a format item.
+            // fills slot {n} with the n-th emoji's size tags through string.Format. Literal braces
+            // in the text are doubled so they stay literal.
             outQuadTempBuilder.Append(string.Format("{{{0}}}", outEmoIndex));
             outEmoIndex++;
             EmojiInfo info = new EmojiInfo
@@ -280,7 +280,7 @@ public class LinkImageText : Text, IPointerClickHandler {
         // Only outQuadTempBuilder carries the result forward; the shared builder is cleared so the
         // next user starts empty.
         s_TextBuilder.Length = 0;
-        outQuadTempBuilder.Append(lastTxt);
+        outQuadTempBuilder.Append(lastTxt.Replace("{", "{{").Replace("}", "}}"));
     }
 
     //是否边界
@@ -580,16 +580,17 @@ public class LinkImageText : Text, IPointerClickHandler {
             m_ImagesInfoIndex[emoIndex] = imageInfo;
 
             //赋值
-            if (!needRebuild) {
+            if (!needRebuild && valid) {
                 //托挂表情顶点
                 // 清空起点到后续几个顶点 
                 if (tmpIndex < toFill.currentVertCount)
                 {
                     toFill.PopulateUIVertex(ref vert,tmpIndex);
                     var pos = vert.position;
-                    // Every placeholder vertex but the first is collapsed onto the first one's
-                    // position, so the placeholder glyphs draw nothing and only the icon shows.
-                    for (int i = 1; i < holderCount * 4; ++i)
+                    // Every vertex of the icon's last m_EmotChar placeholders but the first is
+                    // collapsed onto the first one's position, so those glyphs draw nothing and
+                    // only the icon shows.
+                    for (int i = 1; i < m_EmotChar * 4; ++i)
                     {
                         var tmpIndex2 = tmpIndex + i;
                         if (tmpIndex2 < toFill.currentVertCount)
@@ -729,10 +730,11 @@ public class LinkImageText : Text, IPointerClickHandler {
             //check if need add underline modify raw text content
             AddUnderLineMaterial(underline);
             // Link vertex range: four vertices per visible character of the preceding text,
-            // counted from the end of the previous link. Only the link name is displayed, so the
-            // range is name.Length * 4 long.
-            var startIndex = indexText + (ReplaceRichText(tempStr).Length) * 4 - emotTxtLen;
-            indexText = startIndex+name.Length * 4;
+            // counted from the end of the previous link; spaces make no quad. Only the link name is
+            // displayed, so the range is four vertices per non-space character of the name.
+            var plainStr = ReplaceRichText(tempStr);
+            var startIndex = indexText + (plainStr.Length - CountSpaces(plainStr)) * 4 - emotTxtLen;
+            indexText = startIndex+(name.Length - CountSpaces(name)) * 4;
             HrefInfo info = new HrefInfo
             {
                 startIndex = startIndex,
