@@ -177,8 +177,9 @@ public class LinkImageTextEx : Text, IPointerClickHandler
             AddUnderLineMaterial(underlineval);
             // ReplaceRichText removes tags and newline characters because these produce no glyph
             // vertices.
-            int startlength = textLength + ReplaceRichText(text).Length * 4 - emotlength;
-            textLength = startlength + name.Length * 4;
+            string plainText = ReplaceRichText(text);
+            int startlength = textLength + (plainText.Length - CountSpaces(plainText)) * 4 - emotlength;
+            textLength = startlength + (name.Length - CountSpaces(name)) * 4;
             HrefInfo hrefinfo = new HrefInfo
             {
                 startIndex = startlength,
@@ -331,8 +332,8 @@ public class LinkImageTextEx : Text, IPointerClickHandler
         {
             string text = outputText.Substring(length, imageMatch.Index - length);
             s_TextBuilder.Append(text);
-            // Literal braces in the text would break the later string.Format in UpdateFinalText.
-            outQuadTempBuilder.Append(text);
+            // Literal braces are doubled so that the later string.Format in UpdateFinalText keeps them.
+            outQuadTempBuilder.Append(text.Replace("{", "{{").Replace("}", "}}"));
 
             string output = ReplaceRichText(text);
             // Spaces are left out of the glyph count here, which assumes Unity's text generator
@@ -429,7 +430,7 @@ public class LinkImageTextEx : Text, IPointerClickHandler
         string getLastOutput = ReplaceRichText(lastOutput);
         textLength += getLastOutput.Length;
         s_TextBuilder.Length = 0;
-        outQuadTempBuilder.Append(lastOutput);
+        outQuadTempBuilder.Append(lastOutput.Replace("{", "{{").Replace("}", "}}"));
     }
 
     private string GetTextHolder(EmojiInfo info)
@@ -707,7 +708,7 @@ public class LinkImageTextEx : Text, IPointerClickHandler
                 }
             }
             m_ImagesInfoIndex[i] = info;
-            if (!isRebuild)
+            if (!isRebuild && bLineStart)
             {
                 if (indexLineStart < toFill.currentVertCount)
                 {
