@@ -244,7 +244,7 @@ public class ListView : GridLayoutGroup
             }
             else if (ListViewOpearteType.REMOVE == type)
             {
-                width = Mathf.Min(width, mContentSize.x);
+                width = Mathf.Max(width, mContentSize.x);
             }
 
             // A size below the first recorded size is never applied.
@@ -263,7 +263,7 @@ public class ListView : GridLayoutGroup
             }
             else if (ListViewOpearteType.REMOVE == type)
             {
-                height = Mathf.Min(height, mContentSize.y);
+                height = Mathf.Max(height, mContentSize.y);
             }
 
             if (height >= mContentSize.y)
