@@ -147,6 +147,7 @@ namespace Lua
             if (!useDrag || !isCellDrag)
             {
                 mParent.Scroller.ScrollRect.OnEndDrag(eventData);   
+                mParent.Scroller.OnEndDrag(eventData);
             }
 
             if (dragEventFlag && isDragInput)

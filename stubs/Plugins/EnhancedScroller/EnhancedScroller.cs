@@ -345,6 +345,11 @@ namespace EnhancedUI.EnhancedScroller
             SetScrolling(true);
         }
 
+        // The scrolling state follows the content's movement (LateUpdate), so a drag's end changes nothing here.
+        public void OnEndDrag(PointerEventData eventData)
+        {
+        }
+
         void Update()
         {
             if (m_Tweening)
