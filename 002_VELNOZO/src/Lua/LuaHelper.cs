@@ -24,7 +24,7 @@ namespace Lua
 
         public static uint LowByte(uint number)
         {
-            return number & ushort.MaxValue;
+            return number & byte.MaxValue;
         }
 
         public static uint Low16(uint number)
@@ -105,7 +105,7 @@ namespace Lua
 
         public static sbyte ByteToSbyte(byte n)
         {
-            return Convert.ToSByte(n);
+            return unchecked((sbyte)n);
         }
 
         public static short UShortToShort(short n)
@@ -115,7 +115,7 @@ namespace Lua
 
         public static int UIntToInt(uint n)
         {
-            return Convert.ToInt32(n);
+            return unchecked((int)n);
         }
 
         /// <summary>
