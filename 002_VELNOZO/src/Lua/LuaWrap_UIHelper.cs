@@ -392,6 +392,10 @@ namespace Lua
 		public static CSGUIUISkinLoader AddCSGUIUISkinLoaderCompoment(GameObject obj)
 		{
 			Image image = obj.GetComponent<Image>();
+			if (null != image)
+			{
+				MonoBehaviour.DestroyImmediate (image);
+			}
 			RawImage rawimage = obj.GetComponent<RawImage> ();
 			if (null == rawimage)
 			{
