@@ -277,7 +277,7 @@ namespace Lua
                 // Waits one frame, then gives up if the marker was removed in between.
                 yield return null;
                 if (m_HUDDictionary.ContainsKey(data.guid) == false) yield break;
-                data.uiTransform.gameObject.SetActive(true);
+                data.uiTransform.gameObject.SetActive(data.isActive);
                 data.refreshPos = refreshPos;
                 RefreshPos(data);
                 if(data.container != 0)
@@ -388,9 +388,11 @@ namespace Lua
 
         public void SetHUDActive(int guid, bool bActive)
         {
-            if (m_HUDDictionary.TryGetValue(guid, out var hud) && !hud.needLoad)
+            if (m_HUDDictionary.TryGetValue(guid, out var hud))
             {
-                hud.uiTransform.gameObject.SetActive(bActive);
+                if (!hud.needLoad)
+                    hud.uiTransform.gameObject.SetActive(bActive);
+                hud.isActive = bActive;
             }
         }
 
@@ -411,6 +413,10 @@ namespace Lua
 
         public void ClearHUD()
         {
+            foreach (var id in m_HUDDictionary.Keys.ToList())
+            {
+                RemoveHUD(id);
+            }
             m_HUDDictionary.Clear();
         }
 
@@ -421,6 +427,7 @@ namespace Lua
                 if (MapManager.GetTilemapObject(entityId, out var tile))
                 {
                     hud.SetTargetTile(tile);
+                    hud.entityId = tile.GetGUID();
                     if (!hud.refreshPos) RefreshPos(hud);
                 }
             }
