@@ -771,6 +771,12 @@ namespace NetWorkUnit {
                         _state.LuaRawSetI(-2, i + 1);
                     }
                     break;
+                case eDataType.Float:
+                    for (var i = 0; i < lastarraycount; i++) {
+                        _state.Push((double)((NetBitStream)packet).ReadFloat());
+                        _state.LuaRawSetI(-2, i + 1);
+                    }
+                    break;
                 case eDataType.String:
                     for (var i = 0; i < lastarraycount; i++) {
                         _state.Push(((NetBitStream)packet).ReadString());
