@@ -91,11 +91,11 @@ public class NewBieTopEntityManager:MonoBehaviour
         m_Camera.transparencySortMode = camera.transparencySortMode;
         m_Camera.transparencySortAxis = camera.transparencySortAxis;
         
-        // The camera object is parented to this manager, so rotation and scale are copied as local
-        // values and only the position in world space.
+        // The camera object is parented to this manager, so scale is copied as a local value and
+        // position and rotation in world space.
         go.transform.position = camera.gameObject.transform.position;
         go.transform.localScale = camera.transform.localScale;
-        go.transform.localRotation = camera.transform.localRotation;
+        go.transform.rotation = camera.transform.rotation;
     }
 
     /// <summary>
@@ -145,6 +145,10 @@ public class NewBieTopEntityManager:MonoBehaviour
         }
 
         CreateCamera(camera);
+        if (m_TargetCamera == null)
+        {
+            return;
+        }
         NewBieTopEntityComponent component;
         // The same transform added twice keeps its first component, so its original layers are not
         // overwritten by UseLayer.
