@@ -73,7 +73,18 @@ public class NewBieTopUIComponent:MonoBehaviour
 
         // target may differ from this object; the Canvas found or added here replaces the one from
         // Init and is the one reset later restores.
-        mCanvas = target.GetComponent<Canvas>();
+        Canvas targetCanvas = target.GetComponent<Canvas>();
+        if (targetCanvas != mCanvas)
+        {
+            m_HasCanvas = targetCanvas != null;
+            if (m_HasCanvas)
+            {
+                m_OverrideSorting = targetCanvas.overrideSorting;
+                m_LastSortingLayerName = targetCanvas.sortingLayerName;
+                m_LastSortingOrder = targetCanvas.sortingOrder;
+            }
+        }
+        mCanvas = targetCanvas;
         if (mCanvas == null)
         {
             mCanvas = target.gameObject.AddComponent<Canvas>();
