@@ -4,8 +4,8 @@ using UnityEngine;
 using Spine.Unity;
 
 /// <summary>
-/// Movement writes transform.position directly each frame, so the Rigidbody2D is only read for its
-/// position here.
+/// Movement reads and writes transform.position directly each frame; the Rigidbody2D position is
+/// not read here.
 /// </summary>
 [RequireComponent(typeof(Rigidbody2D))]
 public class PlayerController : MonoBehaviour
@@ -63,7 +63,7 @@ public class PlayerController : MonoBehaviour
         Vector2 movement = joystickInput.normalized * moveSpeed * Time.deltaTime;
 
         // 2. 结合两层边界算出最终目标位置
-        Vector2 targetPosition = rb.position + movement;
+        Vector2 targetPosition = (Vector2)transform.position + movement;
         // Map clamp runs first, then the screen clamp, so the screen clamp wins when the two
         // disagree.
         targetPosition = ClampMovement(targetPosition);
