@@ -51,7 +51,7 @@ public class PlayerControllerFeel : MonoBehaviour
 
         Vector2 moveDirection = joystickInput.normalized;
         // Direction is normalized, so speed is always moveSpeed whatever the joystick tilt.
-        Vector2 newPosition = rb.position + moveDirection * moveSpeed * Time.deltaTime;
+        Vector2 newPosition = (Vector2)transform.position + moveDirection * moveSpeed * Time.deltaTime;
         newPosition = ClampMovement(newPosition);
         // Writes the transform directly rather than moving the rigidbody.
         transform.position = newPosition;
