@@ -39,6 +39,16 @@ public class ReleaseAssetController : MonoBehaviour
         mInstance = this;
     }
 
+    void OnDisable()
+    {
+        // A coroutine stops with its owner, so the running unload is marked as finished.
+        if (s_UnloadRunner == this)
+        {
+            s_UnloadRunner = null;
+            s_IsUnloadUnusedAssetsFinish = true;
+        }
+    }
+
     public void DoReleaseAsset()
     {
         if (Time.time > lastReleaseTime + releaseIntervalTime)
@@ -72,6 +82,8 @@ public class ReleaseAssetController : MonoBehaviour
     private static bool s_IsEnableUnloadUnusedAssets = true;
     //是否已经卸载未使用的资源
     private static bool s_IsUnloadUnusedAssetsFinish = true;
+    //正在运行卸载协程的实例
+    private static ReleaseAssetController s_UnloadRunner;
     /// 引用计数系统空闲资源接口
     public static void EnableUnloadUnusedAssets(bool flag)
     {
@@ -106,6 +118,7 @@ public class ReleaseAssetController : MonoBehaviour
             s_IsUnloadUnusedAssetsFinish = false;
             if (mInstance != null)
             {
+                s_UnloadRunner = mInstance;
                 mInstance.StartCoroutine(UnloadUnusedAssets_Impl());
             }
             else
@@ -138,6 +151,7 @@ public class ReleaseAssetController : MonoBehaviour
         yield return Resources.UnloadUnusedAssets();
         yield return null;
         System.GC.Collect();
+        s_UnloadRunner = null;
         s_IsUnloadUnusedAssetsFinish = true;
         Debug.Log("UnloadUnusedAssets_Impl coroutine End");
     }
