@@ -58,9 +58,9 @@ public class InitCanvasScalerScript : MonoBehaviour
             CanvasScaler baseScaler = canvasList[0].GetComponent<CanvasScaler>();
             if (baseScaler == null)
                 return;
-            // Starts at 1 because canvas 0 is the reference scaler; the upper bound stops before
-            // the last entry, so the last canvas is not synced.
-            for (int i = 1; i < canvasList.Count - 1; i++)
+            // Starts at 1 because canvas 0 is the reference scaler; every later canvas,
+            // including the last, is synced.
+            for (int i = 1; i < canvasList.Count; i++)
             {
                 Transform canvas = canvasList[i];
                 if (canvas == null)
