@@ -88,8 +88,8 @@ using UnityEngine;
                 _value += _detail * Time.deltaTime;
             }
 
-            // Writes through base.text, which is the override below, so Init runs again with the
-            // formatted string; the parse fails on it and only logs.
+            // Writes through base.text, Text's own setter, so Init does not run again on the
+            // formatted string.
             base.text = string.Format(Numformat, _value);
         }
 
@@ -164,12 +164,14 @@ using UnityEngine;
             // Unchanged targets return early so a running scroll is not restarted.
             if (_targetValue == _value)
             {
+                base.text = string.Format(Numformat, _value);
                 return;
             }
 
             if (!EnableSroll)
             {
                 _value = _targetValue;
+                base.text = string.Format(Numformat, _value);
                 return;
             }
 
