@@ -194,6 +194,11 @@ namespace SpineEditorSurport
         /// </summary>
         protected void AddSkin(Skin newSkin, Skin attachSkin, Dictionary<string, Slot> slotMap)
         {
+            AddSkin(newSkin, attachSkin, slotMap, m_ISkeletonComponent.Skeleton.Data);
+        }
+
+        private void AddSkin(Skin newSkin, Skin attachSkin, Dictionary<string, Slot> slotMap, SkeletonData sourceData)
+        {
             var bones = attachSkin.Bones;
             foreach (var b in bones)
             {
@@ -216,13 +221,14 @@ namespace SpineEditorSurport
             foreach (var v in attachments)
             {
                 Slot targetSlot = null;
-                if (slotMap.TryGetValue(v.Name, out targetSlot))
+                string slotName = sourceData.Slots.Items[v.SlotIndex].Name;
+                if (slotMap.TryGetValue(slotName, out targetSlot))
                 {
-                    newSkin.SetAttachment(targetSlot.Data.Index, targetSlot.Data.Name, v.Attachment);
+                    newSkin.SetAttachment(targetSlot.Data.Index, v.Name, v.Attachment);
                 }
                 else
                 {
-                    Debug.LogError("找不到插槽" + v.Name);
+                    Debug.LogError("找不到插槽" + slotName);
                 }
             }
         }
@@ -262,7 +268,7 @@ namespace SpineEditorSurport
                         Skin skin = this.mainBody.GetSkeletonData(false).FindSkin(this.bodySkin);
                         if (skin != null)
                         {
-                            AddSkin(newSkin, skin, slotMap);
+                            AddSkin(newSkin, skin, slotMap, this.mainBody.GetSkeletonData(false));
                         }
                     }
                     
@@ -276,7 +282,7 @@ namespace SpineEditorSurport
                             Skin skin = data.skeletonDataAsset.GetSkeletonData(false).FindSkin(data.skinName);
                             if (skin != null)
                             {
-                                AddSkin(newSkin, skin, slotMap);
+                                AddSkin(newSkin, skin, slotMap, data.skeletonDataAsset.GetSkeletonData(false));
                             }
                         }
                     }
