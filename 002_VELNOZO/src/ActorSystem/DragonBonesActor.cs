@@ -1503,7 +1503,9 @@ namespace ActorSystem
 			m_DragonBoneAnimControl.ResumeState();
             flushShadow();
 
-            this.m_OnActorLoadFinish?.Invoke();
+            System.Action onLoadFinish = this.m_OnActorLoadFinish;
+            this.m_OnActorLoadFinish = null;
+            onLoadFinish?.Invoke();
             // Slots are re-sorted after the callback, so sorting changes made inside it take
             // effect.
             this.m_ArmatureComponent.ForceUpdateSlotsSorting();
