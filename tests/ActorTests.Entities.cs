@@ -81,6 +81,26 @@ namespace Tests
             Assert.False(target.activeSelf);
             Assert.Equal(ActionStatus.Success, runner.CurrentTaskStatus);
             Assert.True(entity.gameObject.activeSelf);
+
+            // A runner recycled to the pool mid-run starts its next tree when it is allocated again.
+            ActionRunner pooled = ActionRunner.Alloc(entity);
+            pooled.SetRootAction("hide_target");
+            pooled.Enable();
+            pooled.OnUpdate();
+            ActionRunner.Recycle(pooled);
+            ActionRunner reused = ActionRunner.Alloc(entity);
+            Assert.Same(pooled, reused);
+            var other = new GameObject("other");
+            reused.SetRootAction("hide_target");
+            reused.SetSharedVariable(4, other);
+            reused.Enable();
+            for (int i = 0; i < 5; i++)
+            {
+                EngineLoop.Step();
+                reused.OnUpdate();
+            }
+            Assert.False(other.activeSelf);
+            Assert.Equal(ActionStatus.Success, reused.CurrentTaskStatus);
         }
 
         [Fact]
