@@ -221,6 +221,16 @@ namespace Tests
                 Assert.NotNull(model);
                 Assert.True(model.gameObject.activeInHierarchy);
                 Assert.NotNull(model.Find("hp_head"));
+
+                // A mount whose model has no mount point is refused, and the frames after it run clean.
+                var errors = new List<string>();
+                Application.LogCallback log = (text, trace, type) => { if (type == LogType.Exception) errors.Add(text); };
+                Application.logMessageReceived += log;
+                entity.Mount(3, null, null, 1f, Vector3.zero);
+                for (int i = 0; i < 10; i++)
+                    EngineLoop.Step();
+                Application.logMessageReceived -= log;
+                Assert.Empty(errors);
             }
             finally
             {
