@@ -398,8 +398,8 @@ namespace DorvaZo
         }
 
         /// <summary>
-        /// rootScale only supplies z; x and y come from each emissive light's own scale, so the
-        /// target's size does not scale model lights.
+        /// rootScale supplies z and multiplies each emissive light's own x and y scale, so the
+        /// target's size scales model lights.
         /// </summary>
         public void DrawBuildLights(BuildLightData data, Vector3 rootPos, Vector3 rootScale)
         {
@@ -414,8 +414,8 @@ namespace DorvaZo
                 offset.x += light.offset.x + dataOffset.x;
                 offset.y += light.offset.y + dataOffset.y;
 
-                scale.x = light.scale.x;
-                scale.y = light.scale.y;
+                scale.x *= light.scale.x;
+                scale.y *= light.scale.y;
 
                 var shear = Matrix4x4.identity;
                 shear[0, 1] = light.shearX;
