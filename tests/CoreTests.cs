@@ -125,6 +125,13 @@ namespace Tests
             Assert.True(scheduler.enabled);
             EngineLoop.Run(1);
             Assert.False(scheduler.enabled);
+            // A callback that throws runs once, and the one added before it still runs.
+            scheduler.AddDelayCallback(0f, () => fired++);
+            scheduler.AddDelayCallback(0f, () => throw new System.InvalidOperationException("callback fails"));
+            EngineLoop.Run(2);
+            Assert.Equal(2, fired);
+            EngineLoop.Run(1);
+            Assert.False(scheduler.enabled);
         }
 
         [Fact]
