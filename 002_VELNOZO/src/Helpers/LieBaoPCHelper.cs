@@ -84,7 +84,7 @@ namespace Helpers
         /// </summary>
         private static void MsgSecCheckCallback(string outstr, bool Success)
         {
-            var str = String.Format("{{\"jsonStr\":{{\"output_words\":\"{0}\"}}}}", outstr);
+            var str = String.Format("{{\"jsonStr\":{{\"output_words\":{0}}}}}", JsonConvert.ToString(outstr));
             Insance.luaCallback?.Invoke("onreMsgSecCheck", str);
         }
         void chaMsgSecCheck(string str)
