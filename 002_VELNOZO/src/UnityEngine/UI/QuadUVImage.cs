@@ -25,6 +25,10 @@ namespace UnityEngine.UI
 
         public override void ModifyMesh(VertexHelper vh)
         {
+            if (!IsActive())
+            {
+                return;
+            }
             Image image = this.GetComponent<Image>();
             if (image.type != Image.Type.Simple)
             {
