@@ -284,6 +284,10 @@ namespace UnityEngine.UI
 
         public override void ModifyMesh(VertexHelper vh)
         {
+            if (!IsActive())
+            {
+                return;
+            }
             // RequireComponent keeps an Image here; Tiled and Filled images are left unchanged.
             Image image = this.GetComponent<Image>();
             if (image.type == Image.Type.Simple)
