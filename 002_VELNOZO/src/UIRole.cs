@@ -46,14 +46,14 @@ public class UIRole : MonoBehaviour
         {
             if (isFlip)
             {
-                if (s.x > -0.002f)
+                if (s.x > 0.002f)
                 {
                     Flip();
                 }
             }
             else
             {
-                if (s.x < 0.002f)
+                if (s.x < -0.002f)
                 {
                     Flip();
                 }
