@@ -686,10 +686,8 @@ namespace VELNOZO
             // height of 60.
             float width = parentWidth - left - right;
             float height = parentHeight - top - bottom;
-            float posY = height / 2 + top - parentHeight / 2;
-            // The horizontal position uses right where left would be expected. It matches the
-            // usual result only when left equals right; the same holds for top and bottom.
-            float posX = width / 2 + right - parentWidth / 2;
+            float posY = height / 2 + bottom - parentHeight / 2;
+            float posX = width / 2 + left - parentWidth / 2;
 
             rectTransform.sizeDelta = new Vector2(width, height);
             rectTransform.anchoredPosition = new Vector2(posX, posY);
