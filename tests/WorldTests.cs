@@ -66,6 +66,12 @@ namespace Tests
             // Steps cut the path after that many moves.
             Assert.Equal(path.GetRange(0, 3), HexagonMapManagerInterface.GetMovePath(Vector3.zero, new Vector3(4f, 0f, 0f), 2, (int)HexMapLayer.Ground));
 
+            // A barrier makes a cell dearer, so the path goes round it where an equally short way exists.
+            map.AddMapData(new Vector3Int(4, 1, 0), new Vector3(4f, 0f, 1f), new HexCellAttr { ID = 2 }, 5f, true, HexMapLayer.Ground);
+            path = HexagonMapManagerInterface.GetMovePath(Vector3.zero, new Vector3(4f, 0f, 0f), 0, (int)HexMapLayer.Ground);
+            Assert.DoesNotContain(new Vector3(4f, 1f, 0f), path);
+            Assert.Equal(7, path.Count);
+
             map.RemoveMapData(new Vector3Int(2, 2, 0), ground, 0f, true, HexMapLayer.Ground);
             Assert.Null(HexagonMapManagerInterface.GetMovePath(Vector3.zero, new Vector3(4f, 0f, 0f), 0, (int)HexMapLayer.Ground));
         }
