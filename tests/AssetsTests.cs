@@ -365,9 +365,11 @@ namespace Tests
             Bundle("ui/common.ab", ("readme.txt", "common"));
             StartLoaders();
             AssetBundleCacheManager.SetDependencies("ui/box.ab", new[] { "ui/common.ab" });
-            bool cached = false;
+            bool cached = false, again = false;
             ResourceHelper.LoadPrefab("ui/box.ab", ab => cached = true);
-            StepUntil(() => cached);
+            // A second load of the same prefab before the first is cached is answered too.
+            ResourceHelper.LoadPrefab("ui/box.ab", ab => again = true);
+            StepUntil(() => cached && again);
             GameObject box = ResourceHelper.CloneGameObject("ui/box.ab", null);
             Assert.True(box.GetComponent<AssetRefHolderMono>().isActiveAndEnabled);
             ResourceHelper.UnloadPrefab("ui/box.ab");
