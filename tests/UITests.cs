@@ -184,5 +184,21 @@ namespace Tests
             Assert.Equal(new Vector2(160f, -25f), items[2].anchoredPosition);
             Assert.Equal(50f, list.minHeight);
         }
+
+        [Fact]
+        public void TheGameListViewStillCoversItsItemsAfterOneIsRemoved()
+        {
+            var list = new GameObject("List", typeof(RectTransform)).AddComponent<ListView>();
+            var rt = list.GetComponent<RectTransform>();
+            rt.sizeDelta = new Vector2(100f, 100f);
+            list.cellSize = new Vector2(100f, 50f);
+            var model = new GameObject("Item", typeof(RectTransform));
+            for (int i = 0; i < 5; i++)
+                list.AddItem(model);
+            Assert.Equal(250f, rt.rect.height);
+
+            list.RemoveItemByIndex(0);
+            Assert.Equal(200f, rt.rect.height);
+        }
     }
 }
