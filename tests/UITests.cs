@@ -200,5 +200,16 @@ namespace Tests
             list.RemoveItemByIndex(0);
             Assert.Equal(200f, rt.rect.height);
         }
+
+        [Fact]
+        public void TheGameLinkTextsShowTextWithBraces()
+        {
+            var text = new GameObject("Link", typeof(RectTransform)).AddComponent<LinkImageText>();
+            text.text = "HP {max}";
+            Assert.Equal("HP {max}", text.text);
+            var textEx = new GameObject("LinkEx", typeof(RectTransform)).AddComponent<LinkImageTextEx>();
+            textEx.text = "HP {max}";
+            Assert.Equal("HP {max}", textEx.text);
+        }
     }
 }
