@@ -53,7 +53,7 @@ namespace Common
         public void Clear()
         {
             for (int i = 0; i < data.Count; ++i)
-                data[i].Release();
+                data[i]?.Release();
             data.Clear();
         }
 
