@@ -110,6 +110,16 @@ namespace Tests
             Assert.Empty(counts);
             EngineLoop.Run(20);
             Assert.Equal(new uint[] { 3, 2, 1 }, counts);
+            // A callback may stop every timer, those after it in the same frame too.
+            string error = null;
+            Application.LogCallback log = (text, trace, type) => error = text;
+            Application.logMessageReceived += log;
+            timer.StartTimer(0.5f, 0, (id, time, count) => { counts.Add(0); timer.StopAllTimers(); });
+            timer.StartTimer(0.5f, 0, (id, time, count) => counts.Add(0));
+            EngineLoop.Run(20);
+            Application.logMessageReceived -= log;
+            Assert.Null(error);
+            Assert.Equal(new uint[] { 3, 2, 1, 0 }, counts);
         }
 
         [Fact]
