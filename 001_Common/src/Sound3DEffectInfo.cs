@@ -39,13 +39,16 @@ public class Sound3DEffectInfo
             _mBundleName = bundleName;
             _mAssetName = assetName;
             const int kMaxRetryCount = 1;
-            AssetBundleSystem.Loader.AssetLoader.LoadAsset<AudioClip>(null, _mBundleName, _mAssetName, false, kMaxRetryCount,
+            AssetBundleSystem.Loader.AssetLoader.LoadAsset<AudioClip>(new object[] { bundleName, assetName }, _mBundleName, _mAssetName, false, kMaxRetryCount,
                 new AssetBundleSystem.Loader.LoadAssetRefCallback<AudioClip>(OnResourceLoaded));
         }
     }
 
 	void OnResourceLoaded(object[] data, AudioClip clip, IAssetRef newAssetRef)
     {
+        // A load for a track asked for before the current one is ignored.
+        if ((string)data[0] != _mBundleName || (string)data[1] != _mAssetName)
+            return;
         if(clip == null)
         {
             return;
