@@ -90,13 +90,13 @@ namespace Tests
         public void DispatcherAnnouncesALoadedSceneWithItsNameAndMode()
         {
             EngineLoop.scenes["CoreTestScene"] = () => new GameObject("in scene");
+            MsgDispatcher.Clear();
             List<object[]> got = new List<object[]>();
             MsgDispatcher.AddEventListener(GlobalEventType.EVT_UNITY_OnSceneLoaded, parms => got.Add(parms));
             SceneManager.LoadScene("CoreTestScene");
             EngineLoop.Step();
-            // Every dispatcher made so far relays the event to the current one (see MsgDispatcher).
-            Assert.NotEmpty(got);
-            Assert.All(got, parms => Assert.Equal(new object[] { "CoreTestScene", (int)LoadSceneMode.Single }, parms));
+            // Only the current dispatcher relays it; the one Clear replaced no longer does.
+            Assert.Equal(new object[] { "CoreTestScene", (int)LoadSceneMode.Single }, Assert.Single(got));
             Assert.NotNull(GameObject.Find("in scene"));
         }
 
