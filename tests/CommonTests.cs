@@ -82,6 +82,19 @@ namespace Tests
         }
 
         [Fact]
+        public void ACrcCheckOfAFileThatIsNotThereEndsWithACrcError()
+        {
+            int code = -2;
+            Helpers.ResourceHelper.FileCRC(Path.Combine(m_Dir, "missing.ab"), m_Dir, "0123", c => code = c);
+            for (int i = 0; i < 200 && code == -2; i++)
+            {
+                EngineLoop.Step();
+                Thread.Sleep(5);
+            }
+            Assert.Equal((int)CommonStateCode.eCRCError, code);
+        }
+
+        [Fact]
         public void CleanupDirectoryEmptiesTheFolderAFewEntriesAFrame()
         {
             string dir = Path.Combine(m_Dir, "bundles");
