@@ -241,6 +241,34 @@ namespace Tests
         }
 
         [Fact]
+        public void AGroupAskedForAgainAfterANewerFileListDownloadsWhatThatListChanged()
+        {
+            string cdn = Path.Combine(m_Dir, "cdn");
+            Directory.CreateDirectory(cdn);
+            using (Cdn server = Cdn.Start(cdn, 0))
+            {
+                string url = "http://127.0.0.1:" + server.Port;
+                StartUpdate();
+                ResourceHelper.SetCDNBaseURL(url + "/");
+                string result = null;
+                foreach (int version in new[] { 1, 2 })
+                {
+                    string md5 = WriteCdn(cdn, ("a.ab", version, "a " + version));
+                    int listVersion = 0;
+                    ResourceHelper.DownloadFileListManifest(url + "/assetbundleServerInfo.bytes", md5, (error, v) => listVersion = v);
+                    Assert.True(StepUntil(() => listVersion != 0));
+                    int count;
+                    result = null;
+                    ResourceHelper.DownloadGroup(0, true, 4, null, (error, group, v) => result = error ?? "version " + v, out count);
+                    Assert.Equal(1, count);
+                    Assert.True(StepUntil(() => result != null));
+                }
+                Assert.Equal("version 2", result);
+            }
+            Assert.Equal("a 2", File.ReadAllText(Path.Combine(GamePath.writableAssetBundlePath, "a.ab")));
+        }
+
+        [Fact]
         public void AFileListWithTheWrongMd5IsRefusedAndNotStored()
         {
             string cdn = Path.Combine(m_Dir, "cdn");
