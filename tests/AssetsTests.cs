@@ -221,6 +221,15 @@ namespace Tests
             win.Close();
             EngineLoop.Step();
             Assert.True(win == null);
+
+            // a window closing through its exit time no longer takes a simulated click
+            win = UIManager.CreateWindow(prefab, 0, "ui/win.ab");
+            win.WindowKillTime = 1f;
+            win.Show();
+            EngineLoop.Run(2);
+            win.Close();
+            EngineLoop.Step();
+            Assert.False(GameInterface.SimulationClickOneButton(7));
         }
 
         /// <summary>The first scene (GUI_ROOT, and GUIConfig from the shipped streaming assets), the loaders,
