@@ -1,6 +1,7 @@
 using UnityEngine;
 using System;
 using System.ComponentModel;
+using System.Globalization;
 using XNode;
 
 namespace FightState
@@ -66,7 +67,8 @@ namespace FightState
             // signal type, velocity, frequency, randomize, the three times and stopOnComplete.
             string str = string.Format
             (
-                "{{{0},{{{1},{2},{3},{4},{5},{6},{7},{8}}}}}"
+                CultureInfo.InvariantCulture
+                , "{{{0},{{{1},{2},{3},{4},{5},{6},{7},{8}}}}}"
                 , (int)NodeTypo
                 , (int)shakeTypo
                 ,GenVector3(velocity)
