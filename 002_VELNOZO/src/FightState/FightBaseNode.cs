@@ -317,7 +317,7 @@ namespace FightState
         {
             // The output is a bare comma list with no braces, so the caller must wrap it. For
             // example (1,2,3) becomes 1,2,3.
-            return $"{vec.x},{vec.y},{vec.z}";
+            return FormattableString.Invariant($"{vec.x},{vec.y},{vec.z}");
         }
         public string GenColor4(Color col)
         {
