@@ -1,5 +1,6 @@
 using XNode;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Text;
 using UnityEngine;
 
@@ -21,7 +22,7 @@ namespace FightStateReport
         public static string StrValue(string str) { return "\"" + str + "\""; }
 
         public string GenVector3(Vector3 vec) {
-            return string.Format("{0},{1},{2}", vec.x, vec.y, vec.z);
+            return string.Format(CultureInfo.InvariantCulture, "{0},{1},{2}", vec.x, vec.y, vec.z);
         }
         private void Test() {
             Debug.Log(GenConfig());
@@ -218,7 +219,7 @@ namespace FightStateReport
         public override string GenConfig() {
             // The two literal zeros and the nested array layout are part of the exported format.
             // The bool is lower-cased to give true/false.
-            return string.Format("[{0},{1},{2},{3},{4},{5},0,0,[{6},[{7}],[{8}],{9},{10},{11}]]",(int)AttackPosType,
+            return string.Format(CultureInfo.InvariantCulture, "[{0},{1},{2},{3},{4},{5},0,0,[{6},[{7}],[{8}],{9},{10},{11}]]",(int)AttackPosType,
                 (int)DefendPosType, MapID, MaxRound, leftZhenFaId, rightZhenFaId,showStartEffect.ToString().ToLower(),
                 GenVector3(leftPosOffset), GenVector3(rightPosOffset), enterBTTime, StrValue(leftEnterBT), StrValue(rightEnterBT));
         }
