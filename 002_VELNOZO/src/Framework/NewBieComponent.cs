@@ -81,6 +81,11 @@ namespace Framework
             FreshNewBieComponentStatus(false);
         }
 
+        void OnDestroy()
+        {
+            RemoveListener();
+        }
+
         bool m_IsAddListener = false;
         /// <summary>
         /// Changing the id first unregisters under the old id, because the manager keys its table
