@@ -50,6 +50,12 @@ namespace VELNOZO
 			SendChange(false);
 		}
 
+		void OnDestroy()
+		{
+			if (m_IsAddListener && m_Window != null && m_Window.m_OnVisible != null)
+				m_Window.m_OnVisible.RemoveListener(OnVisible);
+		}
+
 		public void SetComponentId(string _id)
 		{
             InitAttribute();
