@@ -72,6 +72,11 @@ namespace Tests
             Assert.DoesNotContain("start eInstall", second);
             AssertInOrder(second, "AppVersion = 1 WritablePathVersion = 1 openAppCount = 1", "Start UpdateScript", "LoadingScript : OnDestroy", "AssetBundleCacheManager:OnDestroy");
             Assert.Contains("APP_OPEN_COUNT:2", File.ReadAllText(Path.Combine(m_Dir, "version.json")));
+
+            // a preload whose boot root is not in the scene still lets the loading end
+            string property = Path.Combine(m_Dir, "config", "setting", "assetbundle_property.bytes");
+            File.WriteAllText(property, File.ReadAllText(property, System.Text.Encoding.Latin1).Replace("GUI_ROOT", "NO_ROOT_"), System.Text.Encoding.Latin1);
+            AssertInOrder(RunLauncher(), "LoadingScript : OnDestroy", "AssetBundleCacheManager:OnDestroy");
         }
 
         [Fact]
