@@ -395,7 +395,7 @@ namespace ActionSystem
         /// <param name="attachSkin"></param>
         /// <param name="slotMap"></param>
         /// <param name="showError"></param>
-        protected void AddSkin(Spine.Skin newSkin, Spine.Skin attachSkin, Dictionary<string, Spine.Slot> slotMap, bool showError)
+        protected void AddSkin(Spine.Skin newSkin, Spine.Skin attachSkin, Dictionary<string, Spine.Slot> slotMap, bool showError, Spine.SkeletonData sourceData)
         {
             // 添加骨骼
             foreach (Spine.BoneData bone in attachSkin.Bones)
@@ -422,11 +422,12 @@ namespace ActionSystem
                 Spine.Slot matchingSlot = null;
 
                 // 设置装载
-                if (slotMap.TryGetValue(entry.Name, out matchingSlot))
+                if (slotMap.TryGetValue(sourceData.Slots.Items[entry.SlotIndex].Name, out matchingSlot))
                 {
-                    // The slot index and name come from the body skeleton, not from the component
-                    // skeleton, so component attachments land on the body's slots.
-                    newSkin.SetAttachment(matchingSlot.Data.Index, matchingSlot.Data.Name, entry.Attachment);
+                    // The slot is found by the name of the entry's slot in its own skeleton, and the
+                    // index comes from the body skeleton, so component attachments land on the body's
+                    // slots under their own attachment names.
+                    newSkin.SetAttachment(matchingSlot.Data.Index, entry.Name, entry.Attachment);
                 }
             }
         }
@@ -530,7 +531,7 @@ namespace ActionSystem
                         Spine.Skin mainSkin = data.FindSkin(m_BodySkinReq.SkinNames[i]);
                         if (mainSkin != null)
                         {
-                            AddSkin(newSkin, mainSkin, m_SlotMap, false);
+                            AddSkin(newSkin, mainSkin, m_SlotMap, false, data);
                         }
                     }
                 }
@@ -571,7 +572,7 @@ namespace ActionSystem
                                     Spine.Skin subSkinData = componentData.FindSkin(subSkin.SkinNames[j]);
                                     if (subSkinData != null)
                                     {
-                                        AddSkin(newSkin, subSkinData, m_SlotMap, true);
+                                        AddSkin(newSkin, subSkinData, m_SlotMap, true, componentData);
                                     }
                                     else
                                     {
