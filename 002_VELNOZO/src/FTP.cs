@@ -30,14 +30,6 @@ public static class FTP
 		{
 			text = path.Substring(0, num);
 		}
-		else
-		{
-			num = path.LastIndexOf("\\");
-			if (num >= 0)
-			{
-				text = path.Substring(0, num);
-			}
-		}
 		return CheckDirection(text);
 	}
 

@@ -1,5 +1,4 @@
 using ApplicationSystem;
-using System.Collections;
 using UnityEngine;
 
 namespace MobileShadowMap
@@ -59,12 +58,6 @@ namespace MobileShadowMap
 			m_MobileShadowMapBehaviour.transform.SetPositionAndRotation(targetTransform.position, targetTransform.rotation);
 		}
 
-		IEnumerator DelayEnableShadowMap(float delay)
-		{
-			yield return new WaitForSeconds(delay);
-			m_MobileShadowMapBehaviourGameObject.SetActive(true);
-		}
-
 		private void ReactivateShadowMap()
 		{
 			m_MobileShadowMapBehaviourGameObject.SetActive(true);
@@ -74,7 +67,6 @@ namespace MobileShadowMap
 		{
 			// Cancels any pending delayed enable, so it cannot reactivate the camera after this
 			// disable.
-			StopAllCoroutines();
 			CancelInvoke(nameof(ReactivateShadowMap));
 			m_MobileShadowMapBehaviour.gameObject.SetActive(false);
 		}

@@ -235,24 +235,6 @@ public class SimulationButtonRaycastComponent : MonoBehaviour
         }
     }
 
-    void RefreshComponentStatusEx()
-    {
-        bool isVisable = IsVisableEx();
-        if (isVisable == m_IsVisable)
-        {
-            return;
-        }
-        m_IsVisable = isVisable;
-        if (isVisable)
-        {
-            SingletonBehaviour<SimulationButtonRaycastManager>.Instance.AddComponent(this);
-        }
-        else
-        {
-            SingletonBehaviour<SimulationButtonRaycastManager>.Instance.RemoveComponent(this);
-        }
-    }
-
     /// <summary>
     /// Gives the world position of the rect's centre, so the screen point used for the raycast
     /// lands in the middle of the button whatever its pivot.
