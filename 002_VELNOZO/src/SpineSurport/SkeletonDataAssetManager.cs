@@ -103,7 +103,7 @@ namespace SpineSurport
 
         /// <summary>
         /// If a load for this bundle is already in flight, the request only joins its list; a
-        /// second load would add a duplicate key in LoadAsset and OnAssetLoaded.
+        /// second load would add a duplicate key in LoadAsset.
         /// </summary>
         internal void LoadData_Imp(SkinReq req)
         {
@@ -198,7 +198,16 @@ namespace SpineSurport
             if (skeltonAsset != null)
             {
                 SkeletionDataAssetRef assetRef=SkeletionDataAssetRef.Create(assetAbName, skeltonAsset, ItemAsset);
-                this.m_SkeletonDataAssets.Add(assetAbName,assetRef);
+                if (this.m_SkeletonDataAssets.TryGetValue(assetAbName, out var existingRef))
+                {
+                    assetRef.OnlyRelease();
+                    SkeletionDataAssetRef.Recycle(assetRef);
+                    assetRef = existingRef;
+                }
+                else
+                {
+                    this.m_SkeletonDataAssets.Add(assetAbName,assetRef);
+                }
                 if (m_ReqLoadDatas.TryGetValue(assetAbName, out var cacheReqs))
                 {
                     for (var i = 0; i < cacheReqs.Count; i++)
@@ -211,9 +220,10 @@ namespace SpineSurport
             }
             else
             {
-                // On failure the waiting list stays in m_ReqLoadDatas, so later requests for this
-                // bundle keep queueing on it and never trigger a new load.
+                // On failure the waiting list is removed from m_ReqLoadDatas, so a later request
+                // for this bundle triggers a new load.
                 Debug.LogError("加载" + assetAbName + "失败！");
+                m_ReqLoadDatas.Remove(assetAbName);
             }
         }
 
@@ -272,8 +282,12 @@ namespace SpineSurport
                 // The key is read from the loader's user data, matching the name passed in
                 // LoadAtlas.
                 string key = (string)args[0];
-                CustomAtlasRegion customAtlasRegion=new CustomAtlasRegion(result,newAssetRef);
-                m_atlasDatas.Add(key,customAtlasRegion);
+                // A second load of the same atlas, started after ClearCustomImage, keeps the cached one.
+                if (!m_atlasDatas.TryGetValue(key, out var customAtlasRegion))
+                {
+                    customAtlasRegion=new CustomAtlasRegion(result,newAssetRef);
+                    m_atlasDatas.Add(key,customAtlasRegion);
+                }
                 if (m_ImageReq.TryGetValue(key, out var _req))
                 {
                     foreach (var atlasReq in _req)
