@@ -266,6 +266,7 @@ public class SpriteAnimationPlayer : AssetRefLoaderGenericMono<SpriteAnimation>
                     // is hidden and the index returns to -1.
                     if (isFinishStop)
                     {
+                        m_CurrentFrameIndex = frames.Count - 1;
                         isStop = true;
                     }
                     else
@@ -315,7 +316,7 @@ public class SpriteAnimationPlayer : AssetRefLoaderGenericMono<SpriteAnimation>
     {
         // Either the component flag or the animation's own isSetNative flag resizes the image to
         // the sprite.
-        if (IsSetNative || currentFrames.isSetNative)
+        if (IsSetNative || (currentFrames != null && currentFrames.isSetNative))
         {
             visualize.SetNativeSize();
         }
