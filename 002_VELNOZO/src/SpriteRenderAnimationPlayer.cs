@@ -257,6 +257,7 @@ public class SpriteRenderAnimationPlayer : AssetRefLoaderGenericMono<SpriteAnima
                     if (isFinishStop)
                     {
                         isStop = true;
+                        m_CurrentFrameIndex = frames.Count - 1;
                     }
                     else
                     {
@@ -304,7 +305,7 @@ public class SpriteRenderAnimationPlayer : AssetRefLoaderGenericMono<SpriteAnima
     private void SetNativeSize()
     {
         // The size always comes from the first frame's sprite, whichever frame is shown.
-        if (IsSetNative || currentFrames.isSetNative)
+        if (currentFrames != null && (IsSetNative || currentFrames.isSetNative))
         {
             visualize.size = currentFrames.spriteFrames[0].sprite.bounds.size;
         }
