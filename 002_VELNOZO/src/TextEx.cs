@@ -29,10 +29,11 @@ public class TextEx : Text
         if (_init == false)
         {
             _init = true;
-            // The stored material is then replaced by the default UI material, so ungraying always
-            // restores s_DefaultUI.
+            // The stored material falls back to the default UI material only when the label has
+            // none of its own.
             _orgMaterial = m_Material;
-            _orgMaterial = s_DefaultUI;
+            if (_orgMaterial == null)
+                _orgMaterial = s_DefaultUI;
         }
     }
 
