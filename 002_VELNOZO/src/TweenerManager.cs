@@ -83,8 +83,8 @@ public class TweenerManager : MonoBehaviour
 		{
 			return;
 		}
-		TweenerManager componentInChildren = tran.GetComponentInChildren<TweenerManager>();
-		if (componentInChildren != null)
+		TweenerManager[] componentsInChildren = tran.GetComponentsInChildren<TweenerManager>();
+		foreach (TweenerManager componentInChildren in componentsInChildren)
 		{
 			componentInChildren.ClearTween();
 		}
