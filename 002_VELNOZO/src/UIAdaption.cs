@@ -31,10 +31,9 @@ public class UIAdaption : MonoBehaviour
     {
 
         float scale = 1;
-        // mPixel cancels out, so this is Screen.width / orgSize.x; a 1920-wide screen over 1280
-        // gives 1.5.
-        float ratioX = (mPixel.x / orgSize.x) * Screen.width / mPixel.x;
-        float ratioY = (mPixel.y / orgSize.y) * Screen.height / mPixel.y;
+        // A 1920-wide screen over an orgSize.x of 1280 gives 1.5.
+        float ratioX = Screen.width / orgSize.x;
+        float ratioY = Screen.height / orgSize.y;
         if (isCaculateMin)
         {
             scale = Mathf.Min(ratioX, ratioY);
