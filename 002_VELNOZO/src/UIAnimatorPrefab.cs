@@ -34,6 +34,7 @@ public class UIAnimatorPrefab : MonoBehaviour
                 canvas.sortingOrder = parentOrder + sortingOrderOffset;
                 break;
             
+            case AnimPrefabType.Spine:
             case AnimPrefabType.Sprite:
                 Renderer[] renderers = rootTransform.GetComponentsInChildren<Renderer>();
                 if (renderers != null && renderers.Length > 0)
