@@ -97,6 +97,11 @@ public class UIBrightness : MonoBehaviour
         }
         else
         {
+            if (tweener != null)
+            {
+                tweener.Kill(false);
+                tweener = null;
+            }
             m_Brightness = brightness;
             SetGraphicColor(brightness);
         }
