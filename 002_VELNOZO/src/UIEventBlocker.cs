@@ -41,8 +41,9 @@ public class UIEventBlocker : MonoBehaviour, IPointerClickHandler, IPointerDownH
 
     public void OnPointerClick(PointerEventData eventData)
     {
-        // A click is also sent on as a submit, so buttons below react as if activated.
-        PassEvent<ISubmitHandler>(eventData, ExecuteEvents.submitHandler);
+        // A click is also sent on as a submit to handlers that do not take the click as well, so
+        // they react as if activated.
+        PassEvent<ISubmitHandler>(eventData, (h, d) => { if (!(h is IPointerClickHandler)) h.OnSubmit(d); });
         PassEvent<IPointerClickHandler>(eventData, ExecuteEvents.pointerClickHandler);
     }
 
