@@ -243,7 +243,7 @@ namespace UIModelCache
         }
         public void ClearImage(GenTextureRef item)
         {
-            if (this.m_Texs.ContainsKey(item.key))
+            if (this.m_Texs.ContainsKey(item.key) && this.m_Texs[item.key] == item)
             {
                 // Textures read back from a render are destroyed here. Loaded head images belong
                 // to the asset system and are only released.
