@@ -256,9 +256,10 @@ namespace UIModelCache
             
             string buildKey = SharedSingletonBehaviour<UIModelCacheManager>.Instance.GetKey(modelId, componnets,
                 scale * numSizeRate, animationID, n_OffsetX, n_OffsetY, t_Size.x, t_Size.y);
-            // Same key with a live reference to that key means the texture is already shown, so no
-            // new capture is started.
-            if (m_BuildKey == buildKey && m_GenTextureRef != null && m_GenTextureRef.key == buildKey)
+            // Same key and crop with a live reference to that key means the texture is already
+            // shown, so no new capture is started.
+            if (m_BuildKey == buildKey && m_GenTextureRef != null && m_GenTextureRef.key == buildKey
+                && m_Rect == headCenter && m_size == size)
             {
                 return;
             }
@@ -290,7 +291,7 @@ namespace UIModelCache
 
             // this != null uses Unity's destroyed-object check; a late callback for a destroyed
             // image or a superseded key hands the texture back through AutoRelease.
-            if (this != null && key == m_BuildKey)
+            if (this != null && key == m_BuildKey && m_GenTextureRef != genTextureRef)
             {
                 m_GenTextureRef = genTextureRef;
                 CreateSprite();
