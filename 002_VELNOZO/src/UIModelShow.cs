@@ -114,6 +114,12 @@ public class UIModelShow : MonoBehaviour
 
     internal void CreateRenderTexture(Vector2 size)
     {
+        if (m_RenderTexture != null)
+        {
+            m_RenderTexture.Release();
+            Destroy(m_RenderTexture);
+        }
+
         // The texture is sized RenderTextureScale times the rect; a 200x300 rect at scale 2 gives
         // 400x600 pixels.
         m_RenderTexture = new RenderTexture((int) (size.x * RenderTextureScale),
@@ -126,22 +132,35 @@ public class UIModelShow : MonoBehaviour
     internal void ReleaseSoftMask()
     {
         m_EnableRTT = false;
+        if (m_RenderTexture != null)
+        {
+            m_RenderTexture.Release();
+            Destroy(m_RenderTexture);
+            m_RenderTexture = null;
+        }
+
+        if (m_CommandBuffer != null)
+        {
+            m_CommandBuffer.Release();
+            m_CommandBuffer = null;
+        }
+
         m_TargetRawImage = null;
     }
 
     internal void GenRenderTexure()
     {
-        if (false == m_EnableRTT)
+        if (false == m_EnableRTT || null == m_ActorGameObject)
         {
             return;
         }
 
         Vector2 size = m_TargetRawImage.rectTransform.sizeDelta;
 
-        // Rebuilds when the rect size changes; the texture dimension divided by the scale is
-        // compared with the truncated rect size.
-        if (m_TargetRawImage.texture.width / RenderTextureScale != (int) size.x ||
-            m_TargetRawImage.texture.height / RenderTextureScale != (int) size.y)
+        // Rebuilds when the rect size changes; the texture dimension is compared with the
+        // truncated scaled rect size.
+        if (m_TargetRawImage.texture.width != (int) (size.x * RenderTextureScale) ||
+            m_TargetRawImage.texture.height != (int) (size.y * RenderTextureScale))
         {
             CreateRenderTexture(size);
         }
