@@ -28,7 +28,7 @@ public class UIPolygonButton : Button
             {
                 // onClick fires once for each overlapping polygon, so overlapping shapes fire more
                 // than once.
-                onClick.Invoke();
+                base.OnPointerClick(eventData);
             }
         }
     }
