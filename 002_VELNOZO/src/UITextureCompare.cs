@@ -64,6 +64,8 @@ public class UITextureCompare : MonoBehaviour
             }
         }
         // If no sample has alpha in either image, total is 0 and the result is NaN.
+        Destroy(preTexture);
+        Destroy(nowTexture);
         return similar / (float)total;
     }
 
