@@ -19,10 +19,17 @@ public class UITweenWidget : MonoBehaviour
 
     private void OnEnable()
     {
-        // Size is captured on every enable, so if the widget is disabled mid-tween, the enlarged
-        // size is saved as the new start size.
+        // Size is captured on every enable. OnDisable kills the tween and restores the size, so
+        // a widget disabled mid-tween does not save its enlarged size.
         this.StartSize = GetComponent<RectTransform>().sizeDelta;
         OnAnimat();
+    }
+
+    private void OnDisable()
+    {
+        RectTransform target = GetComponent<RectTransform>();
+        target.DOKill();
+        target.sizeDelta = this.StartSize;
     }
 
     private void OnAnimat()
