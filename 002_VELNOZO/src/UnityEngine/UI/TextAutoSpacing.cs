@@ -48,7 +48,7 @@ namespace UnityEngine.UI
 
         List<Line> FindFixedLine(List<UIVertex> vertexs, Text text)
         {
-            float width = this.GetComponent<RectTransform>().sizeDelta.x;
+            float width = this.GetComponent<RectTransform>().rect.width;
             var tmpVert = vertexs[0];
             var startVert = tmpVert;
             int startIndex = 0;
