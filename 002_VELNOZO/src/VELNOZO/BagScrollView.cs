@@ -117,12 +117,12 @@ namespace VELNOZO
                 for (int j = 0; j < column; j++)
                 {
 
-                    lastIndex = i * column + (j + 1);
-
-                    if (lastIndex > totalNum)
+                    if (i * column + (j + 1) > totalNum)
                     {
                         break;
                     }
+
+                    lastIndex = i * column + (j + 1);
 
                     GameObject gridItem = Instantiate(slotItem);
                     BagGridItem item = gridItem.GetComponent<BagGridItem>();
@@ -381,7 +381,7 @@ namespace VELNOZO
             //need add new row
             if ((lastIndex + 1) % column == 1)
             {
-                row = row + 1;
+                row = gridList.Count / column + 1;
 
                 for (int i = row - 1; i < row; i++)
                 {
@@ -413,6 +413,7 @@ namespace VELNOZO
 
                         gridItem.transform.SetParent(content.transform, false);
                         gridList.Add(gridItem);
+                        EnableClickEvents(item);
                         
 
                     }
@@ -435,7 +436,7 @@ namespace VELNOZO
             {
                 int removeCount = 0;
 
-                removeCount = (row - oldRow) * column;
+                removeCount = curGridCount - oldMaxNum;
 
                 row = oldRow;
                 for (int i = 0; i < removeCount; i++)
@@ -451,7 +452,7 @@ namespace VELNOZO
                 int newRow = Mathf.CeilToInt(newMaxNum * 1f / column);
                 int removeCount = 0;
 
-                removeCount = (row - newRow) * column;
+                removeCount = curGridCount - newRow * column;
                 row = newRow;
 
                 if (removeCount <= 0)
