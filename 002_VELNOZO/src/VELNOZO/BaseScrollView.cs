@@ -84,9 +84,9 @@ namespace VELNOZO
                     if (IsHalfAnhorX == true)
                     {
                         // Centered layout: column 0 starts half a content width left of the pivot.
-                        // Row spacing uses only half the item height.
+                        // Row spacing uses the full item height.
                         x = -1f * contentWidth / 2 + itemWidth / 2 + (itemWidth + spacePosX) * j + itemOffsetX;
-                        y = -(spacePosY + itemHeight * 0.5f) * i + itemOffsetY;
+                        y = -(spacePosY + itemHeight) * i + itemOffsetY;
                     }
                     else
                     {
@@ -106,7 +106,7 @@ namespace VELNOZO
 
         /// <summary>
         /// Only adds rows from row up to newRow - 1, always with the non-centered layout. row and
-        /// the content size are not updated here.
+        /// the content size are then updated to newRow.
         /// </summary>
         public virtual void ReCreateGrids(int newRow)
         {
@@ -125,6 +125,8 @@ namespace VELNOZO
                         gridList.Add(gameItem);
                     }
                 }
+                row = newRow;
+                SetContentSize();
             }
         }
 
