@@ -298,14 +298,15 @@ namespace VELNOZO
         }
 
         /// <summary>
-        /// Only hides the active flows and clears the table; they are not added to the pools, so
-        /// Create builds new instances for them later.
+        /// Hides the active flows, returns them to their pools and clears the table, so Create
+        /// reuses them later.
         /// </summary>
         public void RecycleAll()
         {
-            foreach(var kv in m_ActiveFlows)
+            foreach(var f in new List<IUIFlow>(m_ActiveFlows.Values))
             {
-                kv.Value.OnDespwan();
+                f.OnDespwan();
+                Recycle(f);
             }
             m_ActiveFlows.Clear();
         }
