@@ -66,6 +66,8 @@ namespace VELNOZO
                     {
                         // Only the groups captured at mask time are restored. The array and cache
                         // are cleared afterwards, so a second unmask has nothing to restore.
+                        if (m_MaskCanvasGroup[index] == null)
+                            continue;
                         CanvasGroupCacheInfo cacheInfo = m_CanvasGroupStateCacheDict[m_MaskCanvasGroup[index].GetInstanceID()];
                         m_MaskCanvasGroup[index].alpha = cacheInfo.alpha;
                         m_MaskCanvasGroup[index].blocksRaycasts = cacheInfo.blocksRaycasts;
