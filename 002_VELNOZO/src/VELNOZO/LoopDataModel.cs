@@ -415,7 +415,7 @@ namespace VELNOZO
                         // Keyed by the old index, so each entry maps a record's previous position
                         // to its new one; a record added with DataIndex already equal to its
                         // position is not reported.
-                        mChangeList.Add(oldindex,i);
+                        mChangeList[oldindex] = i;
                         changecount++;
                     }
                 }
