@@ -521,7 +521,7 @@ namespace VELNOZO
                     {
                         // Maps each moved record's old index to its new one; the dictionary is
                         // cleared after the view is told.
-                        mChangeList.Add(oldindex, i);
+                        mChangeList[oldindex] = i;
                         changecount++;
                     }
                 }
