@@ -153,6 +153,7 @@ namespace VELNOZO
             System.DateTime calendar = System.DateTime.Now;//获取当天月份
             string date_txt = (calendar.Day).ToString();//输出字符天数
             int num = 0;//之前的月份是否显示计数器
+            curMonthList.Clear();
 
             for (int i = 0; i < list.Length; i++)
             {
@@ -173,7 +174,7 @@ namespace VELNOZO
                     list[i].GetComponentInChildren<Text>().text = re.AddDays(re_1 - 1).Day.ToString();
                     list[i].interactable = true;
                     list[i].gameObject.SetActive(true);
-                    // curMonthList is appended on every render and never cleared here.
+                    // curMonthList is cleared before each render and refilled here.
                     curMonthList.Add(list[i]);
                     if (date_txt == list[i].GetComponentInChildren<Text>().text)
                     {
