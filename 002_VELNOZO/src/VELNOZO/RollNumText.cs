@@ -79,12 +79,15 @@ namespace VELNOZO
             // Rolling needs Update, which does not run while the object is inactive.
             if (!gameObject.activeInHierarchy || value == _preValue)
             {
+                _Starting = false;
+                _preValue = value;
                 SetText(value);
                 return;
             }
             // Decreases are shown instantly unless isShowDown is set.
             if (value < _preValue && !isShowDown)
             {
+                _Starting = false;
                 _preValue = value;
                 SetText(value);
                 return;
