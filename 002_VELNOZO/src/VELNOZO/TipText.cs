@@ -313,16 +313,18 @@ namespace VELNOZO
         public void Spawn(string msg,Sprite sprite,int anim)
         {
             _sprite.overrideSprite = sprite;
-            // Assumes an Animator is on the object. The cached flag is forced true without
-            // checking what GetComponent returned.
+            // The Animator is optional. The cached flag reflects what GetComponent returned.
             if (!m_hasAnimator)
             {
-                m_hasAnimator = true;
                 m_thisAnimator = GetComponent<Animator>();
+                m_hasAnimator = (m_thisAnimator != null);
             }
-            m_thisAnimator.enabled = true;
-            m_thisAnimator.SetInteger(ActorStateMachineControllerBase.stateIDHash, anim);
-            m_thisAnimator.SetTrigger(ActorStateMachineControllerBase.triggerBreakHash);
+            if (m_hasAnimator)
+            {
+                m_thisAnimator.enabled = true;
+                m_thisAnimator.SetInteger(ActorStateMachineControllerBase.stateIDHash, anim);
+                m_thisAnimator.SetTrigger(ActorStateMachineControllerBase.triggerBreakHash);
+            }
 
             Spawn(msg);
         }
