@@ -112,7 +112,7 @@ namespace VELNOZO{
             for (int i = 0; i < len; i++)
             {
                 //根据时间点得到此刻坐标  
-                Vector3 point = MyBezier.GetPointAtTime(Mathf.Clamp((i * rate) / duration, 0, 1));
+                Vector3 point = MyBezier.GetPointAtTime(i == len - 1 ? 1f : Mathf.Clamp((i * rate) / duration, 0, 1));
 
                 path[i] = point;
             }
