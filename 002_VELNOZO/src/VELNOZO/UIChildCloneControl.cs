@@ -30,8 +30,8 @@ namespace VELNOZO
         }
 
         /// <summary>
-        /// Unlike the overload below, this one never releases unmatched old items and never removes
-        /// matches from tempList. Any old item that is not reused is simply dropped from tracking.
+        /// Like the overload below, this one removes matches from tempList, and any old item that
+        /// is not reused is pooled or destroyed.
         /// </summary>
         public void CreatChild(int[] indexs, int[] parentIndexs, int[] xs, int[] ys, string[] keys)
         {
@@ -55,6 +55,11 @@ namespace VELNOZO
                     item.Init(privot, size, key, false);
                 }
                 mCloneList.Add(item);
+                tempList.Remove(item);
+            }
+            for (int i = tempList.Count - 1; i >= 0; i--)
+            {
+                EnQueue(tempList[i]);
             }
             tempList.Clear();
         }
@@ -212,7 +217,14 @@ namespace VELNOZO
         /// </summary>
         public UIChildItem CreatObj(int prefabIndex)
         {
-            if (EnableQueue && mQueue.Count > 0) return mQueue.Dequeue();
+            if (EnableQueue)
+            {
+                while (mQueue.Count > 0)
+                {
+                    UIChildItem pooled = mQueue.Dequeue();
+                    if (pooled != null) return pooled;
+                }
+            }
             UIChildItem obj = GUIConfig.GetUIChildClonePrefab(prefabIndex);
             if (obj != null)
                 return Instantiate(obj).GetComponent<UIChildItem>();
