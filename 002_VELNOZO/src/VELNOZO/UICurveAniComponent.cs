@@ -74,9 +74,10 @@ namespace VELNOZO
         {
             if (m_OnFinish != null)
             {
-                m_OnFinish();
-                // The callback is cleared after running so it fires once per Play.
+                Action onFinish = m_OnFinish;
+                // The callback is cleared before running so it fires once per Play.
                 m_OnFinish = null;
+                onFinish();
             }
 
         }
@@ -103,6 +104,7 @@ namespace VELNOZO
             // Stopping snaps to the final frame and fires completion only while playing.
             if (m_update)
             {
+                m_update = false;
                 m_normalTime = 1.0f;
                 UpdateCurve(1.0f);
                 OnComplete();
