@@ -151,8 +151,8 @@ namespace VELNOZO
             m_Model.AddRangeDataList(this, index, len, prefabNamelist, itemidlist, guidlist, argslist);
             SetNowItemCount(false);
             // Only a refresh of shown items is needed, and only when the insert point is on
-            // screen; items above or below the view are rebound when scrolled in.
-            if (!CheckItemVisiable(index))
+            // screen or above it; items below the view are rebound when scrolled in.
+            if (!CheckItemVisiable(index) && !(ListView.ShownItemCount > 0 && index < ListView.ItemList[0].ItemIndex))
                 return;
             RefreshAllItems();
         }
@@ -166,7 +166,7 @@ namespace VELNOZO
         {
             m_Model.InsertData(this, index, prefabName, itemid, guid, args);
             SetNowItemCount(false);
-            if (!CheckItemVisiable(index))
+            if (!CheckItemVisiable(index) && !(ListView.ShownItemCount > 0 && index < ListView.ItemList[0].ItemIndex))
                 return;
             RefreshAllItems();
         }
