@@ -230,8 +230,10 @@ namespace VELNOZO
                 entityData.Add(GUID, signData);
             }
 
+            object[] loadKey = new object[] { signData };
+            signData.loadKey = loadKey;
             AssetLoader.LoadAssetSprite(
-                new object[] { signData },
+                loadKey,
                 abName, asset, sync, true,
                 LoadSprite, true
             );
@@ -239,13 +241,13 @@ namespace VELNOZO
         
         /// <summary>
         /// Callback for the bundle sprite load; key[0] carries the sign the request was made for.
-        /// The isLoading check drops a sprite that arrives after the sign was removed or cleared,
-        /// so a pooled marker reused for another GUID is not overwritten by a stale load.
+        /// A sprite that arrives after the sign was removed, cleared or asked for again is dropped,
+        /// so a stale load never overwrites the sprite of the current request.
         /// </summary>
         private void LoadSprite(object[] key, Sprite go, IAssetRef assetRef)
         {
             UIMiniMapSignData data = key[0] as UIMiniMapSignData;
-            if (data != null && data.isLoading)
+            if (data != null && data.isLoading && data.loadKey == key)
             {
                 data.entity.GetComponent<SpriteRenderer>().sprite = go;
                 data.isLoading = false;
@@ -285,10 +287,10 @@ namespace VELNOZO
                     {
                         item.Value.entity.transform?.DOKill();
                         item.Value.entity.SetActive(false);
+                        // As in RomoveMapItem, only signs whose GameObject still exists are
+                        // pooled.
+                        entityPoolList.Add(item.Value);
                     }
-                    // Unlike RomoveMapItem, every sign is pooled here even if its GameObject is
-                    // gone.
-                    entityPoolList.Add(item.Value);
                 }
                 entityData.Clear();
             }
@@ -385,6 +387,7 @@ namespace VELNOZO
             public Vector3Int position;
             public GameObject entity;
             public bool isLoading;
+            public object loadKey;
             public IAssetRef assetRef;
         }
         public enum MiniMapEntityType
