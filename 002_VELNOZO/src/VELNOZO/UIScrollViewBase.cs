@@ -653,7 +653,8 @@ namespace VELNOZO
         }
 
         /// <summary>
-        /// Same as AddExpandCount but yields at the end of a frame after every FrameNum cells. A
+        /// Like AddExpandCount, but only creates cells for indices that have no live cell, leaves
+        /// mTotalNum as it is, and yields at the end of a frame after every FrameNum cells. A
         /// FrameNum of 1 or less yields after each cell.
         /// </summary>
         private IEnumerator IE_AddExpandCount(int count)
@@ -662,10 +663,14 @@ namespace VELNOZO
             if (IsSlowCreatMode())
             {
                 int oldNum = mItemList.Count;
-                mTotalNum = oldNum + count;
-                mRow = Mathf.CeilToInt((float)mTotalNum / (float)mColumn);
-                for (int i = oldNum; i < mTotalNum; ++i)
+                int newNum = oldNum + count;
+                mRow = Mathf.CeilToInt((float)newNum / (float)mColumn);
+                for (int i = 0; i < newNum; ++i)
                 {
+                    if (GetItem(i) != null)
+                    {
+                        continue;
+                    }
                     AddGirds(i);
                     if (++curFrameNum >= FrameNum)
                     {
@@ -850,7 +855,7 @@ namespace VELNOZO
 
         
         /// <summary>
-        /// Horizontal counterpart of JumpToLockX: works out the column from mRow and moves the
+        /// Horizontal counterpart of JumpToLockX: works out the column from mColumn and moves the
         /// content left by a negative x. Despite the names, the locals hold widths.
         /// </summary>
         public void JumpToLockY(int jumpIndex)
@@ -859,7 +864,7 @@ namespace VELNOZO
             {
                 return;
             }
-            int _curColumn = Mathf.CeilToInt((float)jumpIndex / (float)mRow);
+            int _curColumn = (jumpIndex - 1) % mColumn + 1;
             float viewportHeight = mVisibleWidth;
             float contentHeight = mContentRectTransform.sizeDelta.x;
             Vector3 SV_pos = mContentRectTransform.localPosition;
