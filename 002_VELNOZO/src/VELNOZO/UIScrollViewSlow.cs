@@ -482,9 +482,9 @@ namespace VELNOZO
             leftBorder = leftBorder <= 0 ? 0 : leftBorder;
             float rightBorder = contentWidth - viewWidth;
             rightBorder = rightBorder < 0 ? 0 : rightBorder;
-            // Content moves to a positive x, the same sign as the offset used in JumpToLockX.
+            // Content moves to a negative x, the opposite sign of the offset used in JumpToLockX.
             leftBorder = leftBorder >= rightBorder ? rightBorder : leftBorder;
-            pos.x = leftBorder;
+            pos.x = -leftBorder;
             mContentRectTransform.localPosition = pos;
         }
 
