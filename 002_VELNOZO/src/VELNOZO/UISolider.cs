@@ -81,9 +81,9 @@ namespace VELNOZO
             fadeMode = 0;
             color = skeletonGraphic.color;
             Time = 0;
-            // Fade time scales with current alpha: with FadeTime 0.3 and alpha 0.5, m_FadeTime is
-            // 0.15.
-            m_FadeTime = color.a * FadeTime;
+            // Fade time scales with the alpha still to gain: with FadeTime 0.3 and alpha 0.5,
+            // m_FadeTime is 0.15.
+            m_FadeTime = (1 - color.a) * FadeTime;
             if (!skeletonGraphic.gameObject.activeSelf)
                 skeletonGraphic.gameObject.SetActive(true);
             DelayTime = delayTime;
