@@ -441,7 +441,7 @@ namespace VELNOZO
                 if (alpha < 255)
                 {
                     float f = alpha * 1.0f;
-                    alpha = (int)Mathf.Lerp(f, 255, (speed * Time.deltaTime));
+                    alpha = Mathf.Max(alpha + 1, (int)Mathf.Lerp(f, 255, (speed * Time.deltaTime)));
 
                     alpha = Mathf.Min(alpha, 255);
                     return true;
