@@ -121,6 +121,7 @@ namespace VELNOZO
 
         Queue<AnimationStateInfo> m_StateQueue = new Queue<AnimationStateInfo>();
         Image m_Image;
+        Material m_MaterialInstance;
         float timer;
 
 
@@ -174,7 +175,25 @@ namespace VELNOZO
             {
                 enabled = false;
             }
+            else if (m_MaterialInstance == null || m_Image.material != m_MaterialInstance)
+            {
+                if (m_MaterialInstance != null)
+                {
+                    Destroy(m_MaterialInstance);
+                }
+                m_MaterialInstance = new Material(m_Image.material);
+                m_Image.material = m_MaterialInstance;
+            }
             timer = 0;
+        }
+
+        private void OnDestroy()
+        {
+            if (m_MaterialInstance != null)
+            {
+                Destroy(m_MaterialInstance);
+                m_MaterialInstance = null;
+            }
         }
 
         private void Awake()
