@@ -133,8 +133,9 @@ namespace VELNOZO
 			if(m_gui3DCanvas.renderMode == RenderMode.ScreenSpaceOverlay)
 			{
 				vec = m_gui2DRoot.position;
+				vec.z = m_distanceZ;
 				target = m_gui3DCamera.ScreenToWorldPoint(vec);
-                m_thisTransform.position = new Vector3(target.x, target.y, target.z) + m_gui3DCamera.transform.forward * m_distanceZ;
+                m_thisTransform.position = new Vector3(target.x, target.y, target.z);
             }
             else
 			{
