@@ -247,7 +247,7 @@ namespace VELNOZO
             {
                 VELNOZOComboMainItem tempItem = mSelectedItem;
                 mSelectedItem = item;
-                if (tempItem != null)
+                if (tempItem != null && tempItem.isExpanded)
                 {
                     mIsExpending = true;
                     mIsCollapsing = true;
@@ -275,6 +275,7 @@ namespace VELNOZO
                 }
                 else
                 {
+                    mIsExpending = true;
                     if (_onExpandCB != null)
                         _onExpandCB.Invoke(mSelectedItem.Index);
 
@@ -874,7 +875,7 @@ namespace VELNOZO
         /// </summary>
         public override void ReMoveAllGrids()
         {
-            if (mExpendTweener != null)
+            while (mExpendTweener != null && mExpendTweener.IsActive())
             {
                 // Completing rather than killing the tween lets its completion callback run, so
                 // flags, pooled objects and content size are restored before the grids are
