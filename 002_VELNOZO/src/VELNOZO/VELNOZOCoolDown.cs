@@ -114,7 +114,7 @@ namespace VELNOZO
         private void Update()
         {
             // Remaining seconds over total gives the fill ratio, capped at 1. A duration of zero
-            // makes the ratio infinite or NaN, neither of which is at most 0.
+            // makes the ratio NaN or, once the end has passed, negative infinity.
             float time = coolDownEnd - Time.unscaledTime;
             float ratio = time / coolDownDuration;
             if (ratio > 1)
@@ -126,6 +126,7 @@ namespace VELNOZO
             if (ratio <= 0)
             {
                 // Zeroing the duration marks the cooldown as over, which IsCoolingDown reports.
+                bool wasCoolingDown = coolDownDuration > 0;
                 coolDownDuration = 0;
 
                 if (m_HasCoolDownImage)
@@ -137,7 +138,7 @@ namespace VELNOZO
                     UpdateCDText();
                 }
 
-                if (onCoolDownEnd != null)
+                if (wasCoolingDown && onCoolDownEnd != null)
                 {
                     // Finishes any punch that is still playing before another starts, so the scale
                     // goes back to its rest value first.
@@ -155,7 +156,7 @@ namespace VELNOZO
                 }
                 // The plain delegate is called even when the UnityEvent is null and gets
                 // coolDownID to tell timers apart.
-                if (onCoolDownEndDelegate != null)
+                if (wasCoolingDown && onCoolDownEndDelegate != null)
                 {
                     onCoolDownEndDelegate(coolDownID);
                 }
@@ -302,14 +303,14 @@ namespace VELNOZO
 
             coolDownEnd = Time.unscaledTime + coolDownDuration - m_CoolDownBeginValue * coolDownDuration;
             // The text refresh only runs when an image is set, and it reads m_GetCoolDownString;
-            // the tick calculation that sets it comes after.
+            // the tick calculation that sets it comes first.
             m_TimeNextTick = 0;
+            float time = coolDownEnd - Time.unscaledTime;
+            CaculateNextTick(time);
             if (m_HasCoolDownImage)
             {
                 UpdateCDText();
             }
-            float time = coolDownEnd - Time.unscaledTime;
-            CaculateNextTick(time);
         }
 
         /// <summary>
