@@ -148,6 +148,21 @@ namespace VELNOZO
 			}
 			m_TargetGo = null;
 			m_ActorTarget = null;
+			if (m_CommandBuffer != null)
+			{
+				if (targetRawImage != null)
+				{
+					RenderTexture rt = targetRawImage.texture as RenderTexture;
+					if (rt != null)
+					{
+						targetRawImage.texture = null;
+						rt.Release();
+						Destroy(rt);
+					}
+				}
+				m_CommandBuffer.Release();
+				m_CommandBuffer = null;
+			}
 		}
 
 		#endregion
