@@ -503,6 +503,11 @@ namespace VELNOZO
 				var itemPos = CalculateItemPos(idx);
 
 				itemData.Reset(idx, itemPos.x, itemPos.y, this.cellSize.x, this.cellSize.y);
+
+				if (itemData.HasItem())
+				{
+					this.RefreshItem(itemData);
+				}
 			}
 		}
 
