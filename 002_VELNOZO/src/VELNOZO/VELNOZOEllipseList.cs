@@ -108,21 +108,21 @@ namespace VELNOZO
 			{
 				myData = round_other + ( (circle-1) * 2 )+2f*(m_CreateCount-index+1)/m_CreateCount;
 
-				// Going backward must move at least one full turn past the current position, else
-				// it is pushed to exactly one turn on.
-				if (myData <= (m_Scroll_x-2))
+				// Going backward must end above the current position, else the target is pushed
+				// one turn on.
+				if (myData <= m_Scroll_x)
 				{
-					myData = m_Scroll_x + 2;
+					myData = myData + 2;
 				}
 			}
 			else
 			{
 				myData = round_other - ((circle - 1) * 2 + 2f * (index - 1) / m_CreateCount);
 
-				// Forward scrolling likewise moves at least one turn below the current position.
-				if (myData >= (m_Scroll_x - 2))
+				// Forward scrolling likewise must end below the current position.
+				if (myData >= m_Scroll_x)
 				{
-					myData = m_Scroll_x - 2;
+					myData = myData - 2;
 				}
 			}
 
