@@ -26,6 +26,7 @@ namespace VELNOZO
         public string preloadFilename;
         public bool loadFinishIsNativeSize;
         protected bool _hasAwaken = false;
+        private VELNOZOExternalImageLoaderRequest _currentRequest;
         public bool   cacheSprite;  //是否缓存Sprite
         /// <summary>
         /// A load requested before Awake is stored in the preload fields and started here instead.
@@ -179,7 +180,8 @@ namespace VELNOZO
             }
 
             // Every caller, new or repeat, waits on the shared request and parses the texture
-            // itself.
+            // itself unless a later load on this loader has replaced it.
+            _currentRequest = request;
             CoroutineRunner.StartCoroutine(LoadTexture_Impl(request));
         }
 
@@ -259,6 +261,11 @@ namespace VELNOZO
         IEnumerator LoadTexture_Impl(VELNOZOExternalImageLoaderRequest req)
         {
             yield return req;
+
+            if (req != _currentRequest)
+            {
+                yield break;
+            }
 
             ParseLoaded(req.filename, req.texture);
 
