@@ -44,6 +44,7 @@ namespace VELNOZO
             if (m_FollowEntity != null)
             {
                 m_FollowTransform = m_FollowEntity.ThisTransform;
+                this.enabled = true;
                 bool HudFilpX = m_FollowEntity.GetFlipX();
 
                 Vector3 HudOffset = m_FollowEntity.GetHudOffset();
