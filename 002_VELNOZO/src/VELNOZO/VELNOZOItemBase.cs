@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.EventSystems;
@@ -782,11 +783,11 @@ namespace VELNOZO
 		protected bool SetWidgetData(LuaInterface.LuaState luaState, int tkey, int valuePos)
 		{
 			// Negative keys are widget keys in the form property * 1000 + child index. Returning
-			// true tells the caller the key was consumed, even when no case matched. Here i keeps
-			// the sign of C#'s remainder, so -2003 gives i = -3.
+			// true tells the caller the key was consumed, even when no case matched. Here i is
+			// the absolute remainder, so -2003 gives i = 3.
 			if (tkey < 0)
 			{
-				int i = tkey % 1000;
+				int i = System.Math.Abs(tkey % 1000);
 				int i1 = (int)Mathf.FloorToInt((float)(tkey / 1000));
 				switch ((Lua.DataPropKey)i1)
 				{
@@ -978,7 +979,7 @@ namespace VELNOZO
 						// The cooldown command has the form "src:end", for example "0:5", which
 						// calls SetCoolDown(0, 5). An empty or null command resets the overlay.
 						string[] array = command.Split(':');
-						SetCoolDown(float.Parse(array[0]), float.Parse(array[1]));
+						SetCoolDown(float.Parse(array[0], CultureInfo.InvariantCulture), float.Parse(array[1], CultureInfo.InvariantCulture));
 					}
 				}
 				break;
@@ -1283,7 +1284,7 @@ namespace VELNOZO
 					else
 					{
 						string[] array = command.Split(':');
-						SetCoolDown(float.Parse(array[0]),float.Parse(array[1]));
+						SetCoolDown(float.Parse(array[0], CultureInfo.InvariantCulture),float.Parse(array[1], CultureInfo.InvariantCulture));
 					}
 				}
 				break;
