@@ -340,7 +340,8 @@ namespace VELNOZO
             item.transform.SetParent(content.transform,false);
             //记录位置
             item.transform.localPosition = postion;
-            // AddGirds does not add the slot to mItemList.
+            // AddGirds adds the slot to mItemList.
+            mItemList.Add(item);
             item.SetClickEventEx(OnSlotClick);
             return item;
         }
@@ -365,6 +366,7 @@ namespace VELNOZO
                     item.scroller = this;
                     //物体的相对位置
                     Vector3 postion = new Vector3((itemWidth + spacePosX) * curcolumn + itemOffsetX, -(spacePosY + itemHeight) * currow + itemOffsetY, 0);
+                    item.transform.SetParent(content.transform, false);
                     //记录位置
                     item.transform.localPosition = postion;
                     mItemList.Add(item);
@@ -492,6 +494,7 @@ namespace VELNOZO
                     Vector3 postion = new Vector3(gridTotalW * Mathf.FloorToInt((float)j / (float)_row) +
                         (itemWidth + spacePosX) * i + itemOffsetX, -(itemHeight * (j % _row)) + itemOffsetY, 0);
 
+                    item.transform.SetParent(content.transform, false);
                     //记录位置
                     item.transform.localPosition = postion;
                     mItemList.Add(item);
@@ -540,10 +543,10 @@ namespace VELNOZO
         /// <param name="index">格子的itemIndex。</param>
         protected VELNOZOItemBase GetItem(int index)
         {
-            // When the list is shorter than the index, this returns null without searching. In
+            // Indices below 1 match no slot, so they return null without searching. In
             // visible-only mode the list can hold a slot whose itemIndex exceeds the count, and
-            // such a slot is not found here.
-            if (index >= mItemList.Count) return null;
+            // such a slot is still found here.
+            if (index < 1) return null;
             for (int i = 0; i < mItemList.Count; i++)
             {
                 VELNOZOItemBase item = mItemList[i];
@@ -828,6 +831,7 @@ namespace VELNOZO
 			if (NeedUpdateClip)
 			{
 				NeedUpdateClip = false;
+				if (IsVisableCreatMode()) HandleItemsByVisable();
 				ClipVertical();
 			}
 		}
@@ -838,6 +842,7 @@ namespace VELNOZO
 		private void ClipVertical()
 		{
 			Vector2 contentAnchoredPos = ContentRectTransform.anchoredPosition;
+			if (ViewPort == null) return;
 			Vector2 contentSize = ContentRectTransform.sizeDelta;
 			float contentVisibleHeight = ViewPort.rect.height;
 			float contentVisibleTop = contentAnchoredPos.y;
@@ -1360,8 +1365,8 @@ namespace VELNOZO
 	        for (int i = 0; i < totalNum; i++)
 	        {
 		        if(mItemPropData.Count <= i) break;
-		        // GetItem here looks up by itemIndex, which is 1-based, while i counts from 0.
-		        VELNOZOItemBase info = GetItem(i);
+		        // GetItem here looks up by itemIndex, which is 1-based, so i + 1 is passed.
+		        VELNOZOItemBase info = GetItem(i + 1);
 		        if (info != null) 
 		        {
 			        foreach (var prop in mItemPropData[i])
@@ -1392,9 +1397,8 @@ namespace VELNOZO
         
         public void SetDataPropArray(int index, Lua.DataProp prop)
         {
-            // The index is used as an itemIndex, so 0 matches no slot and data lands one slot
-            // later.
-            VELNOZOItemBase item = GetItem(index);
+            // The index is 0-based, so it is converted to the 1-based itemIndex.
+            VELNOZOItemBase item = GetItem(index + 1);
             if (item != null)
 	        {
 		        item.SetDataProp(prop);
