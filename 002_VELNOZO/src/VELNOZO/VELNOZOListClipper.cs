@@ -122,7 +122,7 @@ public class VELNOZOListClipper : MonoBehaviour
             float viewSize = viewRect.height;
 
             // 裁剪的大小  
-            float size = contentPosition.y;
+            float size = 0f;
 
             TopBound = -1;
             BottomBound = -1;
@@ -179,7 +179,7 @@ public class VELNOZOListClipper : MonoBehaviour
         var contentSize = Content.sizeDelta;
 
         // 显示区域大小
-        float viewSize = ViewPort.sizeDelta.x;
+        float viewSize = ViewPort.rect.width;
 
         // 裁剪的大小  
         float size = contentPosition.x;
