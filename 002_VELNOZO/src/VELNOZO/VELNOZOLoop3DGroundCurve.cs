@@ -201,8 +201,8 @@ namespace VELNOZO
 			
 			m_OnSetPositionFinish = onFinish;
 			
-			dstPosition.x = dstPosition.x % Width + EdgeLeft;
-			dstPosition.z = dstPosition.z % Height + EdgeBottom;
+			dstPosition.x = (dstPosition.x - EdgeLeft) % Width + EdgeLeft;
+			dstPosition.z = (dstPosition.z - EdgeBottom) % Height + EdgeBottom;
 			
 			if(m_IsTouchStart)
 			{
@@ -230,6 +230,7 @@ namespace VELNOZO
 				m_EndTouchPoint = dstPosition  ;
 				TargetRoot.position = dstPosition;
 				FlushPosition();
+				m_TargetTouchStartPosition = TargetRoot.position;
 				CallSetPositionFinish(1);
 			}
 			else
