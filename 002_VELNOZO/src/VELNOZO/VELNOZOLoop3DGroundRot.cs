@@ -183,8 +183,8 @@ namespace VELNOZO
 				// so the shorter turn is taken.
 				if(diffPostion.w < 0)
 					diffPostion = new Quaternion(-diffPostion.x,-diffPostion.y,-diffPostion.z,-diffPostion.w);
-				float angle = 2 * Mathf.Acos(diffPostion.w) * Mathf.Rad2Deg;
-				float div = Mathf.Sqrt(1 - diffPostion.w * diffPostion.w);
+				float angle = 2 * Mathf.Acos(Mathf.Clamp01(diffPostion.w)) * Mathf.Rad2Deg;
+				float div = Mathf.Sqrt(Mathf.Max(0f, 1 - diffPostion.w * diffPostion.w));
 				// Near no rotation the axis is undefined, so forward is used; the angle is then
 				// about 0.
 				if (div < 0.001f)
