@@ -96,6 +96,7 @@ namespace VELNOZO
             // flag never shows error boxes.
             if (flag > 0)
             {
+                Application.logMessageReceived -= ShowErrorBox;
                 Application.logMessageReceived += ShowErrorBox;
             }
             else
