@@ -65,6 +65,7 @@ namespace VELNOZO
         {
             // Each window runs UnMaskWindow on its own type, which brings back the state it saved.
             currentMaskValue = 0;
+            m_MaskValWithId.Clear();
             for (int i = 0; i < guiMaskWindows.Count; i++)
             {
                 if (guiMaskWindows[i] != null)
@@ -147,9 +148,9 @@ namespace VELNOZO
         /// <param name="maskTypeValue">以值的形式关闭遮罩</param>
         public void UnMaskWindow(int maskTypeValue)
         {
-            // XOR toggles the bits, so unmasking a type that is not set would set it instead.
+            // The given bits are cleared; bits that are not set stay cleared.
             // Callers should only pass values that were returned by MaskWindow.
-            currentMaskValue ^= maskTypeValue;
+            currentMaskValue &= ~maskTypeValue;
             for (int i = 0; i < guiMaskWindows.Count; i++)
             {
                 if (guiMaskWindows[i] != null)
