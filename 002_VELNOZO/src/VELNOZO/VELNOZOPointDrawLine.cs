@@ -406,6 +406,7 @@ namespace VELNOZO
                             // After a completed link the moving vertex was snapped onto the point,
                             // so a new moving vertex is added.
                             AddLineVertex(uiPos);
+                            isLineInPoint = true;
                         }
                         else
                         {
