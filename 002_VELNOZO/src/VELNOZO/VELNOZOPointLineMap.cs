@@ -217,7 +217,10 @@ namespace VELNOZO
                 if (element.Effect != null)
                 {
                     element.Effect.gameObject.SetActive(true);
-                    SetEffectLength(element.length, element.Effect);
+                    if (element.length != -1)
+                    {
+                        SetEffectLength(element.length, element.Effect);
+                    }
                 }
                 else
                 {
