@@ -101,7 +101,8 @@ namespace VELNOZO
             if (!CanReverse)
             {
                 // Without reverse the value rises and wraps, so the floor reaching the target
-                // means arrival; with reverse it falls, so the ceiling is compared instead.
+                // means arrival; with reverse it moves either way, so only the target itself
+                // counts, and the step below ends a move that crosses it.
                 if (Mathf.FloorToInt(mValue) == mTargetValue)
                 {
                     enabled = false;
@@ -110,7 +111,7 @@ namespace VELNOZO
             }
             else
             {
-                if (Mathf.CeilToInt(mValue) == mTargetValue)
+                if (mValue == mTargetValue)
                 {
                     enabled = false;
                     return;
