@@ -142,7 +142,7 @@ namespace VELNOZO
             {
                 //顺时针进度逐渐增加
                 currentVal += deltaVal;
-                if (currentVal >= mMaxValue && hasNext == true)
+                if ((currentVal >= mMaxValue || mDeltaTime >= mDuration) && hasNext == true)
                 {
                     //当前值达到最大值 ，转为另一个方向的进度
                     mMaxValue = mNextMax;
