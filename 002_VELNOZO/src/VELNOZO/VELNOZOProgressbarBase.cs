@@ -176,7 +176,7 @@ namespace VELNOZO
 
                     float t = DOVirtual.EasedValue(_startFloat, _endFloat, percentage, EaseTypo);
 
-                    AnimationValue = t * Max;
+                    AnimationValue = percentage >= 1f ? Mathf.Round(t * Max) : t * Max;
                 }
 
             }
@@ -403,6 +403,7 @@ namespace VELNOZO
             _startFloat =(float)_value / (float)Max;
             _endFloat = (float)AnimationEndValue / (float)Max;
             _durationFloat = duration;
+            surpass = false;
 
             _easeTime = 0;
 
