@@ -76,6 +76,8 @@ namespace VELNOZO
         private static string pngExt = ".png";
         private static string jpgExt = ".jpg";
         private bool m_IsSetNativeSize;
+        private int m_LoadVersion;
+        private Texture2D m_LoadedTexture;
 
         /// <summary>
         /// With startWithDefault the default image starts loading here, but unlike LoadTexture the
@@ -132,6 +134,7 @@ namespace VELNOZO
             // Stays true once a load has started; a failed request inside a coroutine is only
             // logged and never reaches this result.
             bool result = true;
+            m_LoadVersion++;
             // Any callDepth above 1 returns false without starting a load.
             if (callDepth > 1)
             {
@@ -272,6 +275,7 @@ namespace VELNOZO
         /// <returns></returns>
         private IEnumerator LoadTexture_absoluteURL_Impl(string baseURL, string filename)
         {
+            int version = m_LoadVersion;
             if (string.IsNullOrEmpty(baseURL))
             {
                 baseURL = filename;
@@ -293,6 +297,11 @@ namespace VELNOZO
                     yield break;
                 }
                 Texture2D texture = DownloadHandlerTexture.GetContent(request);
+                if (version != m_LoadVersion)
+                {
+                    Destroy(texture);
+                    yield break;
+                }
                 OnLoadTexture(texture);
             }
         }
@@ -304,6 +313,7 @@ namespace VELNOZO
         /// <param name="filename"></param>
         private IEnumerator LoadTexture_relativeURL_Impl(string baseURL, string filename)
         {
+            int version = m_LoadVersion;
             if (string.IsNullOrEmpty(baseURL))
             {
                 baseURL = filename;
@@ -323,6 +333,11 @@ namespace VELNOZO
                     yield break;
                 }
                 Texture2D texture = DownloadHandlerTexture.GetContent(request);
+                if (version != m_LoadVersion)
+                {
+                    Destroy(texture);
+                    yield break;
+                }
 
                 OnLoadTexture(texture);
             }
@@ -334,6 +349,7 @@ namespace VELNOZO
         /// </summary>
         private IEnumerator DowloadFile(string baseURL, string filename, bool loadTexture)
         {
+            int version = m_LoadVersion;
             if (string.IsNullOrEmpty(baseURL))
             {
                 baseURL = filename;
@@ -368,9 +384,13 @@ namespace VELNOZO
                 }
                 
                 // OnLoadTexture runs even when texture is null; it ignores a null texture.
-                if (loadTexture)
+                if (loadTexture && version == m_LoadVersion)
                 {
                     OnLoadTexture(texture);
+                }
+                else
+                {
+                    Destroy(texture);
                 }
 
             }
@@ -386,6 +406,11 @@ namespace VELNOZO
             // loading.
             if (rawImage != null && texture != null)
             {
+                if (m_LoadedTexture != null && m_LoadedTexture != texture)
+                {
+                    Destroy(m_LoadedTexture);
+                }
+                m_LoadedTexture = texture;
                 rawImage.texture = texture;
                 if (m_IsSetNativeSize)
                 {
