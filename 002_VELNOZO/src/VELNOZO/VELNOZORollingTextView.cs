@@ -169,6 +169,7 @@ namespace VELNOZO
         private void RecycleText(FlowText rt)
         {
             rt.text.text = "";
+            rt.text.localScale = Vector3.zero;
             m_TextPool.Enqueue(rt);
         }
 
