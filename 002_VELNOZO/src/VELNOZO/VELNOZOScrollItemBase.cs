@@ -123,6 +123,7 @@ namespace VELNOZO
             }
             else
             {
+                tweener?.Kill();
                 transform.localPosition = pos;
             }
             return null;
