@@ -331,6 +331,7 @@ namespace VELNOZO
 
         public void CreateCrids(int num, int col, bool enterAni = false)
         {
+            StopGridCreate();
             // Any running animation is snapped to its end positions before new cells are laid out.
             // Otherwise its entries would keep moving cells that may be reused.
             if (isStartAni)
