@@ -54,8 +54,8 @@ namespace VELNOZO
                         ItemCache[i] = item;
                     }
                     item.SetActive(true);
-                    // Lua is passed a 1-based index. RefreshItem, unlike this, passes its argument
-                    // through unchanged as the cache key.
+                    // Lua is passed a 1-based index. RefreshItem takes the same 1-based index and
+                    // converts it to the cache key.
                     CallLuaFunc(item,i+1,OnRefreshFun);
 
                 }
@@ -72,7 +72,7 @@ namespace VELNOZO
         public void RefreshItem(int index)
         {
             GameObject item;
-            if (ItemCache.TryGetValue(index, out item))
+            if (ItemCache.TryGetValue(index - 1, out item))
             {
                 CallLuaFunc(item,index,OnRefreshFun);
             }
