@@ -265,9 +265,16 @@ namespace VELNOZO
             {
                 m_FollowerTransform.Clear();
                 m_spineTransform = null;
-                // The previous skeleton object is destroyed, so cached followers that belonged to
-                // it are dropped first.
-                GameObject.Destroy(m_SkeletonGraphic.gameObject);
+                // The previous skeleton is destroyed (only the component when it sits on this
+                // holder), so cached followers that belonged to it are dropped first.
+                if (m_SkeletonGraphic.gameObject != this.gameObject)
+                {
+                    GameObject.Destroy(m_SkeletonGraphic.gameObject);
+                }
+                else
+                {
+                    GameObject.Destroy(m_SkeletonGraphic);
+                }
             }
 
             if (_templateGo != null)
@@ -279,7 +286,9 @@ namespace VELNOZO
                 DoChangeSkin();
 
                 //设置动画
-                SetAnimation(m_StateID, m_AnimationSpeed, m_OnAnimationFinish);
+                Action<int> onFinish = m_OnAnimationFinish;
+                m_OnAnimationFinish = null;
+                SetAnimation(m_StateID, m_AnimationSpeed, onFinish);
                 if (m_OnLoadFinish != null)
                 {
                     m_OnLoadFinish(0);
