@@ -144,6 +144,14 @@ namespace VELNOZO
                         // The rebuild shows the state at once, with no fade.
                         soldier.DoFade();
                     }
+                    if (onFinish != null)
+                    {
+                        onFinish(0);
+                    }
+                }
+                else
+                {
+                    m_LoadFinish += onFinish;
                 }
             }
             else
@@ -157,6 +165,7 @@ namespace VELNOZO
                 m_LoadProgress = progress;
                 // m_IsLoaded is true while loading, despite its name.
                 m_IsLoaded = true;
+                s_curLoadID++;
                 object[] key = { uitroopABName, s_curLoadID.ToString() };
                 AssetLoader.LoadAsset<UITroopConfig>(key, uitroopABName, null, true, 0,OnUITroopConfigLoadFinish);
             }
@@ -165,6 +174,10 @@ namespace VELNOZO
 
         protected void OnUITroopConfigLoadFinish(object[] key, UITroopConfig cfg, IAssetRef assetRef)
         {
+            if ((key[1] as string) != s_curLoadID.ToString())
+            {
+                return;
+            }
             m_IsLoaded = false;
             if (cfg != null)
             {
