@@ -358,7 +358,7 @@ namespace VELNOZO
             if (bar == null)
             {
                 VELNOZOProgressBarAniX barX = transform.GetComponent<VELNOZOProgressBarAniX>();
-                bar.Animate(val);
+                barX.Animate(val, barX.mMaxValue, barX.Duration);
             }
             else
             {
