@@ -194,13 +194,19 @@ namespace VELNOZO
         public void SetChildNewBieComponentId(int index, string id)
         {
             Transform child = GetChildTransform(index);
-            (child.GetComponent<Framework.NewBieComponent>() ?? child.gameObject.AddComponent<Framework.NewBieComponent>()).SetComponentId(id);
+            Framework.NewBieComponent newBie = child.GetComponent<Framework.NewBieComponent>();
+            if (newBie == null)
+                newBie = child.gameObject.AddComponent<Framework.NewBieComponent>();
+            newBie.SetComponentId(id);
         }
 
         public void SetChildWeakGuideComponentId(int index, string id)
         {
             Transform child = GetChildTransform(index);
-            (child.GetComponent<VELNOZOWeakGuideComponent>() ?? child.gameObject.AddComponent<VELNOZOWeakGuideComponent>()).SetComponentId(id);
+            VELNOZOWeakGuideComponent weakGuide = child.GetComponent<VELNOZOWeakGuideComponent>();
+            if (weakGuide == null)
+                weakGuide = child.gameObject.AddComponent<VELNOZOWeakGuideComponent>();
+            weakGuide.SetComponentId(id);
         }
 
         public void SetChildTrendsTextPlay(int index, string txt, float speed, UnityAction action)
