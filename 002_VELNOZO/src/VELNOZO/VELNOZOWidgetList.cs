@@ -26,6 +26,7 @@ namespace VELNOZO
                 Destroy(m_ItemList[i].gameObject);
             }
             m_ItemList.Clear();
+            m_DataCount = 0;
         }
         
         private VELNOZOWidgetBase CreateCell(int i)
@@ -93,6 +94,7 @@ namespace VELNOZO
             var item = m_ItemList[index];
             m_ItemList.RemoveAt(index);
             m_ItemList.Add(item);
+            item.transform.SetAsLastSibling();
             item.gameObject.SetActive(false);
         }
 
