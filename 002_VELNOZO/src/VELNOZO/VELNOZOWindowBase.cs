@@ -432,7 +432,7 @@ namespace VELNOZO
         {
             set
             {
-                if (value != _value)
+                if (value != _value || _spriteTexts.Count == 0)
                 {
                     _value = value;
                     // The digit count comes from the decimal string, so a negative value would
@@ -493,7 +493,7 @@ namespace VELNOZO
                 {
                     _obj = Object.Instantiate(o) as GameObject;
                 }
-                _obj.transform.SetParent(t);
+                _obj.transform.SetParent(t, false);
                 _obj.SetActive(true);
             }
 
@@ -520,7 +520,7 @@ namespace VELNOZO
             public void DeleSelf()
             {
                 _obj.gameObject.SetActive(false);
-                _obj.transform.SetParent(null);
+                _obj.transform.SetParent(null, false);
                 spriteList.Enqueue(this);
             }
 
