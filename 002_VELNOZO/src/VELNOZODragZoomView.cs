@@ -639,11 +639,11 @@ public class VELNOZODragZoomView : MonoBehaviour
             RectTransformUtility.ScreenPointToLocalPointInRectangle(viewport, touchPos, VELNOZOManager.Instance.UICamera, out vec);
             // Touch bounds are measured from the viewport pivot, in the same way as
             // GetSubAndSideCheckPoint.
-            if (vec.x > viewport.rect.width * viewport.pivot.x || vec.x < -(viewport.rect.width * (1f - viewport.pivot.x)))
+            if (vec.x > viewport.rect.width * (1f - viewport.pivot.x) || vec.x < -(viewport.rect.width * viewport.pivot.x))
             {
                 return false;
             }
-            if (vec.y > viewport.rect.height * viewport.pivot.y || vec.y < -(viewport.rect.height * (1f - viewport.pivot.y)))
+            if (vec.y > viewport.rect.height * (1f - viewport.pivot.y) || vec.y < -(viewport.rect.height * viewport.pivot.y))
             {
                 return false;
             }
