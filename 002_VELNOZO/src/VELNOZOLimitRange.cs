@@ -37,13 +37,12 @@ public class VELNOZOLimitRange : MonoBehaviour
 			case 3:pos = ((RectTransform)this.transform).anchoredPosition3D;break;
 			default:pos = this.transform.localPosition;break;
 		}
-		// Only one axis is corrected per frame: once x is clamped, y waits for the next
-		// LateUpdate.
+		// Each axis is corrected independently every frame.
 		if (pos.x < left)
 			pos.x = left;
 		else if (pos.x > right)
 			pos.x = right;
-		else if (pos.y > top)
+		if (pos.y > top)
 			pos.y = top;
 		else if (pos.y < bottom)
 			pos.y = bottom;
