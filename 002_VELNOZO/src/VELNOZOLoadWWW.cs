@@ -165,8 +165,6 @@ public class VELNOZOLoadWWW : MonoBehaviour
 
     if (Path.HasExtension(filePath))
     {
-      if (Application.platform == RuntimePlatform.Android)
-        filePath = "file://" + filePath;
       return filePath;
     }
 
