@@ -14,8 +14,12 @@ public class VELNOZOMaskRawImage : RawImage
     [SerializeField] public Sprite m_MaskSprite;
     protected void Awake()
     {
-        // Requires m_MaskSprite to be set here; a null sprite throws before the null checks
-        // further down are reached.
+        // Without m_MaskSprite there is no soft-mask material to look up, so the default
+        // material is kept.
+        if (m_MaskSprite == null)
+        {
+            return;
+        }
         SoftMaskMat softMat = GUIConfig.Instance.GetSoftMaskMat(m_MaskSprite.texture.name);
         if (softMat != null)
         {
