@@ -184,9 +184,10 @@ public class VELNOZOSimulate3D : MonoBehaviour
         var deltaScale = 1 - depth * axleScaleRatio.x;
         
         var tmpPos = transform.localPosition;
+        var centerX = customCenter ? transform.parent.InverseTransformPoint(axleCenter.position).x : 0f;
         // Undoes the x scaling applied for depth so the helper keeps the pre-scale x; depth
         // becomes z on the helper.
-        simulateTF.localPosition = new Vector3(tmpPos.x/deltaScale, comDrag.baseYValue, detphOffset + depth);
+        simulateTF.localPosition = new Vector3(centerX + (tmpPos.x - centerX)/deltaScale, comDrag.baseYValue, detphOffset + depth);
         Destroy(comDrag);
         bDirty = true;
     }
