@@ -105,9 +105,9 @@ public class VELNOZOTreeLineMap : MonoBehaviour
             return;
         }
 
-        // Only the list is cleared. Existing line objects stay in the scene, and nodes keep their
-        // parentLine, so those lines are not redrawn.
-        allLines.Clear();
+        // Only destroyed lines are dropped from the list. Existing line objects stay listed, and
+        // nodes keep their parentLine, so those lines are not redrawn.
+        allLines.RemoveAll(line => line == null);
 
         temp = 0;
         foreach (var node in tailNodes)
@@ -168,20 +168,16 @@ public class VELNOZOTreeLineMap : MonoBehaviour
 
         //计算角度
         float angle = Vector2.Angle(Vector2.right, anchoredPosition);
-        // This compares x with half of itself, so it is true only for negative x. For example,
-        // (-100,100) gives 135, which becomes -135.
-        if (anchoredPosition.x < rect.anchoredPosition.x)
+        // The unsigned angle takes the sign of y. For example, (-100,-100) gives 135, which
+        // becomes -135.
+        if (anchoredPosition.y < 0)
         {
             angle = -angle;
         }
         rect.localEulerAngles = new Vector3(0, 0, angle);
 
         //计算线条长度
-        var offset = System.Math.Abs(anchoredPosition.x);
-        if (offset <= 0)
-        {
-            offset = System.Math.Abs(anchoredPosition.y);
-        }
+        var offset = anchoredPosition.magnitude;
          
         var size = rect.sizeDelta;
         size.x = offset;
@@ -340,8 +336,8 @@ public class VELNOZOTreeLineMap : MonoBehaviour
             return;
         }
 
-        // Only the list is cleared. Points created earlier remain under pointRoot.
-        allLightPoints.Clear();
+        // Points created earlier are removed before the new ones are made.
+        RemoveAllLightPoints();
         for (int i = 0; i < pointMaxCount; i++)
         {
             var obj = Instantiate(pointPrefab, pointRoot);
@@ -363,7 +359,12 @@ public class VELNOZOTreeLineMap : MonoBehaviour
 
     public void RemoveAllLightPoints()
     {
-        // The point objects are neither destroyed nor are their tweens killed.
+        // The point objects are destroyed after their tweens are killed.
+        foreach (var point in allLightPoints)
+        {
+            point.transform.DOKill(false);
+            Destroy(point);
+        }
         allLightPoints.Clear();
     }
 
@@ -471,9 +472,9 @@ public class VELNOZOTreeLineMap : MonoBehaviour
         outNode = temp1;
 
         temp++;
-        // If the step count is reached just past the top, where there is no parent node, the
-        // current node is returned instead.
-        if (temp >= level)
+        // If there is no parent node past the top, the current node is returned instead,
+        // whether or not the step count is reached.
+        if (temp >= level || outNode == null)
         {
             //到达叶子节点则原路返回
             if (outNode == null)
