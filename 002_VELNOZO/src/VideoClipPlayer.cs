@@ -217,12 +217,8 @@ public class VideoClipPlayer : MonoBehaviour
 
     void Reset()
     {
-        if (rawImage.texture != null)
-        {
-            // Assumes the image's texture is a RenderTexture; any other texture type throws on
-            // this cast.
-            RenderTexture.ReleaseTemporary((RenderTexture)rawImage.texture);
-        }
+        // The image only borrows the player's output texture; the player owns and frees it.
+        rawImage.texture = null;
         rawImage.enabled = false;
         mReqPlay = false;
         mPrepareing = false;
