@@ -161,6 +161,11 @@ public class VideoURLStreamPlayer : MonoBehaviour
         // and only once the player has caught up to it.
         if (Player.isPlaying)
         {
+            if (Player.frame < mPlayFrame - 1)
+            {
+                mPlayFrame = Player.frame;
+            }
+
             if (mPlayFrame <= Player.frame)
             {
                 mPlayFrame += 1;
@@ -369,6 +374,12 @@ public class VideoURLStreamPlayer : MonoBehaviour
     /// </summary>
     public void Pause(bool cache = true)
     {
+        if (cache && mWaitDownLoadFrame)
+        {
+            mWaitDownLoadFrame = false;
+            CachePlayer.Pause();
+        }
+
         if (!Player.isPlaying)
         {
             return;
@@ -452,6 +463,10 @@ public class VideoURLStreamPlayer : MonoBehaviour
 
     void ErrorReceived(VideoPlayer source, string message)
     {
+        if (source == Player)
+        {
+            mPrepareing = false;
+        }
         mErrEvent?.Invoke(message);
     }
 }
