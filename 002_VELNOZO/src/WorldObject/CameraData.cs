@@ -379,6 +379,7 @@ namespace WorldObject
         {
 			if (atOnce)
 			{
+				CleanTween();
 				cinema.transform.position = position;
 				moveUpdate();
 				callback?.Invoke();
@@ -413,6 +414,7 @@ namespace WorldObject
 			// then the aspect check.
 			if (duration <= 0)
 			{
+				CleanTween();
 				cinema.transform.position = position;
 				moveUpdate();
 				callback?.Invoke();
@@ -842,7 +844,7 @@ namespace WorldObject
 		/// <summary>
 		/// 射线长度
 		/// </summary>
-		public float rayLength => zoomRange.y / Mathf.Sin(deflectionAngle.x) * 2.5f;
+		public float rayLength => zoomRange.y / Mathf.Sin(deflectionAngle.x * Mathf.Deg2Rad) * 2.5f;
 		/// <summary>
 		/// 方块检测间隔
 		/// </summary>
@@ -1157,7 +1159,7 @@ namespace WorldObject
 						start -= way.Duration;
 					}
 				}
-                for (int wi = size - 1; wi > 0; wi--)
+                for (int wi = pi == index ? size - 1 : size; wi > 0; wi--)
                 {
 					// Stops once the travel already counted covers the follower's spacing,
 					// returning the waits within that span.
