@@ -50,8 +50,9 @@ namespace WorldObject
 			else
 			{
 				transform.position = pos;
-				// The instant move calls onUpdate only; onComplete is never called on this path.
+				// The instant move calls onUpdate, then onComplete.
 				onUpdate?.Invoke();
+				onComplete?.Invoke();
 			}
 		}
 	}
