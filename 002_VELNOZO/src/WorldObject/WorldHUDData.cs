@@ -143,8 +143,8 @@ namespace WorldObject
             {
                 Creating = true;
                 // The host returns a world-space object only when isWorldHUD is true, so the flag
-                // is inverted here.
-                GameObject HUDObject = Atpr.GetWidget(!Setting.isWorldHUD);
+                // is passed as is.
+                GameObject HUDObject = Atpr.GetWidget(Setting.isWorldHUD);
                 if (HUDObject != null)
                 {
                     HUD = HUDObject.AddComponent<WorldHUDWidget>();
