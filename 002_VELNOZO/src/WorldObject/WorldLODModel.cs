@@ -50,10 +50,10 @@ namespace WorldObject
         public void SetVisible(bool visible)
         {
             // Only acts when the active state differs, so repeated calls with the same value are
-            // cheap; Entity is assumed non-null once HasModel is true.
+            // cheap.
             if (HasModel && Model.activeInHierarchy != visible)
             {
-                Entity.SetVisible(visible);
+                Model.SetActive(visible);
             }
         }
 
@@ -122,7 +122,10 @@ namespace WorldObject
                     }
                 }
 
-                Entity.SetAnimation(onScreen);
+                if (Entity != null)
+                {
+                    Entity.SetAnimation(onScreen);
+                }
             }
         }
 
@@ -290,13 +293,13 @@ namespace WorldObject
         {
             if (HasModel)
             {
-                Entity.transform.localPosition = offset;
+                Model.transform.localPosition = offset;
             }
         }
 
         public void ShowShadow(bool show)
         {
-            if (HasModel)
+            if (HasModel && Entity != null)
             {
                 Entity.ShowShadow(show);
             }
@@ -304,7 +307,7 @@ namespace WorldObject
 
         public Transform GetSlotTransform(string slot)
         {
-            if (HasModel)
+            if (HasModel && Entity != null)
             {
                 return Entity.GetSlotTransform(slot);
             }
@@ -314,7 +317,7 @@ namespace WorldObject
 
         public void SetSlotIcon(string slotName, string iconName)
         {
-            if (HasModel)
+            if (HasModel && Entity != null)
             {
                 Entity.ChangeSlotImage(slotName, iconName);
             }
@@ -322,7 +325,7 @@ namespace WorldObject
 
         public void SetScale(float scale)
         {
-            if (HasModel)
+            if (HasModel && Entity != null)
             {
                 Entity.SetScale(scale);
             }
@@ -334,7 +337,7 @@ namespace WorldObject
         [APILevel(71, "2024.5.31-李明-添加模型冻结接口")]
         public void SetFreeze(bool freeze)
         {
-            if (HasModel)
+            if (HasModel && Entity != null)
             {
                 Entity.SetFreezeAnimation(freeze);
             }
