@@ -52,9 +52,8 @@ namespace WorldObject
 
         public bool IsPass()
         {
-            // Always false while GetTime caps at duration, because GetTime can never exceed
-            // duration.
-            return GetTime() > duration;
+            // Uses the uncapped elapsed time, because GetTime can never exceed duration.
+            return Time.timeSinceLevelLoad - startTime > duration;
         }
         
         public bool IsPass(float time)
