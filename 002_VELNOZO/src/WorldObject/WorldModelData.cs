@@ -274,7 +274,7 @@ namespace WorldObject
                     {
                         Common.SharedSingletonBehaviour<GameEffectMgr>.Instance.StopEffect(data.z);
                     }
-                    else
+                    else if (HasObject)
                     {
                         Model.StopEffectOnActor(data.z);
                     }
@@ -293,7 +293,7 @@ namespace WorldObject
                 {
                     Common.SharedSingletonBehaviour<GameEffectMgr>.Instance.StopEffect(data.z);
                 }
-                else
+                else if (HasObject)
                 {
                     Model.StopEffectOnActor(data.z);
                 }
