@@ -118,9 +118,8 @@ namespace WorldObject
             this.paths.Add(path);
             if (path.Count > 0)
             {
-                // Unlike the constructor, this adds one pass of the path, not Duration times
-                // Count.
-                Duration += path.Duration;
+                // Like the constructor, this adds the path's full looped length.
+                Duration += path.GetCountDuration();
             }
             else
             {
