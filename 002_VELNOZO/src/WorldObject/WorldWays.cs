@@ -234,6 +234,7 @@ namespace WorldObject
 
         protected float GetFall(float time)
         {
+            if (rise == 0) return 0;
             float ratio = Mathf.Clamp(time <= Duration / 2 ? time : Duration - time, 0, rise) / rise;
             return ratio * fall;
         }
