@@ -104,8 +104,8 @@ namespace XianJie
 			if (duration <= 0)
 			{
 				// A zero or negative duration moves instantly and runs the callback at once,
-				// without killing a running tween.
-				cinema.transform.position = targetPos; moveUpdate(); if (callback != null) { callback(); } return;
+				// after killing any running tween.
+				CleanTween(); cinema.transform.position = targetPos; moveUpdate(); if (callback != null) { callback(); } return;
 			}
 			// Killing the previous tween first stops two tweens from driving the camera position
 			// at once.
@@ -237,9 +237,8 @@ namespace XianJie
 				// size is their x and z spread. Example: corners at x 10 and 30, z 5 and 25 give a
 				// 20 by 20 area.
 				var size =new Vector2 ( pcorners[3].x - pcorners[0].x, pcorners[3].z - pcorners[0].z);
-				// The computed centre is passed to the Rect constructor, which treats its first
-				// argument as the minimum corner, so the stored rect is offset from the projected
-				// area by half its size.
+				// The centre is stored as the rect's position: the Rect extensions that read the AOI
+				// (Contains, Crash) take x,y as the centre.
 				var center = new Vector2(pcorners[0].x + size.x / 2, pcorners[0].z + size.y / 2);
 				var rectAOI = new Rect(center, size);
 				var oldRect = m_rectAOI;
@@ -402,7 +401,7 @@ namespace XianJie
 			tween = DoTweenHelper.DOPath(cinema.transform, points , duration, pathType, PathMode.Full3D, 10);
 			tween.SetEase(ease);
 			tween.onUpdate += moveUpdate;
-			tween.onComplete += () => { if (callback != null) { callback(); } CleanTween(); };
+			tween.onComplete += () => { CleanTween(); if (callback != null) { callback(); } };
 		}
 
 		public float GetZoomAngle(float height)
