@@ -448,7 +448,7 @@ namespace XianJie
         void OnGameObjectLoaded(XJIslandPool pool)
         {
             m_Pool = pool;
-            if (m_EnterAOI)
+            if (m_EnterAOI && !hasTarget)
                 CreateObj();
         }
         void CreateObj()
@@ -463,7 +463,7 @@ namespace XianJie
                 trans.eulerAngles = m_ObjCfg.angle;
                 // Reapplies the current LOD to the object just spawned; EnterAOI does nothing more
                 // because the flag is already set.
-                RefreshAOI(false);
+                RefreshAOI(true);
             }
         }
     }
