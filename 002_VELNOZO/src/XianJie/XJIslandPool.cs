@@ -87,7 +87,10 @@ namespace XianJie
 
                 foreach (var item in m_LoadFinshCall)
                 {
-                    item(this);
+                    if (item != null)
+                    {
+                        item(this);
+                    }
                 }
                 m_LoadFinshCall.Clear();
             }
