@@ -211,9 +211,9 @@ namespace obdeRex
             // Only the direction magnitude is divided out, so axis must be a unit vector for the
             // cosine to stay within [-1,1].
             float angle = Mathf.Acos(Vector3.Dot(direction, axis) / (direction.magnitude)); ;
-            // The sign of the cross product projected on axis chooses the half-turn, and the
-            // result is folded into [0,360).
-            if (Vector3.Dot(Vector3.Cross(direction, axis), axis) < 0)
+            // The sign of the cross product projected on the up axis (the ground plane's normal)
+            // chooses the half-turn, and the result is folded into [0,360).
+            if (Vector3.Dot(Vector3.Cross(direction, axis), Vector3.up) < 0)
                 angle = angle * -1;
             angle = angle * Mathf.Rad2Deg;
             if (angle < 0.0f)
