@@ -84,9 +84,13 @@ namespace obdeRex
             AirHUD airHUD = GetAirHUD(guid);
             if (airHUD != null)
             {
-                // Assumes the HUD is bound to an entity; the dictionary entry is removed whether
+                // The HUD may not be bound to an entity; the dictionary entry is removed whether
                 // or not a HUD was found.
-                airHUD.GetBindEntity().SetHUD(null);
+                var bindEntity = airHUD.GetBindEntity();
+                if (bindEntity != null)
+                {
+                    bindEntity.SetHUD(null);
+                }
                 airHUD.RecycleSelf();
             }
             RemoveHUDDict(guid);
