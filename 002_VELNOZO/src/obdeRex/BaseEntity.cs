@@ -723,6 +723,7 @@ namespace obdeRex
         {
             if (m_AudioModule != null)
             {
+                AddEntityModule(m_AudioModule);
                 return;
             }
 
@@ -1424,9 +1425,10 @@ namespace obdeRex
             if (baseEntity.m_SpriteTransform != null)
             {
                 // The clone carries the source's renderer, wrapper and animation player if
-                // present. worldPositionStays true keeps its world placement when reparented.
+                // present. After reparenting, its local offset is copied from the source.
                 var objSprite = CloneUtility.CloneGameObject(baseEntity.m_SpriteTransform.gameObject);
                 objSprite.transform.SetParent(ThisTransform, true);
+                objSprite.transform.localPosition = baseEntity.m_SpriteTransform.localPosition;
 
                 m_SpriteRenderer = objSprite.GetComponent<SpriteRenderer>();
                 m_VELNOZOSpriteRenderer = objSprite.GetComponent<VELNOZO.VELNOZOSpriteRenderer>();
