@@ -118,8 +118,8 @@ namespace obdeRex
         }
 
         /// <summary>
-        /// Expects bounds as [centerX, centerY, radius, angleDegrees]; the arc gets about 32 points
-        /// per full turn, e.g. 90 degrees gives 8 points.
+        /// Expects bounds as [centerX, centerY, radius, angleDegrees]; the arc gets about 32 segments
+        /// per full turn, e.g. 90 degrees gives 8 segments, plus the centre point.
         /// </summary>
         public override void SetBounds(float[] bounds)
         {
@@ -134,18 +134,18 @@ namespace obdeRex
                 Vector2 center = new Vector2(bounds[0], bounds[1]);
                 float r = bounds[2];
                 float angle = bounds[3];
-                // An angle under about 5.6 degrees rounds to zero points, leaving the polygon
-                // empty and making the per-segment division zero by zero.
-                int fanSectionCount = Mathf.RoundToInt(angle / 360f * 32);
-                Vector2[] points = new Vector2[Mathf.Max(fanSectionCount, 0)];
+                // An angle under about 5.6 degrees still gets one segment.
+                int fanSectionCount = Mathf.Max(Mathf.RoundToInt(angle / 360f * 32), 1);
+                Vector2[] points = new Vector2[fanSectionCount + 2];
                 float anglePerSegment = angle / fanSectionCount * Mathf.Deg2Rad;
-                // The arc starts at minus twice the angle, e.g. 90 degrees starts at -180 degrees.
-                float startAngle = Mathf.Deg2Rad * (-angle * 2);
-                for (int i = 0; i < fanSectionCount; i++)
+                // The arc starts at minus half the angle, e.g. 90 degrees starts at -45 degrees.
+                float startAngle = Mathf.Deg2Rad * (-angle / 2);
+                points[0] = center;
+                for (int i = 0; i <= fanSectionCount; i++)
                 {
                     float angleRad = i * anglePerSegment + startAngle;
                     Vector2 point = new Vector2(r * Mathf.Cos(angleRad), r * Mathf.Sin(angleRad));
-                    points[i] = point + center;
+                    points[i + 1] = point + center;
                 }
                 m_Collider.points = points;
             }
@@ -182,9 +182,8 @@ namespace obdeRex
                     return;
                 }
 
-                // With an even length the last pair is dropped too, e.g. 8 values give only 3
-                // points.
-                int pointCount = (bounds.Length - 1) / 2;
+                // With an even length every pair is read, e.g. 8 values give 4 points.
+                int pointCount = bounds.Length / 2;
                 Vector2[] points = new Vector2[pointCount];
                 for (int i = 0; i < pointCount; i++)
                 {
@@ -203,10 +202,12 @@ namespace obdeRex
                 if (m_CurExpansionTime <= ExpansionTime)
                 {
                     float speed = ExpansionSpeed * Time.deltaTime;
-                    for (int i = 0; i < m_Collider.points.Length; i++)
+                    Vector2[] points = m_Collider.points;
+                    for (int i = 0; i < points.Length; i++)
                     {
-                        m_Collider.points[i] += m_Collider.points[i] + new Vector2(speed, speed);
+                        points[i] += points[i].normalized * speed;
                     }
+                    m_Collider.points = points;
                 }
                 else
                 {
@@ -235,8 +236,8 @@ namespace obdeRex
                     return;
                 }
 
-                // Same pairing as the polygon: (Length - 1) / 2 points, reading from index 0.
-                int pointCount = (bounds.Length - 1) / 2;
+                // Same pairing as the polygon: Length / 2 points, reading from index 0.
+                int pointCount = bounds.Length / 2;
                 Vector2[] points = new Vector2[pointCount];
                 for (int i = 0; i < pointCount; i++)
                 {
@@ -256,10 +257,12 @@ namespace obdeRex
                 if (m_CurExpansionTime <= ExpansionTime)
                 {
                     float speed = ExpansionSpeed * Time.deltaTime;
-                    for (int i = 0; i < m_Collider.points.Length; i++)
+                    Vector2[] points = m_Collider.points;
+                    for (int i = 0; i < points.Length; i++)
                     {
-                        m_Collider.points[i] += m_Collider.points[i] + new Vector2(speed, speed);
+                        points[i] += points[i].normalized * speed;
                     }
+                    m_Collider.points = points;
                 }
                 else
                 {
