@@ -371,12 +371,12 @@ namespace obdeRex
 					// Each segment adds a triangle in both windings, so the floor face is visible
 					// from either side.
 					triangles[triIndex++] = 0;
-					triangles[triIndex++] = segment + 1;
-					triangles[triIndex++] = segment + 2;
+					triangles[triIndex++] = segment * 2 + 1;
+					triangles[triIndex++] = segment * 2 + 3;
  
 					triangles[triIndex++] = 0;
-					triangles[triIndex++] = segment + 2;
-					triangles[triIndex++] = segment + 1;
+					triangles[triIndex++] = segment * 2 + 3;
+					triangles[triIndex++] = segment * 2 + 1;
 				}
                 
  
