@@ -40,12 +40,13 @@ namespace obdeRex
 
         public void BindDropTarget(int handle, float offset, System.Action<int> action = null)
         {
-            m_TargetEntity = AirEntityManager.GetEntity(handle);
+            var target = AirEntityManager.GetEntity(handle);
             // An unknown handle leaves the drop's earlier state untouched.
-            if (m_TargetEntity == null)
+            if (target == null)
             {
                 return;
             }
+            m_TargetEntity = target;
             TargetEntityHandle = handle;
             m_DropOffset = offset;
             m_IsMoving = true;
@@ -58,9 +59,10 @@ namespace obdeRex
             m_IsMoving = false;
             m_TargetEntity = null;
             // State is cleared before the callback so a handler may rebind the drop.
-            m_DropMoveAction?.Invoke(GUID);
+            var action = m_DropMoveAction;
             m_DropMoveAction = null;
             m_DropOffset = 0;
+            action?.Invoke(GUID);
         }
 
         public void StopMoveDrop(bool call = false)
@@ -68,12 +70,13 @@ namespace obdeRex
             TargetEntityHandle = 0;
             m_IsMoving = false;
             m_TargetEntity = null;
-            if (call)
-            {
-                m_DropMoveAction?.Invoke(GUID);
-            }
+            var action = m_DropMoveAction;
             m_DropMoveAction = null;
             m_DropOffset = 0.0f;
+            if (call)
+            {
+                action?.Invoke(GUID);
+            }
         }
     }
 }
