@@ -28,8 +28,8 @@ namespace obdeRex
             {
                 return;
             }
-            // The lookup is keyed by this component's own hash, so a hit only resolves when the
-            // other collider's hash matches that key.
+            // The lookup is keyed by the hash of each registered component's Collider2D, so the
+            // hit collider's hash resolves to its owning component.
             EntityCollider2D entityCollider2D = EntityCollider2D.GetObjectByColliderHash(collider2D.GetHashCode());
             // Hits against unregistered colliders or entities already released are ignored.
             if (entityCollider2D != null && entityCollider2D.ThisEntity != null && entityCollider2D.ThisEntity.Entity != null)
@@ -81,7 +81,7 @@ namespace obdeRex
         /// </summary>
         public static void AddHashLookup(EntityCollider2D entityCollider2D)
         {
-            int hashKey = entityCollider2D.GetHashCode();
+            int hashKey = entityCollider2D.GetComponent<Collider2D>().GetHashCode();
             if (!m_ColliderHashLookup.ContainsKey(hashKey))
             {
                 m_ColliderHashLookup.Add(hashKey, entityCollider2D);
@@ -90,7 +90,7 @@ namespace obdeRex
 
         public static void RemoveHashLookup(EntityCollider2D entityCollider2D)
         {
-            int hashKey = entityCollider2D.GetHashCode();
+            int hashKey = entityCollider2D.GetComponent<Collider2D>().GetHashCode();
             if (m_ColliderHashLookup.ContainsKey(hashKey))
             {
                 m_ColliderHashLookup.Remove(hashKey);
