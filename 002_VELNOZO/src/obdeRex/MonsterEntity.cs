@@ -59,7 +59,7 @@ namespace obdeRex
                         // forbidden ring is meant to be smaller than the place ring.
                         if (m_ForbiddenAreaOffset > 0 && IsPlaceOffset(orginPos, m_ForbiddenAreaOffset))
                         {
-                            m_TargetPos = GetZAxisEdgePosition(orginPos, m_TargetPos, m_ForbiddenAreaOffset);
+                            m_TargetPos = GetZAxisEdgePosition(orginPos, ThisTransform.position, m_ForbiddenAreaOffset);
                         }
                         else//在小环内
                         {
@@ -118,8 +118,8 @@ namespace obdeRex
             // Offset is a square, not a circle: with offset 2 each of x and z falls in [-2, 2].
             var xOffset = Random.Range(-offset, offset);
             var zOffset = Random.Range(-offset, offset);
-            // pos.y is added to itself, so the result's y is twice the target's y.
-            return pos + new Vector3(xOffset, pos.y, zOffset);
+            // The result keeps the target's y.
+            return pos + new Vector3(xOffset, 0.0f, zOffset);
         }
 
         public void EnablePlaceCheck(float step, float placeArea, float forbiddenArea)
@@ -159,11 +159,10 @@ namespace obdeRex
         public Vector3 GetZAxisEdgePosition(Vector3 startPos, Vector3 endPos, float distance)
         {
             var v1 = endPos - startPos;
-            // Angle is measured from forward about up, then fed into Cos and Sin as a radian
-            // value.
-            var angle = AirEntityManager.SignedAngle(Vector3.forward, v1, Vector3.up);
-            var xPos = startPos.x + distance * Mathf.Cos(angle);
-            var zPos = startPos.z + distance * Mathf.Sin(angle);
+            // Angle is measured from forward about up, so x takes its sine and z its cosine.
+            var angle = AirEntityManager.SignedAngle(Vector3.forward, v1, Vector3.up) * Mathf.Deg2Rad;
+            var xPos = startPos.x + distance * Mathf.Sin(angle);
+            var zPos = startPos.z + distance * Mathf.Cos(angle);
             // The edge point is clamped to the camera's visible area.
             return SharedSingletonBehaviour<AirMapManager>.Instance.GetCameraClampPos(new Vector3(xPos, startPos.y, zPos));
         }
