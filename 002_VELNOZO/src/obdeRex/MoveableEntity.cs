@@ -406,9 +406,13 @@ namespace obdeRex
             this.m_RotationFinishAction = action;
 
             this.m_RotationTweener?.Kill();
-            // On completion this calls OnMoveComplete, not the rotation callback stored above, so
-            // it also resets movement state.
-            this.m_RotationTweener = this.ThisTransform.DOLocalRotate(target, duration).SetDelay(delay).SetEase(easeFunc).OnComplete(this.OnMoveComplete).SetRecyclable(true);
+            // On completion this clears the tween reference and runs the rotation callback stored
+            // above, leaving movement state untouched.
+            this.m_RotationTweener = this.ThisTransform.DOLocalRotate(target, duration).SetDelay(delay).SetEase(easeFunc).OnComplete(() =>
+            {
+                this.m_RotationTweener = null;
+                this.m_RotationFinishAction?.Invoke();
+            }).SetRecyclable(true);
         }
 
         //通过DoTween进行移动到某个点
@@ -418,7 +422,7 @@ namespace obdeRex
             this.m_MoveFinishAction = action;
 
             this.m_MoveTweener?.Kill();
-            this.m_MoveTargetPos = this.ThisTransform.InverseTransformPoint(target);
+            this.m_MoveTargetPos = this.ThisTransform.parent != null ? this.ThisTransform.parent.TransformPoint(target) : target;
             this.m_IsMoving = true;
             this.m_MoveDistance = 0;
             this.m_MoveStartPos = this.ThisTransform.position;
@@ -439,7 +443,7 @@ namespace obdeRex
             this.m_MoveFinishAction = action;
 
             this.m_MoveTweener?.Kill();
-            this.m_MoveTargetPos = this.ThisTransform.InverseTransformPoint(target);
+            this.m_MoveTargetPos = this.ThisTransform.parent != null ? this.ThisTransform.parent.TransformPoint(target) : target;
             this.m_IsMoving = true;
             this.m_MoveDistance = 0;
             this.m_MoveStartPos = this.ThisTransform.position;
@@ -498,6 +502,9 @@ namespace obdeRex
             this.m_IsMoving = true;
             this.m_MoveDistance = 0;
             this.m_MoveStartPos = this.ThisTransform.position;
+
+            //注册移除实体的事件
+            AirEntityManager.RegisterRemoveAction(this.OnRemoveEntity);
         }
 
         //停止移动
@@ -526,8 +533,8 @@ namespace obdeRex
             // The reset comes before the callback, so the callback may start a new move without it
             // being cleared.
             this.ResetMoveParams();
-            this.m_MoveFinishAction?.Invoke();
             this.m_MoveTweener = null;
+            this.m_MoveFinishAction?.Invoke();
         }
 
         //重置属性
@@ -597,6 +604,9 @@ namespace obdeRex
             this.ResetMoveParams();
 
             this.m_MoveFinishAction = null;
+            this.m_RotationTweener?.Kill();
+            this.m_RotationTweener = null;
+            this.m_RotationFinishAction = null;
             this.MaxMoveDistance = 0;
             this.m_StartDeltaRotation = false;
 
