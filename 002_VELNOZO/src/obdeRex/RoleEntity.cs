@@ -88,7 +88,7 @@ namespace obdeRex
 
             this.CameraClampPos(ref wx, ref wz);
             float moveX = wx - pos.x;
-            float moveZ = wz - pos.y;
+            float moveZ = wz - pos.z;
 
             this.ThisTransform.transform.Translate(moveX, 0, moveZ, Space.World);
         }
