@@ -258,10 +258,8 @@ public class VideoURLStreamPlayer : MonoBehaviour
 
     void Reset()
     {
-        if (rawImage.texture != null)
-        {
-            RenderTexture.ReleaseTemporary(rawImage.texture as RenderTexture);
-        }
+        // The image only borrows the player's output texture; the player owns and frees it.
+        rawImage.texture = null;
         rawImage.enabled = false;
 
         mReqPlay = false;
