@@ -200,12 +200,8 @@ public class VideoURLPlayer : MonoBehaviour
 
     void Reset()
     {
-        // Releases the texture as a temporary RenderTexture; the texture is the player's own
-        // output texture assigned in PlayNow.
-        if (rawImage.texture != null)
-        {
-            RenderTexture.ReleaseTemporary(rawImage.texture as RenderTexture);
-        }
+        // The image only borrows the player's output texture; the player owns and frees it.
+        rawImage.texture = null;
         rawImage.enabled = false;
 
         mReqPlay = false;
