@@ -371,6 +371,7 @@ public class VideoURLPlayer : MonoBehaviour
 
     void ErrorReceived(VideoPlayer source, string message)
     {
+        mPrepareing = false;
         mErrEvent?.Invoke(message);
     }
 }
