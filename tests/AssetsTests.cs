@@ -588,6 +588,35 @@ namespace Tests
         }
 
         [Fact]
+        public void AClipVideoStopsOverTheStillPictureItsImageShowsBeforeAnyVideo()
+        {
+            var image = new GameObject("Clip").AddComponent<RawImage>();
+            image.texture = new Texture2D(4, 4);
+            var clip = image.gameObject.AddComponent<VideoClipPlayer>();
+            clip.rawImage = image;
+            clip.Stop(false);
+            Assert.False(image.enabled);
+        }
+
+        [Fact]
+        public void AStreamVideoPlaysTheNextAddressAfterOneThatFailedToPrepare()
+        {
+            File.WriteAllBytes(Path.Combine(m_Dir, "clip.mp4"), Mp4(0, 600, 900));
+            var image = new GameObject("Stream").AddComponent<RawImage>();
+            var stream = image.gameObject.AddComponent<VideoURLStreamPlayer>();
+            stream.rawImage = image;
+            var events = new List<string>();
+            stream.SetErrorAction(message => events.Add("error"));
+            stream.SetPrepareAction((key, ok) => events.Add(key + " prepared " + ok));
+            stream.Play(Path.Combine(m_Dir, "missing.mp4"), false, "missing");
+            EngineLoop.Step();
+            stream.Play(Path.Combine(m_Dir, "clip.mp4"), false, "clip");
+            EngineLoop.Step();
+            Assert.Equal(new[] { "error", "error", "clip prepared True" }, events);
+            Assert.True(stream.Player.isPlaying);
+        }
+
+        [Fact]
         public void ABundlesSceneLoadsThroughTheMapHelperAndItsObjectsRunUntilItIsUnloaded()
         {
             // A hex map scene: the map with its ground layer and camera (references by path from a
