@@ -152,6 +152,24 @@ namespace Tests
             }
         }
 
+        [Fact]
+        public void APathAddedToARunningTeamCountsAllItsLoopsBeforeTheTeamCompletes()
+        {
+            // A 5-second way, then a 5-second way added to run twice: 15 seconds in all.
+            var unit = new WorldObjectData("unit", Vector3.zero);
+            var first = new WorldLineWay(Vector3.zero, new Vector3(10f, 0f, 0f), false, 2f, new Vector3Int(1, 2, 3));
+            var team = new WorldSingelTeam("walk", new[] { new WorldMovePath(new WorldMoveWay[] { first }, WorldLoopType.Restart, 1) }, unit);
+            var second = new WorldLineWay(new Vector3(10f, 0f, 0f), new Vector3(10f, 0f, 10f), false, 2f, new Vector3Int(1, 2, 3));
+            team.AddPath(new WorldMovePath(new WorldMoveWay[] { second }, WorldLoopType.Restart, 2));
+            var completed = new List<string>();
+            team.onComplete = (key, time) => completed.Add(key);
+
+            team.OnUpdate(11f);
+            Assert.Empty(completed);
+            team.OnUpdate(4f);
+            Assert.Equal(new[] { "walk" }, completed);
+        }
+
         // One row of the effect table, written as the game's raw data file.
         static void EffectConfig(string folder, int id, string bundle, int lifetimeMs)
         {
