@@ -37,10 +37,13 @@ namespace UIMotion
             m_OriginalSpacing = m_LayoutGroup.spacing;
             m_LayoutGroupTransform = m_LayoutGroup.transform;
 
-            // Throws if the group has no children at initialise; the first child's width is read
-            // once.
-            RectTransform tmp_childRectTransform = m_LayoutGroupTransform.GetChild(0) as RectTransform;
-            m_SrcSpacing = tmp_childRectTransform.sizeDelta.x;
+            // The first child's width is read here, or on the first update once a child exists.
+            if (m_LayoutGroupTransform.childCount > 0)
+            {
+                RectTransform tmp_childRectTransform = m_LayoutGroupTransform.GetChild(0) as RectTransform;
+                m_SrcSpacing = tmp_childRectTransform.sizeDelta.x;
+                m_SrcSpacingSet = true;
+            }
         }
 
         public override void OnDisable(UITransitionMonoBehaviour monoBehaviour)
@@ -67,6 +70,12 @@ namespace UIMotion
             if (tmp_childCount == 0)
             {
                 return UpdateMode.Wait;
+            }
+
+            if (!m_SrcSpacingSet)
+            {
+                m_SrcSpacing = (m_LayoutGroupTransform.GetChild(0) as RectTransform).sizeDelta.x;
+                m_SrcSpacingSet = true;
             }
 
             u = Mathf.Clamp01(u);
