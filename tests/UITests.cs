@@ -85,6 +85,27 @@ namespace Tests
         }
 
         [Fact]
+        public void AnEventBlockerPassesAClickToAListedButtonBeneathItOnce()
+        {
+            Canvas canvas = MakeCanvas();
+            RectTransform below = MakeRect("Below", canvas.transform, new Vector2(200f, 100f), Vector2.zero);
+            below.gameObject.AddComponent<Image>();
+            var button = below.gameObject.AddComponent<Button>();
+            RectTransform rt = MakeRect("Blocker", canvas.transform, new Vector2(400f, 300f), Vector2.zero);
+            rt.gameObject.AddComponent<Image>();
+            var blocker = rt.gameObject.AddComponent<UIEventBlocker>();
+            blocker.FocusedGameObjects = new List<GameObject> { below.gameObject };
+            blocker.Hitted = new UIEventBlocker.OnEventHandler();
+            blocker.Missed = new UIEventBlocker.OnEventHandler();
+            int clicks = 0;
+            button.onClick.AddListener(() => clicks++);
+            EngineLoop.Step();
+
+            Click(new Vector2(400f, 300f));
+            Assert.Equal(1, clicks);
+        }
+
+        [Fact]
         public void InputFieldLimitsItsTextAndEndsTheEditOnDeselect()
         {
             MakeCanvas();
