@@ -106,6 +106,27 @@ namespace Tests
         }
 
         [Fact]
+        public void APolygonButtonTakesNoClickWhileNotInteractable()
+        {
+            Canvas canvas = MakeCanvas();
+            RectTransform rt = MakeRect("Button", canvas.transform, new Vector2(200f, 100f), Vector2.zero);
+            rt.gameObject.AddComponent<Image>();
+            var button = rt.gameObject.AddComponent<UIPolygonButton>();
+            var shape = new GameObject("Shape", typeof(RectTransform), typeof(PolygonCollider2D)).AddComponent<UIPolygon>();
+            shape.IsOverlapPoint = true;
+            button.polygon = new List<UIPolygon> { shape };
+            int clicks = 0;
+            button.onClick.AddListener(() => clicks++);
+            EngineLoop.Step();
+
+            Click(new Vector2(400f, 300f));
+            Assert.Equal(1, clicks);
+            button.interactable = false;
+            Click(new Vector2(400f, 300f));
+            Assert.Equal(1, clicks);
+        }
+
+        [Fact]
         public void InputFieldLimitsItsTextAndEndsTheEditOnDeselect()
         {
             MakeCanvas();
