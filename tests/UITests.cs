@@ -127,6 +127,31 @@ namespace Tests
         }
 
         [Fact]
+        public void ASpriteAnimationStoppedOnItsLastFrameKeepsItWhenPlayedAgain()
+        {
+            var player = MakeRect("Anim", null, new Vector2(8f, 8f), Vector2.zero).gameObject.AddComponent<SpriteAnimationPlayer>();
+            player.visualize = player.gameObject.AddComponent<Image>();
+            player.isFinishStop = true;
+            var anim = ScriptableObject.CreateInstance<SpriteAnimation>();
+            foreach (string name in new[] { "f1", "f2" })
+            {
+                Sprite sprite = Sprite.Create(new Texture2D(8, 8), new Rect(0, 0, 8, 8), Vector2.zero);
+                sprite.name = name;
+                anim.spriteFrames.Add(new SpriteFrame { deltaTime = 0.01f, sprite = sprite });
+            }
+            var errors = new List<string>();
+            Application.LogCallback log = (text, trace, type) => { if (type == LogType.Exception) errors.Add(text); };
+            Application.logMessageReceived += log;
+            player.PlayAnimation(anim);
+            EngineLoop.Run(5);
+            player.Play();
+            EngineLoop.Run(5);
+            Application.logMessageReceived -= log;
+            Assert.Empty(errors);
+            Assert.Equal("f2", player.visualize.overrideSprite.name);
+        }
+
+        [Fact]
         public void InputFieldLimitsItsTextAndEndsTheEditOnDeselect()
         {
             MakeCanvas();
