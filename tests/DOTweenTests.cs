@@ -33,6 +33,22 @@ namespace Tests
         }
 
         [Fact]
+        public void ClearingChildTweensKillsTheTweensOfEveryLeafChild()
+        {
+            GameObject root = new GameObject("root");
+            var killed = new List<string>();
+            foreach (string name in new[] { "a", "b" })
+            {
+                GameObject child = new GameObject(name);
+                child.transform.SetParent(root.transform, false);
+                child.AddComponent<TweenerManager>().AddTween(child.transform.DOMove(Vector3.one, 1f).OnKill(() => killed.Add(name)));
+            }
+            EngineLoop.Step();
+            TweenerManager.ClearChildTween(root.transform);
+            Assert.Equal(new[] { "a", "b" }, killed);
+        }
+
+        [Fact]
         public void TweenFloatReportsEasedValuesThenTheEndAndFinishes()
         {
             TweenFloat tween = new GameObject("float").AddComponent<TweenFloat>();
