@@ -463,16 +463,14 @@ namespace VELNOZO
         /// <summary>
         /// ---Content的大小变化冲突不能使用
         /// </summary>
-        /// <param name="jumpIndex">从左上角算起，数值递加，逐列递加</param>
+        /// <param name="jumpIndex">从左上角算起，数值递加，逐行递加</param>
         public void JumpToLockY(int jumpIndex)
         {
             if ((mTotalNum <= 0) || mTotalNum < jumpIndex)
             {
                 return;
             }
-            // Divides by rows, so this assumes column-major numbering, unlike the row-major layout
-            // used by AddGirds.
-            int curColumn = Mathf.CeilToInt((float)jumpIndex / (float)mRow);
+            int curColumn = (jumpIndex - 1) % mColumn + 1;
 
             float viewWidth = mViewWidth;                             //滚动窗口显示宽度
             float contentWidth = mContentRectTransform.sizeDelta.x;             //滚动窗口内容宽度
@@ -491,7 +489,7 @@ namespace VELNOZO
         /// <summary>
         /// ---ViewPort得Pivot点必须为（0，1），以左上角为锚点
         /// </summary>
-        /// <param name="index">从左上角算起，数值递加，逐列递加</param>
+        /// <param name="index">从左上角算起，数值递加，逐行递加</param>
         public void Jump(int index)
         {
             if (mScrollRect == null)
