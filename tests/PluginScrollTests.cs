@@ -87,6 +87,11 @@ namespace Tests
             Assert.True(list.CheckItemVisiable(11));
             Assert.False(list.CheckItemVisiable(2));
             Assert.NotNull(list.GetItemWidget(12));
+
+            // An insert above the shown rows shifts their data, so they are bound again.
+            bound.Clear();
+            list.InsertItem(0, "row", 99, 0, "");
+            Assert.Equal(new[] { 20, 10, 11, 12 }, bound);
         }
     }
 }
