@@ -278,5 +278,18 @@ namespace Tests
             textEx.text = "HP {max}";
             Assert.Equal("HP {max}", textEx.text);
         }
+
+        [Fact]
+        public void ACoolDownThatRunsOutCallsItsEndOnce()
+        {
+            var coolDown = new GameObject("CoolDown", typeof(RectTransform)).AddComponent<VELNOZOCoolDown>();
+            coolDown.coolDownID = "skill";
+            var ends = new List<string>();
+            coolDown.SetCoolDownEndDelegate(id => ends.Add(id));
+            EngineLoop.Step();
+            coolDown.SetCoolDown(0.5f);
+            EngineLoop.Run(60);
+            Assert.Equal(new[] { "skill" }, ends);
+        }
     }
 }
