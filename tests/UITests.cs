@@ -291,5 +291,40 @@ namespace Tests
             EngineLoop.Run(60);
             Assert.Equal(new[] { "skill" }, ends);
         }
+
+        [Fact]
+        public void AComboListClearedWhileSwitchingEntriesStillExpandsAnEntryAfterwards()
+        {
+            var root = MakeRect("Combo", null, new Vector2(200f, 100f), Vector2.zero);
+            var scroll = root.gameObject.AddComponent<ScrollRect>();
+            scroll.horizontal = false;
+            root.gameObject.SetActive(false);
+            var combo = root.gameObject.AddComponent<VELNOZOComboScrollView>();
+            combo.scrollRect = scroll;
+            combo.content = MakeRect("Content", root, Vector2.zero, Vector2.zero).gameObject;
+            combo.insertPanel = MakeRect("Insert", combo.content.transform, Vector2.zero, Vector2.zero).gameObject;
+            combo.standardGridRtf = MakeRect("Standard", root, Vector2.zero, Vector2.zero);
+            combo.itemSize = new Vector2(200f, 100f);
+            combo.subItemSize = new Vector2(200f, 50f);
+            combo.slotItem = MakeRect("Main", null, new Vector2(200f, 100f), Vector2.zero).gameObject;
+            combo.slotItem.AddComponent<VELNOZOComboMainItem>();
+            combo.subPrefab = MakeRect("Sub", null, new Vector2(200f, 50f), Vector2.zero).gameObject;
+            combo.subPrefab.AddComponent<VELNOZOComboSubItem>();
+            root.gameObject.SetActive(true);
+            combo.SetItemAction(null, null, item => item.SetAddExpandColumCount(2), null, null);
+
+            combo.CreateGridsWithStyle(3, 1, true);
+            combo.ClickMainItem(0);
+            EngineLoop.Run(60);
+            // Switching entries collapses the open one, then expands the other; the list is
+            // cleared in between.
+            combo.ClickMainItem(1);
+            combo.ReMoveAllGrids();
+            EngineLoop.Run(60);
+
+            combo.CreateGridsWithStyle(3, 1, true);
+            combo.ClickMainItem(2);
+            Assert.True(combo.GetMainItem(2).isExpanded);
+        }
     }
 }
