@@ -175,7 +175,13 @@ namespace VELNOZO
 			// The texture is remade whenever the rect size changes, so the image never stretches.
 			if (targetRawImage.texture.width != (int)dstSize.x || targetRawImage.texture.height != (int)dstSize.y)
 			{
+				RenderTexture oldTexture = targetRawImage.texture as RenderTexture;
 				targetRawImage.texture = new RenderTexture((int)dstSize.x, (int)dstSize.y, 24, RenderTextureFormat.ARGB32);
+				if (oldTexture != null)
+				{
+					oldTexture.Release();
+					Destroy(oldTexture);
+				}
 			}
 
 			m_CommandBuffer.Clear();
