@@ -169,6 +169,8 @@ namespace VELNOZO
 				m_OnSetPositionFinish = null;
 				temp?.Invoke(1);
 				TargetRoot.eulerAngles = dstPosition ;
+				m_TargetStartAngle = TargetRoot.rotation;
+				m_CurFollowPoint = m_StartTouchPoint;
 			}
 			else
 			{
