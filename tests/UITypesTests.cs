@@ -117,5 +117,23 @@ namespace Tests
             Assert.All(tips, t => Assert.Equal(Vector3.zero, t.transform.localScale));
             Assert.Equal(1, overs);
         }
+
+        // A grid of item slots from its slot prefab, as a script fills it: seven slots in rows of
+        // five, then one data entry a slot, the first entry for the first slot.
+        [Fact]
+        public void AnItemGridKeepsTheSlotsItMakesAndGivesEachSlotItsOwnEntry()
+        {
+            var slot = new GameObject("Slot", typeof(RectTransform), typeof(VELNOZOItemBase));
+            var grid = new GameObject("Grid", typeof(RectTransform)).AddComponent<VELNOZOItemGridView>();
+            grid.slotItem = slot;
+            grid.ContentRectTransform = UITests.MakeRect("Content", grid.transform, Vector2.zero, Vector2.zero);
+            grid.content = grid.ContentRectTransform.gameObject;
+
+            grid.CreateGridsWithNum(5, 7);
+            Assert.Equal(7, grid.GetAllGrid().Count);
+            grid.InitItemArray(new[] { new DataProp { { (int)DataPropKey.eItemID, 11 } }, new DataProp { { (int)DataPropKey.eItemID, 12 } } });
+            Assert.Equal(new[] { 11, 12, -1 }, grid.GetAllGrid().GetRange(0, 3).ConvertAll(i => i.itemId));
+        }
+
     }
 }
