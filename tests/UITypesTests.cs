@@ -135,5 +135,20 @@ namespace Tests
             Assert.Equal(new[] { 11, 12, -1 }, grid.GetAllGrid().GetRange(0, 3).ConvertAll(i => i.itemId));
         }
 
+        // An eased bar from 0 to 53 of 100, whose eased end is a hair under 53 in floats.
+        [Fact]
+        public void AnEasedProgressBarEndsOnItsTargetAndReportsTheEnd()
+        {
+            var bar = new GameObject("Bar").AddComponent<VELNOZOProgressbarBase>();
+            bar.EnableEase = true;
+            bar.Value = 0;
+            int ends = 0;
+            bar.OnAnimateFinish.AddListener(() => ends++);
+            bar.Animate(53);
+            EngineLoop.Run(120);
+            Assert.Equal(53, bar.Value);
+            Assert.Equal(1, ends);
+            Assert.False(bar.enabled);
+        }
     }
 }
