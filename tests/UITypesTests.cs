@@ -150,5 +150,18 @@ namespace Tests
             Assert.Equal(1, ends);
             Assert.False(bar.enabled);
         }
+
+        // A looping ground glides to x = 10, and when it arrives its callback jumps it to x = 50.
+        [Fact]
+        public void ALoopingGroundJumpsWhereTheEndOfItsGlideSendsIt()
+        {
+            var ground = new GameObject("Ground").AddComponent<VELNOZOLoop3DGroundCurve>();
+            ground.TargetRoot = new GameObject("Root").transform;
+            ground.Width = ground.Height = 100f;
+            ground.HeightLimit = new Vector2(-100f, 100f);
+            ground.MoveToPosition(new Vector3(10f, 0f, 0f), 0.1f, 100f, ret => ground.MoveToPosition(new Vector3(50f, 0f, 0f), 0f, 100f, null));
+            EngineLoop.Run(60);
+            Assert.Equal(50f, ground.TargetRoot.position.x);
+        }
     }
 }
