@@ -53,12 +53,14 @@ public class VELNOZOLoadWWW : MonoBehaviour
     // file.
     var fileName = Path.GetFileName(srcPath);
     var savePath = Path.Combine(m_SaveDirectory, fileName);
+    StopAllCoroutines();
     StartCoroutine(_LoadRawImage(srcPath, savePath));
   }
 
   public void LoadRawImageByLocalFile(string fileName)
   {
     var path = Path.Combine(m_SaveDirectory, fileName);
+    StopAllCoroutines();
     StartCoroutine(_LoadRawImageByLocalFile(path));
   }
 
