@@ -326,5 +326,50 @@ namespace Tests
             combo.ClickMainItem(2);
             Assert.True(combo.GetMainItem(2).isExpanded);
         }
+
+        [Fact]
+        public void AWidgetAnimatesAChildProgressBarOfTheOtherKind()
+        {
+            var widget = new GameObject("Widget", typeof(RectTransform)).AddComponent<VELNOZOWidgetBase>();
+            RectTransform child = MakeRect("Bar", widget.transform, new Vector2(100f, 10f), Vector2.zero);
+            var bar = child.gameObject.AddComponent<VELNOZOProgressBarAniX>();
+            bar.PregressImage = child.gameObject.AddComponent<Image>();
+            widget.ChildTransformArray = new Transform[] { child };
+            EngineLoop.Step();
+
+            widget.SetProgressBarAni(0, 50);
+            for (int i = 0; i < 30; i++)
+                EngineLoop.Step();
+            Assert.Equal(0.5f, bar.PregressImage.fillAmount, 3);
+        }
+
+        [Fact]
+        public void TheWidgetListShowsAReusedCellLastAndNoCellAfterClearing()
+        {
+            var list = new GameObject("List", typeof(RectTransform)).AddComponent<VELNOZOWidgetList>();
+            list.Context = list.transform;
+            list.ItemPrefab = new GameObject("Item", typeof(RectTransform), typeof(VELNOZOWidgetBase));
+            list.SetListCount(3);
+            VELNOZOWidgetBase removed = list.GetListItem(1);
+
+            list.RemoveListItem(1);
+            list.AddListItem(2).gameObject.SetActive(true);
+            Assert.Equal(2, removed.transform.GetSiblingIndex());
+            list.ClearCache();
+            Assert.Null(list.GetListItem(0));
+        }
+
+        [Fact]
+        public void LimitRangeKeepsBothAxesInsideItsBoundsWhileDraggedOut()
+        {
+            var limit = new GameObject("Limited").AddComponent<VELNOZOLimitRange>();
+            limit.SetLimitRangeArgs(0, -10f, 10f, 5f, -5f);
+            for (int i = 0; i < 3; i++)
+            {
+                limit.transform.localPosition = new Vector3(20f, 20f, 0f);
+                EngineLoop.Step();
+            }
+            Assert.Equal(new Vector3(10f, 5f, 0f), limit.transform.localPosition);
+        }
     }
 }
