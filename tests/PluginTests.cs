@@ -1,17 +1,21 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.IO.Compression;
 using System.Net;
 using System.Net.Sockets;
 using System.Net.WebSockets;
 using System.Threading;
 using System.Threading.Tasks;
 using ActorAnimator;
+using AssetBundleSystem;
+using AssetBundleSystem.Loader;
 using Colorful;
 using ConfigData;
 using DragonBones;
 using EM_Motion;
 using NetWorkUnit;
+using PoolSystem;
 using HedgehogTeam.EasyTouch;
 using Spine.Unity;
 using TMPro;
@@ -201,6 +205,46 @@ namespace Tests
 
             Assert.Equal(new[] { 1 }, finished);
             Assert.Equal("idle", armature.animation.lastAnimationName);
+        }
+
+        [Fact]
+        public void SpineHolderStaysAndKeepsItsFinishCallbackWhenItsFirstSkeletonLoads()
+        {
+            AnimationStates((0, "idle", 0, -1));
+            string dir = Path.Combine(Path.GetTempPath(), "plugin-tests-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(dir, "ui"));
+            try
+            {
+                using (ZipArchive zip = ZipFile.Open(Path.Combine(dir, "ui", "hero.ab"), ZipArchiveMode.Create))
+                using (var w = new StreamWriter(zip.CreateEntry("hero.prefab").Open()))
+                    w.Write("{\"name\": \"hero\", \"components\": [\"UnityEngine.RectTransform\", \"Spine.Unity.SkeletonGraphic\"]}");
+                ManagerRoot.Create();
+                AssetLoader.GetInstance();
+                AssetBundleWWWLoader.Initialize();
+                AssetBundleCacheManager.SetAssetBundleWritablePath(dir);
+                AssetBundleCacheManager.isFullGameForTest = true;
+                AssetBundleCacheManager.Initialize().MoveNext();
+                new GameObject("[Pool]Attachments").AddComponent<SpawnPool>();
+                var holder = new GameObject("spine", typeof(RectTransform), typeof(SkeletonGraphic)).AddComponent<VELNOZOSpine>();
+                int loaded = -2;
+                var finished = new List<int>();
+
+                // State 3 has no row, so nothing plays and the finish callback stays pending.
+                holder.SetSpine("ui/hero.ab", null, 3, 1f, ret => loaded = ret, finished.Add);
+                for (int i = 0; i < 10 && loaded == -2; i++)
+                    EngineLoop.Step();
+                EngineLoop.Step();
+
+                Assert.Equal(0, loaded);
+                Assert.True(holder != null);
+                Assert.NotNull(holder.transform.Find("hero(Clone)"));
+                Assert.Empty(finished);
+            }
+            finally
+            {
+                AssetBundleCacheManager.isFullGameForTest = false;
+                Directory.Delete(dir, true);
+            }
         }
 
         [Fact]
