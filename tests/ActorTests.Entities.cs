@@ -238,5 +238,66 @@ namespace Tests
                 Directory.Delete(dir, true);
             }
         }
+
+        [Fact]
+        public void AnAirSectorColliderIsCentredWithItsCentreAndAPolygonKeepsEveryPoint()
+        {
+            var parent = new GameObject("air entity").transform;
+            try
+            {
+                // Sector [centre x, centre y, radius, angle]: 90 degrees gives the centre, then 8
+                // segments of arc from -45 to 45 degrees.
+                var fan = (PolygonCollider2D)obdeRex.ColliderModule.CreateColliderModule((int)obdeRex.eColliderType.Sector, new[] { 0f, 0f, 2f, 90f }, parent, 0).Collider;
+                Vector2[] points = fan.points;
+                Assert.Equal(10, points.Length);
+                Assert.Equal(Vector2.zero, points[0]);
+                Assert.Equal(-45.0, Mathf.Atan2(points[1].y, points[1].x) * Mathf.Rad2Deg, 3);
+                Assert.Equal(45.0, Mathf.Atan2(points[9].y, points[9].x) * Mathf.Rad2Deg, 3);
+
+                // Four points as eight values keep all four.
+                var polygon = (PolygonCollider2D)obdeRex.ColliderModule.CreateColliderModule((int)obdeRex.eColliderType.Polygon, new[] { 0f, 0f, 1f, 0f, 1f, 1f, 0f, 1f }, parent, 0).Collider;
+                Assert.Equal(new[] { new Vector2(0f, 0f), new Vector2(1f, 0f), new Vector2(1f, 1f), new Vector2(0f, 1f) }, polygon.points);
+            }
+            finally
+            {
+                UnityEngine.Object.DestroyImmediate(parent.gameObject);
+            }
+        }
+
+        [Fact]
+        public void AnAirEntitysTwoDColliderLeadsBackToItsEntity()
+        {
+            EngineLoop.Reset();
+            var entity = new GameObject("air entity").AddComponent<obdeRex.MonsterEntity>();
+            entity.OnRespawn();
+            var collider = obdeRex.EntityCollider2D.CreateCollider2D((int)obdeRex.eColliderType.Circle, new[] { 0f, 0f, 1f }, entity, 0);
+            try
+            {
+                // A trigger hands over the other's Collider2D; it must resolve to the entity.
+                Assert.Same(entity, obdeRex.EntityCollider2D.GetBaseEntity(collider.GetComponent<Collider2D>()));
+            }
+            finally
+            {
+                collider.OnRecycle();
+                UnityEngine.Object.DestroyImmediate(entity.gameObject);
+            }
+        }
+
+        [Fact]
+        public void AnAirUnitsDOTweenRotationRunsItsOwnCallbackNotTheMoveOne()
+        {
+            EngineLoop.Reset();
+            EngineLoop.frameTime = 0.25f;
+            var unit = new GameObject("air unit").AddComponent<obdeRex.MoveableEntity>();
+            unit.OnRespawn();
+            bool rotated = false, moved = false;
+            unit.SetMoveFinishAction(() => moved = true);
+            unit.DoLocalRotationByDotween(new Vector3(0f, 90f, 0f), DG.Tweening.Ease.Linear, 0.5f, 0f, () => rotated = true);
+            for (int i = 0; i < 4; i++)
+                EngineLoop.Step();
+            Assert.True(rotated);
+            Assert.False(moved);
+            UnityEngine.Object.DestroyImmediate(unit.gameObject);
+        }
     }
 }
