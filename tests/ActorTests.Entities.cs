@@ -299,5 +299,30 @@ namespace Tests
             Assert.False(moved);
             UnityEngine.Object.DestroyImmediate(unit.gameObject);
         }
+
+        [Fact]
+        public void AMonsterInsideItsForbiddenRingIsPushedAwayFromItsTarget()
+        {
+            EngineLoop.Reset();
+            EngineLoop.frameTime = 0.25f;
+            var map = new GameObject("air map").AddComponent<obdeRex.AirMapManager>();
+            map.SetMoveCameraBorder(-100f, 100f, 100f, -100f);
+            var target = new GameObject("target").AddComponent<obdeRex.MonsterEntity>();
+            target.OnRespawn();
+            var monster = new GameObject("monster").AddComponent<obdeRex.MonsterEntity>();
+            monster.OnRespawn();
+            monster.transform.position = new Vector3(-0.5f, 0f, 0f);
+            monster.CanMove = true;
+            monster.MoveSpeed = 4f;
+            monster.BindEntity(target.GUID);
+            // Place ring 5, forbidden ring 2: half a unit west of its target, it is pushed west to
+            // the forbidden ring's edge.
+            monster.EnablePlaceCheck(0.1f, 5f, 2f);
+            for (int i = 0; i < 4; i++)
+                EngineLoop.Step();
+            Assert.True(Vector3.Distance(new Vector3(-2f, 0f, 0f), monster.transform.position) < 1e-4f, monster.transform.position.ToString());
+            foreach (var o in new Component[] { map, target, monster })
+                UnityEngine.Object.DestroyImmediate(o.gameObject);
+        }
     }
 }
