@@ -371,5 +371,35 @@ namespace Tests
             }
             Assert.Equal(new Vector3(10f, 5f, 0f), limit.transform.localPosition);
         }
+
+        [Fact]
+        public void TheBagViewAddsTheNextRowWhenEveryGridOfItsCountIsUsed()
+        {
+            var bag = new GameObject("Bag", typeof(RectTransform)).AddComponent<BagScrollView>();
+            bag.ContentRectTransform = MakeRect("Content", bag.transform, new Vector2(520f, 0f), Vector2.zero);
+            bag.content = bag.ContentRectTransform.gameObject;
+            bag.slotItem = new GameObject("Slot", typeof(RectTransform), typeof(BagGridItem));
+            bag.CreateGridsWithNum(5, 10);
+            foreach (GameObject used in bag.GetAllGrid())
+                used.GetComponent<BagGridItem>().series = 1;
+
+            GameObject grid = bag.AddGridBySeries(2);
+            Assert.NotNull(grid);
+            Assert.Equal(11, grid.GetComponent<BagGridItem>().index);
+            Assert.Equal(-104f * 2 - 3f, grid.transform.localPosition.y);
+        }
+
+        [Fact]
+        public void ARollingNumberShowsASmallerValueSetDuringTheRoll()
+        {
+            var text = new GameObject("Num", typeof(RectTransform)).AddComponent<Text>();
+            var roll = text.gameObject.AddComponent<RollNumText>();
+            roll.SetValue(0);
+            roll.SetValue(100);
+            EngineLoop.Step();
+            roll.SetValue(50);
+            EngineLoop.Run(60);
+            Assert.Equal("50", text.text);
+        }
     }
 }
