@@ -44,8 +44,8 @@ namespace XianJie
 
         /// <summary>
         /// With easing on, any tween still running is killed without jumping to its end, so the new
-        /// move starts from the current position. Without easing, onUpdate runs once and onComplete
-        /// never runs.
+        /// move starts from the current position. Without easing, onUpdate runs once, then
+        /// onComplete.
         /// </summary>
         public void SetPosition(Vector3 pos, TweenCallback onUpdate, TweenCallback onComplete)
         {
@@ -75,6 +75,10 @@ namespace XianJie
                 if (onUpdate != null)
                 {
                     onUpdate();
+                }
+                if (onComplete != null)
+                {
+                    onComplete();
                 }
             }
         }
