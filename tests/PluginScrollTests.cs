@@ -92,6 +92,10 @@ namespace Tests
             bound.Clear();
             list.InsertItem(0, "row", 99, 0, "");
             Assert.Equal(new[] { 20, 10, 11, 12 }, bound);
+
+            // Rows appended together share the new-record index; an insert then renumbers them.
+            list.AddItemList(2, new[] { "row", "row" }, new[] { 200, 201 }, null, null);
+            list.InsertItem(0, "row", 98, 0, "");
         }
     }
 }
