@@ -151,6 +151,20 @@ namespace Tests
             Assert.False(bar.enabled);
         }
 
+        // A bar that may run both ways, raised from 0 to 50 of 100 over two seconds.
+        [Fact]
+        public void AReversibleProgressBarRisesAllTheWayToItsTarget()
+        {
+            var bar = new GameObject("Bar").AddComponent<VELNOZOProgressBarAni>();
+            bar.PregressImage = bar.gameObject.AddComponent<Image>();
+            int ends = 0;
+            bar.OnAnimateFinish = (a, b) => ends++;
+            bar.Animate(0, 50, 100, 2f, true);
+            EngineLoop.Run(180);
+            Assert.Equal(0.5f, bar.PregressImage.fillAmount);
+            Assert.Equal(1, ends);
+        }
+
         // A looping ground glides to x = 10, and when it arrives its callback jumps it to x = 50.
         [Fact]
         public void ALoopingGroundJumpsWhereTheEndOfItsGlideSendsIt()
