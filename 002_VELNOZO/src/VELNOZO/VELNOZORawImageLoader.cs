@@ -297,12 +297,7 @@ namespace VELNOZO
                     yield break;
                 }
                 Texture2D texture = DownloadHandlerTexture.GetContent(request);
-                if (version != m_LoadVersion)
-                {
-                    Destroy(texture);
-                    yield break;
-                }
-                OnLoadTexture(texture);
+                OnLoadTexture(texture, version);
             }
         }
 
@@ -333,13 +328,8 @@ namespace VELNOZO
                     yield break;
                 }
                 Texture2D texture = DownloadHandlerTexture.GetContent(request);
-                if (version != m_LoadVersion)
-                {
-                    Destroy(texture);
-                    yield break;
-                }
 
-                OnLoadTexture(texture);
+                OnLoadTexture(texture, version);
             }
 
         }
@@ -384,9 +374,9 @@ namespace VELNOZO
                 }
                 
                 // OnLoadTexture runs even when texture is null; it ignores a null texture.
-                if (loadTexture && version == m_LoadVersion)
+                if (loadTexture)
                 {
-                    OnLoadTexture(texture);
+                    OnLoadTexture(texture, version);
                 }
                 else
                 {
@@ -400,8 +390,14 @@ namespace VELNOZO
         /// 加载Raw静态图完成
         /// </summary>
         /// <param name="texture"></param>
-        private void OnLoadTexture(Texture2D texture)
+        private void OnLoadTexture(Texture2D texture, int version)
         {
+            // A texture from a load that a later LoadTexture call replaced is dropped.
+            if (version != m_LoadVersion)
+            {
+                Destroy(texture);
+                return;
+            }
             // Without a RawImage or a texture nothing changes, including the color set before
             // loading.
             if (rawImage != null && texture != null)

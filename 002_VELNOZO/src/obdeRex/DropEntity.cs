@@ -55,14 +55,7 @@ namespace obdeRex
 
         protected void OnMoveFinish()
         {
-            TargetEntityHandle = 0;
-            m_IsMoving = false;
-            m_TargetEntity = null;
-            // State is cleared before the callback so a handler may rebind the drop.
-            var action = m_DropMoveAction;
-            m_DropMoveAction = null;
-            m_DropOffset = 0;
-            action?.Invoke(GUID);
+            StopMoveDrop(true);
         }
 
         public void StopMoveDrop(bool call = false)
@@ -70,6 +63,7 @@ namespace obdeRex
             TargetEntityHandle = 0;
             m_IsMoving = false;
             m_TargetEntity = null;
+            // State is cleared before the callback so a handler may rebind the drop.
             var action = m_DropMoveAction;
             m_DropMoveAction = null;
             m_DropOffset = 0.0f;
