@@ -76,8 +76,8 @@ namespace ActionSystem
                 // becomes "#Speed". Names shorter than two characters throw, and two names that
                 // reduce to the same key throw on Add.
                 string name = string.Intern("#" + field.Substring(2, field.Length - 2));
-                sPropertyNameMap.Add(name, (int)i);
-                sPropertyNameLookup.Add((int)i, name);
+                sPropertyNameMap.Add(name, i);
+                sPropertyNameLookup.Add(i, name);
             }
         }
         /// <summary>

@@ -177,7 +177,7 @@ namespace ActorSystem
             if (info == null)
                 return false;
             currentBehaviorName = name;
-            _currentBehaviorTree.ExternalBehavior = (ExternalBehavior)info.ebt;
+            _currentBehaviorTree.ExternalBehavior = info.ebt;
             return true;
         }
 

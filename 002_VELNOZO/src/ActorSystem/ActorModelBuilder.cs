@@ -704,7 +704,7 @@ namespace ActorSystem
 		/// </summary>
 		public void FilterAttachment(eRenderBody groupid, FilterCallback cb)
 		{
-			if (m_MainSlot != null && m_MainSlot.isRenderBodyReady && (m_MainSlot.IsRenderBody & groupid) != (int) 0)
+			if (m_MainSlot != null && m_MainSlot.isRenderBodyReady && (m_MainSlot.IsRenderBody & groupid) != 0)
 			{
 				cb(m_MainSlot);
 			}
@@ -712,7 +712,7 @@ namespace ActorSystem
 			foreach (var data in m_Attachments)
 			{
 				AttachmentSlot slot = data.Value;
-				if (slot.isRenderBodyReady && (slot.IsRenderBody & groupid) != (int) 0)
+				if (slot.isRenderBodyReady && (slot.IsRenderBody & groupid) != 0)
 				{
 					cb(slot);
 				}

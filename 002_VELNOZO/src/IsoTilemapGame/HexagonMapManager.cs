@@ -758,7 +758,7 @@ namespace IsoTilemapGame
             m_GameMap.AddCellDataID(pos, groupid, configid, layer);
 
             //逻辑数据的初始值
-            var surfaceItem = ((RawDataDictionary<int, secretscentsurfaceconfig>)surfaceconfig).Get(configid);
+            var surfaceItem = surfaceconfig.Get(configid);
             if (surfaceItem != null)
             {
                 AddMapData(pos, worldPoint, attr, surfaceItem.barrier, surfaceItem.allowPass, layer);
@@ -801,7 +801,7 @@ namespace IsoTilemapGame
 
             Vector3Int[] cellPosArray = new Vector3Int[count];
             var attr = GetCellAttr(groupid, configid);
-            var surfaceItem = ((RawDataDictionary<int, secretscentsurfaceconfig>)surfaceconfig).Get(configid);
+            var surfaceItem = surfaceconfig.Get(configid);
             Debug.LogFormat("[HexagonMap] Paint {0} {1} {2} s", groupid, configid, count);
 
             //   如果地表类型中,绘画物体是 非(地表物体),则移除
@@ -868,7 +868,7 @@ namespace IsoTilemapGame
             }
 
             //地图逻辑数据的初始值
-            var surfaceItem = ((RawDataDictionary<int, secretscentsurfaceconfig>)surfaceconfig).Get(cellAttr.ID);
+            var surfaceItem = surfaceconfig.Get(cellAttr.ID);
             if (surfaceItem != null)
             {
                 RemoveMapData(pos, cellAttr, surfaceItem.barrier, surfaceItem.allowPass, layer);
@@ -907,7 +907,7 @@ namespace IsoTilemapGame
                     }
                 }
 
-                var surfaceItem = ((RawDataDictionary<int, secretscentsurfaceconfig>)surfaceconfig).Get(cellAttr.ID);
+                var surfaceItem = surfaceconfig.Get(cellAttr.ID);
                 cellPosArray[i] = posArray[i].ToHexagonalOriVector();
 
                 if (surfaceItem != null)
@@ -1038,7 +1038,7 @@ namespace IsoTilemapGame
             for (var i = 0; i < m_FogObjectAssetBundleUsage.Count; i++)
             {
                 var assetBundleUsage = m_FogObjectAssetBundleUsage[i];
-                ((IRef)assetBundleUsage).Release();
+                assetBundleUsage.Release();
             }
 
             m_FogObjectAssetBundleUsage.Clear();
@@ -1061,7 +1061,7 @@ namespace IsoTilemapGame
                 }
             }
 
-            ((IRef)newAssetRef).Retain();
+            newAssetRef.Retain();
             m_FogObjectAssetBundleUsage.Add(newAssetRef);
         }
 
@@ -1259,7 +1259,7 @@ namespace IsoTilemapGame
                 if (GetTilemapObject(GUID, out HexRoleBase roleBase))
                 {
                     // Move speed always comes from base config entry 1.
-                    secretscenebaseconfig item = ((RawDataDictionary<int, secretscenebaseconfig>)baseconfig).Get(1); //写死了基础属性表,id=1
+                    secretscenebaseconfig item = baseconfig.Get(1); //写死了基础属性表,id=1
                     return roleBase.MoveToPath(path, perSteps, item.entity_move_speed, callback, pointCallBack,
                     mapLayer, beginCallBack, prepareCallBack);
                 }

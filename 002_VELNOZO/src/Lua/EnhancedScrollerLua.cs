@@ -497,7 +497,7 @@ namespace Lua
 
         public VELNOZOWidgetBase GetCell(int dataIndex, int cellIndex)
         {
-            var cellView = this.GetActiveCellView(dataIndex) as EnhancedScrollerCellViewLua;
+            var cellView = this.GetActiveCellView(dataIndex);
             if (cellView == null)
             {
                 return null;

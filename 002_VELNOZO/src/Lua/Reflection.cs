@@ -302,7 +302,7 @@ namespace Lua
 			for (int i = 0; i < parameterArray.Length; i = i+2)
 			{
 				string inputType = (string)parameterArray[i];
-				object inputValue = (object)parameterArray[i+1];
+				object inputValue = parameterArray[i+1];
 				
 				inparameterArray.Add(ConvertLuaType(inputType, inputValue));
 			}
@@ -337,7 +337,7 @@ namespace Lua
 				for (int i = 0; i < parameterArray.Length; i = i+2)
 				{
 					string inputType = (string)parameterArray[i];
-					object inputValue = (object)parameterArray[i+1];
+					object inputValue = parameterArray[i+1];
 					inparameterArray.Add(ConvertLuaType(inputType, inputValue));
 				}
 				

@@ -223,7 +223,7 @@ namespace Lua
                 return;
             if (LuaClient.Instance != null)
             {
-                ((IDisposable)_luaRefTable).Dispose();
+                _luaRefTable.Dispose();
                 _luaRefTable = null;
             }
 
@@ -275,7 +275,7 @@ namespace Lua
             //调用Lua Dispose
             if (_luaRefTable != null)
             {
-                ((IDisposable)_luaRefTable).Dispose();
+                _luaRefTable.Dispose();
                 _luaRefTable = null;
             }
         }
