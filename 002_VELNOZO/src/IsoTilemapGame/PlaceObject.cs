@@ -442,8 +442,7 @@ namespace IsoTilemapGame
         /// <returns></returns>
         public Vector3Int GetAreaTRGrid()
         {
-            var pos = new Vector3Int(position.x + area.x - 1, position.y + area.y - 1, position.z);
-            return pos;
+            return new Vector3Int(position.x + area.x - 1, position.y + area.y - 1, position.z);
         }
         /// <summary>
         /// 获取范围左上角位置
@@ -451,8 +450,7 @@ namespace IsoTilemapGame
         /// <returns></returns>
         public Vector3Int GetAreaTLGrid()
         {
-            var pos = new Vector3Int(position.x, position.y + area.y - 1, position.z);
-            return pos;
+            return new Vector3Int(position.x, position.y + area.y - 1, position.z);
         }
         /// <summary>
         /// 获取范围右下角位置
@@ -460,8 +458,7 @@ namespace IsoTilemapGame
         /// <returns></returns>
         public Vector3Int GetAreaBRGrid()
         {
-            var pos = new Vector3Int(position.x + area.x - 1, position.y, position.z);
-            return pos;
+            return new Vector3Int(position.x + area.x - 1, position.y, position.z);
         }
         /// <summary>
         /// 获取范围左下角位置

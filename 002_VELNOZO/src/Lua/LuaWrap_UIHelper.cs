@@ -65,9 +65,7 @@ namespace Lua
 		/// </summary>
 		public static Transform FindTransform(GameObject root, string name)
 		{
-			Transform t = root.transform.Find(name);
-
-			return t;
+			return root.transform.Find(name);
 		}
 
 		public static Button FindButton (GameObject root, string name)

@@ -213,8 +213,7 @@ namespace Lua
 			{
 				return null;
 			}
-			object obj = fieldInfo.GetValue(sourceObject);
-			return obj;
+			return fieldInfo.GetValue(sourceObject);
 		}
 		
 		[APILevel(5, "20230509-jdoe lua反射调用C#")]
@@ -255,8 +254,7 @@ namespace Lua
 				return null;
 			}
 			
-			object obj = propertyInfo.GetValue(sourceObject);
-			return obj;
+			return propertyInfo.GetValue(sourceObject);
 		}
 		
 		[APILevel(5, "20230509-jdoe lua反射调用C#")]
