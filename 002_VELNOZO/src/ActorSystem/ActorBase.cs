@@ -34,10 +34,10 @@ namespace ActorSystem
         /// The first callback is stored for body changes, the second for part changes; passing null
         /// clears the slot.
         /// </summary>
-        public void SetBodyLoadCallback(OnAttachmentSlotLoadFinish cb0, OnAttachmentSlotLoadFinish cb1)
+        public void SetBodyLoadCallback(OnAttachmentSlotLoadFinish bodyCallback, OnAttachmentSlotLoadFinish partCallback)
         {
-            bodyChangeCallback = cb0;
-            partChangeCallback = cb1;
+            bodyChangeCallback = bodyCallback;
+            partChangeCallback = partCallback;
         }
 
         public void SetMountLoadCallBack(OnAttachmentSlotLoadFinish callBack)

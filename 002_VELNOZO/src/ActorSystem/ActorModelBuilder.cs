@@ -353,10 +353,10 @@ namespace ActorSystem
 			}
 		}
 
-		public void SetCallbacks(OnAttachmentSlotLoadFinish cb1, OnAttachmentSlotLoadFinish cb2)
+		public void SetCallbacks(OnAttachmentSlotLoadFinish mainAssetCallback, OnAttachmentSlotLoadFinish attachmentCallback)
 		{
-			onMainAssetLoad = cb1;
-			onAttachmentLoad = cb2;
+			onMainAssetLoad = mainAssetCallback;
+			onAttachmentLoad = attachmentCallback;
 		}
 
 		void Awake()

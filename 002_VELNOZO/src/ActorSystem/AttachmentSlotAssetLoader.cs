@@ -17,10 +17,10 @@ namespace ActorSystem
         /// The owner must be set before the loader's Load call, since some loaders read owner while
         /// starting a load.
         /// </summary>
-        private static void OnCreate(this AttachmentSlotAssetLoader loader, AttachmentSlotAssetLoaderRecipe list, AttachmentSlot o)
+        private static void OnCreate(this AttachmentSlotAssetLoader loader, AttachmentSlotAssetLoaderRecipe recipe, AttachmentSlot o)
         {
             loader.owner = o;
-            list.AddLoader(loader);
+            recipe.AddLoader(loader);
         }
 
         public static AttachmentSlotModelLoader AddModelLoader(this AttachmentSlotAssetLoaderRecipe self, AttachmentSlot o)

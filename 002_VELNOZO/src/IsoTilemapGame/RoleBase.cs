@@ -346,9 +346,9 @@ namespace IsoTilemapGame
             //是否邻近位置
             if (IsNearbyPos(pos))
             {
-                var list1 = new List<Vector3Int>();
-                list1.Add(pos);
-                return list1;
+                var nearbyPath = new List<Vector3Int>();
+                nearbyPath.Add(pos);
+                return nearbyPath;
             }
 
             var path = IsometricAStar.FindPath(mapId, position, pos, config);
@@ -591,7 +591,7 @@ namespace IsoTilemapGame
             {
                 entity.UnMount();
             }
-            var callback1 = pathCallback;
+            var savedPathCallback = pathCallback;
             pathCallback = null;
             stepCallback = null;
             m_IsMoving = false;
@@ -614,7 +614,7 @@ namespace IsoTilemapGame
                 }
                 if (callback)
                 {
-                    callback1?.Call((int)MoveCBType.breakMove);
+                    savedPathCallback?.Call((int)MoveCBType.breakMove);
                 }
             }
         }

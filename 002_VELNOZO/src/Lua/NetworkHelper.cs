@@ -33,19 +33,19 @@ namespace Lua
 			return NetworkManager.Instance.Connect (address, port, index);
 		}
 
-		public static void SetOnSocketCommunicateDelegate (Action<uint> c1)
+		public static void SetOnSocketCommunicateDelegate (Action<uint> callback)
         {
-			NetworkManager.Instance.SetOnSocketCommunicateDelegate (c1);
+			NetworkManager.Instance.SetOnSocketCommunicateDelegate (callback);
 		}
 
-		public static void SetOnSocketErrorEventDelegate (NetworkManagerBase.OnSocketErrorEventDelegate c1)
+		public static void SetOnSocketErrorEventDelegate (NetworkManagerBase.OnSocketErrorEventDelegate callback)
 		{
-			NetworkManager.Instance.SetOnSocketErrorEventDelegate (c1);
+			NetworkManager.Instance.SetOnSocketErrorEventDelegate (callback);
 		}
 
-		public static void SetOnSocketTimeoutDelegate (NetworkManagerBase.OnSocketTimeoutDelegate c1)
+		public static void SetOnSocketTimeoutDelegate (NetworkManagerBase.OnSocketTimeoutDelegate callback)
 		{
-			NetworkManager.Instance.SetOnSocketTimeoutDelegate (c1);
+			NetworkManager.Instance.SetOnSocketTimeoutDelegate (callback);
 		}
 
 		#region Ping
