@@ -139,7 +139,7 @@ namespace IsoTilemapGame
 			SetCoverCheckList();
 			// Bit 3 marks "has covering objects". It is set on every add and cleared only once the
 			// dictionary is empty.
-			SetCoverValue(3, true);
+			SetCoverValue((int)CellCoverType.Object, true);
 		}
 
 		public void RemoveCoverObject(int guid)
@@ -148,7 +148,7 @@ namespace IsoTilemapGame
 			SetCoverCheckList();
 			if (coverObjDict.Count <= 0)
 			{
-				SetCoverValue(3, false);
+				SetCoverValue((int)CellCoverType.Object, false);
 			}
 		}
 
@@ -227,7 +227,7 @@ namespace IsoTilemapGame
 		{
 			get
 			{
-				return CheckCoverValue(5);
+				return CheckCoverValue((int)CellCoverType.BDArea);
 			}
 		}
 
@@ -237,7 +237,7 @@ namespace IsoTilemapGame
 			get
 			{
 				// Cover道路= 1;
-				return CheckCoverValue(1);
+				return CheckCoverValue((int)CellCoverType.Road);
 			}
 		}
 
@@ -246,7 +246,7 @@ namespace IsoTilemapGame
 			get
 			{
 				// 墙壁== 2;
-				return CheckCoverValue(2);
+				return CheckCoverValue((int)CellCoverType.Wall);
 			}
 		}
 
@@ -255,7 +255,7 @@ namespace IsoTilemapGame
 			get
 			{
 				// 障碍== 4;
-				return CheckCoverValue(4);
+				return CheckCoverValue((int)CellCoverType.Obstacle);
 			}
 		}
 
@@ -263,7 +263,7 @@ namespace IsoTilemapGame
 		{
 			get
 			{
-				return CheckCoverValue(3);
+				return CheckCoverValue((int)CellCoverType.Object);
 			}
 		}
 
