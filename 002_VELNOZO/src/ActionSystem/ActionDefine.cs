@@ -37,7 +37,7 @@ namespace ActionSystem
             sPropertyTypeMap = new Dictionary<int, Type>();
             // Enum values 0 to 209 are read, so every value in that range should have a name; a
             // missing one gives a numeric string.
-            int count = 210;
+            int count = (int)ActionSharedVariables.MAX;
             for (var i = 0; i < count; ++i)
             {
                 var field = ((ActionSharedVariables)i).ToString();

@@ -66,7 +66,7 @@ namespace ActionSystem
             if (WaitAnimationUtilEnd)
             {
                 // Treats a current animation id of 0 or less as finished; AnimatorIDLE is 0.
-                if (m_IEntity.CurrentAnimationID > 0)
+                if (m_IEntity.CurrentAnimationID > ActionDefine.AnimatorIDLE)
                     return ActionStatus.Running;
             }
             return ActionStatus.Success;
