@@ -237,17 +237,17 @@ namespace ActionSystem
             var dt = (ActionDefine.TypeIndex)br.ReadByte();
             switch (dt)
             {
-                case ActionDefine.TypeIndex.eTypeInt32: { var val = br.ReadInt32(); return val; }
-                case ActionDefine.TypeIndex.eTypeBool: { var val = br.ReadBoolean(); return val; }
-                case ActionDefine.TypeIndex.eTypeFloat: { var val = br.ReadSingle(); return val; }
-                case ActionDefine.TypeIndex.eTypeString: { var val = br.ReadString(); return val; }
+                case ActionDefine.TypeIndex.eTypeInt32: { return br.ReadInt32(); }
+                case ActionDefine.TypeIndex.eTypeBool: { return br.ReadBoolean(); }
+                case ActionDefine.TypeIndex.eTypeFloat: { return br.ReadSingle(); }
+                case ActionDefine.TypeIndex.eTypeString: { return br.ReadString(); }
                 case ActionDefine.TypeIndex.eTypeVector3:
                     var x = br.ReadSingle();
                     var y = br.ReadSingle();
                     var z = br.ReadSingle();
 
                     return new Vector3(x, y, z);
-                case ActionDefine.TypeIndex.eTypeLong: { var val = br.ReadInt64(); return val; }
+                case ActionDefine.TypeIndex.eTypeLong: { return br.ReadInt64(); }
                 case ActionDefine.TypeIndex.eTypeInt32List:
                     {
                         var count = br.ReadInt32();
