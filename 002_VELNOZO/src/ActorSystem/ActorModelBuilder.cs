@@ -935,8 +935,8 @@ namespace ActorSystem
 				return mainSlot;
 			}
 
-			string c = GetPartName(name);
-			m_Attachments.TryGetValue(c, out slot);
+			string partName = GetPartName(name);
+			m_Attachments.TryGetValue(partName, out slot);
 			return slot;
 		}
 

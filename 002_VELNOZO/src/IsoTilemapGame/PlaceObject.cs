@@ -156,8 +156,8 @@ namespace IsoTilemapGame
 
         protected bool IsAisleGrid(Vector2Int p)
         {
-            bool flag;
-            return aisleGridList.TryGetValue(p, out flag) && flag;
+            bool isAisle;
+            return aisleGridList.TryGetValue(p, out isAisle) && isAisle;
         }
 
         protected void RefreshLink()
