@@ -976,7 +976,7 @@ namespace IsoTilemapGame
         {
             var x = Mathf.Abs(tpos.x - spos.x);
             var y = Mathf.Abs(tpos.y - spos.y);
-            if (countType == 0)
+            if (countType == (int)HValueType.ManhattanDistance)
             {
                 return x + y;
             }

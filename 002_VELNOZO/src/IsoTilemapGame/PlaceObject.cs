@@ -78,13 +78,13 @@ namespace IsoTilemapGame
             // only, 0 reads the building table and also sets buff area, benefit types and road
             // link type; any other value leaves area and aisle list unset.
             var tableType = MapManager.GetObjectConfigType(type);
-            if (tableType == 1)
+            if (tableType == (int)ObjectConfigType.Sundrise)
             {
                 var config = MapManager.sundriseConfig.Get(cfgId);
                 area = new Vector2Int(config.size[0], config.size[1]);
                 SetAreaGridList(config.del_grids);
             }
-            else if (tableType == 0)
+            else if (tableType == (int)ObjectConfigType.Building)
             {
                 bdType = cfgId;
                 var config = MapManager.buildingConfig.Get(cfgId);
