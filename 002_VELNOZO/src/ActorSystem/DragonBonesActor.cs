@@ -268,7 +268,7 @@ namespace ActorSystem
         {
             if (this.m_DragonboneShader == BlendMode.Always)
             {
-                this.m_shadowNode.SetRenderQueue(3000,ActionSystem.SpineActor.s_shaderTypeAlways);
+                this.m_shadowNode.SetRenderQueue((int)RenderQueue.Transparent,ActionSystem.SpineActor.s_shaderTypeAlways);
             }
             else
             {
