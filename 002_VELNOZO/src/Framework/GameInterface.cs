@@ -573,8 +573,7 @@ namespace Framework
         /// </summary>
         public static string GetOperatingSystem()
         {
-            string os = SystemInfo.operatingSystem;
-            return os;
+            return SystemInfo.operatingSystem;
         }
 
         /// <summary>
@@ -582,8 +581,7 @@ namespace Framework
         /// </summary>
         public static string GetRuntimePlatformStr()
         {
-            var os = Application.platform.ToString();
-            return os;
+            return Application.platform.ToString();
         }
 
         /// <summary>

@@ -1094,8 +1094,7 @@ namespace Helpers
 
         public static VELNOZOWindowLua UpdateScript_CreateWindow(GameObject prefab, int canvasIndex, string abname)
         {
-            VELNOZOWindowLua windowLua = UIManager.CreateWindow(prefab, canvasIndex, abname);
-            return windowLua;
+            return UIManager.CreateWindow(prefab, canvasIndex, abname);
         }
         public static void UpdateScript_CloseUILoading()
         {

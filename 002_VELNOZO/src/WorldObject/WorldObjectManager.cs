@@ -846,8 +846,7 @@ namespace WorldObject
 
         public Vector3 GetCameraPoisitonLookAtPoisiton(Vector3 position,float height)
         {
-            var delta = cinemaMachine.GetLookAtPosition(position, height);
-            return delta;
+            return cinemaMachine.GetLookAtPosition(position, height);
         }
 
         public float GetCameraCuvreAngle(float height,bool force = false)

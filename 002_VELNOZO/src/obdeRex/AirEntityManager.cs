@@ -244,8 +244,7 @@ namespace obdeRex
         {
             var entity = GetEntity(handle);
             var dPos = entity.ThisTransform.position;
-            float angle = GetYAngle(dPos, target, reverse);
-            return angle;
+            return GetYAngle(dPos, target, reverse);
         }
 
         public static float GetEntityYAngle(int handle, int handle2, bool reverse = false)
@@ -254,8 +253,7 @@ namespace obdeRex
             var entity2 = GetEntity(handle2);
             var dPos1 = entity1.ThisTransform.position;
             var dPos2 = entity2.ThisTransform.position;
-            float angle = GetYAngle(dPos1, dPos2, reverse);
-            return angle;
+            return GetYAngle(dPos1, dPos2, reverse);
         }
 
         /// <summary>
@@ -282,8 +280,7 @@ namespace obdeRex
             var entity2 = GetEntity(handle2);
             var dPos1 = entity1.ThisTransform.position;
             var dPos2 = entity2.ThisTransform.position;
-            float angle = GetXAngle(dPos1, dPos2, reverse);
-            return angle;
+            return GetXAngle(dPos1, dPos2, reverse);
         }
 
 
@@ -311,8 +308,7 @@ namespace obdeRex
             var pos1 = entity.ThisTransform.position;
             // Measured from startPos toward the entity, the reverse of GetEnityPosYAngle's
             // direction.
-            float angle = GetZAngle(startPos, pos1, reverse);
-            return angle;
+            return GetZAngle(startPos, pos1, reverse);
         }
 
 
@@ -322,8 +318,7 @@ namespace obdeRex
             var entity2 = GetEntity(handle2);
             var pos1 = entity1.ThisTransform.position;
             var pos2 = entity2.ThisTransform.position;
-            float angle = GetZAngle(pos1, pos2, reverse);
-            return angle;
+            return GetZAngle(pos1, pos2, reverse);
         }
 
         public static void SetEntityZRotationMode(int handle, float xAngle)
@@ -342,8 +337,7 @@ namespace obdeRex
         public static float GetEntityZAngle(int handle, Vector3 pos, Quaternion aroundX)
         {
             var entity = GetEntity(handle);
-            float angle = GetEntityPosAutoZAngle(entity, pos, aroundX);
-            return angle;
+            return GetEntityPosAutoZAngle(entity, pos, aroundX);
         }
 
 
@@ -376,16 +370,14 @@ namespace obdeRex
             var entity2 = GetEntity(handle2);
             var pos1 = entity1.ThisTransform.position;
             var pos2 = entity2.ThisTransform.position;
-            float angle = GetAutoYAngle(pos1, pos2);
-            return angle;
+            return GetAutoYAngle(pos1, pos2);
         }
 
         public static float GetEntityPosAutoYAngle(int handle1, Vector3 pos)
         {
             var entity = GetEntity(handle1);
             var dPos = entity.ThisTransform.position;
-            float angle = GetAutoYAngle(dPos, pos);
-            return angle;
+            return GetAutoYAngle(dPos, pos);
         }
 
         public static float GetAroundZAngle(Vector3 startPos, Vector3 endPos, Quaternion around, bool reverse = false)
@@ -439,8 +431,7 @@ namespace obdeRex
         public static float GetEntityPosAutoZAngle(BaseEntity entity, Vector3 pos, Quaternion aroundX)
         {
             var dPos = entity.ThisTransform.position;
-            float angle = GetAutoAroundZAngle(dPos, pos, aroundX);
-            return angle;
+            return GetAutoAroundZAngle(dPos, pos, aroundX);
         }
 
         public static float GetEntityAutoZAngle(int handle1, int handle2)
@@ -449,8 +440,7 @@ namespace obdeRex
             var entity2 = GetEntity(handle2);
             var pos1 = entity1.ThisTransform.position;
             var pos2 = entity2.ThisTransform.position;
-            float angle = GetAutoZAngle(pos1, pos2);
-            return angle;
+            return GetAutoZAngle(pos1, pos2);
         }
 
         public static float SignedAngle(Vector3 from, Vector3 to, Vector3 axis)
