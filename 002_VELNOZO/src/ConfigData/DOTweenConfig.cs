@@ -69,7 +69,7 @@ namespace ConfigData
       // Only Sequence may take a non-Transform component; every other type goes through the
       // Transform overload, where a non-Transform arrives as null.
       if( tweenType == (int)enumTweenType.Sequence ) {
-        return ApplySequenceArray( t as Component );
+        return ApplySequenceArray( t );
       } else {
         return Apply_Tween( t as Transform );
       }

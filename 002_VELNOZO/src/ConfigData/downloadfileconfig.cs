@@ -72,7 +72,7 @@ namespace ConfigData
 			// one bad row stops InitFileInfoDict from being called. A null string gives 0.
 			foreach (var item in CreateRawDataIntDictionary().GetData())
 			{
-				downloadfileconfig config = (downloadfileconfig)item.Value;
+				downloadfileconfig config = item.Value;
 				UpdateSystem.WWWFileLoader.FileInfo fileInfo = new UpdateSystem.WWWFileLoader.FileInfo
 				{
 					filePath = config.filepath,

@@ -67,7 +67,7 @@ namespace ConfigData
 				var configer = CreateRawDataIntDictionary();
                 foreach (var item in configer.GetData())
                 {
-					logicpackedconfig item2 = (logicpackedconfig)item.Value;
+					logicpackedconfig item2 = item.Value;
 
 					UpdateSystem.UpdateManager.PackInfo pack;
 					// A packId already seen reuses the same pack, so groups from later rows merge

@@ -898,7 +898,7 @@ public class GameInvokeInterface : SharedSingletonBehaviour<GameInvokeInterface>
         if (m_ScreenWidth != UnityEngine.Screen.width || m_ScreenHeight != UnityEngine.Screen.height) {
             int id = (int)InvokeEvent.OnScreenResolutionChange;
 
-            if (_LuaFunctionTable != null && _LuaFunctionTable.Callable((int)id)) {
+            if (_LuaFunctionTable != null && _LuaFunctionTable.Callable(id)) {
                 _LuaFunctionTable.Call<int, int, int, int>(id, m_ScreenWidth, m_ScreenHeight, UnityEngine.Screen.width, UnityEngine.Screen.height);
 
             }
@@ -913,7 +913,7 @@ public class GameInvokeInterface : SharedSingletonBehaviour<GameInvokeInterface>
     {
         int id = (int)InvokeEvent.OnLowMemory;
 
-        if (_LuaFunctionTable != null && _LuaFunctionTable.Callable((int)id))
+        if (_LuaFunctionTable != null && _LuaFunctionTable.Callable(id))
         {
             _LuaFunctionTable.Call(id);
 

@@ -36,7 +36,7 @@ namespace obdeRex
             {
                 // hitPoint is computed but not passed on.
                 Vector3 hitPoint = collider2D.ClosestPoint(ThisEntity.GetPosition());
-                (SharedSingletonBehaviour<AirEntityManager>.Instance as AirEntityManager).InvokeCollisionAction(
+                SharedSingletonBehaviour<AirEntityManager>.Instance.InvokeCollisionAction(
                     eEntityColliderType.TYPE_TRIGGER_ENTER, ThisEntity, entityCollider2D.ThisEntity, m_GUID, entityCollider2D.m_GUID);
             }
         }
@@ -46,7 +46,7 @@ namespace obdeRex
             EntityCollider2D entityCollider2D = EntityCollider2D.GetObjectByColliderHash(collider2D.GetHashCode());
             if (entityCollider2D != null && entityCollider2D.ThisEntity != null && entityCollider2D.ThisEntity.Entity != null)
             {
-                (SharedSingletonBehaviour<AirEntityManager>.Instance as AirEntityManager).InvokeCollisionAction(
+                SharedSingletonBehaviour<AirEntityManager>.Instance.InvokeCollisionAction(
                     eEntityColliderType.TYPE_TRIGGER_EXIT, ThisEntity, entityCollider2D.ThisEntity, m_GUID, entityCollider2D.m_GUID);
             }
         }

@@ -58,7 +58,7 @@ namespace obdeRex
             EntityCollider3D entityCollider = EntityCollider3D.GetObjectByColliderHash(collider.GetHashCode());
             if (entityCollider != null)
             {
-                (SharedSingletonBehaviour<AirEntityManager>.Instance as AirEntityManager).InvokeCollisionAction(
+                SharedSingletonBehaviour<AirEntityManager>.Instance.InvokeCollisionAction(
                     eEntityColliderType.TYPE_TRIGGER_ENTER, ThisEntity, entityCollider.ThisEntity, m_GUID, entityCollider.m_GUID);
             }
         }
@@ -72,7 +72,7 @@ namespace obdeRex
             EntityCollider3D entity = EntityCollider3D.GetObjectByColliderHash(collider.GetHashCode());
             if (entity != null)
             {
-                (SharedSingletonBehaviour<AirEntityManager>.Instance as AirEntityManager).InvokeCollisionAction(
+                SharedSingletonBehaviour<AirEntityManager>.Instance.InvokeCollisionAction(
                     eEntityColliderType.TYPE_TRIGGER_EXIT, ThisEntity, entity.ThisEntity, m_GUID, entity.m_GUID);
             }
         }
