@@ -67,20 +67,20 @@ namespace ConfigData
 				var configer = CreateRawDataIntDictionary();
                 foreach (var item in configer.GetData())
                 {
-					logicpackedconfig item2 = item.Value;
+					logicpackedconfig config = item.Value;
 
 					UpdateSystem.UpdateManager.PackInfo pack;
 					// A packId already seen reuses the same pack, so groups from later rows merge
 					// into it.
-					if (!packInfo.TryGetValue(item2.packId, out pack))
+					if (!packInfo.TryGetValue(config.packId, out pack))
 					{
 						pack = new UpdateSystem.UpdateManager.PackInfo();
 						pack.groupInfo = new Dictionary<int, UpdateSystem.UpdateManager.PackInfo.GroupInfo>();
 					}
-					int count = item2.groupArray.Count;
+					int count = config.groupArray.Count;
 					for (int I = 0; I < count; I++)
 					{
-						int group = item2.groupArray[I];
+						int group = config.groupArray[I];
 						UpdateSystem.UpdateManager.PackInfo.GroupInfo info;
 						// A group id that is repeated within one pack would make Add throw. The
 						// throw is caught below, and the remaining rows are skipped.
@@ -101,7 +101,7 @@ namespace ConfigData
 						pack.groupInfo[group] = info;
 					}
 
-					packInfo[item2.packId] = pack;
+					packInfo[config.packId] = pack;
 
                 }
 

@@ -296,8 +296,8 @@ namespace EntitySystem
                 var deathNum = offset - CurrentNum;
                 for (var troopsIndex = 0; troopsIndex < m_Roles.Length; troopsIndex++)
                 {
-                    var i = m_Roles[troopsIndex];
-                    var curNum = i.Count;
+                    var roles = m_Roles[troopsIndex];
+                    var curNum = roles.Count;
                     var removeNum = (int) (curNum * (troopsIndex * TroopCfg.DeathTypeAddRatio +
                                                      curNum * TroopCfg.DeathTypeFixedRatio / offset));
 
@@ -312,59 +312,59 @@ namespace EntitySystem
                         //移除 中 和 小
                         for (int j = troopsIndex + 1; j < m_Roles.Length; j++)
                         {
-                            var j1 = m_Roles[j];
-                            foreach (var s in j1)
+                            var otherRoles = m_Roles[j];
+                            foreach (var s in otherRoles)
                             {
                                 s.EnterToDeath();
                                 TodeathRoles.Add(s);
                             }
 
-                            j1.Clear();
+                            otherRoles.Clear();
                         }
 
 
                         //计算大兵需要死亡的数量
                         var remainNum = deathNum + removeNum - offset;
-                        if (i.Count <= remainNum)
+                        if (roles.Count <= remainNum)
                         {
                             removeNum = 0;
                             //大兵全死
-                            remainNum -= i.Count;
-                            foreach (var s in i)
+                            remainNum -= roles.Count;
+                            foreach (var s in roles)
                             {
                                 s.EnterToDeath();
                                 TodeathRoles.Add(s);
                             }
 
-                            i.Clear();
+                            roles.Clear();
 
                             //大兵死完后
                             //从后往前死
                             for (int j = troopsIndex - 1; j >= 0; j--)
                             {
-                                var j1 = m_Roles[j];
-                                var l = j1.Count;
+                                var otherRoles = m_Roles[j];
+                                var l = otherRoles.Count;
                                 if (l < remainNum)
                                 {
-                                    foreach (var s in j1)
+                                    foreach (var s in otherRoles)
                                     {
                                         s.EnterToDeath();
                                         TodeathRoles.Add(s);
                                     }
 
                                     remainNum -= l;
-                                    j1.Clear();
+                                    otherRoles.Clear();
                                 }
                                 else
                                 {
-                                    for (int m = j1.Count - remainNum; m < j1.Count; m++)
+                                    for (int m = otherRoles.Count - remainNum; m < otherRoles.Count; m++)
                                     {
-                                        var s = j1[m];
+                                        var s = otherRoles[m];
                                         s.EnterToDeath();
                                         TodeathRoles.Add(s);
                                     }
 
-                                    j1.RemoveRange(j1.Count - remainNum, remainNum);
+                                    otherRoles.RemoveRange(otherRoles.Count - remainNum, remainNum);
                                     remainNum = 0;
                                 }
                             }
@@ -379,14 +379,14 @@ namespace EntitySystem
 
                     // Soldiers are always removed from the end of the list, which is the highest
                     // sort tag after sorting.
-                    for (int j = i.Count - removeNum; j < i.Count; j++)
+                    for (int j = roles.Count - removeNum; j < roles.Count; j++)
                     {
-                        var s = i[j];
+                        var s = roles[j];
                         s.EnterToDeath();
                         TodeathRoles.Add(s);
                     }
 
-                    i.RemoveRange(i.Count - removeNum, removeNum);
+                    roles.RemoveRange(roles.Count - removeNum, removeNum);
                     removeNum = 0;
 
                     if (deathNum <= 0)

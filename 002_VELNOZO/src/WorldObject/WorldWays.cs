@@ -562,14 +562,14 @@ namespace WorldObject
                 }
             }
             WorldMoveWay last = Ways[Ways.Length - 1];
-            WorldMoveMoment moment2 = last.GetMoment(last.Duration);
+            WorldMoveMoment lastMoment = last.GetMoment(last.Duration);
             // Reached only when time overshoots all ways; reversal here depends on Count parity,
             // not the pass index.
             if (LoopType == WorldLoopType.Yoyo && this.Count % 2 == 0)
             {
-                moment2.Reverse();
+                lastMoment.Reverse();
             }
-            return moment2;
+            return lastMoment;
         }
     }
 }

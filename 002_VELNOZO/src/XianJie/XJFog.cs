@@ -208,13 +208,13 @@ namespace XianJie
         // 更随迷雾颜色
         public void UpdateFogColor(Vector3 certer)
         {
-            var v3 = Vector2.zero;
-            v3.x = certer.x;
-            v3.y = certer.z;
+            var centerXZ = Vector2.zero;
+            centerXZ.x = certer.x;
+            centerXZ.y = certer.z;
             var pv = Vector2.zero;
             pv.x = m_volumetric_circle.x;
             pv.y = m_volumetric_circle.y;
-            var dis = Vector2.Distance(v3, pv);
+            var dis = Vector2.Distance(centerXZ, pv);
             m_VolumFogColor.a = 1-Mathf.Min(Mathf.Max(dis - m_volumetric_circle.z,0)/m_volumetric_circle.w,1);
             Shader.SetGlobalColor("_VolumFogColor", m_VolumFogColor);
 

@@ -1144,23 +1144,23 @@ namespace obdeRex
 
         public bool RayHitSpine(Vector3 pos, Ray ray)
         {
-            bool flag = m_SpineActor.RayHit(pos, ray);
-            if (flag)
+            bool hit = m_SpineActor.RayHit(pos, ray);
+            if (hit)
             {
                 // A hit is also reported to the entity manager under this entity's GUID.
                 SharedSingletonBehaviour<AirEntityManager>.Instance.OnRayHitEntity(GUID);
             }
-            return flag;
+            return hit;
         }
 
         public bool RayHitSpinePerspective(Vector3 pos)
         {
-            bool flag = m_SpineActor.RayHitPerspective(pos);
-            if (flag)
+            bool hit = m_SpineActor.RayHitPerspective(pos);
+            if (hit)
             {
                 SharedSingletonBehaviour<AirEntityManager>.Instance.OnRayHitEntity(GUID);
             }
-            return flag;
+            return hit;
         }
 
         public void SetSpineSlotInheritColor(string slotName, string subSlotName, bool inherit)

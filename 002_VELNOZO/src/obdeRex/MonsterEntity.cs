@@ -158,9 +158,9 @@ namespace obdeRex
         /// <returns></returns>
         public Vector3 GetZAxisEdgePosition(Vector3 startPos, Vector3 endPos, float distance)
         {
-            var v1 = endPos - startPos;
+            var direction = endPos - startPos;
             // Angle is measured from forward about up, so x takes its sine and z its cosine.
-            var angle = AirEntityManager.SignedAngle(Vector3.forward, v1, Vector3.up) * Mathf.Deg2Rad;
+            var angle = AirEntityManager.SignedAngle(Vector3.forward, direction, Vector3.up) * Mathf.Deg2Rad;
             var xPos = startPos.x + distance * Mathf.Sin(angle);
             var zPos = startPos.z + distance * Mathf.Cos(angle);
             // The edge point is clamped to the camera's visible area.
