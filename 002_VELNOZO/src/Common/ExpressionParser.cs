@@ -118,25 +118,25 @@ namespace Common
             matchs = Regex.Matches(expression, this.getPow);
             if (matchs.Count > 0)
             {
-                string e = matchs[0] + "";
-                float ret = this.getSubOpera(e);
-                expression = expression.Substring(0, matchs[0].Index) + ret.ToString(CultureInfo.InvariantCulture) + expression.Substring(matchs[0].Index + e.Length);
+                string subExpression = matchs[0] + "";
+                float subResult = this.getSubOpera(subExpression);
+                expression = expression.Substring(0, matchs[0].Index) + subResult.ToString(CultureInfo.InvariantCulture) + expression.Substring(matchs[0].Index + subExpression.Length);
                 return this.getOperations(expression);
             }
             matchs = Regex.Matches(expression, this.getMul);
             if (matchs.Count > 0)
             {
-                string expression2 = matchs[0] + "";
-                float ret2 = this.getSubOpera(expression2);
-                expression = expression.Substring(0, matchs[0].Index) + ret2.ToString(CultureInfo.InvariantCulture) + expression.Substring(matchs[0].Index + expression2.Length);
+                string subExpression = matchs[0] + "";
+                float subResult = this.getSubOpera(subExpression);
+                expression = expression.Substring(0, matchs[0].Index) + subResult.ToString(CultureInfo.InvariantCulture) + expression.Substring(matchs[0].Index + subExpression.Length);
                 return this.getOperations(expression);
             }
             matchs = Regex.Matches(expression, this.getAdd);
             if (matchs.Count > 0)
             {
-                string expression3 = matchs[0] + "";
-                float ret3 = this.getSubOpera(expression3);
-                expression = expression.Substring(0, matchs[0].Index) + ret3.ToString(CultureInfo.InvariantCulture) + expression.Substring(matchs[0].Index + expression3.Length);
+                string subExpression = matchs[0] + "";
+                float subResult = this.getSubOpera(subExpression);
+                expression = expression.Substring(0, matchs[0].Index) + subResult.ToString(CultureInfo.InvariantCulture) + expression.Substring(matchs[0].Index + subExpression.Length);
                 return this.getOperations(expression);
             }
             // Reached when no operator pattern matches, for example an unknown variable name

@@ -106,9 +106,9 @@ namespace GameLogic
                 if (idx >= len)
                     idx = 0;
                 string abName = abList[idx];
-                bool flag = false;
-                lockLookup.TryGetValue(abName, out flag);
-                if (!flag)
+                bool locked = false;
+                lockLookup.TryGetValue(abName, out locked);
+                if (!locked)
                 {
                     mABIdx = idx;
                     return abList[idx];

@@ -85,8 +85,8 @@ namespace XianJie
 		}
 		public void CameraLookAtPosition(Vector3 position, float posY, float duration = 0.2f, TweenCallback callback = null, Ease ease = Ease.InQuint, bool lockRange = true)
 		{
-			Vector3 vec3 = GetLookAtPosition(position, posY);
-			CameraMoveToPosition(vec3, duration, callback, ease, lockRange);
+			Vector3 destination = GetLookAtPosition(position, posY);
+			CameraMoveToPosition(destination, duration, callback, ease, lockRange);
 		}
 
 		public void CameraMoveToPosition(Vector3 position, float duration = 0.2f, TweenCallback callback = null, Ease ease = Ease.InQuint, bool lockRange = true)
