@@ -140,8 +140,7 @@ namespace FightState
                 
                 if (addListFlag)
                 {
-                    int b = ss.Count;
-                    if (b <= 1)
+                    if (ss.Count <= 1)
                     {
                         List<int> effectList = child.GetEffectList();
                         effectSet.UnionWith(effectList);

@@ -123,8 +123,7 @@ namespace GameLogic
             if (string.IsNullOrEmpty(abName))
                 return;
             List<CloneItem> list = null;
-            var ret = cacheLookup.TryGetValue(abName, out list);
-            if (ret)
+            if (cacheLookup.TryGetValue(abName, out list))
             {
                 // Entries whose GameObject was destroyed elsewhere are dropped first and still
                 // counted out of mTotalNum.

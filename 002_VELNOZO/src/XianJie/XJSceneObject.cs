@@ -37,8 +37,7 @@ namespace XianJie
 			{
 				for (int i = 0; i < lods.Count; i++)
 				{
-					bool flag = i >= lod;
-					lods[i].gameObject.SetActive(flag);
+					lods[i].gameObject.SetActive(i >= lod);
 				}
 				m_CurLOD = lod;
 			}
