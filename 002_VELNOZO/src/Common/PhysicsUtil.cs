@@ -12,7 +12,7 @@ namespace Common
         public const float SampleRange = 0.25f;
 
         //计算出从出发点到目标点不会碰撞的点
-        public static bool IsTwoPointConnected(Vector3 srcPos, Vector3 endPos, out Vector3 result, float validDistance2Edge = 0.02f, float minObstacleDistance = 0.05f)
+        public static bool IsTwoPointConnected(Vector3 srcPos, Vector3 endPos, out Vector3 result, float validDistance2Edge = sValidDistance2Edge, float minObstacleDistance = sMinDistance2Edge)
         {
             NavMeshHit hit;
             bool ret = StraightLineCast(srcPos, endPos, out hit, validDistance2Edge, minObstacleDistance);
@@ -21,7 +21,7 @@ namespace Common
         }
 
         //当前位置出发到目标点是都能直线行走，在寻路上不可达斜坡做特殊设置，不释放直线行走的技能
-        public static bool StraightLineCast(Vector3 srcPos, Vector3 targetPos, out NavMeshHit hit, float validDistance2Edge = 0.02f, float minObstacleDistance = 0.05f)
+        public static bool StraightLineCast(Vector3 srcPos, Vector3 targetPos, out NavMeshHit hit, float validDistance2Edge = sValidDistance2Edge, float minObstacleDistance = sMinDistance2Edge)
         {
             // NavMesh.Raycast returns true when a boundary blocks the line before the target.
             if (NavMesh.Raycast(srcPos, targetPos, out hit, NavMesh.AllAreas))
