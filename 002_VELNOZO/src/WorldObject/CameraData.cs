@@ -1083,8 +1083,8 @@ namespace WorldObject
 			m_Moments.Clear();
 			if(size > 0)
             {
-				WorldMoveMoment tmp = GetMoment(time);
-				m_Moments.Add(tmp);
+				WorldMoveMoment leaderMoment = GetMoment(time);
+				m_Moments.Add(leaderMoment);
 				int index = GetCurrentPass(time, out pathPass);
 				for (int i = 1; i < members.Count; i++)
 				{
@@ -1095,7 +1095,7 @@ namespace WorldObject
 					WorldMoveMoment moment = GetMoment(Mathf.Max(time - bth - wth, 0));
 					m_Moments.Add(moment);
 					// Followers copy the leader's animation so the whole line plays the same one.
-					moment.animation = tmp.animation;
+					moment.animation = leaderMoment.animation;
 				}
 			}	
 			return m_Moments;

@@ -199,14 +199,14 @@ namespace WorldObject
                 return;
             // The whole paused span is fed to each running move as one step, e.g. a pause of 3.5
             // seconds becomes a single OnUpdate(3.5f).
-            var val = (DateTime.Now - pause.Value);
+            var pausedSpan = (DateTime.Now - pause.Value);
             // The list is a copy so moves may change the dictionary while being caught up.
             var list = moves.Values.ToList();
             for(int i = 0;i < list.Count;i++)
             {
                 var mv = list[i];
                 if (mv.Running)
-                    mv.OnUpdate((float)(val.TotalSeconds));
+                    mv.OnUpdate((float)(pausedSpan.TotalSeconds));
             }
             // Cleared only after catching up, so Update keeps skipping move progress until the
             // catch-up step is done.

@@ -25,15 +25,15 @@ namespace obdeRex
             m_Awake = true;
             // A GameObject named "Camera" must exist before this Awake runs, or the GetComponent
             // calls below fail on null.
-            GameObject temp = GameObject.Find("Camera");
-            m_Camera = temp.GetComponent<Camera>();
-            m_SceneCamera = temp.GetComponent<SceneCamera>();
+            GameObject cameraObject = GameObject.Find("Camera");
+            m_Camera = cameraObject.GetComponent<Camera>();
+            m_SceneCamera = cameraObject.GetComponent<SceneCamera>();
 
             // Adds a SceneCamera if the scene object lacks one, so later calls can rely on it
             // being present.
             if (m_SceneCamera == null)
             {
-                m_SceneCamera = temp.AddComponent<SceneCamera>();
+                m_SceneCamera = cameraObject.AddComponent<SceneCamera>();
             }
             m_SceneCamera.MainCamera = m_Camera;
             // The starting height is cached so screen-to-world conversions always land on the
@@ -97,9 +97,9 @@ namespace obdeRex
         {
             // The result's height is replaced with the cached camera height, so only x and z carry
             // the screen position.
-            var temp = m_Camera.ScreenToWorldPoint(screenPos);
-            temp.y = m_Camera_Y;
-            return temp;
+            var worldPos = m_Camera.ScreenToWorldPoint(screenPos);
+            worldPos.y = m_Camera_Y;
+            return worldPos;
         }
 
         public Vector2 CameraWorldPointToScreenPoint(Vector3 worldPos)
