@@ -379,13 +379,13 @@ namespace Framework
         {
             if (!GameFrame.HasMapLogicCamera)
 				return;
-            // The screen position is passed on unchanged, despite the variable name. The same
-            // holds in the other gesture handlers.
-            Vector2 worldPos = gesture.position;
+            // The screen position is passed on unchanged. The same holds in the other gesture
+            // handlers.
+            Vector2 screenPos = gesture.position;
 
             if (_LuaFunctionTable != null && _LuaFunctionTable.Callable((int)InputEvent.onLongTapDelegate))
             {
-                _LuaFunctionTable.CallIntRet((int)InputEvent.onLongTapDelegate, gesture.fingerIndex, gesture.touchCount, worldPos);
+                _LuaFunctionTable.CallIntRet((int)InputEvent.onLongTapDelegate, gesture.fingerIndex, gesture.touchCount, screenPos);
             }
         }
 
@@ -393,23 +393,23 @@ namespace Framework
         {
             if (!GameFrame.HasMapLogicCamera)
                 return;
-            Vector2 worldPos = gesture.position;
+            Vector2 screenPos = gesture.position;
             // Picking happens at the start of a long tap only, and the id is passed to the script.
-            int actorId = MapManager.SelectObjectInMap(worldPos);
+            int actorId = MapManager.SelectObjectInMap(screenPos);
             if (_LuaFunctionTable != null && _LuaFunctionTable.Callable((int)InputEvent.onLongTapStartDelegate))
             {
-                _LuaFunctionTable.CallIntRet((int)InputEvent.onLongTapStartDelegate, gesture.fingerIndex, gesture.touchCount, worldPos, actorId);
+                _LuaFunctionTable.CallIntRet((int)InputEvent.onLongTapStartDelegate, gesture.fingerIndex, gesture.touchCount, screenPos, actorId);
             }
         }
         private void EasyTouch_On_LongTapEnd(Gesture gesture)
         {
             if (!GameFrame.HasMapLogicCamera)
                 return;
-            Vector2 worldPos = gesture.position;
+            Vector2 screenPos = gesture.position;
 
             if (_LuaFunctionTable != null && _LuaFunctionTable.Callable((int)InputEvent.onLongTapEndDelegate))
             {
-                _LuaFunctionTable.CallIntRet((int)InputEvent.onLongTapEndDelegate, gesture.fingerIndex, gesture.touchCount, worldPos);
+                _LuaFunctionTable.CallIntRet((int)InputEvent.onLongTapEndDelegate, gesture.fingerIndex, gesture.touchCount, screenPos);
             }
         }
 		/// <summary>
@@ -502,10 +502,10 @@ namespace Framework
 			// Set on every pinch frame, so swipe handlers stop marking isSwipe from now on.
 			isPinch = true;
 
-			Vector2 worldPos = gesture.position;
+			Vector2 screenPos = gesture.position;
 			if (_LuaFunctionTable != null && _LuaFunctionTable.Callable((int)InputEvent.onPinchDelegate))
 			{
-				_LuaFunctionTable.CallIntRet((int)InputEvent.onPinchDelegate, gesture.fingerIndex, gesture.touchCount, worldPos, gesture.deltaPinch, Time.deltaTime);
+				_LuaFunctionTable.CallIntRet((int)InputEvent.onPinchDelegate, gesture.fingerIndex, gesture.touchCount, screenPos, gesture.deltaPinch, Time.deltaTime);
 			}
 		}
 
@@ -514,11 +514,11 @@ namespace Framework
 			if (!GameFrame.HasMapLogicCamera)
 				return;
 
-            Vector2 worldPos = gesture.position;
+            Vector2 screenPos = gesture.position;
 
             if (_LuaFunctionTable != null && _LuaFunctionTable.Callable((int)InputEvent.onPinchInDelegate))
             {
-                _LuaFunctionTable.CallIntRet((int)InputEvent.onPinchInDelegate, gesture.fingerIndex, gesture.touchCount, worldPos, gesture.deltaPinch);
+                _LuaFunctionTable.CallIntRet((int)InputEvent.onPinchInDelegate, gesture.fingerIndex, gesture.touchCount, screenPos, gesture.deltaPinch);
             }
         }
 
@@ -527,11 +527,11 @@ namespace Framework
 			if (!GameFrame.HasMapLogicCamera)
 				return;
 
-            Vector2 worldPos = gesture.position;
+            Vector2 screenPos = gesture.position;
 
             if (_LuaFunctionTable != null && _LuaFunctionTable.Callable((int)InputEvent.onPinchOutDelegate))
             {
-                _LuaFunctionTable.CallIntRet((int)InputEvent.onPinchOutDelegate, gesture.fingerIndex, gesture.touchCount, worldPos, gesture.deltaPinch);
+                _LuaFunctionTable.CallIntRet((int)InputEvent.onPinchOutDelegate, gesture.fingerIndex, gesture.touchCount, screenPos, gesture.deltaPinch);
             }
         }
 
@@ -540,11 +540,11 @@ namespace Framework
             if(!GameFrame.HasMapLogicCamera)
                 return;
 
-            Vector2 worldPos = gesture.position;
+            Vector2 screenPos = gesture.position;
 
             if (_LuaFunctionTable != null && _LuaFunctionTable.Callable((int)InputEvent.onPinchEndDelegate))
             {
-                _LuaFunctionTable.CallIntRet((int)InputEvent.onPinchEndDelegate, gesture.fingerIndex, gesture.touchCount, worldPos, gesture.deltaPinch);
+                _LuaFunctionTable.CallIntRet((int)InputEvent.onPinchEndDelegate, gesture.fingerIndex, gesture.touchCount, screenPos, gesture.deltaPinch);
             }
 
         }
@@ -560,13 +560,13 @@ namespace Framework
 		{
 			if (!GameFrame.HasMapLogicCamera)
 				return;
-			Vector2 worldPos = gesture.position;
+			Vector2 screenPos = gesture.position;
             // Taps that the camera adaptation ray rejects are dropped before the script is called.
-            if (!CameraAdaptation.Ray(worldPos))
+            if (!CameraAdaptation.Ray(screenPos))
                 return;
             if(_LuaFunctionTable != null && _LuaFunctionTable.Callable((int)InputEvent.onSingleTapDelegate))
             {
-                _LuaFunctionTable.CallIntRet((int)InputEvent.onSingleTapDelegate, gesture.fingerIndex, gesture.touchCount, worldPos);
+                _LuaFunctionTable.CallIntRet((int)InputEvent.onSingleTapDelegate, gesture.fingerIndex, gesture.touchCount, screenPos);
             }
         }
 
@@ -575,10 +575,10 @@ namespace Framework
 			if (!GameFrame.HasMapLogicCamera)
 				return;
 
-            Vector2 worldPos = gesture.position;
-            if (!CameraAdaptation.Ray(worldPos))
+            Vector2 screenPos = gesture.position;
+            if (!CameraAdaptation.Ray(screenPos))
                 return;
-            Ray ray = GameFrame.MainLogicCamera.ScreenPointToRay(worldPos);
+            Ray ray = GameFrame.MainLogicCamera.ScreenPointToRay(screenPos);
 
             if(_LuaFunctionTable != null && _LuaFunctionTable.Callable((int)InputEvent.onDoubleTapDelegate))
             {
@@ -598,14 +598,14 @@ namespace Framework
 			if (enableMapCameraSwipe2Fingers && gesture.touchCount > 1)
 				return;
 
-			Vector2 worldPos = gesture.position;
+			Vector2 screenPos = gesture.position;
             int ret = 0;
 			// Picking runs even when no script handler is bound, because the result is passed
 			// straight into the call.
-			int actorId = MapManager.SelectObjectInMap(worldPos);
+			int actorId = MapManager.SelectObjectInMap(screenPos);
             if(_LuaFunctionTable != null && _LuaFunctionTable.Callable((int)InputEvent.onTouchStartDelegate))
             {
-				ret = _LuaFunctionTable.CallIntRet((int)InputEvent.onTouchStartDelegate, gesture.fingerIndex, gesture.touchCount, worldPos, actorId);
+				ret = _LuaFunctionTable.CallIntRet((int)InputEvent.onTouchStartDelegate, gesture.fingerIndex, gesture.touchCount, screenPos, actorId);
             }
 
             // The built-in touch-start hook runs only when the script handler is absent or returns
@@ -619,10 +619,10 @@ namespace Framework
 			if (!GameFrame.HasMapLogicCamera)
 				return;
 
-			Vector2 worldPos = gesture.position;
+			Vector2 screenPos = gesture.position;
 			if (_LuaFunctionTable != null && _LuaFunctionTable.Callable((int)InputEvent.onTouchDownDelegate))
 			{
-				_LuaFunctionTable.CallIntRet((int)InputEvent.onTouchDownDelegate, gesture.fingerIndex, gesture.touchCount, worldPos);
+				_LuaFunctionTable.CallIntRet((int)InputEvent.onTouchDownDelegate, gesture.fingerIndex, gesture.touchCount, screenPos);
 			}
         }
 
@@ -631,14 +631,14 @@ namespace Framework
 			if (!GameFrame.HasMapLogicCamera)
 				return;
 
-            Vector2 worldPos = gesture.position;
+            Vector2 screenPos = gesture.position;
 
             // Unlike touch start, touch up passes the whole list of objects under the point, not
             // just one id.
-            List<int> ids = MapManager.SelectObjectListInMap(worldPos);
+            List<int> ids = MapManager.SelectObjectListInMap(screenPos);
             if (_LuaFunctionTable != null && _LuaFunctionTable.Callable((int)InputEvent.onTouchUpDelegate))
             {
-                _LuaFunctionTable.CallIntRet((int)InputEvent.onTouchUpDelegate, gesture.fingerIndex, gesture.touchCount, worldPos, ids);
+                _LuaFunctionTable.CallIntRet((int)InputEvent.onTouchUpDelegate, gesture.fingerIndex, gesture.touchCount, screenPos, ids);
             }
         }
 
@@ -652,12 +652,12 @@ namespace Framework
                 return;
 
 
-            Vector2 worldPos = position;
+            Vector2 screenPos = position;
             
-            List<int> ids = MapManager.SelectObjectListInMap(worldPos);
+            List<int> ids = MapManager.SelectObjectListInMap(screenPos);
             if (_LuaFunctionTable != null && _LuaFunctionTable.Callable((int)InputEvent.onTouchUpDelegate))
             {
-                _LuaFunctionTable.CallIntRet((int)InputEvent.onTouchUpDelegate, 0, 1, worldPos, ids);
+                _LuaFunctionTable.CallIntRet((int)InputEvent.onTouchUpDelegate, 0, 1, screenPos, ids);
             }
         }
 

@@ -27,12 +27,12 @@ namespace obdeRex
     }
 
     /// <summary>
-    /// Despite their name, the parameters are 3D Colliders.
+    /// The parameters are 3D Colliders.
     /// </summary>
     public interface ITriggerCollider3D
     {
-        void OnTriggerEnter(Collider collision2D);
+        void OnTriggerEnter(Collider collider);
 
-        void OnTriggerExit(Collider collision2D);
+        void OnTriggerExit(Collider collider);
     }
 }
