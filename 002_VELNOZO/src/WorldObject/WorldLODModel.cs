@@ -86,9 +86,8 @@ namespace WorldObject
         {
             if (HasModel)
             {
-                var v = Model.transform.position;
                 var onScreen = false;
-                var screenPosB = camera.WorldToScreenPoint(v);
+                var screenPosB = camera.WorldToScreenPoint(Model.transform.position);
                 // Samples are taken at 40-pixel steps left, centre and right of the model's screen
                 // point, e.g. x-40, x, x+40.
                 for (var i = 0; i < 3; i++)

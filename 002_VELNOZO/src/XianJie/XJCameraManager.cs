@@ -414,8 +414,7 @@ namespace XianJie
 
 		public float GetCurveValue(float height)
 		{
-			float deg2Rad = Mathf.Deg2Rad;
-			var cinemaRotationAngle = cinema.transform.rotation.eulerAngles.x * deg2Rad;
+			var cinemaRotationAngle = cinema.transform.rotation.eulerAngles.x * Mathf.Deg2Rad;
 			// The result is the ground distance in front of the camera at the current pitch. A
 			// zero pitch makes tan zero and the result infinite.
 			return height / Mathf.Tan(cinemaRotationAngle);
