@@ -18,14 +18,14 @@ namespace Helpers
             if (s.Length == 7 && s.Substring(0, 1) == "#")//格式：#596F62(#RRGGBB)
             {
                 //截取R色码转换成r色值除以255
-                int i = int.Parse(s.Substring(1, 2), NumberStyles.AllowHexSpecifier);
-                int j = int.Parse(s.Substring(3, 2), NumberStyles.AllowHexSpecifier);
-                int k = int.Parse(s.Substring(5, 2), NumberStyles.AllowHexSpecifier);
+                int r = int.Parse(s.Substring(1, 2), NumberStyles.AllowHexSpecifier);
+                int g = int.Parse(s.Substring(3, 2), NumberStyles.AllowHexSpecifier);
+                int b = int.Parse(s.Substring(5, 2), NumberStyles.AllowHexSpecifier);
                 // Each byte scales to 0–1, so "#FF8000" gives (1, 0.502, 0). Non-hex digits make
                 // int.Parse throw.
-                color.r = (i / 255.0f);
-                color.g = (j / 255.0f);
-                color.b = (k / 255.0f);
+                color.r = (r / 255.0f);
+                color.g = (g / 255.0f);
+                color.b = (b / 255.0f);
             }
             return color;
         }
