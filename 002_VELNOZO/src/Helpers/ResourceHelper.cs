@@ -458,11 +458,11 @@ namespace Helpers
 
         public static bool IsNeedDownLoadAssetbundle(string assetBundleName)
         {
-            bool flag;
+            bool needDownload;
             AssetBundleInfo info;
             // Only the flag is used. The looked-up bundle info is discarded.
-            AssetBundleCacheManager.Instance.SearchAssetbundleURL(assetBundleName, out flag, out info);
-            return flag;
+            AssetBundleCacheManager.Instance.SearchAssetbundleURL(assetBundleName, out needDownload, out info);
+            return needDownload;
         }
 
         public static void SetDownloadCRCOptions(bool updateCRC, bool cacheCRC, bool assetCRC)
