@@ -33,10 +33,10 @@ namespace WorldObject
         {
             var endV = (Vector4)endColor;
             var startV = (Vector4)startColor;
-            var dens = endV - startV;
+            var delta = endV - startV;
             // Progress is capped at 1 once time passes duration; a non-positive duration jumps
             // straight to endColor and avoids dividing by zero.
-            return (Color)(duration <= 0 ? endV : (startV + dens * (Mathf.Min(duration, time) / duration)));
+            return (Color)(duration <= 0 ? endV : (startV + delta * (Mathf.Min(duration, time) / duration)));
         }
 
         public void SetColor(Color color, float time, Action action = null)

@@ -243,17 +243,17 @@ namespace obdeRex
         public static float GetEnityPosYAngle(int handle, Vector3 target, bool reverse = false)
         {
             var entity = GetEntity(handle);
-            var dPos = entity.ThisTransform.position;
-            return GetYAngle(dPos, target, reverse);
+            var entityPos = entity.ThisTransform.position;
+            return GetYAngle(entityPos, target, reverse);
         }
 
         public static float GetEntityYAngle(int handle, int handle2, bool reverse = false)
         {
             var entity1 = GetEntity(handle);
             var entity2 = GetEntity(handle2);
-            var dPos1 = entity1.ThisTransform.position;
-            var dPos2 = entity2.ThisTransform.position;
-            return GetYAngle(dPos1, dPos2, reverse);
+            var pos1 = entity1.ThisTransform.position;
+            var pos2 = entity2.ThisTransform.position;
+            return GetYAngle(pos1, pos2, reverse);
         }
 
         /// <summary>
@@ -278,9 +278,9 @@ namespace obdeRex
         {
             var entity1 = GetEntity(handle);
             var entity2 = GetEntity(handle2);
-            var dPos1 = entity1.ThisTransform.position;
-            var dPos2 = entity2.ThisTransform.position;
-            return GetXAngle(dPos1, dPos2, reverse);
+            var pos1 = entity1.ThisTransform.position;
+            var pos2 = entity2.ThisTransform.position;
+            return GetXAngle(pos1, pos2, reverse);
         }
 
 
@@ -376,8 +376,8 @@ namespace obdeRex
         public static float GetEntityPosAutoYAngle(int handle1, Vector3 pos)
         {
             var entity = GetEntity(handle1);
-            var dPos = entity.ThisTransform.position;
-            return GetAutoYAngle(dPos, pos);
+            var entityPos = entity.ThisTransform.position;
+            return GetAutoYAngle(entityPos, pos);
         }
 
         public static float GetAroundZAngle(Vector3 startPos, Vector3 endPos, Quaternion around, bool reverse = false)
@@ -430,8 +430,8 @@ namespace obdeRex
 
         public static float GetEntityPosAutoZAngle(BaseEntity entity, Vector3 pos, Quaternion aroundX)
         {
-            var dPos = entity.ThisTransform.position;
-            return GetAutoAroundZAngle(dPos, pos, aroundX);
+            var entityPos = entity.ThisTransform.position;
+            return GetAutoAroundZAngle(entityPos, pos, aroundX);
         }
 
         public static float GetEntityAutoZAngle(int handle1, int handle2)
