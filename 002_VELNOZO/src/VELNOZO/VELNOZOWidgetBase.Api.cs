@@ -168,11 +168,11 @@ namespace VELNOZO
         public int SetChildCommonItemSign(int index, int type, Action<int> callback)
         {
             var child = GetChildTransform(index);
-            var ss = child.GetComponent<VELNOZOCommonItemSign>();
+            var sign = child.GetComponent<VELNOZOCommonItemSign>();
 
             // The child index is passed on to AddSign together with the type, and the value
             // AddSign returns goes back to the script unchanged.
-            return ss.AddSign(index, type, callback);
+            return sign.AddSign(index, type, callback);
 
         }
         #endregion
@@ -216,10 +216,10 @@ namespace VELNOZO
         public void SetChildDropDownChangeAction(int index, UnityAction<int> action)
         {
             var child = GetChildTransform(index);
-            var drag = child.gameObject.GetComponent<Dropdown>();
+            var drop = child.gameObject.GetComponent<Dropdown>();
             // AddListener adds to the listeners already registered, so calling this twice fires
             // both actions on every change.
-            drag.onValueChanged.AddListener(action);
+            drop.onValueChanged.AddListener(action);
         }
         /// <summary>
         /// 获取DropDown的ItemText的内容

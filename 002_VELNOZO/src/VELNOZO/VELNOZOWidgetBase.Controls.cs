@@ -964,19 +964,19 @@ namespace VELNOZO
         {
         }
 
-        public void SwitchChildParent(int i0, int i1, bool flag)
+        public void SwitchChildParent(int index, int parentIndex, bool flag)
         {
-            Transform transform = GetChildTransform(i0);
-            Transform parentTransform = GetChildTransform(i1);
+            Transform transform = GetChildTransform(index);
+            Transform parentTransform = GetChildTransform(parentIndex);
             // The flag is worldPositionStays: true keeps the child where it is on screen, false
             // keeps its local values under the new parent.
             transform.transform.SetParent(parentTransform, flag);
         }
 
-        public void SwitchChildParent(int i0, Transform go, bool flag)
+        public void SwitchChildParent(int index, Transform parent, bool flag)
         {
-            Transform transform = GetChildTransform(i0);
-            transform.transform.SetParent(go, flag);
+            Transform transform = GetChildTransform(index);
+            transform.transform.SetParent(parent, flag);
         }
 
         public void LockAutoDestroyByCache(int index, string ab, bool flag)

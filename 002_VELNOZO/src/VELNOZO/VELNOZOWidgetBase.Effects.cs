@@ -98,13 +98,13 @@ namespace VELNOZO
             // Always passes false for the cache argument, so captures made here are never cached;
             // use SetChildModelCaptureImageEx to choose.
             Transform transform = GetChildTransform(index);
-            UIModelCache.UIModelCaptureImage csGuiweightgBase = transform.GetComponent<UIModelCache.UIModelCaptureImage>();
-            if (csGuiweightgBase != null)
+            UIModelCache.UIModelCaptureImage captureImage = transform.GetComponent<UIModelCache.UIModelCaptureImage>();
+            if (captureImage != null)
             {
-                csGuiweightgBase.SetCaptureImage(modelId , componnets , scale, animationID, offsetX, offsetY, headCenter, size, false);
+                captureImage.SetCaptureImage(modelId , componnets , scale, animationID, offsetX, offsetY, headCenter, size, false);
                 // Gray is applied after the capture is set, so the capture's state is the one that
                 // ends up grayed.
-                csGuiweightgBase.SetGray(isGray, false);
+                captureImage.SetGray(isGray, false);
             }
         }
         
@@ -146,11 +146,11 @@ namespace VELNOZO
             // Same as SetChildModelCaptureImage, but the caller decides whether the generated
             // image is cached.
             Transform transform = GetChildTransform(index);
-            UIModelCache.UIModelCaptureImage csGuiweightgBase = transform.GetComponent<UIModelCache.UIModelCaptureImage>();
-            if (csGuiweightgBase != null)
+            UIModelCache.UIModelCaptureImage captureImage = transform.GetComponent<UIModelCache.UIModelCaptureImage>();
+            if (captureImage != null)
             {
-                csGuiweightgBase.SetCaptureImage(modelId , componnets , scale, animationID, offsetX, offsetY, headCenter, size, cache);
-                csGuiweightgBase.SetGray(isGray, false);
+                captureImage.SetCaptureImage(modelId , componnets , scale, animationID, offsetX, offsetY, headCenter, size, cache);
+                captureImage.SetGray(isGray, false);
             }
         }
         
@@ -453,12 +453,12 @@ namespace VELNOZO
         }
 
         [APILevel(71,"2024-5-31 陈丙 添加CSGUIUVImage接口")]
-        public void SetChildUVImageFrameSprite(int index,int frameRate,int horizontalAmount1,int verticalAmount,int frameAmount)
+        public void SetChildUVImageFrameSprite(int index,int frameRate,int horizontalAmount,int verticalAmount,int frameAmount)
         {
             Transform transform = GetChildTransform(index);
             CSGUIUVImage csguiuvImage = transform.GetComponent<CSGUIUVImage>();
             // The UV image setters do not check for the component; it must be on the child.
-            csguiuvImage.SetFrameSprite(frameRate,horizontalAmount1,verticalAmount,frameAmount);
+            csguiuvImage.SetFrameSprite(frameRate,horizontalAmount,verticalAmount,frameAmount);
         }
         
         [APILevel(71,"2024-5-31 陈丙 添加CSGUIUVImage接口")]

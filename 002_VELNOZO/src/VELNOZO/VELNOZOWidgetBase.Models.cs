@@ -402,9 +402,9 @@ namespace VELNOZO
         public void SetChildNewbieMarkerTarget(int index, string cmpid, Transform showCamera, Transform targetCamera)
         {
             // 获取当前节点组件
-            NewBieMarker param = GetChildTransform(index).GetComponent<NewBieMarker>();
+            NewBieMarker marker = GetChildTransform(index).GetComponent<NewBieMarker>();
             // 设置目标节点
-            SharedSingletonBehaviour<NewBieManager>.Instance?.SetMarkTarget(cmpid, param, showCamera, targetCamera);
+            SharedSingletonBehaviour<NewBieManager>.Instance?.SetMarkTarget(cmpid, marker, showCamera, targetCamera);
         }
 
         /// <summary>
@@ -850,22 +850,22 @@ namespace VELNOZO
         [APILevel(110, "20240808,添加CSGUIFollowWorldTransform控件")]
         public void SetChildUIFollowWorldTransformInitObj(int index, Transform followTarget, Vector3[] tagOffset, Vector2[] uiOffset, bool needFollow = false, float[] scaleCfg = null)
         {
-            var boxComp = GetChildTransform(index).GetComponent<VELNOZOFollowWorldTransform>();
-            boxComp.InitObj(followTarget, tagOffset, uiOffset, needFollow, scaleCfg);
+            var follow = GetChildTransform(index).GetComponent<VELNOZOFollowWorldTransform>();
+            follow.InitObj(followTarget, tagOffset, uiOffset, needFollow, scaleCfg);
         }
 
         [APILevel(110, "20240808,添加CSGUIFollowWorldTransform控件")]
         public void SetChildUIFollowWorldTransformInitPos(int index, Vector3 followPos, Vector3[] tagOffset, Vector2[] uiOffset, bool needFollow = false, float[] scaleCfg = null)
         {
-            var boxComp = GetChildTransform(index).GetComponent<VELNOZOFollowWorldTransform>();
-            boxComp.InitPos(followPos, tagOffset, uiOffset, needFollow, scaleCfg);
+            var follow = GetChildTransform(index).GetComponent<VELNOZOFollowWorldTransform>();
+            follow.InitPos(followPos, tagOffset, uiOffset, needFollow, scaleCfg);
         }
 
         [APILevel(110, "20240808,添加CSGUIFollowWorldTransform控件")]
         public void SetChildUIFollowWorldTransformStop(int index)
         {
-            var boxComp = GetChildTransform(index).GetComponent<VELNOZOFollowWorldTransform>();
-            boxComp.Stop();
+            var follow = GetChildTransform(index).GetComponent<VELNOZOFollowWorldTransform>();
+            follow.Stop();
         }
         #endregion
 

@@ -425,10 +425,10 @@ namespace VELNOZO
             simpleList.SetListData(Count);
         }
 
-        public void SetChildRefreshList(int index, int index1)
+        public void SetChildRefreshList(int index, int itemIndex)
         {
             VELNOZOSimpleList simpleList = GetChildTransform(index).GetComponent<VELNOZOSimpleList>();
-            simpleList.RefreshItem(index1);
+            simpleList.RefreshItem(itemIndex);
         }
 
         public void SetChildSimpleListAndWinlua(int index, int Count, VELNOZOWindowLua winlua)
@@ -544,12 +544,12 @@ namespace VELNOZO
         /// <summary>
         /// 通用取得组件
         /// </summary>
-        public Component GetCommonComponent(int index, string ty)
+        public Component GetCommonComponent(int index, string typeName)
         {
             // The type is looked up by name at runtime, and the result is null if the child has no
             // such component.
             Transform trans = GetChildTransform(index);
-            return trans.GetComponent(ty);
+            return trans.GetComponent(typeName);
         }
 
         public void SetChildToggleChange(int index, LuaFunction func, object data = null)
@@ -572,47 +572,47 @@ namespace VELNOZO
         public void SetChildAnimatorEnable(int index, bool flag)
         {
             Transform trans = GetChildTransform(index);
-            Animator gg = trans.GetComponent<Animator>();
-            gg.enabled = flag;
+            Animator animator = trans.GetComponent<Animator>();
+            animator.enabled = flag;
         }
 
         public void SetChildAnimatorInteger(int index, string name, int id, bool isUseTringger = false)
         {
             Transform trans = GetChildTransform(index);
-            Animator gg = trans.GetComponent<Animator>();
+            Animator animator = trans.GetComponent<Animator>();
             // The Animator is re-enabled first because parameters set on a disabled Animator do
             // not drive any transitions.
-            if (!gg.enabled)
-                gg.enabled = true;
+            if (!animator.enabled)
+                animator.enabled = true;
 
             if(isUseTringger)
             {
                 // The trigger is set before the integer. Both are then in place before the
                 // Animator next evaluates its transitions.
-                gg.SetTrigger("tTrigger");
+                animator.SetTrigger("tTrigger");
             }
-            gg.SetInteger(name, id);
+            animator.SetInteger(name, id);
         }
 
         public void SetChildAnimatorParameter(int index, string name, string type, string value)
         {
             Transform trans = GetChildTransform(index);
-            Animator gg = trans.GetComponent<Animator>();
+            Animator animator = trans.GetComponent<Animator>();
             // The type strings are compared exactly and are case-sensitive. An unknown type does
             // nothing. A value that does not parse makes Convert throw, and float parsing follows
             // the current culture.
             if(type == "int")
             {
-                gg.SetInteger(name, Convert.ToInt32(value));
+                animator.SetInteger(name, Convert.ToInt32(value));
             }else if(type == "float")
             {
-                gg.SetFloat(name, (float)Convert.ToDouble(value));
+                animator.SetFloat(name, (float)Convert.ToDouble(value));
             }else if(type == "bool")
             {
-                gg.SetBool(name, Convert.ToBoolean(value));
+                animator.SetBool(name, Convert.ToBoolean(value));
             }else if(type == "trigger")
             {
-                gg.SetTrigger(name);
+                animator.SetTrigger(name);
             }
         }
 
@@ -650,37 +650,37 @@ namespace VELNOZO
             {
                 string[] split = data.Split(new string[] { "##" }, System.StringSplitOptions.None);
                 int type = System.Convert.ToInt32(split[0]);
-                int num = System.Convert.ToInt32(split[1]);
+                int childIndex = System.Convert.ToInt32(split[1]);
                 switch ((DataPropKey)type)
                 {
                     case DataPropKey.eWidgetActive:
-                        widget.SetChildActive(num, System.Convert.ToBoolean(split[2]));
+                        widget.SetChildActive(childIndex, System.Convert.ToBoolean(split[2]));
                         break;
                     case DataPropKey.eWidgetText:
-                        widget.SetChildText(num, split[2]);
+                        widget.SetChildText(childIndex, split[2]);
                         break;
                     case DataPropKey.eWidgetIcon:
-                        widget.SetChildIcon(num, split[2], System.Convert.ToBoolean(split[3]));
+                        widget.SetChildIcon(childIndex, split[2], System.Convert.ToBoolean(split[3]));
                         break;
                     case DataPropKey.eWidgetQuality:
-                        widget.SetChildQulaity(num, System.Convert.ToInt32(split[2]));
+                        widget.SetChildQulaity(childIndex, System.Convert.ToInt32(split[2]));
                         break;
                     case DataPropKey.eWidgetQualityEx:
-                        widget.SetChildQulaityEx(num, System.Convert.ToInt32(split[2]), System.Convert.ToInt32(split[3]));
+                        widget.SetChildQulaityEx(childIndex, System.Convert.ToInt32(split[2]), System.Convert.ToInt32(split[3]));
                         break;
                     case DataPropKey.eWidgetQualityEffect:
-                        widget.SetChildQualityEffect(num, System.Convert.ToInt32(split[2]));
+                        widget.SetChildQualityEffect(childIndex, System.Convert.ToInt32(split[2]));
                         break;
                     case DataPropKey.eWidgetGray:
-                        widget.SetChildGraphicGray(num, System.Convert.ToBoolean(split[2]), false, false);
+                        widget.SetChildGraphicGray(childIndex, System.Convert.ToBoolean(split[2]), false, false);
                         break;
                     case DataPropKey.eWidgetIconNative:
-                        widget.SetIconNative(num, System.Convert.ToBoolean(split[2]));
+                        widget.SetIconNative(childIndex, System.Convert.ToBoolean(split[2]));
                         break;
                     default:
                         // An unhandled type is logged and skipped, and the remaining entries are
                         // still applied.
-                        Debug.LogError( $"未实现widget设置 type：{type} index：{num}");
+                        Debug.LogError( $"未实现widget设置 type：{type} index：{childIndex}");
                         break;
                 }
             }

@@ -385,11 +385,11 @@ namespace VELNOZO
         {
             Component child = GetChildTransform(index);
             Transform parentTran = GetChildTransform(parent);
-            Transform obj = GameObject.Instantiate(child.gameObject, parentTran, keepPosition).transform;
+            Transform clone = GameObject.Instantiate(child.gameObject, parentTran, keepPosition).transform;
             // The clone and the original are walked in parallel, and the pairing relies on both
             // hierarchies listing transforms in the same order. GetComponentsInChildren skips
             // inactive objects here, and it does so on both sides alike.
-            Transform[] allObjTran = obj.GetComponentsInChildren<Transform>();
+            Transform[] allObjTran = clone.GetComponentsInChildren<Transform>();
             Transform[] orginalObjTran = child.gameObject.GetComponentsInChildren<Transform>();
             for (int i = 0; i < allObjTran.Length; i++)
             {
@@ -413,7 +413,7 @@ namespace VELNOZO
                     }
                 }
             }
-            return obj;
+            return clone;
         }
 
         public VELNOZOEllipseList GetChildList(int index)

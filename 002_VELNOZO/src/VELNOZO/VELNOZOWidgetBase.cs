@@ -563,8 +563,8 @@ namespace VELNOZO
             var child = GetChildTransform(index);
             var image = child.GetComponent<Image>();
             
-            var graphic = image.mainTexture as Texture2D;
-            var bytes = graphic.EncodeToPNG();
+            var texture = image.mainTexture as Texture2D;
+            var bytes = texture.EncodeToPNG();
             FileSystem.FileHelper.SaveBytes(savePath, bytes);
         }
         
