@@ -573,15 +573,14 @@ namespace VELNOZO
         public void SetChildRemoveCanvas(int index)
         {
             var childTrans = GetChildTransform(index);
-            var comp = childTrans;
-            var ray = comp.GetComponent<GraphicRaycaster>();
+            var ray = childTrans.GetComponent<GraphicRaycaster>();
             if (ray != null)
             {
                 // The raycaster is destroyed before the canvas because GraphicRaycaster depends on
                 // a Canvas. Destroy is deferred to the end of the frame in either order.
                 UnityEngine.Object.Destroy(ray);
             }
-            var canvas = comp.GetComponent<Canvas>();
+            var canvas = childTrans.GetComponent<Canvas>();
             if (canvas != null)
             {
                 UnityEngine.Object.Destroy(canvas);
@@ -771,8 +770,7 @@ namespace VELNOZO
             targetRect.sizeDelta = new Vector2(width, height);
             // localPosition belongs to the destination's parent space, so it is turned into world
             // space before it is set on the target. The target may have a different parent.
-            var tempPos = destRect.parent.TransformPoint(pos);
-            targetRect.position = tempPos;
+            targetRect.position = destRect.parent.TransformPoint(pos);
         }
 
         #endregion
@@ -1042,24 +1040,21 @@ namespace VELNOZO
         public void SetChildLocalPos(int index, float x, float y, float z)
         {
             var child = GetChildTransform(index);
-            var posV = new Vector3(x, y, z);
-            child.localPosition = posV;
+            child.localPosition = new Vector3(x, y, z);
         }
 
         public void SetChildLocalPosX(int index, float x)
         {
             var child = GetChildTransform(index);
             // Sets z to 0 instead of keeping the current z.
-            var posV = new Vector3(x, child.localPosition.y, 0);
-            child.localPosition = posV;
+            child.localPosition = new Vector3(x, child.localPosition.y, 0);
         }
 
         public void SetChildLocalPosY(int index, float y)
         {
             var child = GetChildTransform(index);
             // Like SetChildLocalPosX, this sets z to 0.
-            var posV = new Vector3(child.localPosition.x, y, 0);
-            child.localPosition = posV;
+            child.localPosition = new Vector3(child.localPosition.x, y, 0);
         }
 
         public void SetChildPosition(int index, Vector3 pos)
@@ -1077,8 +1072,7 @@ namespace VELNOZO
         public void SetChildPos(int index, float x, float y, float z)
         {
             var child = GetChildTransform(index);
-            var posV = new Vector3(x, y, z);
-            child.position = posV;
+            child.position = new Vector3(x, y, z);
         }
 
         public void SetChildAnchoredPosition(int index, Vector2 pos)

@@ -770,9 +770,7 @@ namespace VELNOZO
 
         public VELNOZOItemGridView GetChildItemGridView(int index)
         {
-            VELNOZOItemGridView gridView = GetChildTransform(index).GetComponent<VELNOZOItemGridView>();
-
-            return gridView;
+            return GetChildTransform(index).GetComponent<VELNOZOItemGridView>();
         }
 
         public void SetChildRotation(int index, float x, float y, float z)

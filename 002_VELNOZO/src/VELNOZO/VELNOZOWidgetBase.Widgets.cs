@@ -1017,8 +1017,7 @@ namespace VELNOZO
         /// </summary>
         public EnhancedScrollerLua GetChildEnhanceScrollerLua(int index)
         {
-            var comp = GetChildTransform(index).GetComponent<EnhancedScrollerLua>();
-            return comp;
+            return GetChildTransform(index).GetComponent<EnhancedScrollerLua>();
         }
 
         #endregion

@@ -187,24 +187,19 @@ namespace VELNOZO
         public Image GetChildImage(int index)
         {
             var child = GetChildTransform(index);
-            var image = child.GetComponentInChildren<Image>();
-            return image;
+            return child.GetComponentInChildren<Image>();
         }
 
         public Graphic GetChildGraphic(int index)
         {
             var child = GetChildTransform(index);
-            var gp = child.GetComponentInChildren<Graphic>();
-
-            return gp;
+            return child.GetComponentInChildren<Graphic>();
         }
 
         public SpriteRenderer GetChildSpriteRenderer(int index)
         {
             var child = GetChildTransform(index);
-            var sr = child.GetComponentInChildren<SpriteRenderer>();
-
-            return sr;
+            return child.GetComponentInChildren<SpriteRenderer>();
         }
 
         /// <summary>
@@ -1095,9 +1090,7 @@ namespace VELNOZO
         public VELNOZOBaseItem GetChildVELNOZOBaseItem(int index)
         {
             var child = GetChildTransform(index);
-            var item = child.GetComponent<VELNOZOBaseItem>();
-
-            return item;
+            return child.GetComponent<VELNOZOBaseItem>();
         }
 
         public void SetChildSlowScrollClickAction(int viewIndex, OnPointer_VELNOZOBaseItem_Delegate e)
