@@ -402,7 +402,7 @@ namespace VELNOZO
                 // During a refresh, the slot comes from the prop's key 1005 and not from the array
                 // position, so the props may arrive in any order and cover only some slots.
                 // Convert.ToInt32 throws if that value is not numeric.
-                int cellIndex = System.Convert.ToInt32(prop[1005]);
+                int cellIndex = System.Convert.ToInt32(prop[(int)DataPropKey.eItemIndex]);
                 svBagView.SetDataProp(prop, cellIndex);
             }
         }
