@@ -1,5 +1,5 @@
-// Stand-in for Odin Inspector's ValueDropdownList (added by the UI types area): the named values an
-// inspector drop-down offers. The player shows no inspector; the list only keeps them.
+// Stand-in for Odin Inspector's ValueDropdownList: the named values an inspector drop-down offers.
+// The player shows no inspector; the list only keeps them.
 using System.Collections.Generic;
 
 namespace Sirenix.OdinInspector

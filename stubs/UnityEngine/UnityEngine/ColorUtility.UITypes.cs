@@ -1,5 +1,5 @@
-// Stand-in for UnityEngine.ColorUtility (added by the UI types area): a colour as its HTML hex
-// string, two digits per channel (the channel times 255, rounded), red first.
+// Stand-in for UnityEngine.ColorUtility: a colour as its HTML hex string, two digits per channel
+// (the channel times 255, rounded), red first.
 namespace UnityEngine
 {
     public static partial class ColorUtility

@@ -1,5 +1,5 @@
-// Stand-in for UnityEngine.GUI's colour and texture drawing (added by the UI types area): the
-// player draws nothing; the colour set for what follows is kept.
+// Stand-in for UnityEngine.GUI's colour and texture drawing: the player draws nothing; the colour
+// set for what follows is kept.
 namespace UnityEngine
 {
     public static partial class GUI

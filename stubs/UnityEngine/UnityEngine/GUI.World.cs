@@ -1,5 +1,5 @@
-// Stand-in for UnityEngine.GUI, the immediate-mode GUI (added by the world area for the game's FPS
-// counter): the player draws nothing, so a box is not shown.
+// Stand-in for UnityEngine.GUI, the immediate-mode GUI (the game's FPS counter draws a box): the
+// player draws nothing, so a box is not shown.
 namespace UnityEngine
 {
     public static partial class GUI

@@ -1,5 +1,5 @@
-// Stand-in for UnityEngine.GUILayout, the immediate-mode GUI's automatic layout (added by the UI
-// types area): the player draws nothing, so areas, groups, boxes and spaces are not shown.
+// Stand-in for UnityEngine.GUILayout, the immediate-mode GUI's automatic layout: the player draws
+// nothing, so areas, groups, boxes and spaces are not shown.
 namespace UnityEngine
 {
     public static partial class GUILayout

@@ -1,5 +1,5 @@
-// Stand-in for UnityEngine.GUIUtility.systemCopyBuffer (added by the UI types area): the clipboard
-// of this process; the machine's own clipboard is not reached.
+// Stand-in for UnityEngine.GUIUtility.systemCopyBuffer: the clipboard of this process; the
+// machine's own clipboard is not reached.
 namespace UnityEngine
 {
     public static partial class GUIUtility

@@ -1,5 +1,5 @@
-// Stand-in for UnityEngine.ISerializationCallbackReceiver (added by the world area: the game's map
-// and tile classes implement it): a script's hooks around the engine's serialization.
+// Stand-in for UnityEngine.ISerializationCallbackReceiver (the game's map and tile classes
+// implement it): a script's hooks around the engine's serialization.
 namespace UnityEngine
 {
     public interface ISerializationCallbackReceiver

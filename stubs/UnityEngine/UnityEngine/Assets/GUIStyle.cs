@@ -1,5 +1,6 @@
 // Stand-in for UnityEngine.GUIStyle and GUIStyleState (the immediate-mode GUI's styles): nothing is
-// drawn, the style keeps its state. Written here because WWWLoader, a loader of this area, makes one.
+// drawn, the style keeps its state. Written here, with the assets, because the asset loader
+// WWWLoader makes one.
 namespace UnityEngine
 {
     public partial class GUIStyle
