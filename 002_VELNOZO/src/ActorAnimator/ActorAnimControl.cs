@@ -101,7 +101,7 @@ namespace ActorAnimator
             {
                 // The controller is cloned before overrides are applied, so the clips loaded later
                 // change only this actor and never the shared asset in the list.
-                var controllerInstance = (RuntimeAnimatorController)Instantiate(runtimeAnimatorController[0]);
+                var controllerInstance = Instantiate(runtimeAnimatorController[0]);
                 runtimeAnimatorController[0] = controllerInstance;
                 m_ThisAnimator.runtimeAnimatorController = controllerInstance;
                 m_ExtendAnimationGroupLoaderImpl = new ExtendAnimationGroupLoaderImpl(m_ExtendAnimationGroupLoader, OnExtendAnimationsLoad);

@@ -69,7 +69,7 @@ namespace ActorAnimator
         {
             // The state becomes 2 only after the callback returns, so the caller still sees
             // isLoaded as false during the callback.
-            m_loadCallback((object[])args, prefab);
+            m_loadCallback(args, prefab);
             m_loadState = 2;
         }
 

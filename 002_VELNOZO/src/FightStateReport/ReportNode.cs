@@ -87,7 +87,7 @@ namespace FightStateReport
         private Node GetNode(string name) {
             NodePort port = GetOutputPort(name).GetConnection(0);
             if (port != null) {
-                return port.node as Node;
+                return port.node;
             }
             return null;
         }

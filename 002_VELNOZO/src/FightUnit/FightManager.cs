@@ -613,7 +613,7 @@ namespace FightUnit
                     var cfg = m_DynamicAltlas.GetConfig(spritesABName);
                     if (cfg != null)
                     {
-                        entity.SetJunZheng(entityWorld, troopConfig, cfg, (int)num, enterType);
+                        entity.SetJunZheng(entityWorld, troopConfig, cfg, num, enterType);
                     }
                 }
                 else

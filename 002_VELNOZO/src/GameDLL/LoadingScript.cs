@@ -631,7 +631,7 @@ namespace GameDLL
             {
                 AssetBundleSystem.AssetbundleProp ai = (AssetBundleSystem.AssetbundleProp)args[0];
                 int index = (int)args[1];
-                GameObject go = GameObject.Instantiate(prefab) as GameObject;
+                GameObject go = GameObject.Instantiate(prefab);
                 m_LoadedGameObject[index] = new LoadedGameObjectInfo() { gameObject = go, assetbundleProp = ai };
             }
         }

@@ -22,7 +22,7 @@ namespace NPinyin
 
             for (int i = 0; i < text.Length; i++)
             {
-                string py = GetPinyin((char)text[i]);
+                string py = GetPinyin(text[i]);
 
                 // Non-Chinese characters yield themselves, so "a" contributes "A" and inner spaces
                 // remain.
@@ -130,7 +130,7 @@ namespace NPinyin
         {
             // The bucket is the character code modulo the code-table length; PyHash.hashes must
             // have that many buckets.
-            short hash = GetHashIndex((char)ch);
+            short hash = GetHashIndex(ch);
 
             for (int i = 0; i < PyHash.hashes[(int)hash].Length; i++)
             {

@@ -414,12 +414,12 @@ namespace NetWorkUnit {
             }
         }
         protected void CheckPackIsReadAll(NetPacket packet) {
-            if (!((NetBitStream)packet).ReadAll()) {
+            if (!packet.ReadAll()) {
                 Debug.LogError(string.Format("【{0}_{1}】数据读取长度和包体长度不一致【包长：{2} 读取数据长度：{3}】", new object[] {
                     packet.SysId,
                     packet.MsgId,
-                    ((NetBitStream)packet).PackageLength,
-                    ((NetBitStream)packet).TellSize
+                    packet.PackageLength,
+                    packet.TellSize
                 }));
             }
         }
@@ -514,7 +514,7 @@ namespace NetWorkUnit {
                 var eDataType = (eDataType)type;
                 switch (eDataType) {
                     case eDataType.Char: {
-                            var charValue = ((NetBitStream)packet).ReadSByte();
+                            var charValue = packet.ReadSByte();
                             arrayCount = ((count > 0) ? charValue : arrayCount);
                             if (protocelParams.condition == -255) {
                                 longCompareValue = charValue;
@@ -529,7 +529,7 @@ namespace NetWorkUnit {
                             break;
                         }
                     case eDataType.UChar: {
-                            var ucharValue = ((NetBitStream)packet).ReadByte();
+                            var ucharValue = packet.ReadByte();
                             arrayCount = ((count > 0) ? ucharValue : arrayCount);
                             if (protocelParams.condition == -255) {
                                 longCompareValue = ucharValue;
@@ -544,7 +544,7 @@ namespace NetWorkUnit {
                             break;
                         }
                     case eDataType.Short: {
-                            var shortValue = ((NetBitStream)packet).ReadShort();
+                            var shortValue = packet.ReadShort();
                             arrayCount = ((count > 0) ? shortValue : arrayCount);
                             if (protocelParams.condition == -255) {
                                 longCompareValue = shortValue;
@@ -559,7 +559,7 @@ namespace NetWorkUnit {
                             break;
                         }
                     case eDataType.UShort: {
-                            var ushortValue = ((NetBitStream)packet).ReadUShort();
+                            var ushortValue = packet.ReadUShort();
                             arrayCount = ((count > 0) ? ushortValue : arrayCount);
                             if (protocelParams.condition == -255) {
                                 longCompareValue = ushortValue;
@@ -574,7 +574,7 @@ namespace NetWorkUnit {
                             break;
                         }
                     case eDataType.Int: {
-                            var intValue = ((NetBitStream)packet).ReadInt();
+                            var intValue = packet.ReadInt();
                             if (protocelParams.condition == -255) {
                                 longCompareValue = intValue;
                                 bCompareValueSet = true;
@@ -588,7 +588,7 @@ namespace NetWorkUnit {
                             break;
                         }
                     case eDataType.UInt: {
-                            var uintValue = ((NetBitStream)packet).ReadUInt();
+                            var uintValue = packet.ReadUInt();
                             if (protocelParams.condition == -255) {
                                 longCompareValue = uintValue;
                                 bCompareValueSet = true;
@@ -602,7 +602,7 @@ namespace NetWorkUnit {
                             break;
                         }
                     case eDataType.Int64: {
-                            var longValue = ((NetBitStream)packet).ReadInt64();
+                            var longValue = packet.ReadInt64();
                             if (protocelParams.condition == -255) {
                                 longCompareValue = longValue;
                                 bCompareValueSet = true;
@@ -616,7 +616,7 @@ namespace NetWorkUnit {
                             break;
                         }
                     case eDataType.UInt64: {
-                            var ulongValue = ((NetBitStream)packet).ReadUInt64();
+                            var ulongValue = packet.ReadUInt64();
                             if (protocelParams.condition == -255) {
                                 longCompareValue = (long)ulongValue;
                                 bCompareValueSet = true;
@@ -631,9 +631,9 @@ namespace NetWorkUnit {
                         }
                     case eDataType.Float:
                         if (func != null) {
-                            func.Push((double)((NetBitStream)packet).ReadFloat());
+                            func.Push((double)packet.ReadFloat());
                         } else {
-                            _state.Push((double)((NetBitStream)packet).ReadFloat());
+                            _state.Push((double)packet.ReadFloat());
                             LuaState_SetTable(naming, i);
                         }
                         break;
@@ -658,9 +658,9 @@ namespace NetWorkUnit {
                         }
                     case eDataType.String:
                         if (func != null) {
-                            func.Push(((NetBitStream)packet).ReadString());
+                            func.Push(packet.ReadString());
                         } else {
-                            _state.Push(((NetBitStream)packet).ReadString());
+                            _state.Push(packet.ReadString());
                             LuaState_SetTable(naming, i);
                         }
                         break;
@@ -694,7 +694,7 @@ namespace NetWorkUnit {
             return true;
         }
         internal void ParseVariableAttr(int sid, int pid, NetPacket packet, int lastarraycount, PFunction _var_struct) {
-            var attrType = ((NetBitStream)packet).ReadByte();
+            var attrType = packet.ReadByte();
             if (attrType >= _var_struct.args.Count) {
                 throw new Exception("struct GAMEATTRSHORT utype overflows args.Count");
             }
@@ -702,17 +702,17 @@ namespace NetWorkUnit {
             var eDataType = (eDataType)_var_struct.args[(int)attrType].type;
             switch (eDataType) {
                 case eDataType.UInt: {
-                        var uintValue = ((NetBitStream)packet).ReadUInt();
+                        var uintValue = packet.ReadUInt();
                         _state.Push(uintValue);
                         break;
                     }
                 case eDataType.Float: {
-                        var floatValue = ((NetBitStream)packet).ReadFloat();
+                        var floatValue = packet.ReadFloat();
                         _state.Push((double)floatValue);
                         break;
                     }
                 default: {
-                        var intValue = ((NetBitStream)packet).ReadInt();
+                        var intValue = packet.ReadInt();
                         _state.Push(intValue);
                         break;
                     }
@@ -725,61 +725,61 @@ namespace NetWorkUnit {
             switch (eDataType) {
                 case eDataType.Char:
                     for (var i = 0; i < lastarraycount; i++) {
-                        _state.Push((short)((NetBitStream)packet).ReadSByte());
+                        _state.Push((short)packet.ReadSByte());
                         _state.LuaRawSetI(-2, i + 1);
                     }
                     break;
                 case eDataType.UChar:
                     for (var i = 0; i < lastarraycount; i++) {
-                        _state.Push((short)((NetBitStream)packet).ReadByte());
+                        _state.Push((short)packet.ReadByte());
                         _state.LuaRawSetI(-2, i + 1);
                     }
                     break;
                 case eDataType.Short:
                     for (var i = 0; i < lastarraycount; i++) {
-                        _state.Push(((NetBitStream)packet).ReadShort());
+                        _state.Push(packet.ReadShort());
                         _state.LuaRawSetI(-2, i + 1);
                     }
                     break;
                 case eDataType.UShort:
                     for (var i = 0; i < lastarraycount; i++) {
-                        _state.Push(((NetBitStream)packet).ReadUShort());
+                        _state.Push(packet.ReadUShort());
                         _state.LuaRawSetI(-2, i + 1);
                     }
                     break;
                 case eDataType.Int:
                     for (var i = 0; i < lastarraycount; i++) {
-                        _state.Push(((NetBitStream)packet).ReadInt());
+                        _state.Push(packet.ReadInt());
                         _state.LuaRawSetI(-2, i + 1);
                     }
                     break;
                 case eDataType.UInt:
                     for (var i = 0; i < lastarraycount; i++) {
-                        _state.Push(((NetBitStream)packet).ReadUInt());
+                        _state.Push(packet.ReadUInt());
                         _state.LuaRawSetI(-2, i + 1);
                     }
                     break;
                 case eDataType.Int64:
                     for (var i = 0; i < lastarraycount; i++) {
-                        _state.Push(((NetBitStream)packet).ReadInt64());
+                        _state.Push(packet.ReadInt64());
                         _state.LuaRawSetI(-2, i + 1);
                     }
                     break;
                 case eDataType.UInt64:
                     for (var i = 0; i < lastarraycount; i++) {
-                        _state.Push(((NetBitStream)packet).ReadUInt64());
+                        _state.Push(packet.ReadUInt64());
                         _state.LuaRawSetI(-2, i + 1);
                     }
                     break;
                 case eDataType.Float:
                     for (var i = 0; i < lastarraycount; i++) {
-                        _state.Push((double)((NetBitStream)packet).ReadFloat());
+                        _state.Push((double)packet.ReadFloat());
                         _state.LuaRawSetI(-2, i + 1);
                     }
                     break;
                 case eDataType.String:
                     for (var i = 0; i < lastarraycount; i++) {
-                        _state.Push(((NetBitStream)packet).ReadString());
+                        _state.Push(packet.ReadString());
                         _state.LuaRawSetI(-2, i + 1);
                     }
                     break;
@@ -939,7 +939,7 @@ namespace NetWorkUnit {
             switch (type) {
                 case (byte)eDataType.Char:
                     if (luaTypes == LuaTypes.LUA_TNUMBER) {
-                        ((NetBitStream)pack).WriteSByte((sbyte)LuaDLL.lua_tonumber(L, param_index));
+                        pack.WriteSByte((sbyte)LuaDLL.lua_tonumber(L, param_index));
                         return true;
                     }
                     LogErrWrite(luaTypes, pack, param_index, param, (eDataType)type);
@@ -947,14 +947,14 @@ namespace NetWorkUnit {
                 case (byte)eDataType.UChar:
                     if (luaTypes == LuaTypes.LUA_TNUMBER) {
                         _lastwritecount = (ushort)LuaDLL.lua_tonumber(L, param_index);
-                        ((NetBitStream)pack).WriteByte((byte)_lastwritecount);
+                        pack.WriteByte((byte)_lastwritecount);
                         return true;
                     }
                     LogErrWrite(luaTypes, pack, param_index, param, (eDataType)type);
                     return false;
                 case (byte)eDataType.Short:
                     if (luaTypes == LuaTypes.LUA_TNUMBER) {
-                        ((NetBitStream)pack).WriteShort((short)LuaDLL.lua_tonumber(L, param_index));
+                        pack.WriteShort((short)LuaDLL.lua_tonumber(L, param_index));
                         return true;
                     }
                     LogErrWrite(luaTypes, pack, param_index, param, (eDataType)type);
@@ -962,49 +962,49 @@ namespace NetWorkUnit {
                 case (byte)eDataType.UShort:
                     if (luaTypes == LuaTypes.LUA_TNUMBER) {
                         _lastwritecount = (ushort)LuaDLL.lua_tonumber(L, param_index);
-                        ((NetBitStream)pack).WriteUShort((ushort)_lastwritecount);
+                        pack.WriteUShort((ushort)_lastwritecount);
                         return true;
                     }
                     LogErrWrite(luaTypes, pack, param_index, param, (eDataType)type);
                     return false;
                 case (byte)eDataType.Int:
                     if (luaTypes == LuaTypes.LUA_TNUMBER) {
-                        ((NetBitStream)pack).WriteInt((int)LuaDLL.lua_tonumber(L, param_index));
+                        pack.WriteInt((int)LuaDLL.lua_tonumber(L, param_index));
                         return true;
                     }
                     LogErrWrite(luaTypes, pack, param_index, param, (eDataType)type);
                     return false;
                 case (byte)eDataType.UInt:
                     if (luaTypes == LuaTypes.LUA_TNUMBER) {
-                        ((NetBitStream)pack).WriteUInt((uint)LuaDLL.lua_tonumber(L, param_index));
+                        pack.WriteUInt((uint)LuaDLL.lua_tonumber(L, param_index));
                         return true;
                     }
                     LogErrWrite(luaTypes, pack, param_index, param, (eDataType)type);
                     return false;
                 case (byte)eDataType.Int64:
                     if (luaTypes == LuaTypes.LUA_TUSERDATA && LuaDLL.tolua_isint64(L, param_index)) {
-                        ((NetBitStream)pack).WriteInt64(LuaDLL.tolua_toint64(L, param_index));
+                        pack.WriteInt64(LuaDLL.tolua_toint64(L, param_index));
                         return true;
                     }
                     LogErrWrite(luaTypes, pack, param_index, param, (eDataType)type);
                     return false;
                 case (byte)eDataType.UInt64:
                     if (luaTypes == LuaTypes.LUA_TUSERDATA && LuaDLL.tolua_isuint64(L, param_index)) {
-                        ((NetBitStream)pack).WriteUInt64(LuaDLL.tolua_touint64(L, param_index));
+                        pack.WriteUInt64(LuaDLL.tolua_touint64(L, param_index));
                         return true;
                     }
                     LogErrWrite(luaTypes, pack, param_index, param, (eDataType)type);
                     return false;
                 case (byte)eDataType.Float:
                     if (luaTypes == LuaTypes.LUA_TNUMBER) {
-                        ((NetBitStream)pack).WriteFloat((float)LuaDLL.lua_tonumber(L, param_index));
+                        pack.WriteFloat((float)LuaDLL.lua_tonumber(L, param_index));
                         return true;
                     }
                     LogErrWrite(luaTypes, pack, param_index, param, (eDataType)type);
                     return false;
                 case (byte)eDataType.String:
                     if (luaTypes == LuaTypes.LUA_TSTRING) {
-                        ((NetBitStream)pack).WriteString(LuaDLL.lua_tostring(L, param_index));
+                        pack.WriteString(LuaDLL.lua_tostring(L, param_index));
                         return true;
                     }
                     LogErrWrite(luaTypes, pack, param_index, param, (eDataType)type);

@@ -242,7 +242,7 @@ namespace UIModelCache
         public void SetCaptureImage(int modelId,int[] componnets,  float   scale, int animationID, float offsetX, float offsetY, Vector2 headCenter, float size = 1, bool cache = false)
         {
             TextureSize textureSize = Enum.IsDefined(typeof(TextureSize), m_TextureSize)
-                ? (TextureSize)m_TextureSize
+                ? m_TextureSize
                 : TextureSize.Low;
             // Must match the zoom in CreateGenTexture; the key built here and the capture made
             // there use the same scaled offsets and scale.
