@@ -281,8 +281,7 @@ namespace FightUnit
         {
             var posView = CameraTransorm.InverseTransformPoint(entPos);
             var posTouch = new Vector3(screenPos.x, screenPos.y, posView.z);
-            var result = camera.ScreenToWorldPoint(posTouch);
-            return result;
+            return camera.ScreenToWorldPoint(posTouch);
         }
 
         /// <summary>

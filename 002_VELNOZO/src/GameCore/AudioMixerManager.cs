@@ -523,8 +523,7 @@ namespace GameCore
 
             var key = groupCfg.volumeKey;
             float db = GetFloat(groupId, key);
-            float f = ConvertFloat(db);
-            return f;
+            return ConvertFloat(db);
         }
 
         /// <summary>
