@@ -8,8 +8,8 @@ namespace Device
     /// </summary>
     public class PhoneNativeHelperAndroid : IPhoneNative
     {
-        static string jc1Name = "com.solridor.zushi.ToolActivity";
-        static AndroidJavaClass jc1;
+        static string toolActivityName = "com.solridor.zushi.ToolActivity";
+        static AndroidJavaClass toolActivityClass;
 
         /// <summary>
         /// This overwrites the static class name and handle, so the last instance built decides
@@ -17,58 +17,58 @@ namespace Device
         /// </summary>
         public PhoneNativeHelperAndroid()
         {
-            jc1Name = AppDataModel.AppConfig_GetString("ToolActivityName", "com.solridor.zushi.ToolActivity");
-            jc1 = new AndroidJavaClass(jc1Name);
+            toolActivityName = AppDataModel.AppConfig_GetString("ToolActivityName", "com.solridor.zushi.ToolActivity");
+            toolActivityClass = new AndroidJavaClass(toolActivityName);
         }
 
         public long GetROMTotalSpace()
         {
-            return jc1.CallStatic<long>("GetROMTotalSpace");
+            return toolActivityClass.CallStatic<long>("GetROMTotalSpace");
         }
 
         public long GetROMFreeSpace()
         {
-            return jc1.CallStatic<long>("GetROMFreeSpace");
+            return toolActivityClass.CallStatic<long>("GetROMFreeSpace");
         }
 
         public long GetRAMTotalSpace()
         {
-            return jc1.CallStatic<long>("GetRAMTotalSpace");
+            return toolActivityClass.CallStatic<long>("GetRAMTotalSpace");
         }
 
         public long GetRAMFreeSpace()
         {
-            return jc1.CallStatic<long>("GetRAMFreeSpace");
+            return toolActivityClass.CallStatic<long>("GetRAMFreeSpace");
         }
 
         public string GetIMEI()
         {
-            return jc1.CallStatic<string>("GetIMEI");
+            return toolActivityClass.CallStatic<string>("GetIMEI");
         }
 
         public string GetVersion()
         {
-            return jc1.CallStatic<string>("GetAndroidVersion");
+            return toolActivityClass.CallStatic<string>("GetAndroidVersion");
         }
 
         public string GetSystemVersion()
         {
-            return jc1.CallStatic<string>("GetSystemVersion");
+            return toolActivityClass.CallStatic<string>("GetSystemVersion");
         }
 
         public string GetDeviceBrand()
         {
-            return jc1.CallStatic<string>("GetDeviceBrand");
+            return toolActivityClass.CallStatic<string>("GetDeviceBrand");
         }
 
         public string GetSystemModel()
         {
-            return jc1.CallStatic<string>("GetSystemModel");
+            return toolActivityClass.CallStatic<string>("GetSystemModel");
         }
 
         public int GetAPILevel()
         {
-            return jc1.CallStatic<int>("GetAPILevel");
+            return toolActivityClass.CallStatic<int>("GetAPILevel");
         }
     }
 }

@@ -34,9 +34,9 @@ namespace Device
                     {
                         this._instance = new PhoneNativeHelperIOS();
                     }
-                    catch (Exception exception2)
+                    catch (Exception exception)
                     {
-                        Debug.LogException(exception2);
+                        Debug.LogException(exception);
                         this._instance = new PhoneNativeHelperDefault();
                     }
                     break;

@@ -34,21 +34,21 @@ namespace FightDebug
 
             AssetBundleSystem.AssetBundleCacheManager.isFullGameForTest = AppDataModel.AppConfig_GetBool("AssetBundleCacheManager.isFullGameForTest", false);
 
-            var v = AppDataModel.GetAppResourceVersion();
+            var appResVersion = AppDataModel.GetAppResourceVersion();
             var openCount = AppDataModel.GetOpenAppCount();
-            var v1 = AppDataModel.GetDataFromBundle();
-            var v2 = AppDataModel.GetResourceVersion();
+            var dataFromBundle = AppDataModel.GetDataFromBundle();
+            var resourceVersion = AppDataModel.GetResourceVersion();
             Common.GameLogger.enableFileLog = AppDataModel.AppConfig_GetBool("log.enableFileLog", false);
             Common.GameLogger.enableErrFileLog = AppDataModel.AppConfig_GetBool("log.enableErrFileLog", false);
             Common.GameLogger.onlySaveLogString = AppDataModel.AppConfig_GetBool("log.onlySaveLog", false);
-            GameFrame.eventHandler.OnAppConfigLoaded(v, v2);
+            GameFrame.eventHandler.OnAppConfigLoaded(appResVersion, resourceVersion);
             // Sets RawDataConfig.rootPath to the writable path; tables must not load before this
             // point.
             InitializeGlobals();
-            var str = AppDataModel.AppConfig_GetString("platformName", "");
-            if (!string.IsNullOrEmpty(str))
+            var appPlatformName = AppDataModel.AppConfig_GetString("platformName", "");
+            if (!string.IsNullOrEmpty(appPlatformName))
             {
-                Common.Utility.SetupPlatformName(str);
+                Common.Utility.SetupPlatformName(appPlatformName);
             }
 
             Common.GameLogger.supportToastLog = AppDataModel.AppConfig_GetBool("supportToastLog", false);

@@ -31,11 +31,11 @@ namespace SceneSystem
         {
             MessageSystem.MsgDispatcher.SendMessageDelay(MessageSystem.GlobalEventType.SCENE_EVT_SCENE_UNLOADED, scene.name);
         }
-        private void OnActiveSceneChanged(Scene scene0, Scene scene1)
+        private void OnActiveSceneChanged(Scene currentScene, Scene nextScene)
         {
             string current = ""; string next = "";
-            current = scene0.name;
-            next = scene1.name;
+            current = currentScene.name;
+            next = nextScene.name;
             MessageSystem.MsgDispatcher.SendMessageDelay(MessageSystem.GlobalEventType.SCENE_EVT_ACTIVE_SCENE_CHANGED, current, next);
         }
 

@@ -54,10 +54,10 @@ namespace SpineEditorSurport
                     ComSpineSkinData data = comSkins[i];
                     if (data.skeletonDataAsset != null && !string.IsNullOrEmpty(data.skinName))
                     {
-                        Skin skin2 = data.skeletonDataAsset.GetSkeletonData(false).FindSkin(data.skinName);
-                        if (skin2 != null)
+                        Skin comSkin = data.skeletonDataAsset.GetSkeletonData(false).FindSkin(data.skinName);
+                        if (comSkin != null)
                         {
-                            skin.AddSkin(skin2);
+                            skin.AddSkin(comSkin);
                         }
                     }
                 }

@@ -68,37 +68,37 @@ namespace UIMotion
             m_InitialFlag = eTweenType.eNone;
             // Both lists are iterated unguarded here, so each must be non-null once either is
             // assigned.
-            foreach (var tmp in m_DataEntry)
+            foreach (var data in m_DataEntry)
             {
-                if (tmp == null)
+                if (data == null)
                 {
                     continue;
                 }
 
-                if (tmp.Config != null)
+                if (data.Config != null)
                 {
-                    m_InitialFlag |= tmp.Config.TweenType;
+                    m_InitialFlag |= data.Config.TweenType;
                 }
             }
-            foreach (var tmp in m_DataExit)
+            foreach (var data in m_DataExit)
             {
-                if (tmp == null)
+                if (data == null)
                 {
                     continue;
                 }
 
-                if (tmp.Config != null)
+                if (data.Config != null)
                 {
-                    if (tmp.Config.TweenType == eTweenType.eNone)
+                    if (data.Config.TweenType == eTweenType.eNone)
                     {
                         continue;
                     }
 
-                    m_InitialFlag |= tmp.Config.TweenType;
+                    m_InitialFlag |= data.Config.TweenType;
 
                     // killTime is the longest exit including its delay, e.g. duration 0.5 with
                     // delay 0.2 gives 0.7; entry timings do not count.
-                    killTime = Mathf.Max(killTime, tmp.Config.TweenDuration + tmp.Delay);
+                    killTime = Mathf.Max(killTime, data.Config.TweenDuration + data.Delay);
                 }
             }
 
@@ -146,8 +146,8 @@ namespace UIMotion
 
         private void OnEntryTransition(int index)
         {
-            var tmp = m_DataEntry[index];
-            var config = tmp != null ? tmp.Config : null;
+            var data = m_DataEntry[index];
+            var config = data != null ? data.Config : null;
             // A config matching several flags falls to default and plays nothing; each entry must
             // hold exactly one type.
             var flag = config ? config.TweenType : eTweenType.eNone;
@@ -192,16 +192,16 @@ namespace UIMotion
 
             // The index is captured by the completion lambda, so the slot empties itself when that
             // tween ends.
-            if (tmp.Delay > 0)
-                m_Runner[index].SetDelay(tmp.Delay);
+            if (data.Delay > 0)
+                m_Runner[index].SetDelay(data.Delay);
 
             m_Runner[index].OnComplete(() => m_Runner[index] = null);
         }
 
         private void OnExitTransition(int index)
         {
-            var tmp = m_DataExit[index];
-            var config = tmp != null ? tmp.Config : null;
+            var data = m_DataExit[index];
+            var config = data != null ? data.Config : null;
             var flag = config != null ? config.TweenType : eTweenType.eNone;
             switch (flag)
             {
@@ -232,8 +232,8 @@ namespace UIMotion
                     return;
             }
 
-            if (tmp.Delay > 0)
-                m_Runner[index].SetDelay(tmp.Delay);
+            if (data.Delay > 0)
+                m_Runner[index].SetDelay(data.Delay);
 
             m_Runner[index].OnComplete(() => m_Runner[index] = null);
         }

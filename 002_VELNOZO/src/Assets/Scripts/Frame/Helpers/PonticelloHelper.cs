@@ -13,7 +13,7 @@ namespace Assets.Scripts.Frame.Helpers
         public static byte[] PonticelloAndroid(byte[] buff, float tempo, float pitch)
         {
             string path = Path.Combine(Application.persistentDataPath, "ponticeSource.wav");
-            string path1 = Path.Combine(Application.persistentDataPath, "ponticeOut.wav");
+            string outPath = Path.Combine(Application.persistentDataPath, "ponticeOut.wav");
             File.WriteAllBytes(path, buff);
             int result = 0;
             using (var soundtouchObj = new AndroidJavaObject("net.surina.soundtouch.SoundTouch"))
@@ -21,13 +21,13 @@ namespace Assets.Scripts.Frame.Helpers
 
                 soundtouchObj.Call("setTempo", tempo);
                 soundtouchObj.Call("setPitchSemiTones", pitch);
-                result = soundtouchObj.Call<int>("processFile", path, path1);
+                result = soundtouchObj.Call<int>("processFile", path, outPath);
                 if (result != 0)
                 {
                     return null;
                 }
             }
-            byte[] resByte = File.ReadAllBytes(path1);
+            byte[] resByte = File.ReadAllBytes(outPath);
 
             //remove fact track
             byte[] buffer = new byte[resByte.Length - 12];
@@ -45,7 +45,7 @@ namespace Assets.Scripts.Frame.Helpers
             }
 
             File.Delete(path);
-            File.Delete(path1);
+            File.Delete(outPath);
             return buffer;
         }
 
