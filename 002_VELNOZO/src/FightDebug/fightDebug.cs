@@ -162,12 +162,12 @@ namespace FightDebug
         void AssetBundleIntialize()
         {
             GameObject container = new GameObject("[Runtime]Loaders");
-            var l1 = container.AddComponent<SceneSystem.UnitySceneLoader>();
-            var l2 = container.AddComponent<UpdateSystem.UpdateCacheManager>();
-            var l3 = container.AddComponent<UpdateSystem.WWWLoader>();
-            var l4 = container.AddComponent<UpdateSystem.WWWRequest>();
-            var l5 = container.AddComponent<UpdateSystem.WWWRequest_BISystem>();
-            var l6 = container.AddComponent<ConfigData.DataLoader>();
+            container.AddComponent<SceneSystem.UnitySceneLoader>();
+            container.AddComponent<UpdateSystem.UpdateCacheManager>();
+            container.AddComponent<UpdateSystem.WWWLoader>();
+            container.AddComponent<UpdateSystem.WWWRequest>();
+            container.AddComponent<UpdateSystem.WWWRequest_BISystem>();
+            container.AddComponent<ConfigData.DataLoader>();
 
             GameObject.DontDestroyOnLoad(container);
         }
@@ -177,13 +177,13 @@ namespace FightDebug
             GameObject obj = new GameObject("[Runtime]GameModeManager");
             GameState.ARPGMode arpgMode = obj.AddComponent<GameState.ARPGMode>();
             arpgMode.GameModeName = "arpg";
-            GameState.GameModeManager modeManager = obj.AddComponent<GameState.GameModeManager>();
+            obj.AddComponent<GameState.GameModeManager>();
 
-            Lua.TimerHelper lt = obj.AddComponent<Lua.TimerHelper>();
+            obj.AddComponent<Lua.TimerHelper>();
 
-            var ip = obj.AddComponent<Framework.PlayerInput>();
-            var cp = obj.AddComponent<GameState.Command.CommandPool>();
-            var i2 = obj.AddComponent<Framework.GameInvokeInterface>();
+            obj.AddComponent<Framework.PlayerInput>();
+            obj.AddComponent<GameState.Command.CommandPool>();
+            obj.AddComponent<Framework.GameInvokeInterface>();
             GameObject.DontDestroyOnLoad(obj);
         }
 
