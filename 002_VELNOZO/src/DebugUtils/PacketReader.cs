@@ -19,8 +19,7 @@ namespace DebugUtils
             {
                 logCallback(string.Format("recv {0} buffer {1} begin", recvSize, m_BufferDataSize));
             }
-            int new_buff_size = recvSize;
-            CheckResizeBuffer(new_buff_size);
+            CheckResizeBuffer(recvSize);
             Append(recv, recvSize);
             int read = 0;   //读检测偏移指针
             while (read < m_BufferDataSize)

@@ -307,8 +307,7 @@ namespace DragonBonesHelper
         }
         private void DoUpdateColor()
         {
-            Color v = this.m_UnityColor.Value;
-            this.m_ArmatureComponent.UnityColor = v;
+            this.m_ArmatureComponent.UnityColor = this.m_UnityColor.Value;
         }
         #endregion
     }

@@ -444,8 +444,7 @@ namespace GameDLL
                         }
                         else
                         {
-                            Transform trans = root.transform;
-                            go.transform.SetParent(trans, false);
+                            go.transform.SetParent(root.transform, false);
                             go.transform.SetSiblingIndex(ai.siblingIndex);
                         }
                     }

@@ -209,8 +209,7 @@ namespace UIMotion
                     m_Runner[index] = graphicTarget.DOFade(0.0f, config.TweenDuration).SetEase(config.TweenEase);
                     break;
                 case eTweenType.eFadeGroup:
-                    var tmp_canvasGroup = canvasGroupTarget;
-                    m_Runner[index] = tmp_canvasGroup.DOFade(0.0f, config.TweenDuration).SetEase(config.TweenEase);
+                    m_Runner[index] = canvasGroupTarget.DOFade(0.0f, config.TweenDuration).SetEase(config.TweenEase);
                     break;
                 case eTweenType.eScale:
                     // Scale exit always begins at one and shrinks to zero.
