@@ -21,8 +21,7 @@ namespace Tests
         static Canvas MakeCanvas()
         {
             new GameObject("EventSystem", typeof(EventSystem), typeof(StandaloneInputModule));
-            var canvas = new GameObject("Canvas", typeof(RectTransform), typeof(Canvas), typeof(GraphicRaycaster)).GetComponent<Canvas>();
-            return canvas;
+            return new GameObject("Canvas", typeof(RectTransform), typeof(Canvas), typeof(GraphicRaycaster)).GetComponent<Canvas>();
         }
 
         internal static RectTransform MakeRect(string name, Transform parent, Vector2 size, Vector2 position)
