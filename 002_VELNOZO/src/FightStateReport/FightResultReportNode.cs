@@ -66,11 +66,11 @@ namespace FightStateReport
         {
             typo = fightActionType.CLIENT_SKILL_ACTION;
             StringBuilder sb = new StringBuilder();
-            List<NodePort> targets1 = GetOutputPort("targets").GetConnections();
+            List<NodePort> targetPorts = GetOutputPort("targets").GetConnections();
             // Unlike the other actions this has no type prefix. The list starts directly with
             // actionID.
             sb.Append($"[{actionID}");
-            foreach (NodePort targetPort in targets1)
+            foreach (NodePort targetPort in targetPorts)
             {
                 var sautn = targetPort.node as SkillActionTargetActionNode;
                 if (sautn != null)

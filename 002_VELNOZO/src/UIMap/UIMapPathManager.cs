@@ -103,15 +103,15 @@ namespace UIMap
             {
                 if (nodeList.Count > 0)
                 {
-                    UIMapPathNode node0 = nodeList[nodeList.Count - 1];
-                    node0.linkList.Add(new LinkData {target = node, tangentA = RandomAPoint(100), tangentB = RandomAPoint(100)});
+                    UIMapPathNode lastNode = nodeList[nodeList.Count - 1];
+                    lastNode.linkList.Add(new LinkData {target = node, tangentA = RandomAPoint(100), tangentB = RandomAPoint(100)});
 
                     // Ids must stay unique, since ResetNodeDict adds them with Dictionary.Add,
                     // which throws on a duplicate key.
-                    node.id = node0.id + 1;
+                    node.id = lastNode.id + 1;
 
                     //设置下位置,否则都会在一起
-                    Vector3 pos = node0.transform.localPosition;
+                    Vector3 pos = lastNode.transform.localPosition;
                     // Places the node 100 units right of the previous one instead of leaving it at
                     // the random point.
                     pos.x += 100;
