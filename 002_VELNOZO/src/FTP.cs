@@ -24,13 +24,13 @@ public static class FTP
 	/// </summary>
 	public static bool CheckFileSavePath(string path)
 	{
-		string text = path;
-		int num = Math.Max(path.LastIndexOf("/"), path.LastIndexOf("\\"));
-		if (num >= 0)
+		string folder = path;
+		int separatorIndex = Math.Max(path.LastIndexOf("/"), path.LastIndexOf("\\"));
+		if (separatorIndex >= 0)
 		{
-			text = path.Substring(0, num);
+			folder = path.Substring(0, separatorIndex);
 		}
-		return CheckDirection(text);
+		return CheckDirection(folder);
 	}
 
 	public static bool CheckDirection(string path)
@@ -68,27 +68,27 @@ public static class FTP
 		FileStream fileStream = new FileStream(path, FileMode.Create);
 		try
 		{
-			FtpWebRequest obj = (FtpWebRequest)WebRequest.Create(new Uri(requestUriString));
-			obj.Method = "RETR";
-			obj.UseBinary = true;
-			obj.Credentials = new NetworkCredential(strFTPUser, strFTPPSW);
-			FtpWebResponse ftpWebResponse = (FtpWebResponse)obj.GetResponse();
+			FtpWebRequest request = (FtpWebRequest)WebRequest.Create(new Uri(requestUriString));
+			request.Method = "RETR";
+			request.UseBinary = true;
+			request.Credentials = new NetworkCredential(strFTPUser, strFTPPSW);
+			FtpWebResponse ftpWebResponse = (FtpWebResponse)request.GetResponse();
 			Stream responseStream = ftpWebResponse.GetResponseStream();
 			long contentLength = ftpWebResponse.ContentLength;
-			int num = 2048;
-			int num2 = 0;
-			byte[] array = new byte[num];
-			num2 = responseStream.Read(array, 0, num);
-			while (num2 > 0)
+			int bufferSize = 2048;
+			int readCount = 0;
+			byte[] buffer = new byte[bufferSize];
+			readCount = responseStream.Read(buffer, 0, bufferSize);
+			while (readCount > 0)
 			{
-				fileStream.Write(array, 0, num2);
-				num2 = responseStream.Read(array, 0, num);
+				fileStream.Write(buffer, 0, readCount);
+				readCount = responseStream.Read(buffer, 0, bufferSize);
 			}
 			responseStream.Close();
 			fileStream.Close();
 			ftpWebResponse.Close();
 			// The loop only exits on a zero-length read, so success always returns 0.
-			return num2;
+			return readCount;
 		}
 		catch (Exception ex)
 		{
@@ -123,29 +123,29 @@ public static class FTP
 		}
 		try
 		{
-		FtpWebRequest obj = (FtpWebRequest)WebRequest.Create(new Uri(requestUriString));
+		FtpWebRequest request = (FtpWebRequest)WebRequest.Create(new Uri(requestUriString));
 		// Credentials are skipped when no user is set, leaving the request to the platform's
 		// default login.
 		if (!string.IsNullOrEmpty(strFTPUser))
 		{
-			obj.Credentials = new NetworkCredential(strFTPUser, strFTPPSW);
+			request.Credentials = new NetworkCredential(strFTPUser, strFTPPSW);
 		}
-		obj.KeepAlive = false;
-		obj.Method = "STOR";
-		obj.UseBinary = true;
-		obj.UsePassive = true;
+		request.KeepAlive = false;
+		request.Method = "STOR";
+		request.UseBinary = true;
+		request.UsePassive = true;
 		// The declared length must match the bytes written below or the transfer is rejected.
-		obj.ContentLength = fileInfo.Length;
-		int num = 2048;
-		byte[] array = new byte[num];
+		request.ContentLength = fileInfo.Length;
+		int bufferSize = 2048;
+		byte[] buffer = new byte[bufferSize];
 		using FileStream fileStream = fileInfo.OpenRead();
-			using (Stream requestStream = obj.GetRequestStream())
+			using (Stream requestStream = request.GetRequestStream())
 			{
-				int num2 = fileStream.Read(array, 0, num);
-				while (num2 != 0)
+				int readCount = fileStream.Read(buffer, 0, bufferSize);
+				while (readCount != 0)
 				{
-					requestStream.Write(array, 0, num2);
-					num2 = fileStream.Read(array, 0, num);
+					requestStream.Write(buffer, 0, readCount);
+					readCount = fileStream.Read(buffer, 0, bufferSize);
 				}
 			}
 		}
@@ -178,10 +178,10 @@ public static class FTP
 		try
 		{
 			List<string> list = new List<string>();
-			FtpWebRequest obj = (FtpWebRequest)WebRequest.Create(new Uri(requestUriString));
-			obj.Method = "NLST";
-			obj.Credentials = new NetworkCredential(strFTPUser, strFTPPSW);
-			FtpWebResponse ftpWebResponse = (FtpWebResponse)obj.GetResponse();
+			FtpWebRequest request = (FtpWebRequest)WebRequest.Create(new Uri(requestUriString));
+			request.Method = "NLST";
+			request.Credentials = new NetworkCredential(strFTPUser, strFTPPSW);
+			FtpWebResponse ftpWebResponse = (FtpWebResponse)request.GetResponse();
 			Stream responseStream = ftpWebResponse.GetResponseStream();
 			StreamReader streamReader = new StreamReader(responseStream);
 			string path;
