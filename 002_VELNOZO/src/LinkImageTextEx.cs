@@ -146,23 +146,23 @@ public class LinkImageTextEx : Text, IPointerClickHandler
         int length = 0;
         int textLength = 0;
         var colorSettings = Common.Singleton<Framework.ColorSettings>.Instance();
-        foreach (Match imageMatch in s_HrefRegex.Matches(outputText))
+        foreach (Match hrefMatch in s_HrefRegex.Matches(outputText))
         {
-            string text = outputText.Substring(length, imageMatch.Index - length);
+            string text = outputText.Substring(length, hrefMatch.Index - length);
             int emotlength = 0;
-            foreach (Match temp in s_ImageRegex.Matches(text))
+            foreach (Match emotMatch in s_ImageRegex.Matches(text))
             {
                 // Takes icon markup off the vertex count, since it is later replaced by only
                 // m_EmotChar glyphs. For example, "quad-icon=a-quad" (16 characters) with
                 // m_EmotChar 2 removes (16 - 2) * 4 = 56.
-                emotlength += (temp.Length - m_EmotChar) * 4;
+                emotlength += (emotMatch.Length - m_EmotChar) * 4;
             }
             s_TextBuilder.Append(text);
 
-            string name = imageMatch.Groups[1].Value;
-            string colorString = imageMatch.Groups[2].Value;
-            string underline = imageMatch.Groups[3].Value;
-            string value = imageMatch.Groups[4].Value;
+            string name = hrefMatch.Groups[1].Value;
+            string colorString = hrefMatch.Groups[2].Value;
+            string underline = hrefMatch.Groups[3].Value;
+            string value = hrefMatch.Groups[4].Value;
 
             string color = colorSettings.GetColorCode(colorString);
             Color targetColor;
@@ -192,7 +192,7 @@ public class LinkImageTextEx : Text, IPointerClickHandler
 
             m_HrefInfos.Add(hrefinfo);
 
-            length = imageMatch.Index + imageMatch.Length;
+            length = hrefMatch.Index + hrefMatch.Length;
         }
 
         // Text after the last link, or the whole string when there are no links, is copied
@@ -236,7 +236,7 @@ public class LinkImageTextEx : Text, IPointerClickHandler
         s_TextBuilder.Length = 0;
         // Tracks whether the scan is outside a "<...>" tag, so that spaces inside tags such as
         // "<color=x>" stay real spaces.
-        bool isNotOrz = true;
+        bool isOutsideTag = true;
 
         // 先扫描当前这行文本是否包含中文
         bool isChineseText = IsChineseText(input);
@@ -246,13 +246,13 @@ public class LinkImageTextEx : Text, IPointerClickHandler
             char c = input[i];
             if (c == '<')
             {
-                isNotOrz = false;
+                isOutsideTag = false;
             }
             else if (c == '>')
             {
-                isNotOrz = true;
+                isOutsideTag = true;
             }
-            else if (isNotOrz == true && c == (char)32)
+            else if (isOutsideTag == true && c == (char)32)
             {
                 // 只有当前行判定为中文文本时，才进行转换
                 if (isChineseText)
@@ -327,7 +327,7 @@ public class LinkImageTextEx : Text, IPointerClickHandler
 
         s_TextBuilder.Length = 0;
         outQuadTempBuilder.Length = 0;
-        int num = 0;
+        int slotIndex = 0;
         foreach (Match imageMatch in s_ImageRegex.Matches(outputText))
         {
             string text = outputText.Substring(length, imageMatch.Index - length);
@@ -413,8 +413,8 @@ public class LinkImageTextEx : Text, IPointerClickHandler
             {
                 s_TextBuilder.Append(m_EmotHolderTag);
             }
-            outQuadTempBuilder.Append($"{{{num}}}");
-            num++;
+            outQuadTempBuilder.Append($"{{{slotIndex}}}");
+            slotIndex++;
 
             EmojiInfo info = new EmojiInfo
             {
@@ -447,13 +447,13 @@ public class LinkImageTextEx : Text, IPointerClickHandler
         for (int i = 0; i < m_ImagesInfoIndex.Count; i++)
         {
             EmojiInfo info = m_ImagesInfoIndex[i];
-            int num = info.charNum;
-            string str = "";
-            for (int j = 0; j < num; j++)
+            int charNum = info.charNum;
+            string holders = "";
+            for (int j = 0; j < charNum; j++)
             {
-                str += GetTextHolder(info);
+                holders += GetTextHolder(info);
             }
-            formats.Add(str);
+            formats.Add(holders);
         }
         string str2 = outputText;
         object[] target_0 = formats.ToArray();
@@ -482,13 +482,13 @@ public class LinkImageTextEx : Text, IPointerClickHandler
         for (int i = 0; i < m_ImagesInfoIndex.Count; i++)
         {
             EmojiInfo info = m_ImagesInfoIndex[i];
-            int num = info.charNum;
-            string str = "";
-            for (int j = 0; j < num; j++)
+            int charNum = info.charNum;
+            string holders = "";
+            for (int j = 0; j < charNum; j++)
             {
-                str += GetTextHolder(info);
+                holders += GetTextHolder(info);
             }
-            formats.Add(str);
+            formats.Add(holders);
         }
         string str2 = outputText;
         object[] target_0 = formats.ToArray();
@@ -622,10 +622,10 @@ public class LinkImageTextEx : Text, IPointerClickHandler
         UIVertex vert2 = new UIVertex();
         UIVertex vert3 = new UIVertex();
 
-        // The names are swapped: sizex holds the height and sizey holds the width, and they are
-        // used that way in the pivot correction below.
-        float sizex = rectTransform.sizeDelta.y;
-        float sizey = rectTransform.sizeDelta.x;
+        // rectHeight holds the height and rectWidth holds the width, and they are used that way in
+        // the pivot correction below.
+        float rectHeight = rectTransform.sizeDelta.y;
+        float rectWidth = rectTransform.sizeDelta.x;
 
         int offsetIndex = 0;
         bool isRebuild = false;
@@ -633,7 +633,7 @@ public class LinkImageTextEx : Text, IPointerClickHandler
         for (int i = 0; i < m_ImagesInfoIndex.Count; i++)
         {
             EmojiInfo info = m_ImagesInfoIndex[i];
-            int num = info.charNum;
+            int charNum = info.charNum;
             // Earlier placeholders that were split on a wrap push the vertex indices of later
             // placeholders forward by offsetIndex.
             info.startIndex += offsetIndex;
@@ -651,7 +651,7 @@ public class LinkImageTextEx : Text, IPointerClickHandler
             int indexLineStart = 0;
             int charAccumulation = 0;
 
-            for (int j = 0; j < num * 4; j += 4)
+            for (int j = 0; j < charNum * 4; j += 4)
             {
                 if (startchar + j >= toFill.currentVertCount ||
                     startchar + j + 1 >= toFill.currentVertCount ||
@@ -683,7 +683,7 @@ public class LinkImageTextEx : Text, IPointerClickHandler
                     charAccumulation = 1;
                     int accumulation = j / 4;
                     //左边那个点小于之前记录的最左边的值，触发换行逻辑,并且只有大于1的时候才会换行
-                    if (left > x1 && num != accumulation + m_EmotChar)
+                    if (left > x1 && charNum != accumulation + m_EmotChar)
                     {
                         offsetIndex = offsetIndex + j;
                         info.startIndex = info.startIndex;
@@ -716,7 +716,7 @@ public class LinkImageTextEx : Text, IPointerClickHandler
                     var pos = vert0.position;
                     // Collapses every vertex of the placeholder glyphs onto the first one, so the
                     // "-" glyphs are not drawn under the icon.
-                    for (int j = 1; j < num * 4; j++)
+                    for (int j = 1; j < charNum * 4; j++)
                     {
                         int ch = indexLineStart + j;
                         if (ch < toFill.currentVertCount)
@@ -728,20 +728,20 @@ public class LinkImageTextEx : Text, IPointerClickHandler
                     }
                 }
                 Vector2 pivot = this.rectTransform.pivot;
-                float num8 = (bottom + top) * 0.5f;
-                float num9 = (left + right) * 0.5f;
+                float centerY = (bottom + top) * 0.5f;
+                float centerX = (left + right) * 0.5f;
                 // Glyph positions are relative to the pivot, while anchoredPosition follows the
                 // anchors. At pivot 0 or 1 it is shifted by half the rect size. Values in between
                 // get no correction.
                 if (pivot.y == 1f || pivot.y == 0f)
                 {
-                    num8 = ((pivot.y != 1f) ? (num8 - sizex * 0.5f) : (num8 + sizex * 0.5f));
+                    centerY = ((pivot.y != 1f) ? (centerY - rectHeight * 0.5f) : (centerY + rectHeight * 0.5f));
                 }
                 if (pivot.x == 1f || pivot.x == 0f)
                 {
-                    num9 = ((pivot.x != 1f) ? (num9 - sizey * 0.5f) : (num9 + sizey * 0.5f));
+                    centerX = ((pivot.x != 1f) ? (centerX - rectWidth * 0.5f) : (centerX + rectWidth * 0.5f));
                 }
-                emot.anchoredPosition = new Vector2(num9, num8);
+                emot.anchoredPosition = new Vector2(centerX, centerY);
             }
         }
         m_DisableFontTextureRebuiltCallback = false;
@@ -890,12 +890,12 @@ public class LinkImageTextEx : Text, IPointerClickHandler
         CreateEmotPrefab();
 
         EmotInfo emotInfo = null;
-        var rectTransform_0 = open();
+        var emotRect = open();
 
-        rectTransform_0.SetParent(rectTransform);
-        rectTransform_0.localPosition = UnityEngine.Vector3.zero;
-        rectTransform_0.localRotation = UnityEngine.Quaternion.identity;
-        rectTransform_0.localScale = UnityEngine.Vector3.one;
+        emotRect.SetParent(rectTransform);
+        emotRect.localPosition = UnityEngine.Vector3.zero;
+        emotRect.localRotation = UnityEngine.Quaternion.identity;
+        emotRect.localScale = UnityEngine.Vector3.one;
         // emotInfo is assigned inside the local function open() before this return.
         return emotInfo;
 
@@ -909,13 +909,13 @@ public class LinkImageTextEx : Text, IPointerClickHandler
                 return emotInfo.gameObject.GetComponent<RectTransform>();
             }
 
-            var home = CloneUtility.CloneGameObject(emotPrefab.gameObject);
-            home.layer = gameObject.layer;
-            home.name = $"";
-            var rectTransform_1 = home.GetComponent<RectTransform>();
-            emotInfo = home.GetComponent<EmotInfo>();
+            var clone = CloneUtility.CloneGameObject(emotPrefab.gameObject);
+            clone.layer = gameObject.layer;
+            clone.name = $"";
+            var cloneRect = clone.GetComponent<RectTransform>();
+            emotInfo = clone.GetComponent<EmotInfo>();
             emotInfo.SetName();
-            return rectTransform_1;
+            return cloneRect;
         }
     }
 
