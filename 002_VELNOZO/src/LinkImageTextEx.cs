@@ -455,10 +455,9 @@ public class LinkImageTextEx : Text, IPointerClickHandler
             }
             formats.Add(holders);
         }
-        string str2 = outputText;
         object[] target_0 = formats.ToArray();
         // Fills each "{n}" slot with charNum sized placeholder glyphs for icon n.
-        string finalOutput = string.Format(str2, target_0);
+        string finalOutput = string.Format(outputText, target_0);
         m_CacheText = finalOutput;
         base.text = finalOutput;
         if (m_RebuildVerticalImmediate)
@@ -490,9 +489,8 @@ public class LinkImageTextEx : Text, IPointerClickHandler
             }
             formats.Add(holders);
         }
-        string str2 = outputText;
         object[] target_0 = formats.ToArray();
-        string finalOutput = string.Format(str2, target_0);
+        string finalOutput = string.Format(outputText, target_0);
         m_CacheText = finalOutput;
         if (CanvasUpdateRegistry.IsRebuildingGraphics() || CanvasUpdateRegistry.IsRebuildingLayout())
         {
