@@ -8,23 +8,23 @@ public static class CurveHelper
     /// </summary>
     public static Vector3 BezierPoint(float t, Vector3 ps, Vector3 pst, Vector3 pe, Vector3 pet)
     {
-        var num1 = 1.0f - t;
-        var num2 = num1 * num1;
-        var num3 = num2 * num1;
-        var num4 = t * t;
-        var num5 = num4 * t;
-        return num3 * ps + 3f * num2 * t * pst + 3f * num1 * num4 * pet + num5 * pe;
+        var oneMinusT = 1.0f - t;
+        var oneMinusTSquared = oneMinusT * oneMinusT;
+        var oneMinusTCubed = oneMinusTSquared * oneMinusT;
+        var tSquared = t * t;
+        var tCubed = tSquared * t;
+        return oneMinusTCubed * ps + 3f * oneMinusTSquared * t * pst + 3f * oneMinusT * tSquared * pet + tCubed * pe;
     }
     
     public static Vector3 BezierTangent(float t, Vector3 ps, Vector3 pst, Vector3 pe, Vector3 pet)
     {
-        var num1 = 1.0f - t;
-        var num2 = num1 * num1;
-        var num3 = t * num1;
-        var num4 = t * t;
+        var oneMinusT = 1.0f - t;
+        var oneMinusTSquared = oneMinusT * oneMinusT;
+        var tOneMinusT = t * oneMinusT;
+        var tSquared = t * t;
 
         // Derivative of the cubic, normalized; a zero derivative gives a zero vector.
-        return (-3f * num2 * ps + 3f * (num2 - 2f * num3) * pst + 3f * (2f * num3 - num4) * pet + 3f * num4 * pe).normalized;
+        return (-3f * oneMinusTSquared * ps + 3f * (oneMinusTSquared - 2f * tOneMinusT) * pst + 3f * (2f * tOneMinusT - tSquared) * pet + 3f * tSquared * pe).normalized;
     }
     
     /// <summary>
