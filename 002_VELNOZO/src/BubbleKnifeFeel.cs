@@ -46,9 +46,9 @@ public class BubbleKnifeFeel : MonoBehaviour
 	private void Launch()
 	{
 		// Degrees to radians; with 45 degrees and force 10, the impulse is about (7.07, 7.07).
-		float f = angle * ((float)Mathf.PI / 180f);
-		Vector2 force = new Vector2(Mathf.Cos(f), Mathf.Sin(f)) * this.force;
-		rb2D.AddForce(force, ForceMode2D.Impulse);
+		float radians = angle * ((float)Mathf.PI / 180f);
+		Vector2 impulse = new Vector2(Mathf.Cos(radians), Mathf.Sin(radians)) * this.force;
+		rb2D.AddForce(impulse, ForceMode2D.Impulse);
 		StartCoroutine(SubForce());
 	}
 
@@ -67,28 +67,28 @@ public class BubbleKnifeFeel : MonoBehaviour
 	{
 		targetPosition.x = Mathf.Clamp(targetPosition.x, mapMinBounds.x, mapMaxBounds.x);
 		targetPosition.y = Mathf.Clamp(targetPosition.y, mapMinBounds.y, mapMaxBounds.y);
-		Vector2 vector = mainCamera.transform.position;
-		float num = vector.x - cameraHalfWidth;
-		float num2 = vector.x + cameraHalfWidth;
-		float num3 = vector.y - cameraHalfHeight;
-		float num4 = vector.y + cameraHalfHeight;
-		float num5 = cameraHalfWidth * screenEdgeBuffer;
-		float num6 = cameraHalfHeight * screenEdgeBuffer;
-		if (targetPosition.x < num + num5)
+		Vector2 cameraPosition = mainCamera.transform.position;
+		float cameraLeft = cameraPosition.x - cameraHalfWidth;
+		float cameraRight = cameraPosition.x + cameraHalfWidth;
+		float cameraBottom = cameraPosition.y - cameraHalfHeight;
+		float cameraTop = cameraPosition.y + cameraHalfHeight;
+		float marginX = cameraHalfWidth * screenEdgeBuffer;
+		float marginY = cameraHalfHeight * screenEdgeBuffer;
+		if (targetPosition.x < cameraLeft + marginX)
 		{
-			targetPosition.x = num + num5;
+			targetPosition.x = cameraLeft + marginX;
 		}
-		if (targetPosition.x > num2 - num5)
+		if (targetPosition.x > cameraRight - marginX)
 		{
-			targetPosition.x = num2 - num5;
+			targetPosition.x = cameraRight - marginX;
 		}
-		if (targetPosition.y < num3 + num6)
+		if (targetPosition.y < cameraBottom + marginY)
 		{
-			targetPosition.y = num3 + num6;
+			targetPosition.y = cameraBottom + marginY;
 		}
-		if (targetPosition.y > num4 - num6)
+		if (targetPosition.y > cameraTop - marginY)
 		{
-			targetPosition.y = num4 - num6;
+			targetPosition.y = cameraTop - marginY;
 		}
 		return targetPosition;
 	}
