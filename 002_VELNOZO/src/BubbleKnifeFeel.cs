@@ -46,7 +46,7 @@ public class BubbleKnifeFeel : MonoBehaviour
 	private void Launch()
 	{
 		// Degrees to radians; with 45 degrees and force 10, the impulse is about (7.07, 7.07).
-		float radians = angle * ((float)Mathf.PI / 180f);
+		float radians = angle * Mathf.Deg2Rad;
 		Vector2 impulse = new Vector2(Mathf.Cos(radians), Mathf.Sin(radians)) * this.force;
 		rb2D.AddForce(impulse, ForceMode2D.Impulse);
 		StartCoroutine(SubForce());
