@@ -170,12 +170,12 @@ public class UIModelShow : MonoBehaviour
         m_CommandBuffer.ClearRenderTarget(true, true, Color.clear, 1.0f);
         // Half-height of the orthographic view: 260 at model scale 0.5 (size scale 2) and local y
         // scale 1 gives 260*2*0.5*1 = 260.
-        float num2 = (DefaultOrthographicSize * m_OrthographicSizeScale) * 0.5f *
+        float halfHeight = (DefaultOrthographicSize * m_OrthographicSizeScale) * 0.5f *
                      m_ActorGameObject.transform.localScale.y;
         // Width follows the rect's aspect ratio so the model is not stretched; a zero height
         // yields an infinite aspect.
         float aspect = size.x / size.y;
-        Matrix4x4 projection = Matrix4x4.Ortho(-num2 * aspect, num2 * aspect, -num2, num2, DefaultNearPlane,
+        Matrix4x4 projection = Matrix4x4.Ortho(-halfHeight * aspect, halfHeight * aspect, -halfHeight, halfHeight, DefaultNearPlane,
             DefualtFarPlane);
 
         Matrix4x4 changeMatrix = this.transform.worldToLocalMatrix;
