@@ -158,13 +158,13 @@ public class FinalFantasy : MonoBehaviour
     {
         passText.text = "第" + passNum.ToString() + "关";
         string[] arr = awardItems[passNum - 1].reward.Split("，");
-        var str = arr[0].Replace(" ", "");
-        var str1 = arr[1].Replace(" ", "");
+        var firstReward = arr[0].Replace(" ", "");
+        var secondReward = arr[1].Replace(" ", "");
 
         // Keeps only CJK characters to find the reward name and only digits to find the count. For
         // example, "灵石5W" gives name "灵石" and count "5".
-        var chinese = Regex.Replace(str, @"[^\u4e00-\u9fa5]", "");
-        var number = Regex.Replace(str, @"[^\d]", "");
+        var chinese = Regex.Replace(firstReward, @"[^\u4e00-\u9fa5]", "");
+        var number = Regex.Replace(firstReward, @"[^\d]", "");
         switch (chinese)
         {
             // The key here is "二阶资源箱", while the sprite header reads "二阶物资箱". A name that matches
@@ -196,7 +196,7 @@ public class FinalFantasy : MonoBehaviour
         // "W" stands for units of ten thousand, so "0000" is appended to the digits. "5W" is shown
         // as 50000. A fractional count such as "1.5W" loses its dot to the digit filter and shows
         // as 150000.
-        if (str.Contains("W"))
+        if (firstReward.Contains("W"))
         {
             awardItemText1.text = number + "0000";
         }
@@ -206,8 +206,8 @@ public class FinalFantasy : MonoBehaviour
         }
 
 
-        chinese = Regex.Replace(str1, @"[^\u4e00-\u9fa5]", "");
-        number = Regex.Replace(str1, @"[^\d]", "");
+        chinese = Regex.Replace(secondReward, @"[^\u4e00-\u9fa5]", "");
+        number = Regex.Replace(secondReward, @"[^\d]", "");
         switch (chinese)
         {
             case "二阶资源箱":
@@ -234,7 +234,7 @@ public class FinalFantasy : MonoBehaviour
             default:
                 break;
         }
-        if (str1.Contains("W"))
+        if (secondReward.Contains("W"))
         {
             awardItemText2.text = number + "0000";
         }

@@ -44,17 +44,17 @@ public class LuaClientEditor
 	public void CheckAllLuaFiles(string directory)
 	{
 		string[] files = Directory.GetFiles(directory, "*.lua", SearchOption.AllDirectories);
-		foreach (string text in files)
+		foreach (string filePath in files)
 		{
-			string text2 = File.ReadAllText(text);
+			string luaSource = File.ReadAllText(filePath);
 			try
 			{
-				luaState.LoadString(text2, text);
-				Debug.Log("语法检查通过: " + text);
+				luaState.LoadString(luaSource, filePath);
+				Debug.Log("语法检查通过: " + filePath);
 			}
 			catch (LuaException ex)
 			{
-				Debug.LogError("文件 " + text + " 存在语法错误: " + ex.Message);
+				Debug.LogError("文件 " + filePath + " 存在语法错误: " + ex.Message);
 			}
 		}
 	}

@@ -147,14 +147,14 @@ public class Role : MonoBehaviour
         transform.GetChild(count - 1).RotateAround(transform.position + vector, Vector3.forward, 360.0f / count * (count - 1));
     }
 
-    public void SetAddChildAngle(Vector2 vector2)
+    public void SetAddChildAngle(Vector2 position)
     {
         audioSource.Play();
         // Lowers the count and shows the blast at the given point; no knife child is disabled
         // here.
         KnifeNum--;
         knifeText.TakeDamage(KnifeNum);
-        blowPrefabGB.transform.position = vector2;
+        blowPrefabGB.transform.position = position;
         Show(_blowParticles);
     }
 

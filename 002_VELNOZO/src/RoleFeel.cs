@@ -143,13 +143,13 @@ public class RoleFeel : MonoBehaviour
     }
 
     //减少刀数量并播放打击特效
-    public void SetAddChildAngle(Vector2 vector2)
+    public void SetAddChildAngle(Vector2 position)
     {
         
         // Only the count and the effect change here; the blade itself is hidden by KnifeFeel.
         KnifeNum--;
         knifeText.TakeDamage(KnifeNum);
-        blowPrefab.transform.position = vector2;
+        blowPrefab.transform.position = position;
         
         Show(_blowParticles);
 

@@ -29,13 +29,13 @@ public class UIEventLog : MonoBehaviour
         {
             // Reads the pointer-press text from the EventSystem's debug string, between the
             // pointerPress and lastPointerPress labels.
-            string tmp = m_System.ToString();
-            int index1 = tmp.IndexOf("pointerPress");
-            int index2 = tmp.IndexOf("lastPointerPress");
+            string eventSystemText = m_System.ToString();
+            int pressIndex = eventSystemText.IndexOf("pointerPress");
+            int lastPressIndex = eventSystemText.IndexOf("lastPointerPress");
             // If either label is missing, the last captured text stays on screen.
-            if (index1 != -1 && index2 != -1)
+            if (pressIndex != -1 && lastPressIndex != -1)
             {
-                st = tmp.Substring(index1, index2 - index1);
+                st = eventSystemText.Substring(pressIndex, lastPressIndex - pressIndex);
                 Debug.LogFormat("点击：{0}", st);
             }
 

@@ -464,17 +464,17 @@ public class VELNOZOTreeLineMap : MonoBehaviour
     /// </summary>
     /// <param name="node"></param>
     /// <param name="outNode"></param>
-    /// <param name="temp"></param>
+    /// <param name="steps"></param>
     /// <param name="level"></param>
-    private void GetParentNode(VELNOZOTreeNode node, out VELNOZOTreeNode outNode, int temp, int level)
+    private void GetParentNode(VELNOZOTreeNode node, out VELNOZOTreeNode outNode, int steps, int level)
     {
-        var temp1 = node.transform.parent.GetComponent<VELNOZOTreeNode>();
-        outNode = temp1;
+        var parentNode = node.transform.parent.GetComponent<VELNOZOTreeNode>();
+        outNode = parentNode;
 
-        temp++;
+        steps++;
         // If there is no parent node past the top, the current node is returned instead,
         // whether or not the step count is reached.
-        if (temp >= level || outNode == null)
+        if (steps >= level || outNode == null)
         {
             //到达叶子节点则原路返回
             if (outNode == null)
@@ -484,6 +484,6 @@ public class VELNOZOTreeLineMap : MonoBehaviour
             return;
         }
 
-        GetParentNode(temp1, out outNode, temp, level);
+        GetParentNode(parentNode, out outNode, steps, level);
     }
 }
