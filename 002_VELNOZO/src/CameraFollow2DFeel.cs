@@ -43,11 +43,11 @@ public class CameraFollow2DFeel : MonoBehaviour
 		{
 			return;
 		}
-		Vector3 vector = new Vector3(target.position.x + offset.x, target.position.y + offset.y, base.transform.position.z);
+		Vector3 desiredPosition = new Vector3(target.position.x + offset.x, target.position.y + offset.y, base.transform.position.z);
 		// Insetting by half the view stops the screen edge passing the map edge; with a map
 		// narrower than the view, min exceeds max and Clamp returns min.
-		vector.x = Mathf.Clamp(vector.x, mapMinBounds.x + cameraHalfWidth, mapMaxBounds.x - cameraHalfWidth);
-		vector.y = Mathf.Clamp(vector.y, mapMinBounds.y + cameraHalfHeight, mapMaxBounds.y - cameraHalfHeight);
-		base.transform.position = Vector3.SmoothDamp(base.transform.position, vector, ref velocity, smoothTime);
+		desiredPosition.x = Mathf.Clamp(desiredPosition.x, mapMinBounds.x + cameraHalfWidth, mapMaxBounds.x - cameraHalfWidth);
+		desiredPosition.y = Mathf.Clamp(desiredPosition.y, mapMinBounds.y + cameraHalfHeight, mapMaxBounds.y - cameraHalfHeight);
+		base.transform.position = Vector3.SmoothDamp(base.transform.position, desiredPosition, ref velocity, smoothTime);
 	}
 }

@@ -32,10 +32,10 @@ public class ExampleWheelController : MonoBehaviour
 			m_Rigidbody.AddRelativeTorque(new Vector3(1f * acceleration, 0f, 0f), ForceMode.Acceleration);
 		}
 		// Negated x spin over the cap: -30 rad/s gives 0.3, clamped to 0.25.
-		float num = (0f - m_Rigidbody.angularVelocity.x) / 100f;
+		float motionAmount = (0f - m_Rigidbody.angularVelocity.x) / 100f;
 		if ((bool)motionVectorRenderer)
 		{
-			motionVectorRenderer.material.SetFloat(Uniforms._MotionAmount, Mathf.Clamp(num, -0.25f, 0.25f));
+			motionVectorRenderer.material.SetFloat(Uniforms._MotionAmount, Mathf.Clamp(motionAmount, -0.25f, 0.25f));
 		}
 	}
 }

@@ -23,9 +23,9 @@ public class TweenerManager : MonoBehaviour
 		// away instead.
 		if (base.gameObject.activeSelf)
 		{
-			int iD = GetID();
-			m_ProxyDictionary.Add(iD, tween);
-			return iD;
+			int id = GetID();
+			m_ProxyDictionary.Add(id, tween);
+			return id;
 		}
 		tween.Kill();
 		Debug.LogError("禁止在未激活对象调用dotween，已关闭，若未出现显示问题可无视。路径：" + GetObjectPath());
@@ -40,12 +40,12 @@ public class TweenerManager : MonoBehaviour
 			list.Add(transform.name);
 		}
 		list.Reverse();
-		string text = "";
+		string path = "";
 		foreach (string item in list)
 		{
-			text = text + "/" + item;
+			path = path + "/" + item;
 		}
-		return text;
+		return path;
 	}
 
 	public void Remove(int guid)
