@@ -22,9 +22,9 @@ public class LuaClientEditor
 		luaState.AddSearchPath(path);
 		luaState.Start();
 		// Appends path/?.lua to package.path so require resolves modules under the same folder.
-		string text = "package.path = package.path .. \";\" .. \"" + path + "/?.lua\"";
-		Debug.Log(text);
-		luaState.DoString(text, "LuaState.cs");
+		string packagePathCode = "package.path = package.path .. \";\" .. \"" + path + "/?.lua\"";
+		Debug.Log(packagePathCode);
+		luaState.DoString(packagePathCode, "LuaState.cs");
 		if (script != null)
 		{
 			luaState.DoString(script, "LuaState.cs");

@@ -55,9 +55,9 @@ public class VisibleLogger : SharedSingletonBehaviour<VisibleLogger>
 		GUILayout.EndVertical();
 		GUILayout.FlexibleSpace();
 		GUILayout.BeginVertical();
-		foreach (KeyValuePair<int, string> item2 in topRightText)
+		foreach (KeyValuePair<int, string> item in topRightText)
 		{
-			GUILayout.Box(item2.Value);
+			GUILayout.Box(item.Value);
 		}
 		GUILayout.EndVertical();
 		GUILayout.EndHorizontal();
@@ -65,10 +65,10 @@ public class VisibleLogger : SharedSingletonBehaviour<VisibleLogger>
 		GUILayout.EndVertical();
 		GUILayout.FlexibleSpace();
 		GUILayout.BeginVertical();
-		foreach (string item3 in bottomLeftText)
+		foreach (string msg in bottomLeftText)
 		{
 			GUILayout.BeginHorizontal();
-			GUILayout.Box(item3);
+			GUILayout.Box(msg);
 			GUILayout.FlexibleSpace();
 			GUILayout.EndHorizontal();
 		}
@@ -146,8 +146,8 @@ public class VisibleLogger : SharedSingletonBehaviour<VisibleLogger>
 
 	private static void OnLogMessageReceived(string condition, string stackTrace, LogType type)
 	{
-		int num = (int)type;
-		if ((logFilter & (1 << num)) != 0)
+		int typeIndex = (int)type;
+		if ((logFilter & (1 << typeIndex)) != 0)
 		{
 			// The shared builder is reset per message; this assumes log callbacks are not
 			// concurrent.
