@@ -9,7 +9,7 @@ public class Enemy : MonoBehaviour
     private Transform role;
     private float length;
     private GameObject knife;
-    private Vector3 vector;
+    private Vector3 colliderOffset;
     private Transform knifeListTf;
     private int knifeNum;
     private GameManager gameManager;
@@ -25,7 +25,7 @@ public class Enemy : MonoBehaviour
     void Awake()
     {
         // Reads the collider offset once; Awake fails if there is no CircleCollider2D.
-        vector = GetComponent<CircleCollider2D>().offset;
+        colliderOffset = GetComponent<CircleCollider2D>().offset;
         gameManager=Object.FindObjectOfType<GameManager>();
         MainTf=gameManager.transform.Find("main");
         knifeGB = Object.Instantiate(knifeNumGb, MainTf);

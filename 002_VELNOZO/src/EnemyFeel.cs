@@ -16,7 +16,7 @@ public class EnemyFeel : MonoBehaviour
 
 	private GameObject knife;
 
-	private Vector3 vector;
+	private Vector3 colliderOffset;
 
 	private Transform knifeListTf;
 
@@ -42,7 +42,7 @@ public class EnemyFeel : MonoBehaviour
 
 	private void Awake()
 	{
-		vector = GetComponent<CircleCollider2D>().offset;
+		colliderOffset = GetComponent<CircleCollider2D>().offset;
 		gameManager = Object.FindObjectOfType<GameManagerFeel>();
 		MainTf = gameManager.transform.Find("main");
 		knifeGB = Object.Instantiate(knifeNumGb, MainTf);

@@ -3,7 +3,7 @@ using UnityEngine;
 public class Knife : MonoBehaviour
 {
     public GameObject bubbleKnifeGb;
-    Vector3 vector;
+    Vector3 colliderOffset;
     Role role;
     Enemy enemy;
     bool isRole;
@@ -35,12 +35,12 @@ public class Knife : MonoBehaviour
         {
             isRole = true;
             role = transform.parent.GetComponent<Role>();
-            vector = transform.parent.GetComponent<CircleCollider2D>().offset;
+            colliderOffset = transform.parent.GetComponent<CircleCollider2D>().offset;
         }
         else
         {
             enemy = transform.parent.GetComponent<Enemy>();
-            vector = new Vector3(0, 0, 0);
+            colliderOffset = new Vector3(0, 0, 0);
         }
         img = GetComponent<SpriteRenderer>();
     }

@@ -25,7 +25,7 @@ public class KnifeFeel : MonoBehaviour
         }
     }
 
-    Vector3 vector;
+    Vector3 colliderOffset;
     RoleFeel role;
     EnemyFeel enemy;
     bool isRole = false;
@@ -40,12 +40,12 @@ public class KnifeFeel : MonoBehaviour
         {
             isRole = true;
             role = transform.parent.GetComponent<RoleFeel>();
-            vector = transform.parent.GetComponent<CircleCollider2D>().offset;
+            colliderOffset = transform.parent.GetComponent<CircleCollider2D>().offset;
         }
         else
         {
             enemy = transform.parent.GetComponent<EnemyFeel>();
-            vector = new Vector3(0f,0f,0f);
+            colliderOffset = new Vector3(0f,0f,0f);
         }
 
         img = GetComponent<SpriteRenderer>();

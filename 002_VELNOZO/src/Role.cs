@@ -10,7 +10,7 @@ public class Role : MonoBehaviour
 
     public int KnifeNum;
 
-    private Vector3 vector;
+    private Vector3 colliderOffset;
 
     private ParticleSystem[] _pickupParticles;
 
@@ -37,7 +37,7 @@ public class Role : MonoBehaviour
         playerController = transform.parent.GetComponent<PlayerController>();
 
         // The collider offset is the orbit centre shift used when spreading knives.
-        vector = GetComponent<CircleCollider2D>().offset;
+        colliderOffset = GetComponent<CircleCollider2D>().offset;
 
         // The blast effect is a separate scene object so it stays put while the role rotates;
         // OnDestroy removes it.
@@ -140,11 +140,11 @@ public class Role : MonoBehaviour
         {
             // Each earlier child i moves from its old slot at 360/(n-1)*i to 360/n*i; with n=4,
             // child 1 turns by 90-120 = -30 degrees.
-            transform.GetChild(i).RotateAround(transform.position + vector, Vector3.forward, (360f / count - 360f / (count - 1)) * i);
+            transform.GetChild(i).RotateAround(transform.position + colliderOffset, Vector3.forward, (360f / count - 360f / (count - 1)) * i);
         }
 
         // The clone starts at child 0's angle, so it turns by 360/n*(n-1); with n=4, 270 degrees.
-        transform.GetChild(count - 1).RotateAround(transform.position + vector, Vector3.forward, 360.0f / count * (count - 1));
+        transform.GetChild(count - 1).RotateAround(transform.position + colliderOffset, Vector3.forward, 360.0f / count * (count - 1));
     }
 
     public void SetAddChildAngle(Vector2 position)

@@ -11,7 +11,7 @@ public class RoleFeel : MonoBehaviour
     /// </summary>
     public GameObject KnifeNumGb;
     public int KnifeNum;
-    Vector3 vector;
+    Vector3 colliderOffset;
     private ParticleSystem[] _pickupParticles;
     PlayerControllerFeel playerController;
   
@@ -28,7 +28,7 @@ public class RoleFeel : MonoBehaviour
         playerController = transform.parent.GetComponent<PlayerControllerFeel>();
         // Needs the DaJi clone, which GameManagerFeel.Awake creates before the role.
         blowPrefab = GameObject.Find("DaJi(Clone)");
-        vector = GetComponent<CircleCollider2D>().offset;
+        colliderOffset = GetComponent<CircleCollider2D>().offset;
 
 
         _blowParticles = new ParticleSystem[blowPrefab.transform.childCount];
@@ -134,12 +134,12 @@ public class RoleFeel : MonoBehaviour
 
             // Moves existing blades from spacing 360/(n-1) to spacing 360/n. For example, going
             // from 3 to 4 blades shifts blade i by -30·i degrees.
-            transform.GetChild(i).RotateAround(transform.position + vector, Vector3.forward, (360f / childCount - 360f / (childCount - 1)) * i);
+            transform.GetChild(i).RotateAround(transform.position + colliderOffset, Vector3.forward, (360f / childCount - 360f / (childCount - 1)) * i);
 
         }
 
         // The new clone starts at child 0's pose, so it is turned to the last slot.
-        transform.GetChild(childCount - 1).RotateAround(transform.position + vector, Vector3.forward, 360f / childCount * (childCount - 1));
+        transform.GetChild(childCount - 1).RotateAround(transform.position + colliderOffset, Vector3.forward, 360f / childCount * (childCount - 1));
     }
 
     //减少刀数量并播放打击特效
