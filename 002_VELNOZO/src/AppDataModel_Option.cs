@@ -131,89 +131,89 @@ public static class AppDataModel_Option
         // once now.
         AppDataModel.RegOption("option.PoolSystem.CachedAssetGroupDynamic.m_TickTime", new AppDataModel.AppOption<float>()
         {
-            setOptionCallback = (inputData) => PoolSystem.CachedAssetGroupDynamic.m_TickTime = (float)inputData,
-            cacheValue = (float)PoolSystem.CachedAssetGroupDynamic.m_TickTime,
+            setOptionCallback = (inputData) => PoolSystem.CachedAssetGroupDynamic.m_TickTime = inputData,
+            cacheValue = PoolSystem.CachedAssetGroupDynamic.m_TickTime,
         });
         AppDataModel.RegOption("option.PoolSystem.CachedAssetGroupDynamic.m_MinStayTime", new AppDataModel.AppOption<float>()
         {
-            setOptionCallback = (inputData) => PoolSystem.CachedAssetGroupDynamic.m_MinStayTime = (float)inputData,
-            cacheValue = (float)PoolSystem.CachedAssetGroupDynamic.m_MinStayTime,
+            setOptionCallback = (inputData) => PoolSystem.CachedAssetGroupDynamic.m_MinStayTime = inputData,
+            cacheValue = PoolSystem.CachedAssetGroupDynamic.m_MinStayTime,
         });
         AppDataModel.RegOption("option.CameraAdaptation.MinTargetAspect", new AppDataModel.AppOption<float>()
         {
-            setOptionCallback = (inputData) => CameraAdaptation.MinTargetAspect = (float)inputData,
-            cacheValue = (float)CameraAdaptation.MinTargetAspect,
+            setOptionCallback = (inputData) => CameraAdaptation.MinTargetAspect = inputData,
+            cacheValue = CameraAdaptation.MinTargetAspect,
         });
         AppDataModel.RegOption("option.CameraAdaptation.MaxTargetAspect", new AppDataModel.AppOption<float>()
         {
-            setOptionCallback = (inputData) => CameraAdaptation.MaxTargetAspect = (float)inputData,
-            cacheValue = (float)CameraAdaptation.MaxTargetAspect,
+            setOptionCallback = (inputData) => CameraAdaptation.MaxTargetAspect = inputData,
+            cacheValue = CameraAdaptation.MaxTargetAspect,
         });
         AppDataModel.RegOption("option.CameraAdaptation.EnableAdaptation", new AppDataModel.AppOption<bool>()
         {
-            setOptionCallback = (inputData) => CameraAdaptation.EnableAdaptation = (bool)inputData,
-            cacheValue = (bool)CameraAdaptation.EnableAdaptation,
+            setOptionCallback = (inputData) => CameraAdaptation.EnableAdaptation = inputData,
+            cacheValue = CameraAdaptation.EnableAdaptation,
         });
         AppDataModel.RegOption("option.LockViewAnchors.MinAspect", new AppDataModel.AppOption<float>()
         {
-            setOptionCallback = (inputData) => LockViewAnchors.MinAspect = (float)inputData,
-            cacheValue = (float)LockViewAnchors.MinAspect,
+            setOptionCallback = (inputData) => LockViewAnchors.MinAspect = inputData,
+            cacheValue = LockViewAnchors.MinAspect,
         });
         AppDataModel.RegOption("option.LockViewAnchors.EnableMinAspect", new AppDataModel.AppOption<bool>()
         {
-            setOptionCallback = (inputData) => LockViewAnchors.EnableMinAspect = (bool)inputData,
-            cacheValue = (bool)LockViewAnchors.EnableMinAspect,
+            setOptionCallback = (inputData) => LockViewAnchors.EnableMinAspect = inputData,
+            cacheValue = LockViewAnchors.EnableMinAspect,
         });
         AppDataModel.RegOption("option.FightUnit.FightCamera.MinTargetFOV", new AppDataModel.AppOption<float>()
         {
-            setOptionCallback = (inputData) => FightUnit.FightCamera.MinTargetFOV = (float)inputData,
-            cacheValue = (float)FightUnit.FightCamera.MinTargetFOV,
+            setOptionCallback = (inputData) => FightUnit.FightCamera.MinTargetFOV = inputData,
+            cacheValue = FightUnit.FightCamera.MinTargetFOV,
         });
         AppDataModel.RegOption("option.FightUnit.FightCamera.MaxTargetFOV", new AppDataModel.AppOption<float>()
         {
-            setOptionCallback = (inputData) => FightUnit.FightCamera.MaxTargetFOV = (float)inputData,
-            cacheValue = (float)FightUnit.FightCamera.MaxTargetFOV,
+            setOptionCallback = (inputData) => FightUnit.FightCamera.MaxTargetFOV = inputData,
+            cacheValue = FightUnit.FightCamera.MaxTargetFOV,
         });
         AppDataModel.RegOption("option.FightUnit.FightCamera.MaxAspect", new AppDataModel.AppOption<float>()
         {
-            setOptionCallback = (inputData) => FightUnit.FightCamera.MaxAspect = (float)inputData,
-            cacheValue = (float)FightUnit.FightCamera.MaxAspect,
+            setOptionCallback = (inputData) => FightUnit.FightCamera.MaxAspect = inputData,
+            cacheValue = FightUnit.FightCamera.MaxAspect,
         });
         AppDataModel.RegOption("option.FightUnit.FightCamera.EnableAdjustAspect", new AppDataModel.AppOption<bool>()
         {
-            setOptionCallback = (inputData) => FightUnit.FightCamera.EnableAdjustAspect = (bool)inputData,
-            cacheValue = (bool)FightUnit.FightCamera.EnableAdjustAspect,
+            setOptionCallback = (inputData) => FightUnit.FightCamera.EnableAdjustAspect = inputData,
+            cacheValue = FightUnit.FightCamera.EnableAdjustAspect,
         });
         AppDataModel.RegOption("option.EntitySystem.DragonBonesConfig.s_UseHeadIcon", new AppDataModel.AppOption<bool>()
         {
-            setOptionCallback = (inputData) => EntitySystem.DragonBonesConfig.s_UseHeadIcon = (bool)inputData,
-            cacheValue = (bool)EntitySystem.DragonBonesConfig.s_UseHeadIcon,
+            setOptionCallback = (inputData) => EntitySystem.DragonBonesConfig.s_UseHeadIcon = inputData,
+            cacheValue = EntitySystem.DragonBonesConfig.s_UseHeadIcon,
         });
         // These shader type and priority values are plain ints passed through with no range check.
         AppDataModel.RegOption("option.ActionSystem.SpineActor.s_shaderTypeLessEqual", new AppDataModel.AppOption<int>()
         {
-            setOptionCallback = (inputData) => SpineActor.s_shaderTypeLessEqual = (int)inputData,
-            cacheValue = (int)SpineActor.s_shaderTypeLessEqual,
+            setOptionCallback = (inputData) => SpineActor.s_shaderTypeLessEqual = inputData,
+            cacheValue = SpineActor.s_shaderTypeLessEqual,
         });
         AppDataModel.RegOption("option.ActionSystem.SpineActor.s_shaderTypeAlways", new AppDataModel.AppOption<int>()
         {
-            setOptionCallback = (inputData) => SpineActor.s_shaderTypeAlways = (int)inputData,
-            cacheValue = (int)SpineActor.s_shaderTypeAlways,
+            setOptionCallback = (inputData) => SpineActor.s_shaderTypeAlways = inputData,
+            cacheValue = SpineActor.s_shaderTypeAlways,
         });
         AppDataModel.RegOption("option.ActionSystem.SpineActor.s_UISpineLoadPriority", new AppDataModel.AppOption<int>()
         {
-            setOptionCallback = (inputData) => SpineActor.s_UISpineLoadPriority = (int)inputData,
-            cacheValue = (int)SpineActor.s_UISpineLoadPriority,
+            setOptionCallback = (inputData) => SpineActor.s_UISpineLoadPriority = inputData,
+            cacheValue = SpineActor.s_UISpineLoadPriority,
         });
         AppDataModel.RegOption("option.ActionSystem.UISpineActor.s_UISpineAlwaysMult", new AppDataModel.AppOption<bool>()
         {
-            setOptionCallback = (inputData) => UISpineActor.s_UISpineAlwaysMult = (bool)inputData,
-            cacheValue = (bool)UISpineActor.s_UISpineAlwaysMult,
+            setOptionCallback = (inputData) => UISpineActor.s_UISpineAlwaysMult = inputData,
+            cacheValue = UISpineActor.s_UISpineAlwaysMult,
         });
         AppDataModel.RegOption("option.VELNOZO.VELNOZOWindowBase.ForbidApplySafeArea", new AppDataModel.AppOption<bool>()
         {
-            setOptionCallback = (inputData) => VELNOZO.VELNOZOWindowBase.ForbidApplySafeArea = (bool)inputData,
-            cacheValue = (bool)VELNOZO.VELNOZOWindowBase.ForbidApplySafeArea,
+            setOptionCallback = (inputData) => VELNOZO.VELNOZOWindowBase.ForbidApplySafeArea = inputData,
+            cacheValue = VELNOZO.VELNOZOWindowBase.ForbidApplySafeArea,
         });
     }
 
