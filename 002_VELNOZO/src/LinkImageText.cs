@@ -309,8 +309,7 @@ public class LinkImageText : Text, IPointerClickHandler {
     /// <param name="info"></param>
     /// <returns></returns>
     private string GetTextHolder(EmojiInfo info) {
-        var holder = string.Format(m_EmotHolderFmt, info.size);
-        return holder;
+        return string.Format(m_EmotHolderFmt, info.size);
     }
 
     protected void SetFinalText() {
