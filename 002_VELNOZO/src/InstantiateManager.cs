@@ -52,11 +52,11 @@ public static class InstantiateManager
     public static string GetTransformFullName(Transform trans)
     {
         var result = string.Empty;
-        var tmp = trans;
-        while (tmp != null)
+        var current = trans;
+        while (current != null)
         {
-            result = tmp.name + "/" + result;
-            tmp = tmp.parent;
+            result = current.name + "/" + result;
+            current = current.parent;
         }
         return result;
     }

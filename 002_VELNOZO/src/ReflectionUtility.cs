@@ -41,8 +41,8 @@ public static class ReflectionUtility
         {
             return;
         }
-        int num = argsProtocols.Count;
-        for (int i = 0; i < num; i++)
+        int count = argsProtocols.Count;
+        for (int i = 0; i < count; i++)
         {
             LuaArgsProtocol l = argsProtocols[i];
             PushLuaFunctionArgs(function, l.type, l.value);
@@ -263,8 +263,8 @@ public static class ReflectionUtility
     {
         List<string> fileNames = new List<string>();
         List<Type> assemblyAllTypes = GetAssemblyAllType(includeAssembliesNames);
-        int num = assemblyAllTypes.Count;
-        for (int i = 0; i < num; i++)
+        int count = assemblyAllTypes.Count;
+        for (int i = 0; i < count; i++)
         {
             Type type = assemblyAllTypes[i];
             if (CheckIsContain(type.Namespace, includeNamespaceNames))
@@ -301,9 +301,9 @@ public static class ReflectionUtility
     {
         List<Type> assemblyAllType = new List<Type>();
         Assembly[] allAssemblies = AppDomain.CurrentDomain.GetAssemblies();
-        int num = allAssemblies.Length;
+        int count = allAssemblies.Length;
         //只遍历游戏自身的程序集，Unity引擎与微软自己的程序集
-        for (int i = 0; i < num; i++)
+        for (int i = 0; i < count; i++)
         {
             Assembly assembly = allAssemblies[i];
             if (CheckIsContain(assembly.GetName().Name, includeAssembliesNames))
@@ -331,8 +331,8 @@ public static class ReflectionUtility
         {
             return false;
         }
-        int num = containList.Count;
-        for (int i = 0; i < num; i++)
+        int count = containList.Count;
+        for (int i = 0; i < count; i++)
         {
             if (checkValue.Contains(containList[i]))
             {

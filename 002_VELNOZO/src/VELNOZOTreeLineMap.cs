@@ -416,13 +416,13 @@ public class VELNOZOTreeLineMap : MonoBehaviour
         //根据两点坐标不同，两点之间请求路径也会不同，动画时间加长一点
         var secondNode = GetParentNodeByLevel(firstNode, 1);
         Vector3[] nodes;
-        var t1 = duration;
+        var pathDuration = duration;
         if (secondNode != null)
         {
             nodes = new Vector3[2];
             nodes[0] = firstNode.transform.position;
             nodes[1] = secondNode.transform.position;
-            t1 = duration * 2;
+            pathDuration = duration * 2;
         }
         else
         {
@@ -435,7 +435,7 @@ public class VELNOZOTreeLineMap : MonoBehaviour
         light.transform.DOKill(false);
         // The path loops forever. DOKill first prevents tweens from stacking on the same point.
         // Two path points double the duration.
-        Common.DoTweenHelper.DOPath(light.transform, nodes, t1, PathType.Linear, PathMode.Full3D, 10, null).SetLoops(-1);
+        Common.DoTweenHelper.DOPath(light.transform, nodes, pathDuration, PathType.Linear, PathMode.Full3D, 10, null).SetLoops(-1);
     }
 
     /// <summary>
