@@ -140,10 +140,10 @@ public class SceneLineManager : Common.SharedSingletonBehaviour<SceneLineManager
     public int[] DrawLines2(int prefabType, Vector3[] posList,Color color,float speed, int layer = 0, int[] boxParams = null)
     {
         List<int> lines = new List<int>();
-        int num = Mathf.FloorToInt(posList.Length / 2f);
-        if (num > 0)
+        int lineCount = Mathf.FloorToInt(posList.Length / 2f);
+        if (lineCount > 0)
         {
-            for (int i = 0; i < num; i++)
+            for (int i = 0; i < lineCount; i++)
             {
                 int p = i * 2;
                 int handle = DrawLine(prefabType, posList[p], posList[p + 1], color, speed, layer, boxParams);
