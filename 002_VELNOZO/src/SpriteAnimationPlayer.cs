@@ -7,7 +7,7 @@ using AssetBundleSystem.Loader;
 /// </summary>
 public class SpriteAnimationPlayer : AssetRefLoaderGenericMono<SpriteAnimation>
 {
-    protected int m_CurrentFrameIndex = -1;
+    protected int m_CurrentFrameIndex = ANIMATION_NONE;
     private const int ANIMATION_NONE = -1;
     private const int ANIMATION_STOP = -255;
     public UnityEngine.UI.Image visualize;
@@ -57,7 +57,7 @@ public class SpriteAnimationPlayer : AssetRefLoaderGenericMono<SpriteAnimation>
             {
                 if (m_CurrentFrameIndex > -1)
                 {
-                    m_CurrentFrameIndex = -1;
+                    m_CurrentFrameIndex = ANIMATION_NONE;
                 }
                 // animationLoad must hold at least two entries: bundle name, then animation name.
                 LoadAsset(animationLoad[0], animationLoad[1], OnAssetLoaded);
@@ -68,7 +68,7 @@ public class SpriteAnimationPlayer : AssetRefLoaderGenericMono<SpriteAnimation>
         {
             if (currentFrames != null)
             {
-                if (m_CurrentFrameIndex == -1)
+                if (m_CurrentFrameIndex == ANIMATION_NONE)
                 {
                     m_CurrentFrameIndex = 0;
                 }
@@ -191,7 +191,7 @@ public class SpriteAnimationPlayer : AssetRefLoaderGenericMono<SpriteAnimation>
             visualize.enabled = false;
         }
 
-        m_CurrentFrameIndex = -1;
+        m_CurrentFrameIndex = ANIMATION_NONE;
 
         if (!_hasStarted)
         {
@@ -271,7 +271,7 @@ public class SpriteAnimationPlayer : AssetRefLoaderGenericMono<SpriteAnimation>
                     }
                     else
                     {
-                        m_CurrentFrameIndex = -1;
+                        m_CurrentFrameIndex = ANIMATION_NONE;
                         visualize.enabled = false;
                     }
                     if (CompleteCallback != null)

@@ -6,7 +6,7 @@ using AssetBundleSystem.Loader;
 /// </summary>
 public class SpriteRenderAnimationPlayer : AssetRefLoaderGenericMono<SpriteAnimation>
 {
-    protected int m_CurrentFrameIndex = -1;
+    protected int m_CurrentFrameIndex = ANIMATION_NONE;
     private const int ANIMATION_NONE = -1;
     private const int ANIMATION_STOP = -255;
     public UnityEngine.SpriteRenderer visualize;
@@ -54,7 +54,7 @@ public class SpriteRenderAnimationPlayer : AssetRefLoaderGenericMono<SpriteAnima
             {
                 if (m_CurrentFrameIndex > -1)
                 {
-                    m_CurrentFrameIndex = -1;
+                    m_CurrentFrameIndex = ANIMATION_NONE;
                 }
                 LoadAsset(animationLoad[0], animationLoad[1], OnAssetLoaded);
             }
@@ -64,7 +64,7 @@ public class SpriteRenderAnimationPlayer : AssetRefLoaderGenericMono<SpriteAnima
         {
             if (currentFrames != null)
             {
-                if (m_CurrentFrameIndex == -1)
+                if (m_CurrentFrameIndex == ANIMATION_NONE)
                 {
                     m_CurrentFrameIndex = 0;
                 }
@@ -183,7 +183,7 @@ public class SpriteRenderAnimationPlayer : AssetRefLoaderGenericMono<SpriteAnima
             visualize.enabled = false;
         }
 
-        m_CurrentFrameIndex = -1;
+        m_CurrentFrameIndex = ANIMATION_NONE;
 
         if (!_hasStarted)
         {
@@ -261,7 +261,7 @@ public class SpriteRenderAnimationPlayer : AssetRefLoaderGenericMono<SpriteAnima
                     }
                     else
                     {
-                        m_CurrentFrameIndex = -1;
+                        m_CurrentFrameIndex = ANIMATION_NONE;
                         visualize.enabled = false;
                     }
                     if (CompleteCallback != null)
