@@ -59,13 +59,13 @@ public class LayoutEx : MonoBehaviour
         // Indexes past the end append. Negative indexes are not clamped and make Insert throw.
         int idxNew = idx >= mCellList.Count ? mCellList.Count : idx;
 
-        GameObject b = GameObject.Instantiate(cell);
-        b.transform.SetParent(grid.transform);
-        mCellList.Insert(idxNew, b);
-        b.transform.SetSiblingIndex(idxNew);
-        b.gameObject.SetActive(true);
-        b.transform.localPosition = Vector3.zero;
-        b.transform.localScale = Vector3.one;
+        GameObject newCell = GameObject.Instantiate(cell);
+        newCell.transform.SetParent(grid.transform);
+        mCellList.Insert(idxNew, newCell);
+        newCell.transform.SetSiblingIndex(idxNew);
+        newCell.gameObject.SetActive(true);
+        newCell.transform.localPosition = Vector3.zero;
+        newCell.transform.localScale = Vector3.one;
 
         SetPos();
 
