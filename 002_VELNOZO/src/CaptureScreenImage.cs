@@ -95,7 +95,7 @@ public class CaptureScreenImage : MonoBehaviour
             {
                 // ReadPixels reads from the active render texture, so the source is made active
                 // for the read and the previous one is put back afterwards.
-                var temp = RenderTexture.active;
+                var previousActive = RenderTexture.active;
 
                 RenderTexture.active = source;
 
@@ -104,7 +104,7 @@ public class CaptureScreenImage : MonoBehaviour
                 mCap2D.ReadPixels(new Rect(0, 0, source.width, source.height), 0, 0, false);
                 mCap2D.Apply();
 
-                RenderTexture.active = temp;
+                RenderTexture.active = previousActive;
 
                 if (m_captureCallBack != null)
                 {
@@ -179,14 +179,14 @@ public class CaptureScreenImage : MonoBehaviour
             _camera.targetTexture = final;
             
             //截取相机显示区域clip
-            RenderTexture temp = RenderTexture.GetTemporary(w, h, 0);
+            RenderTexture clipTexture = RenderTexture.GetTemporary(w, h, 0);
             // The camera viewport rect is in 0..1 units, so it is scaled to the reduced texture to
             // cut out only the area the camera draws.
             var x = (int)(rects.x * rt_W);
             var y = (int)(rects.y * rt_H);
-            Graphics.CopyTexture(temporaryRenderTexture, 0, 0, x, y, w, h, temp, 0, 0, 0, 0);
+            Graphics.CopyTexture(temporaryRenderTexture, 0, 0, x, y, w, h, clipTexture, 0, 0, 0, 0);
             RenderTexture.ReleaseTemporary(temporaryRenderTexture);
-            temporaryRenderTexture = temp;
+            temporaryRenderTexture = clipTexture;
             // This checks the iterations field, not the iteration argument.
             if (iterations > 0)
             {

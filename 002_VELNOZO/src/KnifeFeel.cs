@@ -79,9 +79,9 @@ public class KnifeFeel : MonoBehaviour
                 GameObject gb = Instantiate(bubbleKnifeGb, transform.position, Quaternion.identity, knifeList);
                 // Direction from the ring centre to this blade, used for the launch angle of the
                 // knocked-off blade.
-                Vector2 temp = (Vector2)transform.position - (Vector2)gameObject.transform.parent.position;
+                Vector2 direction = (Vector2)transform.position - (Vector2)gameObject.transform.parent.position;
 
-                float angle = Mathf.Atan2(temp.y, temp.x) * Mathf.Rad2Deg;
+                float angle = Mathf.Atan2(direction.y, direction.x) * Mathf.Rad2Deg;
                 
                 BubbleKnifeFeel bubble = gb.GetComponent<BubbleKnifeFeel>();
                 bubble.isForce = true;

@@ -28,8 +28,8 @@ public class KnifeTextFeel : MonoBehaviour
             return;
         }
         // Searches by tag every frame, so the camera must exist or this throws.
-        Vector2 temp= GameObject.FindGameObjectWithTag("Knife").GetComponent<Camera>().WorldToScreenPoint(target.position + offset);
-        transform.position = (Vector3)temp;
+        Vector2 screenPosition= GameObject.FindGameObjectWithTag("Knife").GetComponent<Camera>().WorldToScreenPoint(target.position + offset);
+        transform.position = (Vector3)screenPosition;
 
     }
 

@@ -187,12 +187,12 @@ public static class ReflectionUtility
         {
             return null;
         }
-        Component temp = null;
-        if (!component.TryGetComponent(componentType, out temp))
+        Component result = null;
+        if (!component.TryGetComponent(componentType, out result))
         {
-            temp = component.gameObject.AddComponent(componentType);
+            result = component.gameObject.AddComponent(componentType);
         }
-        return temp;
+        return result;
     }
     
     /// <summary>
@@ -536,9 +536,9 @@ public static class ReflectionUtility
     public static MethodInfo GetValidMethodInfo(Type type, string functionName, Type[] parameterTypes)
     {
         //获取当前类型及基类型里声明的所有方法包括私有方法
-        for (Type temp = type; temp != typeof(object) && temp != null; temp = temp.BaseType)
+        for (Type currentType = type; currentType != typeof(object) && currentType != null; currentType = currentType.BaseType)
         {
-            MethodInfo methodInfo = temp.GetMethod(functionName, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance, null, parameterTypes, null);
+            MethodInfo methodInfo = currentType.GetMethod(functionName, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance, null, parameterTypes, null);
             if (methodInfo != null)
             {
                 ParameterInfo[] parameterInfoArr = methodInfo.GetParameters();
@@ -568,9 +568,9 @@ public static class ReflectionUtility
     public static MethodInfo GetValidMethodInfo(Type type, string methodName, int parameterCount)
     {
         //获取当前类型及基类型里声明的所有方法包括私有方法
-        for (Type temp = type; temp != typeof(object) && temp != null; temp = temp.BaseType)
+        for (Type currentType = type; currentType != typeof(object) && currentType != null; currentType = currentType.BaseType)
         {
-            MethodInfo[] methodInfos = temp.GetMethods(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance);
+            MethodInfo[] methodInfos = currentType.GetMethods(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance);
             int paramsLengthTemp = methodInfos.Length;
             for (int iParamsTemp = 0; iParamsTemp < paramsLengthTemp; iParamsTemp++)
             {

@@ -925,8 +925,8 @@ public class VELNOZODragZoomView : MonoBehaviour
         {
             return false;
         }
-        bool xn = false;
-        bool yn = false;
+        bool xCorrected = false;
+        bool yCorrected = false;
         GetSubAndSideCheckPoint(checkPos, out Vector2 subCheckPoint_leftBottom, out Vector2 subCheckPoint_rightTop, out Vector2 sideCheckPoint_leftBottom, out Vector2 sideCheckPoint_rightTop);
         float[] closeDis = GetSideDistanceByCheckPoint(isCanOverViewport || isSubGreaterThanViewport, subCheckPoint_leftBottom, subCheckPoint_rightTop,
             sideCheckPoint_leftBottom, sideCheckPoint_rightTop);
@@ -942,7 +942,7 @@ public class VELNOZODragZoomView : MonoBehaviour
             // When the content cannot fit on an axis, that axis keeps the current position instead
             // of the requested one.
             truePos.x = subTransform.localPosition.x;
-            xn = true;
+            xCorrected = true;
         }
         else if (left_close < 0)
         {
@@ -954,7 +954,7 @@ public class VELNOZODragZoomView : MonoBehaviour
             {
                 truePos.x = checkPos.x + left_close;
             }
-            xn = true;
+            xCorrected = true;
         }
         else if (right_close < 0)
         {
@@ -966,7 +966,7 @@ public class VELNOZODragZoomView : MonoBehaviour
             {
                 truePos.x = checkPos.x - right_close;
             }
-            xn = true;
+            xCorrected = true;
         }
         #endregion
 
@@ -974,7 +974,7 @@ public class VELNOZODragZoomView : MonoBehaviour
         if (up_close < 0 && bottom_close < 0)
         {
             truePos.y = subTransform.localPosition.y;
-            yn = true;
+            yCorrected = true;
         }
         else if (up_close < 0)
         {
@@ -986,7 +986,7 @@ public class VELNOZODragZoomView : MonoBehaviour
             {
                 truePos.y = checkPos.y - up_close;
             }
-            yn = true;
+            yCorrected = true;
         }
         else if (bottom_close < 0)
         {
@@ -999,12 +999,12 @@ public class VELNOZODragZoomView : MonoBehaviour
             {
                 truePos.y = checkPos.y + bottom_close;
             }
-            yn = true;
+            yCorrected = true;
         }
         #endregion
         // Returns true when either axis had to be corrected; truePos then holds the nearest
         // allowed position.
-        return xn | yn;
+        return xCorrected | yCorrected;
     }
 
     /// <summary>

@@ -42,7 +42,7 @@ public class VELNOZOPassEventBlock : MonoBehaviour, IPointerDownHandler, IPointe
         VELNOZOUtils.RaycastAllBegin(data, results);
         VELNOZOUtils.RaycastAllEnd();
         GameObject current = data.pointerCurrentRaycast.gameObject;
-        bool ck = false;
+        bool targetClicked = false;
         if (current != null)
         {
             // If this blocker is the top hit, the target is the next hit; otherwise the top hit is
@@ -51,7 +51,7 @@ public class VELNOZOPassEventBlock : MonoBehaviour, IPointerDownHandler, IPointe
             {
                 if (results.Count > 1)
                 {
-                    ck = true;
+                    targetClicked = true;
                     ClickTarget(results[1].gameObject, eventType);
                 }
             }
@@ -59,14 +59,14 @@ public class VELNOZOPassEventBlock : MonoBehaviour, IPointerDownHandler, IPointe
             {
                 if (results.Count > 0)
                 {
-                    ck = true;
+                    targetClicked = true;
                     ClickTarget(results[0].gameObject, eventType);
                 }
             }
         }
         // An up with no target still releases any press forwarded earlier, so no element stays
         // held down.
-        if (!ck)
+        if (!targetClicked)
         {
             if (eventType == (int)ButtonEventType.Up)
             {
