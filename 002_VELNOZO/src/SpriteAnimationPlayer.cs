@@ -337,8 +337,7 @@ public class SpriteAnimationPlayer : AssetRefLoaderGenericMono<SpriteAnimation>
     /// </summary>
     public void SetAnimationID(int animationID)
     {
-        string temp = animationID.ToString();
-        Load(temp);
+        Load(animationID.ToString());
     }
 
 

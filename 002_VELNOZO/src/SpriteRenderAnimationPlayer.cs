@@ -328,8 +328,7 @@ public class SpriteRenderAnimationPlayer : AssetRefLoaderGenericMono<SpriteAnima
     /// </summary>
     public void SetAnimationID(int animationID)
     {
-        string temp = animationID.ToString();
-        Load(temp);
+        Load(animationID.ToString());
     }
 
 

@@ -1082,8 +1082,7 @@ public class VELNOZODragZoomView : MonoBehaviour
         }
         else
         {
-            Vector3 tmp = subTransform.TransformDirection(subLocalPos);
-            subPos = viewport.InverseTransformDirection(tmp);
+            subPos = viewport.InverseTransformDirection(subTransform.TransformDirection(subLocalPos));
 
         }
 
