@@ -87,8 +87,8 @@ public class GameManager : MonoBehaviour
         // coordinates fall in -11..10.
         for (int i = 0; i < 40; i++)
         {
-            GameObject gameObject = Instantiate(bubbleKnife, knifeListRoot);
-            gameObject.transform.position = new Vector2(UnityEngine.Random.Range(-11, 11), UnityEngine.Random.Range(-11, 11));
+            GameObject knife = Instantiate(bubbleKnife, knifeListRoot);
+            knife.transform.position = new Vector2(UnityEngine.Random.Range(-11, 11), UnityEngine.Random.Range(-11, 11));
         }
 
         // Walks the first enemyNum names, so enemyListStr needs at least enemyNum entries.
@@ -98,21 +98,21 @@ public class GameManager : MonoBehaviour
             // Any name containing the digit "7" uses prefab 0, and every other name uses prefab 1.
             if (passTypes[passNum - 1].enemyListStr[i].IndexOf("7") != -1)
             {
-                GameObject gameObject = Instantiate(enemyGBList[0], enemyListRoot);
-                gameObject.name = passTypes[passNum - 1].enemyListStr[i];
+                GameObject enemy = Instantiate(enemyGBList[0], enemyListRoot);
+                enemy.name = passTypes[passNum - 1].enemyListStr[i];
 
-                gameObject.GetComponent<Enemy>().CreateKnife(passTypes[passNum - 1].startKnifeNum);
+                enemy.GetComponent<Enemy>().CreateKnife(passTypes[passNum - 1].startKnifeNum);
 
-                gameObject.transform.position = new Vector2(Bound[UnityEngine.Random.Range(0, Bound.Length)], Bound[UnityEngine.Random.Range(0, Bound.Length)]);
+                enemy.transform.position = new Vector2(Bound[UnityEngine.Random.Range(0, Bound.Length)], Bound[UnityEngine.Random.Range(0, Bound.Length)]);
             }
             else
             {
-                GameObject gameObject = Instantiate(enemyGBList[1], enemyListRoot);
-                gameObject.name = passTypes[passNum - 1].enemyListStr[i];
+                GameObject enemy = Instantiate(enemyGBList[1], enemyListRoot);
+                enemy.name = passTypes[passNum - 1].enemyListStr[i];
 
-                gameObject.GetComponent<Enemy>().CreateKnife(passTypes[passNum - 1].startKnifeNum);
+                enemy.GetComponent<Enemy>().CreateKnife(passTypes[passNum - 1].startKnifeNum);
 
-                gameObject.transform.position = new Vector2(Bound[UnityEngine.Random.Range(0, Bound.Length)], Bound[UnityEngine.Random.Range(0, Bound.Length)]);
+                enemy.transform.position = new Vector2(Bound[UnityEngine.Random.Range(0, Bound.Length)], Bound[UnityEngine.Random.Range(0, Bound.Length)]);
             }
         }
 

@@ -35,9 +35,9 @@ public class TweenerManager : MonoBehaviour
 	private string GetObjectPath()
 	{
 		List<string> list = new List<string>();
-		for (Transform transform = base.transform; transform != null; transform = transform.parent)
+		for (Transform current = base.transform; current != null; current = current.parent)
 		{
-			list.Add(transform.name);
+			list.Add(current.name);
 		}
 		list.Reverse();
 		string path = "";
