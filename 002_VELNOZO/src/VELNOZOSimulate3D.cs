@@ -161,8 +161,7 @@ public class VELNOZOSimulate3D : MonoBehaviour
             return;
         isInDragMode = true;
         var com = gameObject.AddComponent<VELNOZODragAndCountDepth>();
-        var TF = simulateTF.localPosition;
-        com.baseYValue = TF.y;
+        com.baseYValue = simulateTF.localPosition.y;
         com.baseOrder = baseOrder;
         com.yToOrderRatio = orderRatio;
         com.scaleRatio = scaleRatio;
