@@ -55,14 +55,14 @@ public class LayoutRectTwo : UIBehaviour
 
         // This value goes into anchoredPosition.y. For example, height 100, top 10 and bottom 30
         // give h 60 and 30+30-50 = 10.
-        float x = h / 2 + bottom - height / 2;
+        float y = h / 2 + bottom - height / 2;
         // This value goes into anchoredPosition.x. For example, width 200, left 20 and right 40
         // give w 140 and 70+20-100 = -10.
-        float y = w / 2 + left - width / 2;
+        float x = w / 2 + left - width / 2;
         // The position is computed before scaling, so scale affects only the size.
         w /= scale;
         h /= scale;
-        AttachTransform.anchoredPosition = new Vector2(y, x);
+        AttachTransform.anchoredPosition = new Vector2(x, y);
         AttachTransform.sizeDelta = new Vector2(w, h);       
     }
 }
