@@ -57,10 +57,10 @@ public class GameManager : MonoBehaviour
     int deadEnemeyNum = 0;
 
     /// <summary>
-    /// Despite its name, true means the battle is still running. It becomes false once the battle
-    /// ends, so any further GameOver calls are ignored.
+    /// True while the battle is still running. It becomes false once the battle ends, so any
+    /// further GameOver calls are ignored.
     /// </summary>
-    bool isOver = true;
+    bool isRunning = true;
 
     // Start is called before the first frame update
     void Start()
@@ -130,7 +130,7 @@ public class GameManager : MonoBehaviour
     /// </summary>
     public void GameOver(bool isWin)
     {
-        if (isOver)         //防止短时间内触发多次
+        if (isRunning)         //防止短时间内触发多次
         {
             if (isWin)
             {
@@ -140,7 +140,7 @@ public class GameManager : MonoBehaviour
 
                 if (deadEnemeyNum >= passTypes[passNum - 1].enemyNum)
                 {
-                    isOver = false;
+                    isRunning = false;
 
                     //防止获胜后打开背包是enemy还会在动，所以先禁用摇杆
                     joystickController.enabled = false;
@@ -153,7 +153,7 @@ public class GameManager : MonoBehaviour
             }
             else
             {
-                isOver = false;
+                isRunning = false;
                 //防止获胜后打开背包是enemy还会在动，所以先禁用摇杆
                 joystickController.enabled = false;
                 joystickController.handle.anchoredPosition = Vector2.zero;

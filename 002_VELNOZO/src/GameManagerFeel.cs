@@ -233,21 +233,21 @@ public class GameManagerFeel : MonoBehaviour
         }
 
         deadEnemeyNum = 0;
-        // Setting isOver to true re-arms GameOver and the auto-steering in Update. The name means
-        // the round is still running.
-        isOver = true;
+        // Setting isRunning to true re-arms GameOver and the auto-steering in Update, as the round
+        // is running again.
+        isRunning = true;
 
 
     }
     // 结算方法
     int deadEnemeyNum;
-    bool isOver = true;
+    bool isRunning = true;
     public void GameOver(bool isWin)
     {
        
-        // isOver goes false on the first final result, so later win or loss calls are ignored
+        // isRunning goes false on the first final result, so later win or loss calls are ignored
         // until Circulation.
-        if (isOver)//判定游戏未结束并且防止结束弹出再此弹出
+        if (isRunning)//判定游戏未结束并且防止结束弹出再此弹出
         {
             if (isWin)
             {
@@ -256,7 +256,7 @@ public class GameManagerFeel : MonoBehaviour
                 // Uses >= so that extra kill reports after the target still end the round.
                 if (deadEnemeyNum >= passTypes[passNum - 1].enemyNum)
                 {
-                    isOver = false;
+                    isRunning = false;
                     joystickController.enabled = false;//禁用摇杆输入
                     joystickController.handle.anchoredPosition = Vector2.zero; // 摇杆回位
                     //回合结束
@@ -268,7 +268,7 @@ public class GameManagerFeel : MonoBehaviour
             //失败结算
             else
             {
-                isOver = false;
+                isRunning = false;
                 joystickController.enabled = false;
                 joystickController.handle.anchoredPosition = Vector2.zero; // 摇杆回位
                 //回合结束
@@ -292,7 +292,7 @@ public class GameManagerFeel : MonoBehaviour
     /// </summary>
     void Update()
     {
-        if (isOver)
+        if (isRunning)
         {
             // Throws if knifeList has no children, because GetChild(0) needs at least one.
             playerController.OnJoystickInput(((knifeList.GetChild(0).position - playerController.transform.position)).normalized);
