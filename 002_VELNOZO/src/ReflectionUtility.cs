@@ -571,10 +571,10 @@ public static class ReflectionUtility
         for (Type currentType = type; currentType != typeof(object) && currentType != null; currentType = currentType.BaseType)
         {
             MethodInfo[] methodInfos = currentType.GetMethods(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance);
-            int paramsLengthTemp = methodInfos.Length;
-            for (int iParamsTemp = 0; iParamsTemp < paramsLengthTemp; iParamsTemp++)
+            int methodCount = methodInfos.Length;
+            for (int iMethod = 0; iMethod < methodCount; iMethod++)
             {
-                MethodInfo methodInfo = methodInfos[iParamsTemp];
+                MethodInfo methodInfo = methodInfos[iMethod];
                 ParameterInfo[] parameterInfoArr = methodInfo.GetParameters();
                 int paramsLength = parameterInfoArr.Length;
                 if (methodInfo.Name == methodName && paramsLength == parameterCount)
