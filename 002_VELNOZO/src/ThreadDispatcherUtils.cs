@@ -39,9 +39,9 @@ public class ThreadDispatcherUtils : MonoBehaviour
 		Enqueue(ActionWrapper(action));
 	}
 
-	IEnumerator ActionWrapper(Action a)
+	IEnumerator ActionWrapper(Action action)
 	{
-		a();
+		action();
 		yield return null;
 	}
 
