@@ -386,8 +386,8 @@ public class LinkImageText : Text, IPointerClickHandler {
         // being generated.
         m_DisableFontTextureRebuiltCallback = true;
         Rect rect = rectTransform.rect;
-        Vector2 roundingOffset = rect.size;
-        TextGenerationSettings generationSettings = GetGenerationSettings(roundingOffset);
+        Vector2 extents = rect.size;
+        TextGenerationSettings generationSettings = GetGenerationSettings(extents);
         cachedTextGenerator.PopulateWithErrors(this.text, generationSettings, gameObject);
         // Apply the offset to the vertices
         IList<UIVertex> verts = cachedTextGenerator.verts;
@@ -401,12 +401,12 @@ public class LinkImageText : Text, IPointerClickHandler {
             return;
         }
 
-        Vector2 roundingOffset2 = new Vector2(verts[0].position.x, verts[0].position.y) * unitsPerPixel;
+        Vector2 roundingOffset = new Vector2(verts[0].position.x, verts[0].position.y) * unitsPerPixel;
         // Snaps the first vertex to the pixel grid and moves all vertices by the same offset,
         // which keeps the text sharp.
-        roundingOffset2 = PixelAdjustPoint(roundingOffset2) - roundingOffset2;
+        roundingOffset = PixelAdjustPoint(roundingOffset) - roundingOffset;
         toFill.Clear();
-        if (roundingOffset2 != Vector2.zero)
+        if (roundingOffset != Vector2.zero)
         {
             for (int i = 0; i < vertCount; ++i)
             {
@@ -415,8 +415,8 @@ public class LinkImageText : Text, IPointerClickHandler {
                 int tempVertsIndex = i & 3;
                 m_TempVerts[tempVertsIndex] = verts[i];
                 m_TempVerts[tempVertsIndex].position *= unitsPerPixel;
-                m_TempVerts[tempVertsIndex].position.x += roundingOffset2.x;
-                m_TempVerts[tempVertsIndex].position.y += roundingOffset2.y;
+                m_TempVerts[tempVertsIndex].position.x += roundingOffset.x;
+                m_TempVerts[tempVertsIndex].position.y += roundingOffset.y;
                 if (tempVertsIndex == 3)
                     toFill.AddUIVertexQuad(m_TempVerts);
             }
