@@ -603,19 +603,19 @@ public class LinkImageText : Text, IPointerClickHandler {
                 //结合锚点对齐图片顶点
                 var pivotPos = rectTransform.pivot;
                 
-                var emotIconTransformAnchoredPositionY1 = (downMostY + topMostY) * 0.5f;
+                var emotIconTransformAnchoredPositionY = (downMostY + topMostY) * 0.5f;
                 var emotIconTransformAnchoredPositionX = (leftMostX + rightMostX) * 0.5f;
 
                 //当同行下，下沉系数计算
                 if (pivotPos.y == 1 || pivotPos.y == 0) {
-                    emotIconTransformAnchoredPositionY1 =
+                    emotIconTransformAnchoredPositionY =
                         pivotPos.y == 1
-                            ? emotIconTransformAnchoredPositionY1 + rectTransformDeltaSizeY * 0.5f
-                            : emotIconTransformAnchoredPositionY1 - rectTransformDeltaSizeY * 0.5f;
+                            ? emotIconTransformAnchoredPositionY + rectTransformDeltaSizeY * 0.5f
+                            : emotIconTransformAnchoredPositionY - rectTransformDeltaSizeY * 0.5f;
                 }
 
                 emotIconTransform.anchoredPosition =
-                    new Vector2(emotIconTransformAnchoredPositionX, emotIconTransformAnchoredPositionY1);
+                    new Vector2(emotIconTransformAnchoredPositionX, emotIconTransformAnchoredPositionY);
             }
         }
 
