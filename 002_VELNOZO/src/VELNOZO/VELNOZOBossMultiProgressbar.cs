@@ -107,7 +107,7 @@ namespace VELNOZO
             {
                 // With a single segment the rate is simply curHp / maxHp.
                 rate = curHp * 1.0 / (maxHp * 1.0);
-                Animate((int)curIndex, (int)maxIndex, (float)rate, isAnimate);
+                Animate(curIndex, maxIndex, (float)rate, isAnimate);
             }
             else
             {
@@ -133,7 +133,7 @@ namespace VELNOZO
                     rate /= hpPerNum;
                 }
 
-                Animate((int)curIndex, (int)maxIndex, (float)rate, isAnimate);
+                Animate(curIndex, maxIndex, (float)rate, isAnimate);
             }
         }
 

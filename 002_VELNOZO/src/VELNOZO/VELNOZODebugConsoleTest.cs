@@ -36,14 +36,14 @@ namespace VELNOZO
 
             // Expects GUI_ROOT/SystemTipContain to exist and the prefab to have a debugLog child.
             GameObject backGroudGo = GameObject.Find("GUI_ROOT/SystemTipContain");
-            GameObject clone = GameObject.Instantiate(logPrefab.gameObject) as GameObject;
+            GameObject clone = GameObject.Instantiate(logPrefab.gameObject);
             clone.transform.SetParent(backGroudGo.transform, false);
             clone.transform.localScale = Vector3.one;
             Transform logTran = clone.transform.Find("debugLog");
             Vector3 v3 = new Vector3(0, 380, 0);
             for (int i = 0; i < maxCount; i++)
             {
-                GameObject go = GameObject.Instantiate(logTran.gameObject) as GameObject;
+                GameObject go = GameObject.Instantiate(logTran.gameObject);
                 go.GetComponent<Text>().text = "";
                 go.transform.SetParent(clone.transform, false);
                 go.SetActive(true);

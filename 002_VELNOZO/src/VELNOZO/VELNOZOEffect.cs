@@ -62,7 +62,7 @@ namespace VELNOZO
 			if (m_HasAddListen == false && winLua != null)
 			{
 				m_HasAddListen = true;
-                ((VELNOZOWindowLua)(winLua)).AddVisibleEventListener(SetAttachActive);
+                winLua.AddVisibleEventListener(SetAttachActive);
 			}
 		}
 
@@ -71,7 +71,7 @@ namespace VELNOZO
 			if (m_HasAddListen == true && winLua != null)
 			{
 				m_HasAddListen = false;
-                ((VELNOZOWindowLua)(winLua)).RemoveVisibleEventListen(SetAttachActive);
+                winLua.RemoveVisibleEventListen(SetAttachActive);
 			}
 		}
 
@@ -139,9 +139,9 @@ namespace VELNOZO
 
 					// On arrival the window's Lua function named by EventName is called with the
 					// effect id.
-					if (winLua != null && string.IsNullOrEmpty((string)EventName) == false)
+					if (winLua != null && string.IsNullOrEmpty(EventName) == false)
 					{
-						winLua.Call<int>((string)EventName, EffectID);
+						winLua.Call<int>(EventName, EffectID);
 					}
 					if (m_ArriveDestroy)
 					{

@@ -198,7 +198,7 @@ namespace VELNOZO
 			m_ListItems.Clear();
 			for (int i = 0; i < m_CreateCount; ++i)
 			{
-				GameObject go = GameObject.Instantiate(m_Prefab) as GameObject;
+				GameObject go = GameObject.Instantiate(m_Prefab);
                 
                 var cg=go.GetComponent<CanvasGroup>();
                 if(cg==null)

@@ -788,7 +788,7 @@ namespace VELNOZO
 			if (tkey < 0)
 			{
 				int i = System.Math.Abs(tkey % 1000);
-				int i1 = (int)Mathf.FloorToInt((float)(tkey / 1000));
+				int i1 = Mathf.FloorToInt((float)(tkey / 1000));
 				switch ((Lua.DataPropKey)i1)
 				{
 					case Lua.DataPropKey.eWidgetIcon:
@@ -819,7 +819,7 @@ namespace VELNOZO
                             // quality must be below 100.
                             int qualityContext = luaState.CheckValue<int>(valuePos);
                             int quality1 = qualityContext % 100;
-                            int templateIndex = (int)Mathf.FloorToInt((float)(qualityContext / 100));
+                            int templateIndex = Mathf.FloorToInt((float)(qualityContext / 100));
                             SetChildQulaityEx(i, templateIndex, quality1);
 							break;
 						}
@@ -1087,7 +1087,7 @@ namespace VELNOZO
 			if (ky < 0)
 			{
 				int compIndex = System.Math.Abs(ky % 1000);
-				int Key = (int)Mathf.FloorToInt((float)(ky / 1000));
+				int Key = Mathf.FloorToInt((float)(ky / 1000));
 				SetWidgetKeyValue(Key, k_value, compIndex);
 			}
 			else

@@ -281,7 +281,7 @@ namespace VELNOZO
 			entity.transform.localPosition = pos;
 			var item = entity.gameObject.GetComponent<VELNOZOLoop3DGroundItem>();
 			if(item == null)
-				item =(VELNOZOLoop3DGroundItem)entity.gameObject.AddComponent<VELNOZOLoop3DGroundItem>();
+				item =entity.gameObject.AddComponent<VELNOZOLoop3DGroundItem>();
 			AddSubBlock(item);
 			
 			item.blockHalfWidth       = size.x * 0.5f;
@@ -319,7 +319,7 @@ namespace VELNOZO
 			st.localEulerAngles = rot;
 			var item = entity.gameObject.GetComponent<VELNOZOLoop3DGroundItem>();
 			if(item == null)
-				item =(VELNOZOLoop3DGroundItem)entity.gameObject.AddComponent<VELNOZOLoop3DGroundItem>();
+				item =entity.gameObject.AddComponent<VELNOZOLoop3DGroundItem>();
 			AddSubBlock(item);
 			
 			item.blockHalfWidth       = size.x * 0.5f;

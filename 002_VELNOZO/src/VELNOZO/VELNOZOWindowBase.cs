@@ -491,7 +491,7 @@ namespace VELNOZO
             {
                 if (_obj == null)
                 {
-                    _obj = Object.Instantiate(o) as GameObject;
+                    _obj = Object.Instantiate(o);
                 }
                 _obj.transform.SetParent(t, false);
                 _obj.SetActive(true);
