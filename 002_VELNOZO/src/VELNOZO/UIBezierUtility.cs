@@ -60,8 +60,7 @@ namespace VELNOZO{
         /// <returns></returns>
         public static Vector3[] GetPaths(Transform o, Vector3 endPos, Vector2 orginSlider, Vector2 endSlider, float duration = defDuration, float rate = defRate){
             Bezier MyBezier = CreateBezier( o, endPos, orginSlider, endSlider);
-            Vector3[] paths = GetLocalPath(o, MyBezier, duration, rate);
-            return paths;
+            return GetLocalPath(o, MyBezier, duration, rate);
         }
 
        /// <summary>
@@ -71,8 +70,7 @@ namespace VELNOZO{
         /// <param name="endPos"></param>
         public static Vector3[] GetPaths(Transform o, Vector3 endPos){
             Bezier MyBezier = CreateBezier( o, endPos, defSlider, defSlider );
-            Vector3[] paths = GetLocalPath( o, MyBezier, defDuration, defRate );
-            return paths;
+            return GetLocalPath( o, MyBezier, defDuration, defRate );
         }
 
         /// <summary>
@@ -89,8 +87,7 @@ namespace VELNOZO{
             // The end point is given in world space and converted into the parent's space to match
             // localPosition.
             Vector3 localEndPosition = o.parent.InverseTransformPoint(endPos);
-            Bezier MyBezier = new Bezier(localPosition, localEndPosition, orginSlider, endSlider);
-            return MyBezier;
+            return new Bezier(localPosition, localEndPosition, orginSlider, endSlider);
         }
 
         /// <summary>
