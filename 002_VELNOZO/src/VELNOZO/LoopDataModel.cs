@@ -410,8 +410,8 @@ namespace VELNOZO
                     int oldindex = mItemDataList[i].DataIndex;
                     // SetDataIndex returns true only when the stored index differs, so only
                     // records that actually moved are collected.
-                    bool flag = mItemDataList[i].SetDataIndex(i);
-                    if (flag){
+                    bool moved = mItemDataList[i].SetDataIndex(i);
+                    if (moved){
                         // Keyed by the old index, so each entry maps a record's previous position
                         // to its new one; a record added with DataIndex already equal to its
                         // position is not reported.

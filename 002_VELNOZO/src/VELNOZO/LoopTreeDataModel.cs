@@ -516,8 +516,8 @@ namespace VELNOZO
                 for (int i = 0; i < count; i++)
                 {
                     int oldindex = mItemDataList[i].DataIndex;
-                    bool flag = mItemDataList[i].SetDataIndex(i);
-                    if (flag)
+                    bool moved = mItemDataList[i].SetDataIndex(i);
+                    if (moved)
                     {
                         // Maps each moved record's old index to its new one; the dictionary is
                         // cleared after the view is told.

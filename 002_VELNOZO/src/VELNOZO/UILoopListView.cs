@@ -418,9 +418,9 @@ namespace VELNOZO
             LoopListViewItem2 item = listView.NewListViewItem(prefabName, dataIndex);
             // A recycled widget keeps its old ItemIndex; the fresh callback fires only when the
             // index changes, so a widget reused at the same index is not rebound.
-            var tmp = item.ItemIndex;
+            var oldIndex = item.ItemIndex;
             item.ItemIndex = dataIndex;
-            if (tmp != dataIndex)
+            if (oldIndex != dataIndex)
             {
                 InvokeFreshDataAction(dataIndex, item.Widget);
             }
@@ -445,9 +445,9 @@ namespace VELNOZO
             // GetNewItemByIndex which passes the data index; otherwise the binding rule is the
             // same.
             LoopListViewItem2 item = listView.NewListViewItem(prefabName, false);
-            var tmp = item.ItemIndex;
+            var oldIndex = item.ItemIndex;
             item.ItemIndex = dataIndex;
-            if (tmp != dataIndex)
+            if (oldIndex != dataIndex)
             {
                 InvokeFreshDataAction(dataIndex, item.Widget);
             }

@@ -464,9 +464,9 @@ namespace VELNOZO
             LoopGridViewItem item = listView.GetNewItem(prefabName);
             // A widget keeps its old ItemIndex; the fresh callback fires only when the index
             // changes.
-            var tmp = item.ItemIndex;
+            var oldIndex = item.ItemIndex;
             item.ItemIndex = dataIndex;
-            if (tmp != dataIndex)
+            if (oldIndex != dataIndex)
             {
                 InvokeFreshDataAction(dataIndex, item.Widget);
             }
@@ -490,9 +490,9 @@ namespace VELNOZO
             // Reuse path: same binding rule as GetNewItem, but the grid may hand back an item that
             // already showed this index, in which case no rebind is sent.
             LoopGridViewItem item = listView.GetUsedItem(prefabName, dataIndex);
-            var tmp = item.ItemIndex;
+            var oldIndex = item.ItemIndex;
             item.ItemIndex = dataIndex;
-            if (tmp != dataIndex)
+            if (oldIndex != dataIndex)
             {
                 InvokeFreshDataAction(dataIndex, item.Widget);
             }

@@ -788,8 +788,8 @@ namespace VELNOZO
 			if (tkey < 0)
 			{
 				int i = System.Math.Abs(tkey % 1000);
-				int i1 = Mathf.FloorToInt((float)(tkey / 1000));
-				switch ((Lua.DataPropKey)i1)
+				int key = Mathf.FloorToInt((float)(tkey / 1000));
+				switch ((Lua.DataPropKey)key)
 				{
 					case Lua.DataPropKey.eWidgetIcon:
 						{

@@ -100,22 +100,22 @@ namespace VELNOZO
         private int curnumber = 0;
         [SerializeField]
         private bool otherActive = false;
-        private void text1()
+        private void TestGroundStarNum()
         {
             SetGroundStarNum(curnumber);
         }
 
-        private void text2()
+        private void TestStarNum()
         {
             SetStarNum(curnumber);
         }
 
-        private void text3()
+        private void TestSingleStar()
         {
             SetSingleStar(curnumber, otherActive);
         }
 
-        private void text4()
+        private void TestSingleGroundStar()
         {
             SetSingleGroundStar(curnumber, otherActive);
         }
