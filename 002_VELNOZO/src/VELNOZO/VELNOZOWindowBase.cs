@@ -437,38 +437,38 @@ namespace VELNOZO
                     _value = value;
                     // The digit count comes from the decimal string, so a negative value would
                     // count the '-' sign and break the digit split.
-                    int n = _value.ToString().Length;
-                    int nn = n;
+                    int digitCount = _value.ToString().Length;
+                    int digitsLeft = digitCount;
                     int textTo = _value;
 
                     int lookIndex = 0;
-                    int nn2j = 0;
+                    int digit = 0;
                     // Surplus digit objects are returned to the shared pool before the remaining
                     // ones are reused.
-                    while (_spriteTexts.Count > n)
+                    while (_spriteTexts.Count > digitCount)
                     {
-                        _spriteTexts[n].DeleSelf();
-                        _spriteTexts.RemoveAt(n);
+                        _spriteTexts[digitCount].DeleSelf();
+                        _spriteTexts.RemoveAt(digitCount);
                     }
 
-                    while (nn > 0)
+                    while (digitsLeft > 0)
                     {
                         // Takes the most significant digits first. For example, 305 gives 3, then
                         // 0, then 5.
-                        nn2j = textTo / (int)Mathf.Pow(10, nn - 1);
-                        textTo = textTo % (int)Mathf.Pow(10, nn - 1);
-                        SriteText i = null;
+                        digit = textTo / (int)Mathf.Pow(10, digitsLeft - 1);
+                        textTo = textTo % (int)Mathf.Pow(10, digitsLeft - 1);
+                        SriteText spriteText = null;
                         if (_spriteTexts.Count > lookIndex)
                         {
-                            i = _spriteTexts[lookIndex];
-                            i.Init(o, transform, nn2j);
+                            spriteText = _spriteTexts[lookIndex];
+                            spriteText.Init(o, transform, digit);
                         }
                         else
                         {
-                            i = SriteText.CreatSriteText(o, transform, nn2j);
-                            _spriteTexts.Add(i);
+                            spriteText = SriteText.CreatSriteText(o, transform, digit);
+                            _spriteTexts.Add(spriteText);
                         }
-                        nn--;
+                        digitsLeft--;
                         lookIndex++;
                     }
                 }
