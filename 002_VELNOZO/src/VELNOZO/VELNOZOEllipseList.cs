@@ -424,8 +424,7 @@ namespace VELNOZO
 				
 				if (AutoCircleSpeed > 0)
 				{
-					var speedCircle = AutoCircleSpeed;
-					m_Scroll_x += speedCircle * m_Direction * Time.deltaTime;
+					m_Scroll_x += AutoCircleSpeed * m_Direction * Time.deltaTime;
 				}
 			}
 

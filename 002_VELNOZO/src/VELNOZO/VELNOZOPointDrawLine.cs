@@ -631,14 +631,12 @@ namespace VELNOZO
 
                 if (dataProp.TryGetValue(2, out v))
                 {
-                    float x = Convert.ToSingle(Convert.ToString(v));
-                    point.x = x;
+                    point.x = Convert.ToSingle(Convert.ToString(v));
                 }
 
                 if (dataProp.TryGetValue(3, out v))
                 {
-                    float y = Convert.ToSingle(Convert.ToString(v));
-                    point.y = y;
+                    point.y = Convert.ToSingle(Convert.ToString(v));
                 }
 
                 if (index != -10000)

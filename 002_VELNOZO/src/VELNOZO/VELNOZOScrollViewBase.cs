@@ -588,8 +588,7 @@ namespace VELNOZO
             {
                 // The cell is first placed at the world position of the start point, and its
                 // resulting local position becomes the start of the animation.
-                Vector3 pos1 = StartAniTransform.position;
-                grid.transform.position = pos1;
+                grid.transform.position = StartAniTransform.position;
                 Vector3 endpos = CountPos(x, y);
                 mStartAniList.Add(new StartAniInfo() { guid = (grid as VELNOZOScrollItemBase).guid, obj = grid.gameObject, startpos = grid.transform.localPosition, endpos = endpos });
             }
@@ -607,8 +606,7 @@ namespace VELNOZO
             for (int i = 0; i < mStartAniList.Count; i++)
             {
                 var info = mStartAniList[i];
-                var endpos = info.endpos;
-                info.obj.transform.localPosition = endpos;
+                info.obj.transform.localPosition = info.endpos;
             }
             arrangement.UpdateGridPos(mStartAniList);
         }

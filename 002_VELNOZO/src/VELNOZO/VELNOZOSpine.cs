@@ -180,8 +180,7 @@ namespace VELNOZO
         {
             if (m_UnityColor.Update(Time.deltaTime))
             {
-                Color curColor = m_UnityColor.Value;
-                m_SkeletonGraphic.color = curColor;
+                m_SkeletonGraphic.color = m_UnityColor.Value;
             }
         }
 
