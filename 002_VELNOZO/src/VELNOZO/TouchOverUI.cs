@@ -51,8 +51,8 @@ namespace VELNOZO
                     return;
                 }
             }
-            var temp = gesture.IsOverRectTransform(this.rectTransform(), VELNOZOManager.Instance.UICamera);
-            m_Action?.Invoke(temp);
+            var isOver = gesture.IsOverRectTransform(this.rectTransform(), VELNOZOManager.Instance.UICamera);
+            m_Action?.Invoke(isOver);
         }
     }
 }

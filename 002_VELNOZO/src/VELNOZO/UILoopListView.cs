@@ -337,9 +337,9 @@ namespace VELNOZO
             int cnt = ListView.ShownItemCount;
             if (cnt <= 0)
                 return false;
-            int tmpIndex1 = ListView.ItemList[0].ItemIndex;
-            int tmpIndex2 = tmpIndex1 + cnt - 1;
-            return !(dataIndex < (tmpIndex1) || dataIndex > tmpIndex2);
+            int firstIndex = ListView.ItemList[0].ItemIndex;
+            int lastIndex = firstIndex + cnt - 1;
+            return !(dataIndex < (firstIndex) || dataIndex > lastIndex);
         }
         [APILevel(180, "UILoopListView.GetItemWidget by kwriter 20240929")]
         public VELNOZOWidgetBase GetItemWidget(int dataIndex)
@@ -359,12 +359,12 @@ namespace VELNOZO
                 return null;
             // Same contiguous-range rule as CheckItemVisiable; the offset into ItemList is
             // dataIndex minus the first shown index, e.g. 12 - 10 = 2.
-            int tmpIndex1 = ListView.ItemList[0].ItemIndex;
-            int tmpIndex2 = tmpIndex1 + cnt - 1;
-            if (dataIndex >= tmpIndex1 && dataIndex <= tmpIndex2)
+            int firstIndex = ListView.ItemList[0].ItemIndex;
+            int lastIndex = firstIndex + cnt - 1;
+            if (dataIndex >= firstIndex && dataIndex <= lastIndex)
             {
-                var tmpItemIndex = dataIndex - tmpIndex1;
-                return ListView.ItemList[tmpItemIndex];
+                var offset = dataIndex - firstIndex;
+                return ListView.ItemList[offset];
             }
             return null;
         }

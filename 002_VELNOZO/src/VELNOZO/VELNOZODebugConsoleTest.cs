@@ -62,11 +62,11 @@ namespace VELNOZO
             // Errors are shown in red and every other log type in yellow.
             if (InPoolStack.Count > 0)
             {
-                GameObject go1 = InPoolStack.Pop();
-                Text textCom1 = go1.GetComponent<Text>();
-                textCom1.text = condition;
-                textCom1.color = type == LogType.Error ? Color.red : Color.yellow;
-                list.Push(go1);
+                GameObject go = InPoolStack.Pop();
+                Text textCom = go.GetComponent<Text>();
+                textCom.text = condition;
+                textCom.color = type == LogType.Error ? Color.red : Color.yellow;
+                list.Push(go);
             }
             else
             {

@@ -818,9 +818,9 @@ namespace VELNOZO
                             // quality. For example, 305 gives template 3 and quality 5, so a
                             // quality must be below 100.
                             int qualityContext = luaState.CheckValue<int>(valuePos);
-                            int quality1 = qualityContext % 100;
+                            int quality = qualityContext % 100;
                             int templateIndex = Mathf.FloorToInt((float)(qualityContext / 100));
-                            SetChildQulaityEx(i, templateIndex, quality1);
+                            SetChildQulaityEx(i, templateIndex, quality);
 							break;
 						}
 					case Lua.DataPropKey.eWidgetIconNative:
@@ -1123,9 +1123,9 @@ namespace VELNOZO
 							// Uses the same packing as the Lua path: 305 splits into template 3
 							// and quality 5.
 							int qualityContext = Convert.ToInt32(k_value);
-						    int quality1 = qualityContext % 100;
+						    int quality = qualityContext % 100;
 						    int templateIndex = Mathf.FloorToInt((float)(qualityContext / 100));
-							SetChildQulaityEx(compIndex, templateIndex, quality1);
+							SetChildQulaityEx(compIndex, templateIndex, quality);
 							break;
 						}
 				case Lua.DataPropKey.eWidgetIconNative:
