@@ -34,7 +34,7 @@ namespace VELNOZO
                 newMask.init(i);
                 // Parent comes from the mask's own m_RootType, so m_ParentList must cover every
                 // root type value.
-                m_MaskObjectList[i].transform.SetParent(m_ParentList[(int)newMask.m_RootType],false);
+                m_MaskObjectList[i].transform.SetParent(m_ParentList[newMask.m_RootType],false);
             }
         }
 
