@@ -146,13 +146,13 @@ namespace VELNOZO
             int week = WeekByDay(firstDate.DayOfWeek);//计算这个月第一天之前是星期几
             // Last index holding a current-month day. For example, 31 days with week = 3 fills
             // indices 3 to 33.
-            int dayz = System.DateTime.DaysInMonth(now.Year, now.Month) + week - 1;//返回天数-1
-            int re_2 = 1;//后一个月日期
-            int re_1 = 1;//本月日期
+            int lastDayIndex = System.DateTime.DaysInMonth(now.Year, now.Month) + week - 1;//返回天数-1
+            int nextMonthDay = 1;//后一个月日期
+            int monthDay = 1;//本月日期
             int reduce = -1;//减少天数
             System.DateTime calendar = System.DateTime.Now;//获取当天月份
             string date_txt = (calendar.Day).ToString();//输出字符天数
-            int num = 0;//之前的月份是否显示计数器
+            int prevMonthCount = 0;//之前的月份是否显示计数器
             curMonthList.Clear();
 
             for (int i = 0; i < list.Length; i++)
@@ -165,13 +165,13 @@ namespace VELNOZO
                     list[week - 1 - i].GetComponentInChildren<Text>().text = (firstDate.AddMonths(0).AddDays(-i + reduce)).Day.ToString();
                     list[week - 1 - i].interactable = false;
                     list[week - 1 - i].gameObject.SetActive(false);
-                    num++;
+                    prevMonthCount++;
 
                 }
-                else if (i <= dayz)
+                else if (i <= lastDayIndex)
                 //显示月份日
                 {
-                    list[i].GetComponentInChildren<Text>().text = re.AddDays(re_1 - 1).Day.ToString();
+                    list[i].GetComponentInChildren<Text>().text = re.AddDays(monthDay - 1).Day.ToString();
                     list[i].interactable = true;
                     list[i].gameObject.SetActive(true);
                     // curMonthList is cleared before each render and refilled here.
@@ -180,21 +180,21 @@ namespace VELNOZO
                     {
                         TodayBtnindex = i;
                     }
-                    re_1++;
+                    monthDay++;
                 }
                 else
                 //后一个月显示
                 {
-                    list[i].GetComponentInChildren<Text>().text = re_2.ToString();
+                    list[i].GetComponentInChildren<Text>().text = nextMonthDay.ToString();
                     list[i].interactable = false;
                     list[i].gameObject.SetActive(false);
-                    re_2 += 1;
+                    nextMonthDay += 1;
                 }
             }
 
             // A month starting on Sunday gives week = 7, so the entire first row belongs to the
             // previous month and can be hidden.
-            if (num >= 7)
+            if (prevMonthCount >= 7)
             {
                 //第二行所有格子都没显示，可以关掉了
                 List2_Obj.SetActive(false);

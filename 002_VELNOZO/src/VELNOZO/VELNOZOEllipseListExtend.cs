@@ -111,8 +111,8 @@ namespace VELNOZO
 			{
 				// m_ListBalls must hold one entry per item, which holds only if StartFlotage ran
 				// after the items were created.
-				var m_ball_go = m_ListBalls[i];
-				if (m_ball_go)
+				var ball_go = m_ListBalls[i];
+				if (ball_go)
 				{
 					var ball_x = pos_ball.x;
 					var ball_y = pos_ball.y;
@@ -152,7 +152,7 @@ namespace VELNOZO
 						case FlotageType.NONE:
 							break;
 					}                    
-					m_ball_go.localPosition = new Vector3(ball_x, ball_y, pos_ball.z);
+					ball_go.localPosition = new Vector3(ball_x, ball_y, pos_ball.z);
 				}
 			}
 

@@ -335,10 +335,10 @@ namespace VELNOZO
                 }
                 // Passes the child's own Lua window when it has one, otherwise the plain
                 // GameObject.
-                var LuaTable = go.GetComponent<VELNOZOWindowLua>();
-                if (LuaTable)
+                var childWinLua = go.GetComponent<VELNOZOWindowLua>();
+                if (childWinLua)
                 {
-                    winlua.Call(fd, LuaTable, index, active);
+                    winlua.Call(fd, childWinLua, index, active);
                 }
                 else
                 {
