@@ -62,28 +62,28 @@ namespace VELNOZO
                 truePath = FileSystem.FileNameTranslator.Translate(path);
                 return true;
             }
-            string p2 = path.Replace("file://", string.Empty);
-            if (File.Exists(p2))
+            string filePath = path.Replace("file://", string.Empty);
+            if (File.Exists(filePath))
             {
-                truePath = p2;
+                truePath = filePath;
                 return true;
             }
-            string p3 = p2 + ".png";
-            if (File.Exists(p3))
+            string pngPath = filePath + ".png";
+            if (File.Exists(pngPath))
             {
                 if (Application.platform == RuntimePlatform.WebGLPlayer)
-                    truePath = "file://" + p3;
+                    truePath = "file://" + pngPath;
                 else
-                    truePath = p3;
+                    truePath = pngPath;
                 return true;
             }
-            string p4 = p2 + ".jpg";
-            if (File.Exists(p4))
+            string jpgPath = filePath + ".jpg";
+            if (File.Exists(jpgPath))
             {
                 if (Application.platform == RuntimePlatform.WebGLPlayer)
-                    truePath = "file://" + p4;
+                    truePath = "file://" + jpgPath;
                 else
-                    truePath = p4;
+                    truePath = jpgPath;
                 return true;
             }
             truePath = string.Empty;

@@ -112,9 +112,9 @@ namespace VELNOZO
 
                     // The 2x2 size is a placeholder that LoadImage replaces with the decoded image
                     // size; the true argument makes the texture non-readable after upload.
-                    Texture2D aa = new Texture2D(2, 2);
-                    aa.LoadImage(bytes, true);
-                    texture = aa;
+                    Texture2D loadedTexture = new Texture2D(2, 2);
+                    loadedTexture.LoadImage(bytes, true);
+                    texture = loadedTexture;
                     IsDone = true;
                 }
                 else

@@ -760,7 +760,7 @@ namespace VELNOZO
                 else mXStepIndex = (int)Mathf.Ceil((Mathf.Abs(curPos.x) - itemOffsetX) / distance);
             }
 
-            int aOldxStepIndex = mXStepIndex;
+            int oldXStepIndex = mXStepIndex;
             // Highest step index, so the last showNum columns stay in view.
             int num = column - showNum;
 
@@ -773,18 +773,18 @@ namespace VELNOZO
             else if (mXStepIndex > num)
             {
                 mXStepIndex = num;
-                RectTransform cPP = ContentRectTransform.parent as RectTransform;
+                RectTransform contentParent = ContentRectTransform.parent as RectTransform;
                 // At the right end, content aligns its right edge with the parent's right edge
                 // instead of snapping to a column.
-                if (ContentRectTransform.rect.width > cPP.rect.width)
+                if (ContentRectTransform.rect.width > contentParent.rect.width)
                 {
-                    curPos.x = -ContentRectTransform.rect.width + cPP.rect.width;
+                    curPos.x = -ContentRectTransform.rect.width + contentParent.rect.width;
                     ContentRectTransform.localPosition = curPos;
                     return;
                 }
             }
 
-            if (aOldxStepIndex == mXStepIndex) return;
+            if (oldXStepIndex == mXStepIndex) return;
             if (mXStepIndex > 0)
             {
                 curPos.x = -itemOffsetX - distance * mXStepIndex + spacePosX;

@@ -12,9 +12,9 @@ namespace VELNOZO
         /// </summary>
         public static void AddComponent(int instanceID,VELNOZOWeakGuideComponent com)
         {
-            VELNOZOWeakGuideComponent tem = null;
-            guideList.TryGetValue(instanceID, out tem);
-            if(tem == null)
+            VELNOZOWeakGuideComponent existing = null;
+            guideList.TryGetValue(instanceID, out existing);
+            if(existing == null)
             {
                 guideList.Add(instanceID, com);
             }
@@ -22,8 +22,8 @@ namespace VELNOZO
 
         public static void RemoveComponent(int instanceID)
         {
-            VELNOZOWeakGuideComponent tem;
-            if (guideList.TryGetValue(instanceID, out tem))
+            VELNOZOWeakGuideComponent existing;
+            if (guideList.TryGetValue(instanceID, out existing))
             {
                 guideList.Remove(instanceID);
             }
