@@ -350,20 +350,20 @@ namespace VELNOZO
                 isDrag = true;
                 // Index of the point under the pointer, or -1 when the drag starts off every
                 // point.
-                int p2p = LineInPoint(uiPos);
+                int pointIndex = LineInPoint(uiPos);
                 //线的开始点
                 if (m_LineVertexCount == 0)
                 {
                     // The first link must start on a point; anywhere else the drag does nothing.
-                    if (!isLineInPoint && p2p != -1)
+                    if (!isLineInPoint && pointIndex != -1)
                     {
-                        leafPointStack.Push(p2p);
-                        SetPointSprite(p2p, true);
+                        leafPointStack.Push(pointIndex);
+                        SetPointSprite(pointIndex, true);
                         //交互线
                         if (m_LeafLineRenderer != null)
                         {
                             m_LeafLineRenderer.gameObject.SetActive(true);
-                            m_LeafLineRenderer.SetPosition(0, m_PointDatas[p2p]);
+                            m_LeafLineRenderer.SetPosition(0, m_PointDatas[pointIndex]);
                             m_LeafLineRenderer.SetPosition(1, uiPos);
                             SetLeafObjectPosition(uiPos);
                         }
@@ -371,7 +371,7 @@ namespace VELNOZO
                         {
                             // Without a leaf renderer the active line shows the drag: a fixed
                             // vertex at the point plus a moving vertex at the pointer.
-                            AddLineVertex(m_PointDatas[p2p]);
+                            AddLineVertex(m_PointDatas[pointIndex]);
                             AddLineVertex(uiPos);
                         }
                         isLineInPoint = true;
