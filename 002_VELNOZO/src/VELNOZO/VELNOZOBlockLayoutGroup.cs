@@ -92,7 +92,7 @@ namespace VELNOZO
             }
             else
             {
-                var instance = Instantiate(mItemPrefabList[prefabIdx], mTrans) as VELNOZOWidgetBase;
+                var instance = Instantiate(mItemPrefabList[prefabIdx], mTrans);
                 // Without mInLocal the new instance keeps the prefab's own active state.
                 if (mInLocal)
                 {
