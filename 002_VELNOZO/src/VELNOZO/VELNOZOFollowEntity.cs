@@ -108,8 +108,7 @@ namespace VELNOZO
                 // FloatOffset, and full only within 0.2 units.
                 float normal = 1 / Mathf.Max(1, distance * 5);
                 Vector3 floatOffset = FloatOffset * normal * Mathf.Sin(m_Time * FloatRate);
-                Vector3 pos = m_CurPosition + floatOffset;
-                m_ThisTransform.position = pos;
+                m_ThisTransform.position = m_CurPosition + floatOffset;
             }
 
             // Camera rotation is applied again after the move so the element faces the camera at

@@ -113,8 +113,7 @@ namespace VELNOZO
         {
             GameObject go = Instantiate(ToastPrefab);
             go.GetComponent<VELNOZOTextArea>().Content = text;
-            var parent = defaultCanvas.transform;
-            go.transform.SetParent(parent, false);
+            go.transform.SetParent(defaultCanvas.transform, false);
             go.transform.SetAsLastSibling();
             go.GetComponent<VELNOZOToast>().delay = delay;
         }
@@ -128,8 +127,7 @@ namespace VELNOZO
         {
             GameObject go = Instantiate(NotifyPrefab);
             go.GetComponent<VELNOZOTextArea>().Content = text;
-            var parent = defaultCanvas.transform;
-            go.transform.SetParent(parent, false);
+            go.transform.SetParent(defaultCanvas.transform, false);
             go.transform.SetAsLastSibling();
         }
 
@@ -143,8 +141,7 @@ namespace VELNOZO
                 var logstr = $"[{type}]:{condition}\r\n{stackTrace}";
                 var errorBox = Instantiate(ErrorBoxPrefab.gameObject);
                 errorBox.GetComponentInChildren<VELNOZOTextArea>().Content = logstr;
-                var parent = defaultCanvas.transform;
-                errorBox.transform.SetParent(parent, false);
+                errorBox.transform.SetParent(defaultCanvas.transform, false);
                 errorBox.transform.SetAsLastSibling();
                 // Normalized (0, 1) scrolls to the top, so the first line of the message is what
                 // shows first.
@@ -159,8 +156,7 @@ namespace VELNOZO
             var logstr = $"[Server error!]:\r\n{mesg}";
             var errorBox = Instantiate(ErrorBoxPrefab.gameObject);
             errorBox.GetComponentInChildren<VELNOZOTextArea>().Content = logstr;
-            var parent = defaultCanvas.transform;
-            errorBox.transform.SetParent(parent, false);
+            errorBox.transform.SetParent(defaultCanvas.transform, false);
             errorBox.transform.SetAsLastSibling();
             errorBox.GetComponentInChildren<ScrollRect>().normalizedPosition = new Vector2(0, 1);
         }
