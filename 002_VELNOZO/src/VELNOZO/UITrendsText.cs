@@ -336,12 +336,12 @@ namespace VELNOZO
                 mAudioSource.Play();
             }
 
-            RectTransform tempContentRT = null;
-            RectTransform tempScrollRT = null;
+            RectTransform contentRT = null;
+            RectTransform scrollRT = null;
             if (mScrollRect != null)
             {
-                tempContentRT = mScrollRect.content.GetComponent<RectTransform>();
-                tempScrollRT = mScrollRect.GetComponent<RectTransform>();
+                contentRT = mScrollRect.content.GetComponent<RectTransform>();
+                scrollRT = mScrollRect.GetComponent<RectTransform>();
             }
 
             isPlaying = true;
@@ -381,9 +381,9 @@ namespace VELNOZO
                     {
                         // The content height follows the text, and the view scrolls to the bottom
                         // once the content is taller than the viewport.
-                        tempContentRT.sizeDelta = new Vector2(tempContentRT.sizeDelta.x, textContent.preferredHeight);
+                        contentRT.sizeDelta = new Vector2(contentRT.sizeDelta.x, textContent.preferredHeight);
 
-                        if (tempContentRT.sizeDelta.y > tempScrollRT.sizeDelta.y)
+                        if (contentRT.sizeDelta.y > scrollRT.sizeDelta.y)
                         {
                             if (mScrollRect.verticalScrollbar != null)
                             {
