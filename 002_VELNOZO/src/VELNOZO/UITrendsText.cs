@@ -349,8 +349,7 @@ namespace VELNOZO
             {
                 if (suspend == false)
                 {
-                    var ff = Time.deltaTime * showSpeed;
-                    index += ff;
+                    index += Time.deltaTime * showSpeed;
 
                     // index accumulates fractional characters. A speed of 5 per second at 0.02 s
                     // per frame adds one character every 10 frames.
