@@ -472,9 +472,9 @@ namespace VELNOZO
             {
                 return false;
             }
-            LoopItemData tempData = mItemDataList[idx];
+            LoopItemData itemData = mItemDataList[idx];
             mItemDataList.RemoveAt(idx);
-            EnqueueItemData(tempData);
+            EnqueueItemData(itemData);
             return true;
         }
 

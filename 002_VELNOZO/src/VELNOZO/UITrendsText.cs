@@ -306,12 +306,12 @@ namespace VELNOZO
                     //计算当前顶点对应的项目ID
                     int charIndex = Mathf.FloorToInt(i / 6.0f);
 
-                    ColorWordTrend tempTrend = null;
+                    ColorWordTrend trend = null;
                     if (charIndex < trendlist.Count)
                     {
-                        tempTrend = trendlist[charIndex];
+                        trend = trendlist[charIndex];
                         // A character without a trend entry keeps its original alpha.
-                        vertex.color.a = (byte)tempTrend.alpha;
+                        vertex.color.a = (byte)trend.alpha;
                     }
 
                     others.Add(vertex);

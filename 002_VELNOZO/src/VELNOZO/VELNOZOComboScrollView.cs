@@ -245,13 +245,13 @@ namespace VELNOZO
             // interleave.
             if (mSelectedItem != item)
             {
-                VELNOZOComboMainItem tempItem = mSelectedItem;
+                VELNOZOComboMainItem previousItem = mSelectedItem;
                 mSelectedItem = item;
-                if (tempItem != null && tempItem.isExpanded)
+                if (previousItem != null && previousItem.isExpanded)
                 {
                     mIsExpending = true;
                     mIsCollapsing = true;
-                    tempItem.isExpanded = false;
+                    previousItem.isExpanded = false;
                     mSelectedItem.isExpanded = true;
 
                     if (_onExpandCB != null)
