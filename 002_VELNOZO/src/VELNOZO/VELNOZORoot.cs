@@ -30,9 +30,9 @@ namespace VELNOZO
                 int up = NetWorkUnit.NetTCP.S_UPLOADED - lastUp;
                 int down = NetWorkUnit.NetTCP.S_DOWNLOADED - lastDown;
                 // Bytes to kilobytes, e.g. 2048 bytes in the window shows 2.0K/s.
-                float flu = up / 1024.0f;
-                float fld = down / 1024.0f;
-                NetworkText.text = string.Format("↑{0:F1}K/s ↓{1:F1}K/s ↑{2}K ↓{3}K", flu, fld, NetWorkUnit.NetTCP.S_UPLOADED / 1024, NetWorkUnit.NetTCP.S_DOWNLOADED / 1024);
+                float upRate = up / 1024.0f;
+                float downRate = down / 1024.0f;
+                NetworkText.text = string.Format("↑{0:F1}K/s ↓{1:F1}K/s ↑{2}K ↓{3}K", upRate, downRate, NetWorkUnit.NetTCP.S_UPLOADED / 1024, NetWorkUnit.NetTCP.S_DOWNLOADED / 1024);
                 // Resetting to 0 drops any time past one second, so a shown rate can cover
                 // slightly more than a second.
                 count = 0;
