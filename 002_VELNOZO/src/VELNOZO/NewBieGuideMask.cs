@@ -84,7 +84,7 @@ namespace VELNOZO
             Quaternion quaternion = target.transform.rotation;
             // Rotation is zeroed while reading the corners so the rect is axis aligned, then
             // restored; corner 0 is bottom-left and 2 is top-right.
-            target.transform.rotation = Quaternion.Euler(0, 0, 0);
+            target.transform.rotation = Quaternion.identity;
             target.GetWorldCorners(pArray);
             target.transform.rotation = quaternion;
             Camera realUICamera = mCanvas.worldCamera;

@@ -736,9 +736,9 @@ namespace VELNOZO
 			{
 				if (mTotalNum == 0)
 				{
-					mScrollRect.GetComponent<RectTransform>().sizeDelta = new Vector2(0, 0);
-					ViewPort.GetComponent<RectTransform>().sizeDelta = new Vector2(0, 0);
-					mContentRectTransform.sizeDelta = new Vector2(0, 0);
+					mScrollRect.GetComponent<RectTransform>().sizeDelta = Vector2.zero;
+					ViewPort.GetComponent<RectTransform>().sizeDelta = Vector2.zero;
+					mContentRectTransform.sizeDelta = Vector2.zero;
 					m_changeRect = true;
 				}
 				else
