@@ -59,10 +59,10 @@ namespace EasyCollider2D
             {
                 // Bounds are rebuilt around center+offset as they stand now, so set Center and
                 // Offset before Width; e.g. center.x 2, offset.x 1, width 4 gives left 1, right 5.
-                float num = this.center.x + this.offset.x;
-                float num2 = value * 0.5f;
-                this.left = num - num2;
-                this.right = num + num2;
+                float centerX = this.center.x + this.offset.x;
+                float halfWidth = value * 0.5f;
+                this.left = centerX - halfWidth;
+                this.right = centerX + halfWidth;
             }
         }
         public float Height
@@ -73,10 +73,10 @@ namespace EasyCollider2D
             }
             set
             {
-                float num = this.center.y + this.offset.y;
-                float num2 = value * 0.5f;
-                this.bottom = num - num2;
-                this.top = num + num2;
+                float centerY = this.center.y + this.offset.y;
+                float halfHeight = value * 0.5f;
+                this.bottom = centerY - halfHeight;
+                this.top = centerY + halfHeight;
             }
         }
         public Vector2 Right()
@@ -93,18 +93,18 @@ namespace EasyCollider2D
         /// </summary>
         public void Setup(Vector3 ct, Vector2 of, float width, float height, float angle)
         {
-            float num = height * 0.5f;
-            float num2 = width * 0.5f;
-            float num3 = ct.x + of.x;
-            float num4 = ct.z + of.y;
+            float halfHeight = height * 0.5f;
+            float halfWidth = width * 0.5f;
+            float centerX = ct.x + of.x;
+            float centerY = ct.z + of.y;
             this.center.x = ct.x;
             this.center.y = ct.z;
             this.offset = of;
             this.Angle = angle;
-            this.left = num3 - num2;
-            this.right = num3 + num2;
-            this.top = num4 + num;
-            this.bottom = num4 - num;
+            this.left = centerX - halfWidth;
+            this.right = centerX + halfWidth;
+            this.top = centerY + halfHeight;
+            this.bottom = centerY - halfHeight;
         }
         /// <summary>
         /// Rotates (px,py) by +rad and then adds the center back, so the result is in the same
@@ -163,47 +163,47 @@ namespace EasyCollider2D
         {
             float tx = 0f;
             float ty = 0f;
-            float num = this.center.x + this.offset.x;
-            float num2 = this.center.y + this.offset.y;
-            float px2 = input_point.x - this.center.x;
-            float py2 = input_point.z - this.center.y;
-            PointToRectangleSpace(px2, py2, out tx, out ty);
+            float centerX = this.center.x + this.offset.x;
+            float centerY = this.center.y + this.offset.y;
+            float px = input_point.x - this.center.x;
+            float py = input_point.z - this.center.y;
+            PointToRectangleSpace(px, py, out tx, out ty);
             // Distances from center+offset along each local axis; comparing them with the half
             // sizes plus the radius rejects far circles cheaply.
-            float num3 = Mathf.Abs(tx - num);
-            float num4 = Mathf.Abs(ty - num2);
-            float num5 = this.Width * 0.5f;
-            float num6 = this.Height * 0.5f;
-            if (num3 > num5 + input_radius)
+            float distX = Mathf.Abs(tx - centerX);
+            float distY = Mathf.Abs(ty - centerY);
+            float halfWidth = this.Width * 0.5f;
+            float halfHeight = this.Height * 0.5f;
+            if (distX > halfWidth + input_radius)
             {
                 return false;
             }
-            if (num4 > num6 + input_radius)
+            if (distY > halfHeight + input_radius)
             {
                 return false;
             }
             // If the circle center is within the rectangle's span on one axis, the overlap is
             // decided on that axis alone and dst is the offset along the other axis.
-            if (num3 <= num5)
+            if (distX <= halfWidth)
             {
-                dst = num3;
+                dst = distX;
                 return true;
             }
-            if (num4 <= num6)
+            if (distY <= halfHeight)
             {
-                dst = num4;
+                dst = distY;
                 return true;
             }
             // Corner region: a hit only if the circle reaches the nearest corner; e.g. excess 3
             // and 4 gives squared distance 25, which hits for a radius of 5 or more.
-            float num7 = num3 - num5;
-            float num8 = num4 - num6;
-            float num9 = num7 * num7 + num8 * num8;
-            float num10 = input_radius * input_radius;
-            bool result = num9 <= num10;
+            float excessX = distX - halfWidth;
+            float excessY = distY - halfHeight;
+            float sqrDist = excessX * excessX + excessY * excessY;
+            float sqrRadius = input_radius * input_radius;
+            bool result = sqrDist <= sqrRadius;
             if (result)
             {
-                dst = Mathf.Sqrt(num9);
+                dst = Mathf.Sqrt(sqrDist);
             }
             return result;
         }
