@@ -18,7 +18,7 @@ using UnityEngine;
 		public static GameObject CloneGameObject(GameObject prefab, AssetBundleSystem.IAssetRef assetRef, Vector3 v, Quaternion q)
 		{
 			AssetUtils.MarkInstantiate();
-			GameObject go = Object.Instantiate(prefab, v, q) as GameObject;
+			GameObject go = Object.Instantiate(prefab, v, q);
 			Attach(go, assetRef);
 			return go;
 		}
@@ -26,7 +26,7 @@ using UnityEngine;
 		public static GameObject CloneGameObject(GameObject go, AssetBundleSystem.IAssetRef assetRef, Vector3 v, Quaternion q, Transform parent)
 		{
 			AssetUtils.MarkInstantiate();
-			GameObject go2 = Object.Instantiate(go, v, q, parent) as GameObject;
+			GameObject go2 = Object.Instantiate(go, v, q, parent);
 			Attach(go2, assetRef);
 			return go2;
 		}
@@ -34,7 +34,7 @@ using UnityEngine;
 		public static GameObject CloneGameObject(GameObject prefab, AssetBundleSystem.IAssetRef assetRef)
 		{
 			AssetUtils.MarkInstantiate();
-			var go = Object.Instantiate(prefab) as GameObject;
+			var go = Object.Instantiate(prefab);
 			Attach(go, assetRef);
 			return go;
 		}
@@ -42,7 +42,7 @@ using UnityEngine;
 		public static GameObject CloneGameObject(GameObject prefab, AssetBundleSystem.IAssetRef assetRef, Transform parent, bool instantiateInWorldSpace = false)
 		{
 			AssetUtils.MarkInstantiate();
-			var go = Object.Instantiate(prefab, parent, instantiateInWorldSpace) as GameObject;
+			var go = Object.Instantiate(prefab, parent, instantiateInWorldSpace);
 			Attach(go, assetRef);
 			return go;
 		}
@@ -51,26 +51,26 @@ using UnityEngine;
 		{
 			AssetUtils.MarkInstantiate();
 
-			return Object.Instantiate(go) as GameObject;
+			return Object.Instantiate(go);
 		}
 
 		public static GameObject CloneGameObject(GameObject go, Transform parent, bool instantiateInWorldSpace)
 		{
 			AssetUtils.MarkInstantiate();
 
-			return Object.Instantiate(go, parent, instantiateInWorldSpace) as GameObject;
+			return Object.Instantiate(go, parent, instantiateInWorldSpace);
 		}
 
 		public static GameObject CloneGameObject(GameObject go, Vector3 pos, Quaternion rot)
 		{
 			AssetUtils.MarkInstantiate();
-			return Object.Instantiate(go, pos, rot) as GameObject;
+			return Object.Instantiate(go, pos, rot);
 		}
 
 		public static GameObject CloneGameObject(GameObject go, Vector3 pos, Quaternion rot, Transform parent)
 		{
 			AssetUtils.MarkInstantiate();
-			return Object.Instantiate(go, pos, rot, parent) as GameObject;
+			return Object.Instantiate(go, pos, rot, parent);
 		}
 
 		/// <summary>
@@ -79,7 +79,7 @@ using UnityEngine;
 		public static GameObject CloneGameObject(GameObject go, Transform parent, bool instantiateInWorldSpace, int renderLayer)
 		{
 			AssetUtils.MarkInstantiate();
-			GameObject result = Object.Instantiate(go, parent, instantiateInWorldSpace) as GameObject;
+			GameObject result = Object.Instantiate(go, parent, instantiateInWorldSpace);
 			RendererUtils.InitRendererLayer(result, renderLayer);
 			return result;
 		}
