@@ -26,9 +26,9 @@ using UnityEngine;
 		public static GameObject CloneGameObject(GameObject go, AssetBundleSystem.IAssetRef assetRef, Vector3 v, Quaternion q, Transform parent)
 		{
 			AssetUtils.MarkInstantiate();
-			GameObject go2 = Object.Instantiate(go, v, q, parent);
-			Attach(go2, assetRef);
-			return go2;
+			GameObject clone = Object.Instantiate(go, v, q, parent);
+			Attach(clone, assetRef);
+			return clone;
 		}
 
 		public static GameObject CloneGameObject(GameObject prefab, AssetBundleSystem.IAssetRef assetRef)
