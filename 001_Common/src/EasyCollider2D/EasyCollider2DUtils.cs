@@ -71,7 +71,7 @@ namespace EasyCollider2D
         /// </summary>
         public bool Intersect(float x, float y, ref float r)
         {
-            var vec = new Vector2(this.center.x - (float)x, this.center.y - (float)y);
+            var vec = new Vector2(this.center.x - x, this.center.y - y);
             var len = vec.magnitude;
             if (len < this.radius)
             {
@@ -90,7 +90,7 @@ namespace EasyCollider2D
         /// </summary>
         public bool IntersectCircle(Vector3 input_point, float input_radius, ref float r)
         {
-            var vec = new Vector2(this.center.x - (float)input_point.x, this.center.y - (float)input_point.z);
+            var vec = new Vector2(this.center.x - input_point.x, this.center.y - input_point.z);
             var len = vec.magnitude;
             if (len < (this.radius+input_radius))
             {

@@ -117,7 +117,7 @@ namespace UpdateSystem
 
             // Counts only dataLength bytes, because the buffer can be larger than the bytes
             // delivered in this call.
-            m_Received += (int) dataLength;
+            m_Received += dataLength;
 
             m_FileStream.Write(data, 0, dataLength);
 
