@@ -93,8 +93,7 @@ public class SpriteAnimationLookup
         }
 
         SpriteAnimationJson data = new SpriteAnimationJson() { fileVersion = FileVersion, num = mSpriteAnimationLookupData.Count, array = array.ToArray() };
-        string json = JsonUtility.ToJson(data);
-        return json;
+        return JsonUtility.ToJson(data);
     }
 
     public void Read(RawFile file)

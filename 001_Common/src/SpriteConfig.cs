@@ -59,8 +59,7 @@ public class SpriteConfig : Singleton<SpriteConfig>
         int i = 0;
         if (mSpriteConfig.SpriteIndex.TryGetValue(key, out i))
         {
-            var s = mSpriteConfig.Assetbundles[i];
-            return s;
+            return mSpriteConfig.Assetbundles[i];
         }
         return null;
     }
@@ -80,8 +79,7 @@ public class SpriteConfig : Singleton<SpriteConfig>
         int i = 0;
         if (m_2DAnimtionSpriteConfig.SpriteIndex.TryGetValue(key, out i))
         {
-            var s = m_2DAnimtionSpriteConfig.Assetbundles[i];
-            return s;
+            return m_2DAnimtionSpriteConfig.Assetbundles[i];
         }
         return null;
     }

@@ -126,8 +126,7 @@ namespace NetWorkUnit
 		public static int ConvertDateTimeInt(DateTime time)
 		{
 			DateTime startTime = TimeZone.CurrentTimeZone.ToLocalTime(new DateTime(1970, 1, 1));
-			var t = (int)((time - startTime).TotalSeconds);
-			return t;
+			return (int)((time - startTime).TotalSeconds);
 		}
 
 		public static int Wrand(int max)

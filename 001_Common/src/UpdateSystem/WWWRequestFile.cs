@@ -98,8 +98,7 @@ namespace UpdateSystem
 				return -1;
 			}
 			string content = FileHelper.ReadFileText(filePath, true);
-			int idx = UploadFileContent(url, fileName, timeout, content, withStampStr, contentTitle, headers, body, callback);
-			return idx;
+			return UploadFileContent(url, fileName, timeout, content, withStampStr, contentTitle, headers, body, callback);
 		}
 		public int UploadFileContent(string url, string fileName, int timeout, string content, string withStampStr, string contentTitle, Dictionary<string, string> headers, Dictionary<string, string> body, Action<string, string> callback = null)
 		{
