@@ -116,14 +116,14 @@ namespace TriggerSystem
         {
             // Loops run in world units stepping by CellSize, so each pass lands on one cell's
             // corner.
-            for (int index1 = 0; index1 < this.GridWidth * this.CellSize; index1 += this.CellSize)
+            for (int x = 0; x < this.GridWidth * this.CellSize; x += this.CellSize)
             {
-                for (int index2 = 0; index2 < this.GridHeight * this.CellSize; index2 += this.CellSize)
+                for (int z = 0; z < this.GridHeight * this.CellSize; z += this.CellSize)
                 {
-                    int index3 = this.GetIndex(new Vector3((float)index1, 0.0f, (float)index2));
+                    int index = this.GetIndex(new Vector3((float)x, 0.0f, (float)z));
                     float y = 0.1f;
                     ILocalTriggerList gridEvents = null;
-                    if (this.GridDictionary.TryGetValue(index3, out gridEvents))
+                    if (this.GridDictionary.TryGetValue(index, out gridEvents))
                     {
                         // Red marks cells with contacts inside, blue occupied idle cells, and
                         // white wireframes empty cells.
@@ -131,20 +131,20 @@ namespace TriggerSystem
                         {
                             Gizmos.color = new Color(1f, 0.0f, 0.0f, 0.2f);
                             y = 0.2f;
-                            Gizmos.DrawCube(new Vector3((float)index1 + 0.5f * (float)this.CellSize, 0.0f, (float)index2 + 0.5f * (float)this.CellSize), new Vector3((float)this.CellSize, y, (float)this.CellSize));
+                            Gizmos.DrawCube(new Vector3((float)x + 0.5f * (float)this.CellSize, 0.0f, (float)z + 0.5f * (float)this.CellSize), new Vector3((float)this.CellSize, y, (float)this.CellSize));
                         }
                         else
                         {
                             Gizmos.color = new Color(0.0f, 0.0f, 1f, 0.2f);
                             y = 0.2f;
-                            Gizmos.DrawCube(new Vector3((float)index1 + 0.5f * (float)this.CellSize, 0.0f, (float)index2 + 0.5f * (float)this.CellSize), new Vector3((float)this.CellSize, y, (float)this.CellSize));
+                            Gizmos.DrawCube(new Vector3((float)x + 0.5f * (float)this.CellSize, 0.0f, (float)z + 0.5f * (float)this.CellSize), new Vector3((float)this.CellSize, y, (float)this.CellSize));
                         }
                     }
                     else
                     {
                         Gizmos.color = Color.white;
-                        float num = 0.1f;
-                        Gizmos.DrawWireCube(new Vector3((float)index1 + 0.5f * (float)this.CellSize, 0.0f, (float)index2 + 0.5f * (float)this.CellSize), new Vector3((float)this.CellSize, num, (float)this.CellSize));
+                        float height = 0.1f;
+                        Gizmos.DrawWireCube(new Vector3((float)x + 0.5f * (float)this.CellSize, 0.0f, (float)z + 0.5f * (float)this.CellSize), new Vector3((float)this.CellSize, height, (float)this.CellSize));
                     }
                 }
             }
