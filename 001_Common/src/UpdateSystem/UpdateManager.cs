@@ -1228,11 +1228,11 @@ namespace UpdateSystem
             {
                 var groupId = groupList[i];
                 var version = groupList[i + 1];
-                var num = groupList[i + 2];
+                var fileCount = groupList[i + 2];
                 var size = groupList[i + 3];
                 if (!m_groupListSize.TryGetValue(groupId, out _))
                 {
-                    m_groupListSize.Add(groupId, new PackInfo.GroupInfo { size = size, version = version, fileCount = num });
+                    m_groupListSize.Add(groupId, new PackInfo.GroupInfo { size = size, version = version, fileCount = fileCount });
                 }
             }
         }
