@@ -308,8 +308,8 @@ namespace UpdateSystem
 
             if (UpdateDefines.IsSaveAsJson)
             {
-                var json2 = Newtonsoft.Json.JsonConvert.SerializeObject(this.m_ServerAssetBundleListExternal, Newtonsoft.Json.Formatting.Indented);
-                File.WriteAllText(resListPath + ".ReadResourceInfoListExternal.json", json2);
+                var json = Newtonsoft.Json.JsonConvert.SerializeObject(this.m_ServerAssetBundleListExternal, Newtonsoft.Json.Formatting.Indented);
+                File.WriteAllText(resListPath + ".ReadResourceInfoListExternal.json", json);
             }
         }
         protected void InitialGroupLookup()
