@@ -278,7 +278,7 @@ namespace NetWorkUnit
                 if (ex.GetType() == typeof(SocketException))
                     errorCode = ((SocketException)ex).SocketErrorCode;
                 Disconnect();
-                SetError(NetRet.NS_RET_CONNECT_END_ERROR, (SocketError)errorCode, ex.Message, connectionID);
+                SetError(NetRet.NS_RET_CONNECT_END_ERROR, errorCode, ex.Message, connectionID);
             }
         }
         /// <summary>
@@ -375,7 +375,7 @@ namespace NetWorkUnit
 
                 Disconnect();
                 Debug.LogWarning($"Recv Error:{exp.Message}");
-                SetError(NetRet.NS_RET_RECV_END_ERROR, (SocketError)errorCode, exp.Message, connectionID);
+                SetError(NetRet.NS_RET_RECV_END_ERROR, errorCode, exp.Message, connectionID);
             }
         }
 
