@@ -726,7 +726,7 @@ namespace UpdateSystem
             AssetBundleInfo ainfo;
             if (this.m_ServerAssetBundleLookupInternal.TryGetValue(abname, out ainfo))
             {
-                if (ainfo.group != 0)
+                if (ainfo.group != UpdateDefines.BASE_GROUP)
                 {
                     UpdateDefines.LogBundleMsg("in Local found bundle {0} info !group is not 0 -->{1},not use Internal!",
                         abname,
