@@ -271,9 +271,7 @@ namespace NetWorkUnit
          */
         public void WriteInt64(string number)
         {
-            long num;
-            num = Convert.ToInt64(number, 16);
-            WriteInt64(num);
+            WriteInt64(Convert.ToInt64(number, 16));
         }
 
 
@@ -294,9 +292,7 @@ namespace NetWorkUnit
 
         public void WriteUInt64(string number)
         {
-            UInt64 num;
-            num = Convert.ToUInt64(number, 16);
-            WriteUInt64(num);
+            WriteUInt64(Convert.ToUInt64(number, 16));
         }
 
         public void WriteUInt64(UInt64 number)
