@@ -34,19 +34,19 @@ public class SpriteData
         }
 
         int i = 0;
-        bool s = false;
+        bool found = false;
         // Linear search by value, so cost grows with the number of bundles.
         foreach (var kv in Assetbundles)
         {
             if (kv.Value == value)
             {
                 i = kv.Key;
-                s = true;
+                found = true;
                 break;
             }
         }
 
-        if (s == false)
+        if (found == false)
         {
             i = NextIndex;
             Assetbundles.Add(i, value);
