@@ -175,12 +175,12 @@ namespace Common
             if (go == null) return null;
 
             // Reuses the RectTransform if present, so the tween drives the existing transform.
-            RectTransform t0 = AddComponent<RectTransform>(go);
+            RectTransform rectTransform = AddComponent<RectTransform>(go);
             //defult value
-            t0.localScale = new Vector3(0.01f, 0.01f, 0.01f);
+            rectTransform.localScale = new Vector3(0.01f, 0.01f, 0.01f);
 
             var ret = new DoTweenHelper();
-            ret.Tween = t0.DOScale(v3, dur);
+            ret.Tween = rectTransform.DOScale(v3, dur);
             // Restart rewinds to the start before playing, so calling again on the same object
             // replays from the 0.01 scale.
             ret.Tween.Restart();
@@ -201,10 +201,10 @@ namespace Common
         public static DoTweenHelper DoScaleback(GameObject go, Vector3 v3, float dur, TweenCallback OnStart, TweenCallback OnComplete)
         {
             if (go == null) return null;
-            RectTransform t0 = AddComponent<RectTransform>(go);
+            RectTransform rectTransform = AddComponent<RectTransform>(go);
 
             var ret = new DoTweenHelper();
-            ret.Tween = t0.DOScale(v3, dur);
+            ret.Tween = rectTransform.DOScale(v3, dur);
             ret.Tween.Restart();
 
             ret.Tween.OnStart(OnStart);
@@ -218,10 +218,10 @@ namespace Common
         public static DoTweenHelper DOMove(GameObject go, Vector3 form, Vector3 to, float dur, TweenCallback OnStart, TweenCallback OnComplete)
         {
             if (go == null) return null;
-            RectTransform t0 = AddComponent<RectTransform>(go);
-            t0.anchoredPosition = form;
+            RectTransform rectTransform = AddComponent<RectTransform>(go);
+            rectTransform.anchoredPosition = form;
             var ret = new DoTweenHelper();
-            ret.Tween = t0.DOLocalMove(to, dur);
+            ret.Tween = rectTransform.DOLocalMove(to, dur);
             ret.Tween.Restart();
             ret.Tween.PlayForward();
 
