@@ -27,7 +27,7 @@ namespace EffectSystem
             m_StartDelay = delayTime;
         }
 
-        protected int _poolID = -1;
+        protected int _poolID = PoolDefines.PoolID_None;
         /// <summary>
         /// An effect destroyed while its asset was loading returns the result to its pool.
         /// </summary>
@@ -379,7 +379,7 @@ namespace EffectSystem
             mSoundHandle = 0;
             // A poolID of -1 marks an object not owned by the pool, so it is destroyed rather than
             // despawned.
-            if (poolID == -1)
+            if (poolID == PoolDefines.PoolID_None)
             {
                 Destroy(gameObject);
             }
