@@ -8,25 +8,25 @@ using TriggerSystem;
 public class GrassMotion : LocalTrigger
 {
     public float MaxAngle = 60;
-    public override void OnEnter(ITriggerContact obj)
+    public override void OnEnter(ITriggerContact contact)
     {
-        base.OnEnter(obj);
+        base.OnEnter(contact);
         // Update only needs to run while something is touching.
         enabled = true;
     }
-    public override void OnLeave(ITriggerContact obj)
+    public override void OnLeave(ITriggerContact contact)
     {
-        base.OnLeave(obj);
+        base.OnLeave(contact);
         enabled = false;
         transform.localRotation = Quaternion.identity;
     }
-    public override void OnExit(ITriggerContact obj)
+    public override void OnExit(ITriggerContact contact)
     {
-        base.OnExit(obj);
+        base.OnExit(contact);
     }
-    public override void OnTouchingSelf(ITriggerContact ga)
+    public override void OnTouchingSelf(ITriggerContact contact)
     {
-        Vector3 dir = ga.ContactTransform.position - transform.position;
+        Vector3 dir = contact.ContactTransform.position - transform.position;
         float magnitude = dir.magnitude;
 
         // Full bend when the contact sits at the centre, none at TriggerRadius or beyond; at half

@@ -88,9 +88,9 @@ namespace TriggerSystem
             }
         }
 
-        private void LeaveLast(IGridContact ga)
+        private void LeaveLast(IGridContact contact)
         {
-            int touchingGrid = ga.TouchingGrid;
+            int touchingGrid = contact.TouchingGrid;
             if (touchingGrid < 0)
                 return;
             ILocalTriggerList localTriggerList = null;
@@ -98,8 +98,8 @@ namespace TriggerSystem
                 return;
             // Reset before notifying so the contact is already marked as outside when OnLeave
             // runs.
-            ga.TouchingGrid = -1;
-            localTriggerList.OnLeave(ga);
+            contact.TouchingGrid = -1;
+            localTriggerList.OnLeave(contact);
         }
 
         public void OnDestroy() => this.GridDictionary.Clear();

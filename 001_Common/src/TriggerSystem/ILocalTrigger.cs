@@ -16,17 +16,17 @@ namespace TriggerSystem
         /// <summary>
         /// True when the contact has entered and not yet left.
         /// </summary>
-        bool WasEntered(ITriggerContact obj);
+        bool WasEntered(ITriggerContact contact);
         void OnAwakeTrigger();
         void OnDestroyTrigger();
-        void OnEnter(ITriggerContact obj);
-        void OnLeave(ITriggerContact obj);
-        void OnExit(ITriggerContact obj);
-        void OnTouching(ITriggerContact obj);
-        void OnTouchingSelf(ITriggerContact obj);
+        void OnEnter(ITriggerContact contact);
+        void OnLeave(ITriggerContact contact);
+        void OnExit(ITriggerContact contact);
+        void OnTouching(ITriggerContact contact);
+        void OnTouchingSelf(ITriggerContact contact);
         /// <summary>
         /// Tested before OnEnter to decide whether the contact counts as entered.
         /// </summary>
-        bool CheckEnter(ITriggerContact obj);
+        bool CheckEnter(ITriggerContact contact);
     }
 }

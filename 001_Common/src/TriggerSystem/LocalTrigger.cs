@@ -12,27 +12,27 @@ namespace TriggerSystem
             this.enabled = false;
         }
 
-        public override void OnEnter(ITriggerContact obj)
+        public override void OnEnter(ITriggerContact contact)
         {
             this.enabled = true;
-            base.OnEnter(obj);
+            base.OnEnter(contact);
         }
 
-        public override void OnLeave(ITriggerContact obj)
+        public override void OnLeave(ITriggerContact contact)
         {
             this.enabled = false;
-            base.OnLeave(obj);
+            base.OnLeave(contact);
         }
 
-        public override void OnExit(ITriggerContact obj)
+        public override void OnExit(ITriggerContact contact)
         {
             this.enabled = false;
-            base.OnExit(obj);
+            base.OnExit(contact);
         }
 
         /// <summary>
         /// Sphere overlap: radii 1 and 1 enter while centres are under 2 units apart.
         /// </summary>
-        public override bool CheckEnter(ITriggerContact obj) => (obj.ContactTransform.position - this.transform.position).magnitude < obj.ContactRadius + this.TriggerRadius;
+        public override bool CheckEnter(ITriggerContact contact) => (contact.ContactTransform.position - this.transform.position).magnitude < contact.ContactRadius + this.TriggerRadius;
     }
 }

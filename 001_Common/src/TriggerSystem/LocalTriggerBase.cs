@@ -34,56 +34,56 @@ namespace TriggerSystem
         /// Entry state lives on the contact as a set of trigger ids, so one trigger can track many
         /// contacts.
         /// </summary>
-        public virtual bool WasEntered(ITriggerContact obj) => obj.TouchingIDs.Contains(this.mTriggerID);
+        public virtual bool WasEntered(ITriggerContact contact) => contact.TouchingIDs.Contains(this.mTriggerID);
 
-        public virtual void OnEnter(ITriggerContact obj)
+        public virtual void OnEnter(ITriggerContact contact)
         {
             ++this.mEnterCount;
-            obj.TouchingIDs.Add(this.mTriggerID);
+            contact.TouchingIDs.Add(this.mTriggerID);
         }
 
-        public virtual void OnLeave(ITriggerContact obj)
+        public virtual void OnLeave(ITriggerContact contact)
         {
             // Callers check WasEntered first; an unchecked call would push the count below zero.
             --this.mEnterCount;
-            obj.TouchingIDs.Remove(this.mTriggerID);
+            contact.TouchingIDs.Remove(this.mTriggerID);
         }
 
-        public virtual void OnExit(ITriggerContact obj)
+        public virtual void OnExit(ITriggerContact contact)
         {
-            if (obj != null)
+            if (contact != null)
             {
                 // Skipped unless this contact is recorded, so the count cannot go negative here.
-                if (!obj.TouchingIDs.Contains(this.mTriggerID))
+                if (!contact.TouchingIDs.Contains(this.mTriggerID))
                     return;
-                obj.TouchingIDs.Remove(this.mTriggerID);
+                contact.TouchingIDs.Remove(this.mTriggerID);
                 --this.mEnterCount;
             }
             else
                 this.mEnterCount = 0;
         }
 
-        public virtual bool CheckEnter(ITriggerContact obj) => false;
+        public virtual bool CheckEnter(ITriggerContact contact) => false;
 
-        public virtual void OnTouchingSelf(ITriggerContact ga)
+        public virtual void OnTouchingSelf(ITriggerContact contact)
         {
         }
 
-        public virtual void OnTouching(ITriggerContact ga)
+        public virtual void OnTouching(ITriggerContact contact)
         {
             // Enter fires once per contact; OnTouchingSelf then runs every check while still in
             // range.
-            if (this.CheckEnter(ga))
+            if (this.CheckEnter(contact))
             {
-                if (!this.WasEntered(ga))
-                    this.OnEnter(ga);
-                this.OnTouchingSelf(ga);
+                if (!this.WasEntered(contact))
+                    this.OnEnter(contact);
+                this.OnTouchingSelf(contact);
             }
             else
             {
-                if (!this.WasEntered(ga))
+                if (!this.WasEntered(contact))
                     return;
-                this.OnLeave(ga);
+                this.OnLeave(contact);
             }
         }
 

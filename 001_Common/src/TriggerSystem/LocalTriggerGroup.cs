@@ -25,41 +25,41 @@ namespace TriggerSystem
             }
         }
 
-        public override void OnEnter(ITriggerContact obj) => base.OnEnter(obj);
+        public override void OnEnter(ITriggerContact contact) => base.OnEnter(contact);
 
         /// <summary>
         /// Leaving the group also leaves any children the contact had entered.
         /// </summary>
-        public override void OnLeave(ITriggerContact obj)
+        public override void OnLeave(ITriggerContact contact)
         {
-            base.OnLeave(obj);
+            base.OnLeave(contact);
             for (int index = 0; index < this.mLocalTriggers.Count; ++index)
             {
-                if (this.mLocalTriggers[index].WasEntered(obj))
-                    this.mLocalTriggers[index].OnLeave(obj);
+                if (this.mLocalTriggers[index].WasEntered(contact))
+                    this.mLocalTriggers[index].OnLeave(contact);
             }
         }
 
-        public override void OnExit(ITriggerContact obj)
+        public override void OnExit(ITriggerContact contact)
         {
-            base.OnExit(obj);
+            base.OnExit(contact);
             for (int index = 0; index < this.mLocalTriggers.Count; ++index)
-                this.mLocalTriggers[index].OnExit(obj);
+                this.mLocalTriggers[index].OnExit(contact);
         }
 
-        public override void OnTouchingSelf(ITriggerContact ga)
+        public override void OnTouchingSelf(ITriggerContact contact)
         {
             // Child checks run only while the contact is inside the group's own radius.
             if (this.ChildrenTriggers == null)
                 return;
-            this.OnTouchingChild(ga);
+            this.OnTouchingChild(contact);
         }
 
-        protected virtual void OnTouchingChild(ITriggerContact ga)
+        protected virtual void OnTouchingChild(ITriggerContact contact)
         {
             List<ILocalTrigger> childrenTriggers = this.ChildrenTriggers;
             for (int index = 0; index < childrenTriggers.Count; ++index)
-                childrenTriggers[index].OnTouching(ga);
+                childrenTriggers[index].OnTouching(contact);
         }
 
         /// <summary>
