@@ -100,7 +100,7 @@ namespace EM_Motion
 
         public bool shakeOnce = true;
         private float time = 0f;
-        private float _time = 0f;
+        private float shakeTimePassed = 0f;
         //震动完毕	
         private bool end = false;
 
@@ -128,7 +128,7 @@ namespace EM_Motion
             // when re-enabled.
             if (shakeOnce == false)
             {
-                _time = 0;
+                shakeTimePassed = 0;
                 time = 0;
                 end = false;
             }
@@ -159,9 +159,9 @@ namespace EM_Motion
                 time += Time.deltaTime;
                 if (time >= StartTime)
                 {
-                    _time += Time.deltaTime;
+                    shakeTimePassed += Time.deltaTime;
                     ShakeCamera(shakeRange);
-                    if (_time >= shakeTime)
+                    if (shakeTimePassed >= shakeTime)
                     {
                         // Ends the shake and restores the rect while the component stays enabled.
                         OnDisable();
