@@ -645,16 +645,16 @@ namespace NetWorkUnit
             //剩余数据长度
             var remainLength = buff_size - offset;
             //剩余长度小于包头 -> 等待后续数据
-            if (remainLength < 12)
+            if (remainLength < NetBitStream.HEADER_LENGTH)
             {
                 remainIndex = offset;
                 startIndex = buff_size;
                 return ReadNetPackCode.eNeedMergePackage;
             }
 
-            var nextMassageSize = BitConverter.ToInt32(buff, offset + 4);
+            var nextMassageSize = BitConverter.ToInt32(buff, offset + NetBitStream.DATALEN_OFFSET);
             //包体长度无效 -> 丢弃数据
-            if (nextMassageSize < 0 || nextMassageSize > int.MaxValue - 12)
+            if (nextMassageSize < 0 || nextMassageSize > int.MaxValue - NetBitStream.HEADER_LENGTH)
             {
                 UnityEngine.Debug.LogErrorFormat(
                     "NetPacket invalid body size [{0}] skip [{1}] bytes last_sid={2} last_pid={3} last_size={4} startIndex={5}",
@@ -662,7 +662,7 @@ namespace NetWorkUnit
                 startIndex = buff_size;
                 return ReadNetPackCode.eError;
             }
-            var totalPackageSize = nextMassageSize + 12;
+            var totalPackageSize = nextMassageSize + NetBitStream.HEADER_LENGTH;
 
             //包总长度大于剩余数据总量 -> 等待后续数据
             if (totalPackageSize > remainLength)

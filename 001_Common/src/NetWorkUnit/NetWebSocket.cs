@@ -359,20 +359,20 @@ namespace NetWorkUnit {
         /// </summary>
         public ReadNetPackCode ReadNetPack(byte[] buff, Encrypt encrypt) {
             int readablebytes = buff.Length;
-            if (readablebytes < 12) {
+            if (readablebytes < NetBitStream.HEADER_LENGTH) {
                 Debug.LogErrorFormat("WebSocket NetPacket length[{0}] is less HEADER_LENGTH bytes last_sid={1} last_pid={2}", readablebytes, last_sid, last_pid);
                 return ReadNetPackCode.eError;
             }
 
-            var tag = BitConverter.ToUInt16(buff, 0);
-            if (tag != 52462) {
+            var tag = BitConverter.ToUInt16(buff, NetBitStream.TAG_OFFSET);
+            if (tag != NetPacket.TAG_VALUE) {
                 Debug.LogErrorFormat("WebSocket NetPacket no header TAG_VALUE found skip [{0}] bytes last_sid={1} last_pid={2}", readablebytes, last_sid, last_pid);
                 return ReadNetPackCode.eError;
             }
 
-            var pack_len = BitConverter.ToInt32(buff, 4);
+            var pack_len = BitConverter.ToInt32(buff, NetBitStream.DATALEN_OFFSET);
             // For example, a body length of 20 gives a 32-byte frame.
-            var netPacketsize = pack_len + 12;
+            var netPacketsize = pack_len + NetBitStream.HEADER_LENGTH;
             if (netPacketsize > readablebytes) {
                 Debug.LogErrorFormat("WebSocket NetPacket Data length[{0}] is less HEADER_LENGTH bytes last_sid={1} last_pid={2}", netPacketsize, last_sid, last_pid);
                 return ReadNetPackCode.eError;
