@@ -42,10 +42,10 @@ namespace EffectSystem
             // ZMaxLength is zeroed for the first LateUpdate so SmoothDamp with a zero smooth time
             // lands on the target at once instead of easing in from the spawn point, then
             // restored.
-            var tL = m_Config.ZMaxLength;
+            var zMaxLength = m_Config.ZMaxLength;
             m_Config.ZMaxLength = 0.0f;
             LateUpdate();
-            m_Config.ZMaxLength = tL;
+            m_Config.ZMaxLength = zMaxLength;
         }
         /// <summary>
         /// Only args[1] is read, so callers must pass at least two entries.

@@ -182,11 +182,11 @@ namespace EffectSystem
                 {
                     animators[i].cullingMode = AnimatorCullingMode.AlwaysAnimate;
 
-                    var statei = animators[i].GetCurrentAnimatorStateInfo(0);
+                    var stateInfo = animators[i].GetCurrentAnimatorStateInfo(0);
                     // Restarts each animator's current layer-0 state from time 0. Update(0)
                     // applies that pose at once, so the first visible frame does not show the pose
                     // it had when hidden.
-                    animators[i].Play(statei.shortNameHash, 0, 0);
+                    animators[i].Play(stateInfo.shortNameHash, 0, 0);
                     animators[i].Update(0);
                 }
             }

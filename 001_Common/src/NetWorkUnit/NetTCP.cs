@@ -353,13 +353,13 @@ namespace NetWorkUnit
 
                 if (NetStatus.NS_ENCRYACK == _mState)
                 {
-                    int iTemp = 0;
+                    int saltSize = 0;
                     lock (_mRecvLocker)
                     {
-                        iTemp = RecvSalt(_mRecvBuff, readSize);
+                        saltSize = RecvSalt(_mRecvBuff, readSize);
                     }
                     // 如果有多余数据，说明盐值后已经有协议数据了
-                    if (iTemp != readSize)
+                    if (saltSize != readSize)
                         Debug.LogWarning($"something after salt{readSize}");
                 }
                 else if (NetStatus.NS_COMMU == _mState)

@@ -464,12 +464,12 @@ namespace UpdateSystem
 						if (string.IsNullOrEmpty(error))
 						{
 							//写入到文件
-							var tmp = System.IO.Path.Combine(FileSystem.GamePath.writableAssetBundlePath, dlcInfo.filePath);
+							var savePath = System.IO.Path.Combine(FileSystem.GamePath.writableAssetBundlePath, dlcInfo.filePath);
 
-							FileSystem.FileHelper.CheckFileSavePath(tmp);
+							FileSystem.FileHelper.CheckFileSavePath(savePath);
 
 							// A crc of 0 is passed when checking is off.
-							FileWriteThread.FileWriteRequest req = s_fileWriteThread.BeginWriteFile(tmp, data, checkcrc ? dlcInfo.crc : 0, this.writeStream);
+							FileWriteThread.FileWriteRequest req = s_fileWriteThread.BeginWriteFile(savePath, data, checkcrc ? dlcInfo.crc : 0, this.writeStream);
 
 							// Yields until the background write thread finishes the request.
 							yield return req;
