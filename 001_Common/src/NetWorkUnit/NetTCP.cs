@@ -216,21 +216,21 @@ namespace NetWorkUnit
                     Port = remotePort;
                     _mNextOffset = 0;
 
-                    var _mPoint = new IPEndPoint(IPAddress.Parse(address), remotePort);
+                    var endPoint = new IPEndPoint(IPAddress.Parse(address), remotePort);
 
 
-                    Socket = new Socket(_mPoint.AddressFamily, SocketType.Stream, ProtocolType.Tcp);
+                    Socket = new Socket(endPoint.AddressFamily, SocketType.Stream, ProtocolType.Tcp);
                     Socket.SendTimeout = s_SEND_TIMEOUT;
                     Socket.ReceiveTimeout = s_RECV_TIMEOUT;
                     Socket.NoDelay = true;
                     _mState = NetStatus.NS_CONNECT;
-                    Debug.LogFormat("NetTCP.BeginConnect {0} {1} -> {2} {3} {4}", address, remotePort, _mPoint.Address, _mPoint.Port, _mPoint.AddressFamily);
+                    Debug.LogFormat("NetTCP.BeginConnect {0} {1} -> {2} {3} {4}", address, remotePort, endPoint.Address, endPoint.Port, endPoint.AddressFamily);
                     if (LogPacket != null)
                     {
                         LogPacket(-1, null);
                     }
 
-                    Socket.BeginConnect(_mPoint, ConnectionCallback, Socket);
+                    Socket.BeginConnect(endPoint, ConnectionCallback, Socket);
                 }
             }
             catch (Exception ex)
