@@ -42,7 +42,7 @@ namespace EffectSystem
             IsRotated = args[4] != 0;
             mDistance = args[5] * 0.01f;
 
-            mAccelerateTime = args[6] * 0.001f;
+            mAccelerateTime = args[6] * EffectMoveConfig.MSEC_TO_SEC;
         }
 
         public override void SetPositions(Vector3 StartPoint, Vector3 EndPoint)

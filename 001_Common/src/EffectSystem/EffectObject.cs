@@ -174,7 +174,7 @@ namespace EffectSystem
             if (delay > 0)
             {
                 // Delay is converted from milliseconds; e.g. 250 becomes 0.25 s.
-                _mSoundDelayCoroutine = StartCoroutine(DelayPlaySound(ID, loop == 1, delay * 0.001f));
+                _mSoundDelayCoroutine = StartCoroutine(DelayPlaySound(ID, loop == 1, delay * UnityUtility.MSEC_TO_SEC));
                 return;
             }
             mSoundHandle = InstaceDefine.Instance().SoundInstance.Play(ID, 1.0f, loop == 1, 0.0f, 0, 0);
@@ -491,7 +491,7 @@ namespace EffectSystem
         {
             if (time > 0)
             {
-                lifetime = time * 0.001f;
+                lifetime = time * UnityUtility.MSEC_TO_SEC;
                 lifeStartTime = Time.time;
                 _mDelayDestroyEffectCoroutine = StartCoroutine(DelayDestroyEffect(lifetime));
             }
