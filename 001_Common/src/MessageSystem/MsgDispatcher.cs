@@ -242,11 +242,11 @@ namespace MessageSystem
 
 
 
-        private void OnActiveSceneChanged(Scene scene0, Scene scene1)
+        private void OnActiveSceneChanged(Scene oldScene, Scene newScene)
         {
             // An active scene change is reported with the unload event id, carrying two names
             // (old, new) instead of one.
-            SendMessage(GlobalEventType.EVT_UNITY_OnSceneUnLoaded, scene0.name, scene1.name);
+            SendMessage(GlobalEventType.EVT_UNITY_OnSceneUnLoaded, oldScene.name, newScene.name);
         }
         private void OnSceneUnLoaded(Scene scene)
         {
