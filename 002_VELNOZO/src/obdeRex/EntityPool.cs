@@ -176,7 +176,7 @@ namespace obdeRex
             int type = so.poolID;
             // A poolID of -1 marks an entity outside the pool. It is destroyed after OnDespawn
             // instead of being returned.
-            if (type == -1)
+            if (type == PoolDefines.PoolID_None)
             {
                 so.OnDespawn();
                 UnityEngine.Object.Destroy(so.gameObject);
