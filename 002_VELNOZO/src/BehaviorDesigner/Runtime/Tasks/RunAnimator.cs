@@ -47,7 +47,7 @@ namespace BehaviorDesigner.Runtime.Tasks
             if (WaitAnimationUtilEnd)
             {
                 // Any current animation id above zero counts as still playing.
-                if (_mActor.CurrentAnimationID > 0)
+                if (_mActor.CurrentAnimationID > ActionSystem.ActionDefine.AnimatorIDLE)
                 {
                     return TaskStatus.Running;
                 }
