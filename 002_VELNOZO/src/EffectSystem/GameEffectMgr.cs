@@ -551,7 +551,7 @@ namespace EffectSystem
             if (!isPoolable)
             {
                 effObj = NewEffectObject(id);
-                effObj.poolID = -1;
+                effObj.poolID = PoolDefines.PoolID_None;
             }
             else
             {
