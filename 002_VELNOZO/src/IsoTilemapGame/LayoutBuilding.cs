@@ -171,7 +171,7 @@ namespace IsoTilemapGame
                     pos.Add(value);
                 }
             }
-            return pos[UnityEngine.Random.Range(0, pos.Count)];
+            return pos.Count > 0 ? pos[UnityEngine.Random.Range(0, pos.Count)] : default(Vector3Int);
         }
 
         public void AddMember(TilemapObject obj)
