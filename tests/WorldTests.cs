@@ -170,6 +170,28 @@ namespace Tests
             Assert.Equal(new[] { "walk" }, completed);
         }
 
+        [Fact]
+        public void TheCloneCacheReleasesFromTheNextUnlockedGroupWhenTheOneAfterTheLastIsLocked()
+        {
+            // The shared cache of recycled clones, releasing one item a second from one group.
+            var cache = new GameObject("CloneCache").AddComponent<GameLogic.CloneGameObjectInterface>();
+            cache.DestroyTime = 1f;
+            cache.DestroyNum = 1;
+            cache.MinStepTime = 0f;
+            var prefab = new GameObject("icon");
+            foreach (string ab in new[] { "ui/a.ab", "ui/b.ab" })
+            {
+                var item = new GameLogic.CloneItem("icon");
+                item.CreateGameObject("icon", ab, prefab, null, null);
+                Assert.True(cache.EnCahche(item));
+            }
+            cache.LockAutoDestroy("ui/a.ab", true);
+            for (int i = 0; i < 6; i++) EngineLoop.Step();
+            Assert.Single(cache.GetItems("ui/a.ab"));
+            Assert.Empty(cache.GetItems("ui/b.ab"));
+            Object.DestroyImmediate(cache.gameObject);
+        }
+
         // One row of the effect table, written as the game's raw data file.
         static void EffectConfig(string folder, int id, string bundle, int lifetimeMs)
         {

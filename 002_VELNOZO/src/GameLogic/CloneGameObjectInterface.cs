@@ -98,10 +98,10 @@ namespace GameLogic
             // Visits each group at most once, starting after the last one used, and skips groups
             // locked in lockLookup; returns empty when every group is locked.
             int loop = 0;
+            int idx = mABIdx;
             while (loop < len)
             {
                 ++loop;
-                int idx = mABIdx;
                 ++idx;
                 if (idx >= len)
                     idx = 0;
