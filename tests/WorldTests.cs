@@ -153,6 +153,37 @@ namespace Tests
         }
 
         [Fact]
+        public void APushedUnitOffScreenGetsItsMarkerPlacedAndTurnedOnTheEdge()
+        {
+            // The GUI root, the manager over its camera and a symbol panel whose prefab 0 is a
+            // marker: an arrow (child 0) and a background (child 1).
+            UITypesTests.MakeGuiRoot();
+            var manager = new GameObject("World").AddComponent<WorldObjectManager>();
+            var cinema = new WorldCameraData();
+            typeof(WorldCameraData).GetField("cinema", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(cinema, new GameObject("Camera").AddComponent<Camera>());
+            typeof(WorldObjectManager).GetField("cinemaMachine", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(manager, cinema);
+            manager.InitCameraData(new WorldCameraSetting { fov = 60f }, Vector3.zero);
+            var marker = new GameObject("Marker", typeof(RectTransform));
+            var widget = marker.AddComponent<VELNOZO.VELNOZOWidgetBase>();
+            widget.ChildTransformArray = new Transform[] { UITests.MakeRect("Arrow", marker.transform, Vector2.one, Vector2.zero), UITests.MakeRect("Bg", marker.transform, Vector2.one, Vector2.zero) };
+            var panel = new GameObject("SymbolPanel", typeof(RectTransform)).AddComponent<Lua.VELNOZOWindowLua>();
+            panel.transform.SetParent(VELNOZO.VELNOZOManager.Instance.defaultCanvas.transform, false);
+            panel.ChildTransformArray = new Transform[] { UITests.MakeRect("Symbols", panel.transform, Vector2.zero, Vector2.zero) };
+            panel.TransformPrefabArray = new Transform[] { marker.transform };
+            manager.BindSymbolPanel(panel, 0);
+
+            var unit = new WorldObjectData("unit", new Vector3(-100f, 0f, 10f));
+            unit.Setting(null, null, new WorldSymbolSetting(0, 1, 30f));
+            Assert.True(manager.PushData(unit));
+            Vector3 edge = manager.GetSymbolPos(manager.GetSymbolAnchoredPos(unit.Position));
+            RectTransform symbol = unit.Symbol.Symbol.rectTransform();
+            Assert.True(symbol.gameObject.activeSelf);
+            Assert.Equal(new Vector2(edge.x, edge.y), symbol.anchoredPosition);
+            Assert.Equal(Quaternion.Euler(0f, 0f, edge.z + 30f), symbol.Find("Arrow").localRotation);
+            UnityEngine.Object.DestroyImmediate(manager.gameObject);
+        }
+
+        [Fact]
         public void APathAddedToARunningTeamCountsAllItsLoopsBeforeTheTeamCompletes()
         {
             // A 5-second way, then a 5-second way added to run twice: 15 seconds in all.

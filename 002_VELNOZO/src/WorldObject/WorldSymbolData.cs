@@ -27,8 +27,8 @@ namespace WorldObject
                 Symbol = Setting.CreateObject().GetComponent<VELNOZOWidgetBase>();
                 Symbol.name = key;
                 SymbolBg = Setting.GetBackground(Symbol);
-                SetPosition(worldPos);
                 HasObject = true;
+                SetPosition(worldPos);
                 return true;
             }
 
