@@ -1,4 +1,5 @@
 using ActorSystem;
+using UnityEngine;
 using Xunit;
 
 namespace Tests
@@ -22,6 +23,22 @@ namespace Tests
             Assert.True(poses.PopPose(1));
             Assert.Equal(6, poses.currentPoseID);
             Assert.False(poses.PopPose(3));
+        }
+
+        [Fact]
+        public void AGlobalLODLevelSwitchesEveryRendererThatItsEntriesName()
+        {
+            // A model whose LOD 1 hides both of its parts.
+            var model = new GameObject("model");
+            var head = new GameObject("head").AddComponent<MeshRenderer>();
+            var body = new GameObject("body").AddComponent<MeshRenderer>();
+            var lod = model.AddComponent<Rendering.RendererLOD>();
+            foreach (MeshRenderer part in new[] { head, body })
+                lod.m_config.Add(new Rendering.RendererLODConfig { m_renderer = part, m_materials = new Material[0], m_enable = false, m_LODLevel = 1 });
+            Framework.GameInterface.SetGlobalLOD(1);
+            Assert.False(head.enabled);
+            Assert.False(body.enabled);
+            UnityEngine.Object.DestroyImmediate(model);
         }
     }
 }

@@ -58,8 +58,8 @@ namespace Rendering
             {
                 return;
             }
-            // Only the first entry matching the level is applied; when none matches, m_currentLOD
-            // is unchanged and the same level is tried again on the next call.
+            // Every entry matching the level is applied; when none matches, m_currentLOD is
+            // unchanged and the same level is tried again on the next call.
             for (int index = 0; index < m_config.Count; index++)
             {
                 RendererLODConfig config = m_config[index];
@@ -70,7 +70,6 @@ namespace Rendering
                     // copies.
                     config.m_renderer.sharedMaterials = config.m_materials;
                     m_currentLOD = LODLevel;
-                    return;
                 }
             }
         }
