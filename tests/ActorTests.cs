@@ -26,6 +26,31 @@ namespace Tests
         }
 
         [Fact]
+        public void AModelMovedToAnotherClockLeavesTheOldOne()
+        {
+            var keeper = new GameObject("TimeKeeper").AddComponent<TimeKeeper>();
+            var fight = keeper.gameObject.AddComponent<ClockController>();
+            var ui = keeper.gameObject.AddComponent<ClockController>();
+            fight.clockID = "fight";
+            ui.clockID = "ui";
+            keeper.AddClock(fight);
+            keeper.AddClock(ui);
+            var model = new GameObject("model");
+            var animator = new GameObject("body").AddComponent<Animator>();
+            animator.transform.SetParent(model.transform, false);
+
+            model.SetTimeController("fight");
+            model.SetTimeController("ui");
+            var controller = model.GetComponent<TimeController>();
+            Assert.DoesNotContain(controller, fight.m_TimeController);
+            Assert.Contains(controller, ui.m_TimeController);
+            fight.timeScale = 2f;
+            Assert.Equal(1f, animator.speed);
+            UnityEngine.Object.DestroyImmediate(model);
+            UnityEngine.Object.DestroyImmediate(keeper.gameObject);
+        }
+
+        [Fact]
         public void AGlobalLODLevelSwitchesEveryRendererThatItsEntriesName()
         {
             // A model whose LOD 1 hides both of its parts.

@@ -44,8 +44,8 @@ namespace ActorSystem
         private bool m_HasRegistered;
 
 		/// <summary>
-		/// Changing the ID registers with the new clock when it is non-empty. UnRegister runs only
-		/// when the previous ID is empty, and UnRegister itself returns early when the ID is empty.
+		/// Changing the ID unregisters from the previous clock, when there was one, and registers
+		/// with the new clock when it is non-empty.
 		/// </summary>
 		public string clockID
 		{
@@ -53,7 +53,7 @@ namespace ActorSystem
 			{
                 if(m_ClockID != value)
                 {
-                    if (string.IsNullOrEmpty(m_ClockID))
+                    if (!string.IsNullOrEmpty(m_ClockID))
                     {
                         UnRegister();
                     }
