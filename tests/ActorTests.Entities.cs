@@ -193,10 +193,11 @@ namespace Tests
                 });
                 ActorModelBuilder.SetupBodyParts();
                 ActorModelBuilder.LoadBodyConfig("body");
-                // The bundle: the model, whose root is its AttachmentBehavior, with a hang point.
+                // The bundle: the model, whose root is its AttachmentBehavior, with a hang point
+                // and a skin that it renders.
                 using (ZipArchive zip = ZipFile.Open(Path.Combine(dir, "model", "hero.ab"), ZipArchiveMode.Create))
                 using (var w = new StreamWriter(zip.CreateEntry("hero.prefab").Open()))
-                    w.Write("{\"name\": \"hero\", \"components\": [\"ActorSystem.AttachmentBehavior\"], \"children\": [{\"name\": \"hp_head\"}]}");
+                    w.Write("{\"name\": \"hero\", \"components\": [{\"type\": \"ActorSystem.AttachmentBehavior\", \"fields\": {\"RendererArray\": [{\"ref\": \"skin\"}]}}], \"children\": [{\"name\": \"hp_head\"}, {\"name\": \"skin\", \"components\": [\"UnityEngine.MeshRenderer\"]}]}");
 
                 // What the start makes first: the managers' root, the asset loaders, the bundle
                 // cache (in its no-update mode, over the writable folder) and the attachments' pool.
@@ -221,6 +222,11 @@ namespace Tests
                 Assert.NotNull(model);
                 Assert.True(model.gameObject.activeInHierarchy);
                 Assert.NotNull(model.Find("hp_head"));
+                // Its order in the sorting layer reaches the body's renderers; the layer stays.
+                entity.SetSortingOrder(5);
+                Renderer skin = model.Find("skin").GetComponent<Renderer>();
+                Assert.Equal(5, skin.sortingOrder);
+                Assert.Equal(0, skin.sortingLayerID);
 
                 // A mount whose model has no mount point is refused, and the frames after it run clean.
                 var errors = new List<string>();

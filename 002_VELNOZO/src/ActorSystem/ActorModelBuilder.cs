@@ -1304,10 +1304,10 @@ namespace ActorSystem
 		{
 			if (m_MainSlot != null)
 			{
-				m_MainSlot.SetSortingLayer(orderInLayer);
+				m_MainSlot.SetOrderInLayer(orderInLayer);
 				foreach (var slot in m_Attachments)
 				{
-					slot.Value.SetSortingLayer(orderInLayer);
+					slot.Value.SetOrderInLayer(orderInLayer);
 				}
 			}
 		}
