@@ -120,6 +120,22 @@ namespace Tests
         }
 
         [Fact]
+        public void ATaskShowsTheSceneObjectThatAnEarlierTaskHid()
+        {
+            var sky = new GameObject("SkyTexture");
+            var lod = new GameObject("LOD2");
+            lod.transform.SetParent(new GameObject("ThisMapOnly").transform, false);
+            sky.transform.SetParent(lod.transform, false);
+            foreach (bool show in new[] { false, true })
+            {
+                var tree = new GameObject("scene").AddComponent<BehaviorTree>();
+                tree.RootTask = new ShowSceneObjects { isShow = show };
+                EngineLoop.Step();
+                Assert.Equal(show, sky.activeSelf);
+            }
+        }
+
+        [Fact]
         public void SelectorFallsBackUntilTheSentEventArrives()
         {
             var onEvent = new Sequence();

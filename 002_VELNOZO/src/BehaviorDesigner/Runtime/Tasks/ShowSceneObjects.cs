@@ -14,9 +14,12 @@ namespace BehaviorDesigner.Runtime.Tasks
         protected GameObject BackGroundGo;
         public override void OnStart()
         {
-            BackGroundGo = GameObject.Find(gameObjectName);
-            // A path that is not found, or an object that is already inactive, is skipped, because
-            // GameObject.Find returns only active objects.
+            // GameObject.Find returns only active objects, so the object is looked up under its
+            // parent, where an inactive one is found too; a path that is not found is skipped.
+            int split = gameObjectName.LastIndexOf('/');
+            GameObject parent = split > 0 ? GameObject.Find(gameObjectName.Substring(0, split)) : null;
+            Transform target = parent != null ? parent.transform.Find(gameObjectName.Substring(split + 1)) : null;
+            BackGroundGo = target != null ? target.gameObject : GameObject.Find(gameObjectName);
             if (BackGroundGo != null)
             {
                 BackGroundGo.SetActive(isShow);
