@@ -284,6 +284,33 @@ namespace Tests
             Assert.False(File.Exists(Path.Combine(GamePath.writableAssetBundlePath, "assetbundleServerInfo.bytes")));
         }
 
+        [Fact]
+        public void APackageDownloadThatEndsShortOrFailsIsReportedAndLeavesNoTempFileOpen()
+        {
+            string cdn = Path.Combine(m_Dir, "cdn");
+            Directory.CreateDirectory(Path.Combine(cdn, "1"));
+            File.WriteAllText(Path.Combine(cdn, "1", "app.bin"), "13 bytes only");
+            string tmp = Path.Combine(GamePath.packagePath, "app.bin.tmp");
+            string result = null;
+            Action<int, string, string> done = (code, error, file) => result = code + " " + file;
+            using (Cdn server = Cdn.Start(cdn, 0))
+            {
+                StartUpdate();
+                // As Lua calls it: the package info names 100 bytes, the CDN serves 13.
+                string package = "{\"version\":1,\"URL\":\"http://127.0.0.1:" + server.Port + "\",\"apkInfo\":{\"fileName\":\"app.bin\",\"size\":100,\"crc\":1}}";
+                ResourceHelper.UpdateManager_StartDownLoadPackage(1, package, done, null);
+                Assert.True(StepUntil(() => result != null));
+                Assert.Equal((int)UpdateManager.PackageDownErr.eCrcErr + " " + tmp, result);
+                Assert.False(File.Exists(tmp));
+            }
+            // The CDN is gone: the request fails, and the temp file is free for the next try.
+            result = null;
+            UpdateManager.Instance.DownLoadPackageFile();
+            Assert.True(StepUntil(() => result != null));
+            Assert.StartsWith((int)UpdateManager.PackageDownErr.eRequestErr + " ", result);
+            File.Open(tmp, FileMode.Open, FileAccess.ReadWrite, FileShare.None).Dispose();
+        }
+
         /// <summary>Runs frames (the servers answer on other threads) until done, for up to 10 s.</summary>
         static bool StepUntil(Func<bool> done)
         {

@@ -1428,7 +1428,12 @@ namespace UpdateSystem
 
                 if(!UpdateDefines.IsUnityWebRequestFinishOK(www, downPath, out error, false))
                 {
+                    handler.Close();
                     OnDownLoadedPackage(PackageDownErr.eRequestErr, error, downPath);
+                }
+                else
+                {
+                    handler.Complete();
                 }
                 
                 www.Dispose();
@@ -1550,7 +1555,7 @@ namespace UpdateSystem
                 return true;
             }
 
-            protected void Complete()
+            public void Complete()
             {
                 Close();
                 UpdateDefines.LogMsg("Complete download app");
@@ -1572,7 +1577,7 @@ namespace UpdateSystem
                 }
             }
 
-            void Close()
+            public void Close()
             {
                 if (fileStream != null)
                 {
