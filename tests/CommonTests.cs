@@ -1,17 +1,20 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Threading;
 using Common;
 using FileSystem;
+using MessageSystem;
 using NetWorkUnit;
 using PoolSystem;
 using UnityEngine;
 using UnityEngine.Networking;
+using UnityEngine.SceneManagement;
 using Xunit;
 
 namespace Tests
 {
-    /// <summary>The Common library's folders, files, log, strings, packets and pools, over frames of 0.25 s.</summary>
+    /// <summary>The Common library's folders, files, log, messages, strings, packets and pools, over frames of 0.25 s.</summary>
     public class CommonTests : IDisposable
     {
         readonly string m_Dir = Path.Combine(Path.GetTempPath(), "common-tests-" + Guid.NewGuid().ToString("N"));
@@ -135,6 +138,22 @@ namespace Tests
             string errText = File.ReadAllText(err);
             Assert.Contains("no such unit", errText);
             Assert.DoesNotContain("entered the map", errText);
+        }
+
+        [Fact]
+        public void DispatcherAnnouncesAnActiveSceneChangeApartFromTheUnload()
+        {
+            EngineLoop.scenes["CommonTestFirst"] = () => { };
+            EngineLoop.scenes["CommonTestNext"] = () => { };
+            SceneManager.LoadScene("CommonTestFirst");
+            EngineLoop.Step();
+            MsgDispatcher.Clear();
+            List<string> got = new List<string>();
+            MsgDispatcher.AddEventListener(GlobalEventType.EVT_UNITY_OnSceneUnLoaded, parms => got.Add("unloaded " + string.Join(" ", parms)));
+            MsgDispatcher.AddEventListener(GlobalEventType.EVT_UNITY_OnActiveSceneChanged, parms => got.Add("active " + string.Join(" ", parms)));
+            SceneManager.LoadScene("CommonTestNext");
+            EngineLoop.Step();
+            Assert.Equal(new[] { "unloaded CommonTestFirst", "active CommonTestFirst CommonTestNext" }, got);
         }
 
         [Fact]

@@ -244,9 +244,8 @@ namespace MessageSystem
 
         private void OnActiveSceneChanged(Scene oldScene, Scene newScene)
         {
-            // An active scene change is reported with the unload event id, carrying two names
-            // (old, new) instead of one.
-            SendMessage(GlobalEventType.EVT_UNITY_OnSceneUnLoaded, oldScene.name, newScene.name);
+            // An active scene change carries two names (old, new).
+            SendMessage(GlobalEventType.EVT_UNITY_OnActiveSceneChanged, oldScene.name, newScene.name);
         }
         private void OnSceneUnLoaded(Scene scene)
         {
