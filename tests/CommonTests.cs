@@ -14,7 +14,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>The Common library's folders, files, log, messages, strings, packets and pools, over frames of 0.25 s.</summary>
+    /// <summary>The Common library's folders, files, log, messages, update loopers, strings, packets and pools, over frames of 0.25 s.</summary>
     public class CommonTests : IDisposable
     {
         readonly string m_Dir = Path.Combine(Path.GetTempPath(), "common-tests-" + Guid.NewGuid().ToString("N"));
@@ -154,6 +154,35 @@ namespace Tests
             SceneManager.LoadScene("CommonTestNext");
             EngineLoop.Step();
             Assert.Equal(new[] { "unloaded CommonTestFirst", "active CommonTestFirst CommonTestNext" }, got);
+        }
+
+        /// <summary>An update target as a MonoBehaviour meets it; reading enabled once it is destroyed throws, as in Unity.</summary>
+        class UpdateTarget : MonoBehaviour, IMonoBehaviourUpdate
+        {
+            public int updates;
+            public void OnMonoBehaviourUpdate() { updates++; }
+            public void OnMonoBehaviourLateUpdate() { }
+            bool IMonoBehaviourUpdate.enabled
+            {
+                get { if (this == null) throw new MissingReferenceException("The object of type 'UpdateTarget' has been destroyed but you are still trying to access it."); return enabled; }
+                set { enabled = value; }
+            }
+        }
+
+        [Fact]
+        public void AnUpdateLooperDropsADestroyedTargetAndStillUpdatesTheOthers()
+        {
+            MonoBehaviourUpdateLooper looper = new GameObject("looper").AddComponent<MonoBehaviourUpdateLooper>();
+            UpdateTarget gone = new GameObject("gone").AddComponent<UpdateTarget>();
+            UpdateTarget kept = new GameObject("kept").AddComponent<UpdateTarget>();
+            looper.AddUpdate(gone);
+            looper.AddUpdate(kept);
+            EngineLoop.Step();
+            UnityEngine.Object.DestroyImmediate(gone.gameObject);
+            EngineLoop.Run(2);
+            Assert.Equal(3, kept.updates);
+            UnityEngine.Object.DestroyImmediate(looper.gameObject);
+            UnityEngine.Object.DestroyImmediate(kept.gameObject);
         }
 
         [Fact]

@@ -85,26 +85,25 @@ namespace Common
                 if (m == null)
                     continue;
 
-                if (m.enabled)
+                try
                 {
-                    try
-                    {
-                        // A target that throws is dropped from dispatch and its id freed so it can
-                        // be added again; others still run this frame.
+                    // A target that throws, or a destroyed one whose enabled throws, is dropped
+                    // from dispatch and its id freed so it can be added again; others still run
+                    // this frame.
+                    if (m.enabled)
                         OnUpdate(m);
-                    }
-                    catch (Exception ex)
+                }
+                catch (Exception ex)
+                {
+                    // The failed proxy is not returned to the pool and the dirty flag is not
+                    // set, so its null stays until another removal compacts the list.
+                    m_UpdateList[i] = null;
+                    if (m.target != null)
                     {
-                        // The failed proxy is not returned to the pool and the dirty flag is not
-                        // set, so its null stays until another removal compacts the list.
-                        m_UpdateList[i] = null;
-                        if (m.target != null)
-                        {
-                            m_InstanceIDLookup.Remove(m.target.GetInstanceID());
-                        }
-
-                        Debug.LogException(ex);
+                        m_InstanceIDLookup.Remove(m.target.GetInstanceID());
                     }
+
+                    Debug.LogException(ex);
                 }
             }
         }
