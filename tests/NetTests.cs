@@ -238,6 +238,11 @@ namespace Tests
             Assert.True(UpdateManager.LoadLocalVersionFile(Path.Combine(GamePath.writableAssetBundlePath, "localFileListVersion.bytes"), out local));
             Assert.Equal(new[] { 2, 2, 1 }, new[] { local["a.ab"].version, local["b.ab"].version, local["c.ab"].version });
             Assert.Equal(2, PropertiesReader.LoadFormFile(Path.Combine(GamePath.writablePath, "version.json")).GetInt("g0", 0));
+            // Deleting all removes the downloaded files with their records.
+            bool deleted = false;
+            ResourceHelper.UpdateManager_DeleteAll(10, () => deleted = true);
+            Assert.True(StepUntil(() => deleted));
+            Assert.False(File.Exists(Path.Combine(GamePath.writableAssetBundlePath, "a.ab")));
         }
 
         [Fact]

@@ -977,7 +977,7 @@ namespace UpdateSystem
 
             foreach (var info in this.m_LocalVersion)
             {
-                FileSystem.FileHelper.DelFile(Path.Combine(GamePath.writablePath, info.Key));
+                FileSystem.FileHelper.DelFile(Path.Combine(GamePath.writableAssetBundlePath, info.Key));
                 if (++delcount > delpercount)
                 {
                     delcount = 0;
