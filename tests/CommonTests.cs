@@ -1,17 +1,20 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Threading;
 using Common;
 using FileSystem;
+using MessageSystem;
 using NetWorkUnit;
 using PoolSystem;
 using UnityEngine;
 using UnityEngine.Networking;
+using UnityEngine.SceneManagement;
 using Xunit;
 
 namespace Tests
 {
-    /// <summary>The Common library's folders, files, log, strings, packets and pools, over frames of 0.25 s.</summary>
+    /// <summary>The Common library's folders, files, log, messages, update loopers, strings, packets and pools, over frames of 0.25 s.</summary>
     public class CommonTests : IDisposable
     {
         readonly string m_Dir = Path.Combine(Path.GetTempPath(), "common-tests-" + Guid.NewGuid().ToString("N"));
@@ -135,6 +138,51 @@ namespace Tests
             string errText = File.ReadAllText(err);
             Assert.Contains("no such unit", errText);
             Assert.DoesNotContain("entered the map", errText);
+        }
+
+        [Fact]
+        public void DispatcherAnnouncesAnActiveSceneChangeApartFromTheUnload()
+        {
+            EngineLoop.scenes["CommonTestFirst"] = () => { };
+            EngineLoop.scenes["CommonTestNext"] = () => { };
+            SceneManager.LoadScene("CommonTestFirst");
+            EngineLoop.Step();
+            MsgDispatcher.Clear();
+            List<string> got = new List<string>();
+            MsgDispatcher.AddEventListener(GlobalEventType.EVT_UNITY_OnSceneUnLoaded, parms => got.Add("unloaded " + string.Join(" ", parms)));
+            MsgDispatcher.AddEventListener(GlobalEventType.EVT_UNITY_OnActiveSceneChanged, parms => got.Add("active " + string.Join(" ", parms)));
+            SceneManager.LoadScene("CommonTestNext");
+            EngineLoop.Step();
+            Assert.Equal(new[] { "unloaded CommonTestFirst", "active CommonTestFirst CommonTestNext" }, got);
+        }
+
+        /// <summary>An update target as a MonoBehaviour meets it; reading enabled once it is destroyed throws, as in Unity.</summary>
+        class UpdateTarget : MonoBehaviour, IMonoBehaviourUpdate
+        {
+            public int updates;
+            public void OnMonoBehaviourUpdate() { updates++; }
+            public void OnMonoBehaviourLateUpdate() { }
+            bool IMonoBehaviourUpdate.enabled
+            {
+                get { if (this == null) throw new MissingReferenceException("The object of type 'UpdateTarget' has been destroyed but you are still trying to access it."); return enabled; }
+                set { enabled = value; }
+            }
+        }
+
+        [Fact]
+        public void AnUpdateLooperDropsADestroyedTargetAndStillUpdatesTheOthers()
+        {
+            MonoBehaviourUpdateLooper looper = new GameObject("looper").AddComponent<MonoBehaviourUpdateLooper>();
+            UpdateTarget gone = new GameObject("gone").AddComponent<UpdateTarget>();
+            UpdateTarget kept = new GameObject("kept").AddComponent<UpdateTarget>();
+            looper.AddUpdate(gone);
+            looper.AddUpdate(kept);
+            EngineLoop.Step();
+            UnityEngine.Object.DestroyImmediate(gone.gameObject);
+            EngineLoop.Run(2);
+            Assert.Equal(3, kept.updates);
+            UnityEngine.Object.DestroyImmediate(looper.gameObject);
+            UnityEngine.Object.DestroyImmediate(kept.gameObject);
         }
 
         [Fact]
