@@ -126,6 +126,23 @@ namespace Tests
         }
 
         [Fact]
+        public void PlayChildDOTweenRebuildsTheChildTweenToTheNewEndValue()
+        {
+            var widget = new GameObject("widget", typeof(RectTransform)).AddComponent<VELNOZOWidgetBase>();
+            GameObject child = new GameObject("child");
+            widget.ChildTransformArray = new Transform[] { child.transform };
+            DOTweenAnimation anim = child.AddComponent<DOTweenAnimation>();
+            EngineLoop.Step();
+            anim.isValid = true;
+            anim.animationType = DOTweenAnimation.AnimationType.LocalMove;
+            anim.easeType = Ease.Linear;
+            anim.endValueV3 = new Vector3(1, 0, 0);
+            widget.PlayChildDOTween(0, null, new Vector3(4, 0, 0), 0, 1);
+            EngineLoop.Run(2);
+            Assert.Equal(2f, child.transform.localPosition.x, 3);
+        }
+
+        [Fact]
         public void TipsFaderFadesInHoldsFadesOutAndHidesItself()
         {
             GameObject tip = new GameObject("tip");

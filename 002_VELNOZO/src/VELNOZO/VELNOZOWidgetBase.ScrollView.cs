@@ -831,6 +831,10 @@ namespace VELNOZO
 
         static void SetChildDOTweenAnimation_DOPlay_Impl(DOTweenAnimation o, Vector3 endVal, bool reCreate, bool rewind, int opCode)
         {
+            // The end value is assigned before any rebuild, so a rebuilt tween plays to the new
+            // target; without a rebuild the existing tween keeps the target it was built with.
+            o.endValueV3 = endVal;
+
             if (reCreate)
             {
                 o.CreateTween();
@@ -840,10 +844,6 @@ namespace VELNOZO
             {
                 o.DORewind();
             }
-
-            // The end value is assigned after any rebuild and rewind, just before playback starts,
-            // so the new target applies to the play call that follows.
-            o.endValueV3 = endVal;
 
             switch (opCode)
             {
