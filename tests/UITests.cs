@@ -372,6 +372,20 @@ namespace Tests
         }
 
         [Fact]
+        public void AnObjectHiddenByAWindowMaskShowsAgainWhenThatTypeIsUnmasked()
+        {
+            var manager = new GameObject("MaskManager").AddComponent<VELNOZOMaskManager>();
+            var hud = new GameObject("HUD").AddComponent<GUIMaskGameObject>();
+            hud.windowType = (int)GUIWindowType.HUDName;
+            EngineLoop.Step();
+
+            manager.MaskWindow(GUIWindowType.HUDName);
+            Assert.False(hud.gameObject.activeSelf);
+            manager.UnMaskWindow(GUIWindowType.HUDName);
+            Assert.True(hud.gameObject.activeSelf);
+        }
+
+        [Fact]
         public void TheBagViewAddsTheNextRowWhenEveryGridOfItsCountIsUsed()
         {
             var bag = new GameObject("Bag", typeof(RectTransform)).AddComponent<BagScrollView>();

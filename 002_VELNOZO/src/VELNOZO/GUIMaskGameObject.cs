@@ -22,9 +22,9 @@ namespace VELNOZO
         }
         public override void UnMaskWindow(int typeVal)
         {
-            // Applies the same type and state test as MaskWindow, so only an object that masking
-            // would hide gets shown again.
-            if (IsContainCurrentType(typeVal) && CheckState(true))
+            // Applies the same type test as MaskWindow and the opposite state test, so only an
+            // object that masking hid gets shown again.
+            if (IsContainCurrentType(typeVal) && CheckState(false))
             {
                 this.gameObject.SetActive(true);
             }
