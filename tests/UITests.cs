@@ -292,6 +292,24 @@ namespace Tests
         }
 
         [Fact]
+        public void AWideListScrolledToItsRightEndShowsOnlyTheLeftShadow()
+        {
+            RectTransform view = MakeRect("View", null, new Vector2(100f, 100f), Vector2.zero);
+            var scroll = view.gameObject.AddComponent<ScrollRect>();
+            scroll.viewport = view;
+            scroll.content = MakeRect("Content", view, new Vector2(500f, 100f), Vector2.zero);
+            var shadows = view.gameObject.AddComponent<VELNOZOScrollRectFakeMask>();
+            shadows.m_LeftImage = MakeRect("Left", view, new Vector2(10f, 100f), Vector2.zero).gameObject.AddComponent<Image>();
+            shadows.m_RightImage = MakeRect("Right", view, new Vector2(10f, 100f), Vector2.zero).gameObject.AddComponent<Image>();
+            EngineLoop.Step();
+
+            scroll.horizontalNormalizedPosition = 1f;
+            EngineLoop.Run(60);
+            Assert.Equal(1f, shadows.m_LeftImage.color.a);
+            Assert.Equal(0f, shadows.m_RightImage.color.a);
+        }
+
+        [Fact]
         public void AComboListClearedWhileSwitchingEntriesStillExpandsAnEntryAfterwards()
         {
             var root = MakeRect("Combo", null, new Vector2(200f, 100f), Vector2.zero);

@@ -105,17 +105,18 @@ namespace VELNOZO
                 m_RightImage.DOKill();
                 if (m_ScrollRect.content.rect.width > m_ScrollRect.viewport.rect.width)
                 {
-                    // Horizontal position 0 is the left edge, yet beyond m_Left the left shadow is
-                    // hidden; the thresholds follow the field values, not edge names.
+                    // Horizontal normalized position 1 is the right edge, so above m_Left (0.9)
+                    // only the left shadow shows; below m_Right (0.1) only the right one. The
+                    // thresholds follow the field values, not edge names.
                     if (vec.x > m_Left)
-                    {
-                        m_LeftImage.DOFade(0, m_FadeDuration);
-                        m_RightImage.DOFade(1, m_FadeDuration);
-                    }
-                    else if (vec.x < m_Right)
                     {
                         m_RightImage.DOFade(0, m_FadeDuration);
                         m_LeftImage.DOFade(1, m_FadeDuration);
+                    }
+                    else if (vec.x < m_Right)
+                    {
+                        m_LeftImage.DOFade(0, m_FadeDuration);
+                        m_RightImage.DOFade(1, m_FadeDuration);
                     }
                     else
                     {
