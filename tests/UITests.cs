@@ -64,6 +64,29 @@ namespace Tests
         }
 
         [Fact]
+        public void AClickerTakesTheNextTapAfterALongPressReleasedOffIt()
+        {
+            Canvas canvas = MakeCanvas();
+            RectTransform rt = MakeRect("Item", canvas.transform, new Vector2(100f, 100f), Vector2.zero);
+            var clicker = rt.gameObject.AddComponent<VELNOZOClicker>();
+            int longPresses = 0, clicks = 0;
+            clicker.OnLongPress.AddListener(() => longPresses++);
+            clicker.OnClickEvent.AddListener(() => clicks++);
+            EngineLoop.Step();
+
+            Input.mousePosition = new Vector2(400f, 300f);
+            Input.SetMouseButton(0, true);
+            EngineLoop.Run(40);
+            Input.mousePosition = new Vector2(600f, 300f);
+            EngineLoop.Step();
+            Input.SetMouseButton(0, false);
+            EngineLoop.Step();
+            Click(new Vector2(400f, 300f));
+            Assert.Equal(1, longPresses);
+            Assert.Equal(1, clicks);
+        }
+
+        [Fact]
         public void ButtonClickOnAChildReachesTheButtonOnlyWhenInteractable()
         {
             Canvas canvas = MakeCanvas();

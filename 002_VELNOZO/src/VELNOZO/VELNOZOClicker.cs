@@ -89,12 +89,13 @@ namespace VELNOZO
         public void OnPointerExit(PointerEventData eventData)
         {
             OnExitEvent.Invoke();
+            // Leaving the item also drops the pending click suppression, even after the long
+            // press has ended the tracking.
+            isLongPress = false;
             if(eventData.pointerId != fingerId)
                 return;
 
             isPressing = false;
-            // Leaving the item also drops the pending click suppression.
-            isLongPress = false;
             last_time_press_down = Time.time;
             fingerId = -10;
         }
