@@ -128,6 +128,26 @@ namespace Tests
         }
 
         [Fact]
+        public void AnImageMaskPassesAClickBesideItsFilterPanelToAButtonBeneathOnce()
+        {
+            Canvas canvas = MakeCanvas();
+            RectTransform below = MakeRect("Below", canvas.transform, new Vector2(200f, 100f), Vector2.zero);
+            below.gameObject.AddComponent<Image>();
+            var button = below.gameObject.AddComponent<Button>();
+            RectTransform rt = MakeRect("Mask", canvas.transform, new Vector2(800f, 600f), Vector2.zero);
+            var mask = rt.gameObject.AddComponent<ImageMask>();
+            mask.filterPanel = MakeRect("Filter", rt, new Vector2(100f, 100f), new Vector2(300f, 0f)).gameObject.AddComponent<Image>();
+            int clicks = 0, maskClicks = 0;
+            button.onClick.AddListener(() => clicks++);
+            mask.OnClickMaskCall = () => maskClicks++;
+            EngineLoop.Step();
+
+            Click(new Vector2(400f, 300f));
+            Assert.Equal(1, clicks);
+            Assert.Equal(1, maskClicks);
+        }
+
+        [Fact]
         public void APolygonButtonTakesNoClickWhileNotInteractable()
         {
             Canvas canvas = MakeCanvas();

@@ -43,16 +43,9 @@ public class ImageMask : Image, IPointerClickHandler
     }
 
     // Reached only when filterPanel was not hit, so the first loop has already clicked every
-    // result; this loop sends each of them a second click.
+    // result once.
     if (noNeedToExecute)
     {
-      for (int i = 0; i < results.Count; i++)
-      {
-        RaycastResult element = results[i];
-        if (element.gameObject == gameObject) continue;
-        ExecuteEvents.Execute(element.gameObject, eventData, ExecuteEvents.pointerClickHandler);
-      }
-
       if (OnClickMaskCall != null)
       {
         OnClickMaskCall();
