@@ -461,6 +461,12 @@ namespace Tests
             Assert.NotNull(grid);
             Assert.Equal(11, grid.GetComponent<BagGridItem>().index);
             Assert.Equal(-104f * 2 - 3f, grid.transform.localPosition.y);
+
+            bag.SetDataVisible(5, true);
+            bag.AddExpandRow(1);
+            grid = bag.GetAllGrid()[15];
+            Assert.Equal(16, grid.GetComponent<BagGridItem>().index);
+            Assert.Equal(-104f * 3 - 3f, grid.transform.localPosition.y);
         }
 
         [Fact]

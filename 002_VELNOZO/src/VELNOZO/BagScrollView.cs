@@ -150,6 +150,8 @@ namespace VELNOZO
 
         public void AddExpandRow(int rowCount)
         {
+            // After SetDataVisible row counts only the rows shown; new rows go below every grid.
+            row = Mathf.Max(row, Mathf.CeilToInt((float)gridList.Count / (float)column));
             int newRow = row + rowCount;
 
             for (int i = row; i < newRow; i++)
