@@ -84,6 +84,16 @@ namespace Tests
             Click(new Vector2(400f, 300f));
             Assert.Equal(1, longPresses);
             Assert.Equal(1, clicks);
+
+            Input.SetMouseButton(0, true);
+            EngineLoop.Run(40);
+            rt.gameObject.SetActive(false);
+            Input.SetMouseButton(0, false);
+            EngineLoop.Step();
+            rt.gameObject.SetActive(true);
+            Click(new Vector2(400f, 300f));
+            Assert.Equal(2, longPresses);
+            Assert.Equal(2, clicks);
         }
 
         [Fact]

@@ -103,6 +103,8 @@ namespace VELNOZO
         protected override void OnDisable()
         {
             base.OnDisable();
+            // A disabled item gets no click, so none is left to swallow when it is enabled again.
+            isLongPress = false;
     
             // A press still held when disabled gets a synthetic up event so listeners are not left
             // in the pressed state.
