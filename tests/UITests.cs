@@ -64,6 +64,39 @@ namespace Tests
         }
 
         [Fact]
+        public void AClickerTakesTheNextTapAfterALongPressReleasedOffIt()
+        {
+            Canvas canvas = MakeCanvas();
+            RectTransform rt = MakeRect("Item", canvas.transform, new Vector2(100f, 100f), Vector2.zero);
+            var clicker = rt.gameObject.AddComponent<VELNOZOClicker>();
+            int longPresses = 0, clicks = 0;
+            clicker.OnLongPress.AddListener(() => longPresses++);
+            clicker.OnClickEvent.AddListener(() => clicks++);
+            EngineLoop.Step();
+
+            Input.mousePosition = new Vector2(400f, 300f);
+            Input.SetMouseButton(0, true);
+            EngineLoop.Run(40);
+            Input.mousePosition = new Vector2(600f, 300f);
+            EngineLoop.Step();
+            Input.SetMouseButton(0, false);
+            EngineLoop.Step();
+            Click(new Vector2(400f, 300f));
+            Assert.Equal(1, longPresses);
+            Assert.Equal(1, clicks);
+
+            Input.SetMouseButton(0, true);
+            EngineLoop.Run(40);
+            rt.gameObject.SetActive(false);
+            Input.SetMouseButton(0, false);
+            EngineLoop.Step();
+            rt.gameObject.SetActive(true);
+            Click(new Vector2(400f, 300f));
+            Assert.Equal(2, longPresses);
+            Assert.Equal(2, clicks);
+        }
+
+        [Fact]
         public void ButtonClickOnAChildReachesTheButtonOnlyWhenInteractable()
         {
             Canvas canvas = MakeCanvas();
@@ -102,6 +135,26 @@ namespace Tests
 
             Click(new Vector2(400f, 300f));
             Assert.Equal(1, clicks);
+        }
+
+        [Fact]
+        public void AnImageMaskPassesAClickBesideItsFilterPanelToAButtonBeneathOnce()
+        {
+            Canvas canvas = MakeCanvas();
+            RectTransform below = MakeRect("Below", canvas.transform, new Vector2(200f, 100f), Vector2.zero);
+            below.gameObject.AddComponent<Image>();
+            var button = below.gameObject.AddComponent<Button>();
+            RectTransform rt = MakeRect("Mask", canvas.transform, new Vector2(800f, 600f), Vector2.zero);
+            var mask = rt.gameObject.AddComponent<ImageMask>();
+            mask.filterPanel = MakeRect("Filter", rt, new Vector2(100f, 100f), new Vector2(300f, 0f)).gameObject.AddComponent<Image>();
+            int clicks = 0, maskClicks = 0;
+            button.onClick.AddListener(() => clicks++);
+            mask.OnClickMaskCall = () => maskClicks++;
+            EngineLoop.Step();
+
+            Click(new Vector2(400f, 300f));
+            Assert.Equal(1, clicks);
+            Assert.Equal(1, maskClicks);
         }
 
         [Fact]
@@ -292,6 +345,24 @@ namespace Tests
         }
 
         [Fact]
+        public void AWideListScrolledToItsRightEndShowsOnlyTheLeftShadow()
+        {
+            RectTransform view = MakeRect("View", null, new Vector2(100f, 100f), Vector2.zero);
+            var scroll = view.gameObject.AddComponent<ScrollRect>();
+            scroll.viewport = view;
+            scroll.content = MakeRect("Content", view, new Vector2(500f, 100f), Vector2.zero);
+            var shadows = view.gameObject.AddComponent<VELNOZOScrollRectFakeMask>();
+            shadows.m_LeftImage = MakeRect("Left", view, new Vector2(10f, 100f), Vector2.zero).gameObject.AddComponent<Image>();
+            shadows.m_RightImage = MakeRect("Right", view, new Vector2(10f, 100f), Vector2.zero).gameObject.AddComponent<Image>();
+            EngineLoop.Step();
+
+            scroll.horizontalNormalizedPosition = 1f;
+            EngineLoop.Run(60);
+            Assert.Equal(1f, shadows.m_LeftImage.color.a);
+            Assert.Equal(0f, shadows.m_RightImage.color.a);
+        }
+
+        [Fact]
         public void AComboListClearedWhileSwitchingEntriesStillExpandsAnEntryAfterwards()
         {
             var root = MakeRect("Combo", null, new Vector2(200f, 100f), Vector2.zero);
@@ -372,6 +443,20 @@ namespace Tests
         }
 
         [Fact]
+        public void AnObjectHiddenByAWindowMaskShowsAgainWhenThatTypeIsUnmasked()
+        {
+            var manager = new GameObject("MaskManager").AddComponent<VELNOZOMaskManager>();
+            var hud = new GameObject("HUD").AddComponent<GUIMaskGameObject>();
+            hud.windowType = (int)GUIWindowType.HUDName;
+            EngineLoop.Step();
+
+            manager.MaskWindow(GUIWindowType.HUDName);
+            Assert.False(hud.gameObject.activeSelf);
+            manager.UnMaskWindow(GUIWindowType.HUDName);
+            Assert.True(hud.gameObject.activeSelf);
+        }
+
+        [Fact]
         public void TheBagViewAddsTheNextRowWhenEveryGridOfItsCountIsUsed()
         {
             var bag = new GameObject("Bag", typeof(RectTransform)).AddComponent<BagScrollView>();
@@ -386,6 +471,12 @@ namespace Tests
             Assert.NotNull(grid);
             Assert.Equal(11, grid.GetComponent<BagGridItem>().index);
             Assert.Equal(-104f * 2 - 3f, grid.transform.localPosition.y);
+
+            bag.SetDataVisible(5, true);
+            bag.AddExpandRow(1);
+            grid = bag.GetAllGrid()[15];
+            Assert.Equal(16, grid.GetComponent<BagGridItem>().index);
+            Assert.Equal(-104f * 3 - 3f, grid.transform.localPosition.y);
         }
 
         [Fact]
