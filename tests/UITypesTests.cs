@@ -133,6 +133,11 @@ namespace Tests
             Assert.Equal(7, grid.GetAllGrid().Count);
             grid.InitItemArray(new[] { new DataProp { { (int)DataPropKey.eItemID, 11 } }, new DataProp { { (int)DataPropKey.eItemID, 12 } } });
             Assert.Equal(new[] { 11, 12, -1 }, grid.GetAllGrid().GetRange(0, 3).ConvertAll(i => i.itemId));
+
+            // Five entries shown leave one row; a row added then goes below all seven slots.
+            grid.SetDataVisible(5, true);
+            grid.AddExpandRow(1);
+            Assert.Equal(11, grid.GetAllGrid()[7].itemIndex);
         }
 
         // An eased bar from 0 to 53 of 100, whose eased end is a hair under 53 in floats.

@@ -352,8 +352,9 @@ namespace VELNOZO
         /// </summary>
         public void AddExpandRow(int rowCount)
         {
-            // New rows are appended after the current row count; row is updated only after every
-            // slot is placed.
+            // New rows are appended below every slot (after SetDataVisible row counts only the rows
+            // shown); row is updated only after every slot is placed.
+            row = Mathf.Max(row, Mathf.CeilToInt((float)mItemList.Count / (float)column));
             int maxRows = row + rowCount;
             for (int currow = row; currow < maxRows; currow++)
             {
