@@ -728,6 +728,10 @@ namespace Tests
             StepUntil(() => click != null && theme != null);
             Assert.Equal(("Click", 0.5f, 22050, 2), (click.name, click.length, click.frequency, click.channels));
             Assert.Equal(("Theme", 2f, 44100, 1), (theme.name, theme.length, theme.frequency, theme.channels));
+            AudioClip[] all = null;
+            AssetLoader.LoadAssetList<AudioClip>(null, "sound/ui.ab", false, (args, clips, assetRef) => all = clips);
+            StepUntil(() => all != null);
+            Assert.Equal(new[] { click, theme }, all);
 
             EngineLoop.frameTime = 0.1f;
             AudioSource source = new GameObject("player").AddComponent<AudioSource>();

@@ -2,6 +2,7 @@ using PoolSystem;
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.Networking;
 using UnityEngine.U2D;
@@ -798,7 +799,7 @@ namespace AssetBundleSystem.Loader
                 {
                     AssetBundleRequest reqAsset = holder.LoadAllAssetsAsync<T>();
                     yield return reqAsset;
-                    asset = reqAsset.allAssets as T[];
+                    asset = reqAsset.allAssets.OfType<T>().ToArray();
                 }
 
                 if (request != null)
