@@ -509,6 +509,10 @@ namespace Tests
             ResourceHelper.LoadGameObjectFromBundle("ui/anim.ab", "girl", (p, assetRef) => girl = p);
             StepUntil(() => anim != null && girl != null);
             Assert.NotNull(girl.GetComponent<Spine.Unity.SkeletonGraphic>().skeletonDataAsset.GetSkeletonData(false).FindSkin("red"));
+            Sprite f2 = null;
+            AssetLoader.LoadAssetSprite(null, "ui/anim.ab", "f2", false, true, (args, sprite, assetRef) => f2 = sprite);
+            StepUntil(() => f2 != null);
+            Assert.Equal(16f, f2.rect.width);
 
             var player = anim.GetComponent<SpriteAnimationPlayer>();
             int loops = 0;

@@ -646,7 +646,7 @@ namespace AssetBundleSystem.Loader
                         AssetBundleRequest reqAsset = assetRef.LoadAllAssetsAsync();
                         yield return reqAsset;
                         // Only the first loaded asset is checked for an atlas. If it is not an
-                        // atlas, the whole array is treated as sprites.
+                        // atlas, the sprites among the assets are searched by name.
                         var atlas = reqAsset.allAssets[0] as SpriteAtlas;
                         if (null != atlas)
                         {
@@ -654,7 +654,7 @@ namespace AssetBundleSystem.Loader
                         }
                         else
                         {
-                            asset = assetRef.LoadSpriteFromArray(assetName, reqAsset.allAssets as Sprite[]);
+                            asset = assetRef.LoadSpriteFromArray(assetName, reqAsset.allAssets.OfType<Sprite>().ToArray());
                         }
 
                     }
