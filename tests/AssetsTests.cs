@@ -493,6 +493,25 @@ namespace Tests
         }
 
         [Fact]
+        public void TheShaderLoadFinishesOnceItsWarmUpIsDoneAndTheShaderHelperIsSet()
+        {
+            Bundle("shader.ab", ("ShaderLoader.asset", """
+                {"m_delay": 0.5, "m_ShaderQuality": [{"enableKeyword": ["LOW"], "disableKeyword": ["HIGH"]}, {"enableKeyword": ["HIGH"], "disableKeyword": ["LOW"]}]}
+                """));
+            StartLoaders();
+            // The bundle form holds no variant collections: the loaded asset gets two, warmed up half a second apart.
+            CustomShaders.ShaderLoader asset = null;
+            AssetLoader.LoadAsset<CustomShaders.ShaderLoader>(null, "shader.ab", "ShaderLoader", true, 1, (args, loader, assetRef) => asset = loader);
+            StepUntil(() => asset != null);
+            asset.m_preWarmupShaders = new[] { new ShaderVariantCollection(), new ShaderVariantCollection() };
+            EngineLoop.frameTime = 0.1f;
+            var request = CustomShaders.ShaderManager.Instance.LoadShader("shader.ab");
+            StepUntil(() => !request.MoveNext());
+            Assert.True(CustomShaders.ShaderHelper.GetEnabledKeywordOfCurrentQuality("HIGH"));
+            Assert.True(asset.m_preWarmupShaders[1].isWarmedUp);
+        }
+
+        [Fact]
         public void AnAssetEntrysFieldsNameAssetsOfItsBundleSoASpriteAnimationPlaysItsFramesAndASkeletonReadsItsJson()
         {
             Bundle("ui/anim.ab", ("Anim.prefab", """

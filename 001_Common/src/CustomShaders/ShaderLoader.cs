@@ -29,9 +29,8 @@ namespace CustomShaders
         }
 
         /// <summary>
-        /// The finish callback fires as soon as runtime shaders are registered, before warm-up,
-        /// global textures and local hashes are done. So code that waits on load finish may still
-        /// see local texture hashes at zero.
+        /// The finish callback fires once warm-up, global textures, local hashes and ShaderHelper
+        /// are done, so code that waits on load finish can use them all.
         /// </summary>
         IEnumerator DOLoad(AssetBundleSystem.IAssetRef assetRef, OnLoadFinish finishCallback)
         {
@@ -41,8 +40,6 @@ namespace CustomShaders
                 // here, and so does running OnLoad twice in one process.
                 ShaderManager.AddShader(m_runtimeShaders[i]);
             }
-            s_isLoaded = true;
-            finishCallback();
             for (int i = 0; i < m_preWarmupShaders.Length; i++)
             {
                 m_preWarmupShaders[i].WarmUp();
@@ -64,6 +61,8 @@ namespace CustomShaders
                 localTexture.hash = Shader.PropertyToID(localTexture.key);
             }
             ShaderHelper.Initialize(this);
+            s_isLoaded = true;
+            finishCallback();
         }
 
         public UnityEngine.ShaderVariantCollection[] m_preWarmupShaders;
