@@ -496,8 +496,8 @@ namespace Tests
         public void TheShaderLoadFinishesOnceItsWarmUpIsDoneAndTheShaderHelperIsSet()
         {
             Bundle("shader.ab", ("ShaderLoader.asset", """
-                {"m_delay": 0.5, "m_ShaderQuality": [{"enableKeyword": ["LOW"], "disableKeyword": ["HIGH"]}, {"enableKeyword": ["HIGH"], "disableKeyword": ["LOW"]}]}
-                """));
+                {"m_delay": 0.5, "Texture2D_Reapper_Noise": {"asset": "noise"}, "m_ShaderQuality": [{"enableKeyword": ["LOW"], "disableKeyword": ["HIGH"]}, {"enableKeyword": ["HIGH"], "disableKeyword": ["LOW"]}]}
+                """), ("noise.png", new Texture2D(4, 4).EncodeToPNG()));
             StartLoaders();
             // The bundle form holds no variant collections: the loaded asset gets two, warmed up half a second apart.
             CustomShaders.ShaderLoader asset = null;
@@ -509,6 +509,7 @@ namespace Tests
             StepUntil(() => !request.MoveNext());
             Assert.True(CustomShaders.ShaderHelper.GetEnabledKeywordOfCurrentQuality("HIGH"));
             Assert.True(asset.m_preWarmupShaders[1].isWarmedUp);
+            Assert.Equal("noise", CustomShaders.ShaderHelper.Texture2D_Reapper_Noise?.name);
         }
 
         [Fact]

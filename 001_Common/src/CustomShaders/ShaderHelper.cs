@@ -110,7 +110,7 @@ namespace CustomShaders
             // maximum.
             globalShaderMaximumQuality = loader.m_ShaderQuality.Length - 1;
             globalShaderMinimumQuality = 0;
-			Texture2D_Reapper_Noise = Texture2D_Reapper_Noise;
+			Texture2D_Reapper_Noise = loader.Texture2D_Reapper_Noise;
             // Sets the minimum to level 1 and applies it, so the loader needs at least two
             // presets.
             SetSceneShaderDetialLevel(1);
