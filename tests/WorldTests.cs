@@ -246,5 +246,37 @@ namespace Tests
             Assert.Same(particles, again.parSysCtrl);
             Assert.True(particles.gameObject.activeInHierarchy);
         }
+
+        // A live target with no 3D collider, standing at its transform.
+        class ColliderlessTarget : EntitySystem.IGameEntityPtr
+        {
+            public Transform cachedTransform { get; set; }
+            public bool IsVaild => true;
+            public void Clean() { }
+            public Vector3 localHitMassCenter => Vector3.zero;
+            public Vector3 hitMassCenter => Vector3.zero;
+            public bool hasEntityCollider3D => false;
+            public long handle => 1;
+            public long entityID => 1;
+            public byte effectLODLevel => 0;
+            public bool isEnableCollideEffect => false;
+            public bool IsInHitMassRadius(Vector3 pos) => false;
+        }
+
+        [Fact]
+        public void ATracingEffectFliesToATargetThatHasNoCollider()
+        {
+            var target = new GameObject("target").transform;
+            target.position = new Vector3(4f, 0f, 0f);
+            var bolt = new GameObject("bolt").AddComponent<EffectObject>();
+            // As the move creator sets it up: speed 4, linear, no rotation, at full speed from the start.
+            EffectMoveBase move = bolt.AddAttachMovement(EffectMoveType.eEffectMove2PointsPathTrace);
+            move.SetParams(new List<int> { 0, 400, (int)DG.Tweening.Ease.Linear, 0, 100, 100 });
+            move.SetPositions(Vector3.zero, target.position);
+            move.SetTracing(new ColliderlessTarget { cachedTransform = target });
+            move.Run();
+            EngineLoop.Step();
+            Assert.Equal(new Vector3(1f, 0f, 0f), bolt.transform.position);
+        }
     }
 }

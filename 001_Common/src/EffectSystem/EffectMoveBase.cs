@@ -103,8 +103,12 @@ namespace EffectSystem
             // 如果拿到的IGameEntity 还能获取Collider 那么使用胸口点
             if (t.hasEntityCollider3D)
             {
-                // A target without a collider keeps the previous trace point.
                 m_TracePosition = t.hitMassCenter;
+            }
+            else
+            {
+                // A target without a collider is traced to its position.
+                m_TracePosition = t.cachedTransform.position;
             }
         }
 
