@@ -368,5 +368,16 @@ namespace Tests
             Assert.Equal(520f, ((RectTransform)shown.transform).sizeDelta.x);
             Assert.Equal(400f, ((RectTransform)small.transform).sizeDelta.x);
         }
+
+        [Fact]
+        public void EasyCollidersProjectionOntoAHorizontalLineKeepsThePointsXAndTheLinesY()
+        {
+            Vector2 projected = Vector2.zero;
+            EasyCollider2D.Rectangle.GetProjectivePoint(new Vector2(1f, 2f), 0f, new Vector2(5f, 7f), ref projected);
+            Assert.Equal(new Vector2(5f, 2f), projected);
+            // On the line y = x the same point lands at (6, 6).
+            EasyCollider2D.Rectangle.GetProjectivePoint(new Vector2(1f, 1f), 1f, new Vector2(5f, 7f), ref projected);
+            Assert.Equal(new Vector2(6f, 6f), projected);
+        }
     }
 }
