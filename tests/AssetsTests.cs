@@ -766,5 +766,20 @@ namespace Tests
             EngineLoop.Run(2);
             Assert.False(source.isPlaying);
         }
+
+        [Fact]
+        public void AFightsPreloadOfABundleThatAnEarlierFightLoadedStillFinishes()
+        {
+            Bundle("effect/fx_hit.ab", ("Hit.prefab", """{"name": "Hit"}"""));
+            StartLoaders();
+            var cache = new AssetBundlePreLoadCache();
+            int done = 0;
+            cache.Load("fight", new List<string> { "effect/fx_hit.ab" }, () => done++);
+            StepUntil(() => done == 1);
+            // The fight ends and the next one preloads the same bundle, which is still cached.
+            cache.Clean();
+            cache.Load("fight", new List<string> { "effect/fx_hit.ab" }, () => done++);
+            StepUntil(() => done == 2);
+        }
     }
 }

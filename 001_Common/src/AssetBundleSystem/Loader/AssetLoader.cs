@@ -365,8 +365,8 @@ namespace AssetBundleSystem.Loader
                 if (assetBundleRef != null)
                 {
                     // With no asset name, the bundle's main asset counts as the hit. A main asset
-                    // that was cached but has since been destroyed is cleared, so that the bundle
-                    // gets loaded again.
+                    // that was cached but has since been destroyed is cleared, and the cached
+                    // bundle is handed to the callback below.
                     if (noname)
                     {
                         asset = assetBundleRef.mainAsset;
@@ -419,9 +419,9 @@ namespace AssetBundleSystem.Loader
                     assetBundleRef = request.MainAssetBundle;
                     assetBundleRef.Retain();
                     AssetCacheManager.CachingAsset(prefabid, assetBundleRef);
-                    callback(args, assetBundleRef);
 
                 }
+                callback(args, assetBundleRef);
             }
         }
         #endregion
