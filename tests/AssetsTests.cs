@@ -499,6 +499,7 @@ namespace Tests
                 {"m_delay": 0.5, "Texture2D_Reapper_Noise": {"asset": "noise"}, "m_ShaderQuality": [{"enableKeyword": ["LOW"], "disableKeyword": ["HIGH"]}, {"enableKeyword": ["HIGH"], "disableKeyword": ["LOW"]}]}
                 """), ("noise.png", new Texture2D(4, 4).EncodeToPNG()));
             StartLoaders();
+            Singletons.Renew<CoroutineRunnerBehaviour>();
             // The bundle form holds no variant collections: the loaded asset gets two, warmed up half a second apart.
             CustomShaders.ShaderLoader asset = null;
             AssetLoader.LoadAsset<CustomShaders.ShaderLoader>(null, "shader.ab", "ShaderLoader", true, 1, (args, loader, assetRef) => asset = loader);
