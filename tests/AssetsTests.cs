@@ -493,6 +493,27 @@ namespace Tests
         }
 
         [Fact]
+        public void TheShaderLoadFinishesOnceItsWarmUpIsDoneAndTheShaderHelperIsSet()
+        {
+            Bundle("shader.ab", ("ShaderLoader.asset", """
+                {"m_delay": 0.5, "Texture2D_Reapper_Noise": {"asset": "noise"}, "m_ShaderQuality": [{"enableKeyword": ["LOW"], "disableKeyword": ["HIGH"]}, {"enableKeyword": ["HIGH"], "disableKeyword": ["LOW"]}]}
+                """), ("noise.png", new Texture2D(4, 4).EncodeToPNG()));
+            StartLoaders();
+            Singletons.Renew<CoroutineRunnerBehaviour>();
+            // The bundle form holds no variant collections: the loaded asset gets two, warmed up half a second apart.
+            CustomShaders.ShaderLoader asset = null;
+            AssetLoader.LoadAsset<CustomShaders.ShaderLoader>(null, "shader.ab", "ShaderLoader", true, 1, (args, loader, assetRef) => asset = loader);
+            StepUntil(() => asset != null);
+            asset.m_preWarmupShaders = new[] { new ShaderVariantCollection(), new ShaderVariantCollection() };
+            EngineLoop.frameTime = 0.1f;
+            var request = CustomShaders.ShaderManager.Instance.LoadShader("shader.ab");
+            StepUntil(() => !request.MoveNext());
+            Assert.True(CustomShaders.ShaderHelper.GetEnabledKeywordOfCurrentQuality("HIGH"));
+            Assert.True(asset.m_preWarmupShaders[1].isWarmedUp);
+            Assert.Equal("noise", CustomShaders.ShaderHelper.Texture2D_Reapper_Noise?.name);
+        }
+
+        [Fact]
         public void AnAssetEntrysFieldsNameAssetsOfItsBundleSoASpriteAnimationPlaysItsFramesAndASkeletonReadsItsJson()
         {
             Bundle("ui/anim.ab", ("Anim.prefab", """
@@ -509,6 +530,10 @@ namespace Tests
             ResourceHelper.LoadGameObjectFromBundle("ui/anim.ab", "girl", (p, assetRef) => girl = p);
             StepUntil(() => anim != null && girl != null);
             Assert.NotNull(girl.GetComponent<Spine.Unity.SkeletonGraphic>().skeletonDataAsset.GetSkeletonData(false).FindSkin("red"));
+            Sprite f2 = null;
+            AssetLoader.LoadAssetSprite(null, "ui/anim.ab", "f2", false, true, (args, sprite, assetRef) => f2 = sprite);
+            StepUntil(() => f2 != null);
+            Assert.Equal(16f, f2.rect.width);
 
             var player = anim.GetComponent<SpriteAnimationPlayer>();
             int loops = 0;
@@ -728,6 +753,10 @@ namespace Tests
             StepUntil(() => click != null && theme != null);
             Assert.Equal(("Click", 0.5f, 22050, 2), (click.name, click.length, click.frequency, click.channels));
             Assert.Equal(("Theme", 2f, 44100, 1), (theme.name, theme.length, theme.frequency, theme.channels));
+            AudioClip[] all = null;
+            AssetLoader.LoadAssetList<AudioClip>(null, "sound/ui.ab", false, (args, clips, assetRef) => all = clips);
+            StepUntil(() => all != null);
+            Assert.Equal(new[] { click, theme }, all);
 
             EngineLoop.frameTime = 0.1f;
             AudioSource source = new GameObject("player").AddComponent<AudioSource>();
@@ -737,6 +766,21 @@ namespace Tests
             Assert.True(source.isPlaying);
             EngineLoop.Run(2);
             Assert.False(source.isPlaying);
+        }
+
+        [Fact]
+        public void AFightsPreloadOfABundleThatAnEarlierFightLoadedStillFinishes()
+        {
+            Bundle("effect/fx_hit.ab", ("Hit.prefab", """{"name": "Hit"}"""));
+            StartLoaders();
+            var cache = new AssetBundlePreLoadCache();
+            int done = 0;
+            cache.Load("fight", new List<string> { "effect/fx_hit.ab" }, () => done++);
+            StepUntil(() => done == 1);
+            // The fight ends and the next one preloads the same bundle, which is still cached.
+            cache.Clean();
+            cache.Load("fight", new List<string> { "effect/fx_hit.ab" }, () => done++);
+            StepUntil(() => done == 2);
         }
     }
 }

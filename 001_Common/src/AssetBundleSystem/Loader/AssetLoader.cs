@@ -2,6 +2,7 @@ using PoolSystem;
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.Networking;
 using UnityEngine.U2D;
@@ -364,8 +365,8 @@ namespace AssetBundleSystem.Loader
                 if (assetBundleRef != null)
                 {
                     // With no asset name, the bundle's main asset counts as the hit. A main asset
-                    // that was cached but has since been destroyed is cleared, so that the bundle
-                    // gets loaded again.
+                    // that was cached but has since been destroyed is cleared, and the cached
+                    // bundle is handed to the callback below.
                     if (noname)
                     {
                         asset = assetBundleRef.mainAsset;
@@ -418,9 +419,9 @@ namespace AssetBundleSystem.Loader
                     assetBundleRef = request.MainAssetBundle;
                     assetBundleRef.Retain();
                     AssetCacheManager.CachingAsset(prefabid, assetBundleRef);
-                    callback(args, assetBundleRef);
 
                 }
+                callback(args, assetBundleRef);
             }
         }
         #endregion
@@ -645,7 +646,7 @@ namespace AssetBundleSystem.Loader
                         AssetBundleRequest reqAsset = assetRef.LoadAllAssetsAsync();
                         yield return reqAsset;
                         // Only the first loaded asset is checked for an atlas. If it is not an
-                        // atlas, the whole array is treated as sprites.
+                        // atlas, the sprites among the assets are searched by name.
                         var atlas = reqAsset.allAssets[0] as SpriteAtlas;
                         if (null != atlas)
                         {
@@ -653,7 +654,7 @@ namespace AssetBundleSystem.Loader
                         }
                         else
                         {
-                            asset = assetRef.LoadSpriteFromArray(assetName, reqAsset.allAssets as Sprite[]);
+                            asset = assetRef.LoadSpriteFromArray(assetName, reqAsset.allAssets.OfType<Sprite>().ToArray());
                         }
 
                     }
@@ -798,7 +799,7 @@ namespace AssetBundleSystem.Loader
                 {
                     AssetBundleRequest reqAsset = holder.LoadAllAssetsAsync<T>();
                     yield return reqAsset;
-                    asset = reqAsset.allAssets as T[];
+                    asset = reqAsset.allAssets.OfType<T>().ToArray();
                 }
 
                 if (request != null)
