@@ -514,6 +514,22 @@ namespace Tests
         }
 
         [Fact]
+        public void AShaderBundleThatFailsOnALaterFrameEndsItsLoadWithoutAnException()
+        {
+            File.WriteAllText(Path.Combine(m_Dir, "shader.ab"), "not a bundle");
+            StartLoaders();
+            // The failed load is tried again as a download, which the server's empty file list refuses.
+            ManagerRoot.GetRoot().gameObject.AddComponent<UpdateManager>();
+            var errors = new List<string>();
+            Application.LogCallback log = (text, trace, type) => { if (type == LogType.Exception) errors.Add(text); };
+            Application.logMessageReceived += log;
+            AssetLoader.LoadAssetShaders(null, "shader.ab", 4, (args, shaders, assetRef) => { });
+            EngineLoop.Run(20);
+            Application.logMessageReceived -= log;
+            Assert.Empty(errors);
+        }
+
+        [Fact]
         public void AnAssetEntrysFieldsNameAssetsOfItsBundleSoASpriteAnimationPlaysItsFramesAndASkeletonReadsItsJson()
         {
             Bundle("ui/anim.ab", ("Anim.prefab", """

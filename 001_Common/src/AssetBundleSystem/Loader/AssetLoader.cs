@@ -835,13 +835,13 @@ namespace AssetBundleSystem.Loader
                     yield break;
                 }
 
+               yield return request;
+
                 if (!string.IsNullOrEmpty(request.error))
                 {
                     request.AutoRelease();
 						yield break;
                 }
-
-               yield return request;
 
                 if (request != null)
                     request.AutoRelease();
