@@ -629,6 +629,27 @@ namespace Tests
         }
 
         [Fact]
+        public void ALocalVideoThatIsDownloadedFirstPreparesUnderItsOwnKey()
+        {
+            string persistent = Application.persistentDataPath;
+            Application.persistentDataPath = m_Dir;
+            FileSystem.GamePath.Init();
+            Application.persistentDataPath = persistent;
+            byte[] mp4 = Mp4(0, 600, 900);
+            string url = Serve(new Dictionary<string, byte[]> { { "/clip.mp4", mp4 } });
+            new GameObject("loader").AddComponent<WWWFileLoader>().InitFileInfoDict(new List<WWWFileLoader.FileInfo> { new WWWFileLoader.FileInfo { filePath = "clip.mp4", fileSize = mp4.Length } });
+            var image = new GameObject("Url").AddComponent<RawImage>();
+            var player = image.gameObject.AddComponent<VideoURLPlayer>();
+            player.rawImage = image;
+            player.SetPathType(1);
+            var events = new List<string>();
+            player.SetPrepareAction((key, ok) => events.Add(key + " prepared " + ok));
+            player.Play(url + "/clip.mp4", "clip.mp4", false, "intro");
+            StepUntil(() => events.Count > 0);
+            Assert.Equal(new[] { "intro prepared True" }, events);
+        }
+
+        [Fact]
         public void AClipVideoStopsOverTheStillPictureItsImageShowsBeforeAnyVideo()
         {
             var image = new GameObject("Clip").AddComponent<RawImage>();

@@ -182,15 +182,15 @@ public class VideoURLPlayer : MonoBehaviour
             return;
         }
 
-        // Empty means the file is being downloaded, so the current file name and key are kept.
+        mFileName = fileName;
+        mKey = key;
+
+        // Empty means the file is being downloaded; playback starts from the download callback.
         var realurl = GetPath(mPathType, url, fileName);
         if (string.IsNullOrEmpty(realurl))
         {
             return;
         }
-
-        mFileName = fileName;
-        mKey = key;
 
         Player.url = realurl;
 
