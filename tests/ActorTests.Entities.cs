@@ -159,6 +159,36 @@ namespace Tests
             MsgDispatcher.Clear();
         }
 
+        [Fact]
+        public void AnActionAssetReadsItsListAndVectorValuesAndBuildsItsTreeTwice()
+        {
+            // Defaults: a Vector4 in slot 5, nothing in slot 6. Sequence: RandomArrayNumber(7 or 8),
+            // then Wait 0.6 s.
+            var bytes = new MemoryStream();
+            using (var w = new BinaryWriter(bytes))
+            {
+                w.Write((byte)2);
+                w.Write(5);
+                ActionData.WriteValue(w, new Vector4(1, 2, 3, 4));
+                w.Write(6);
+                ActionData.WriteValue(w, null);
+                Node(w, ActionType.Sequence, new object[0], new int[0], new (int, object)[0], 2);
+                Node(w, ActionType.RandomArrayNumber, new object[] { new List<int> { 7, 8 } }, new[] { 3 }, new (int, object)[0], 0);
+                Node(w, ActionType.Wait, new object[] { true, 1f, 2f }, new[] { -1 }, new[] { (0, (object)0.6f) }, 0);
+                w.Write(1L);
+                w.Write("editor-id");
+            }
+            ActionDataSource source = ActionDataSource.CreateTextAsset(new TextAsset(bytes.ToArray()) { name = "pick" });
+            Assert.Equal(new Vector4(1, 2, 3, 4), source.defaultSharedValues[5]);
+            Assert.Null(source.defaultSharedValues[6]);
+            for (int i = 0; i < 2; i++)
+            {
+                var root = (ParentAction)source.Create();
+                Assert.Equal(new List<int> { 7, 8 }, ((RandomArrayNumberAction)root.ChildActions[0]).ArrayOfInteger);
+                Assert.Equal(2f, ((WaitAction)root.ChildActions[1]).randomWaitMax);
+            }
+        }
+
         static void Zeros(RawFile file, int count)
         {
             for (int i = 0; i < count; i++)

@@ -45,8 +45,7 @@ namespace ActionSystem
             intListdata = new List<List<int>>();
         }
         /// <summary>
-        /// Resets the cursors before an action reads its parameters; intList_index is not reset
-        /// here, so it keeps counting across calls.
+        /// Resets the cursors before an action reads its parameters.
         /// </summary>
         public void BeginRead()
         {
@@ -54,6 +53,7 @@ namespace ActionSystem
             floatdata_index = 0;
             stringdata_index = 0;
             longdata_index = 0;
+            intList_index = 0;
         }
         public int ReadInt32() { return int32data[int32data_index++]; }
         /// <summary>
@@ -221,16 +221,27 @@ namespace ActionSystem
                         floatdata.Add(br.ReadSingle());
                         break;
                     }
-                // An unhandled tag, including int lists and colours, is logged and its payload is
-                // not consumed, so later reads in the stream shift.
+                case ActionDefine.TypeIndex.eTypeInt32List:
+                    {
+                        if (intListdata == null)
+                            intListdata = new List<List<int>>(size);
+                        var count = br.ReadInt32();
+                        var v = new List<int>(count);
+                        for (int i = 0; i < count; ++i)
+                            v.Add(br.ReadInt32());
+                        intListdata.Add(v);
+                        break;
+                    }
+                // An unhandled tag is logged and its payload is not consumed, so later reads in
+                // the stream shift.
                 default:
                     Debug.LogErrorFormat("unknow data type {0}", dt);
                     break;
             }
         }
         /// <summary>
-        /// Decodes one tagged value; game objects decode to null, and an unknown tag logs and
-        /// returns a boxed int 0.
+        /// Decodes one tagged value; game objects and nulls decode to null, and an unknown tag logs
+        /// and returns a boxed int 0.
         /// </summary>
         public static object ReadValue(BinaryReader br)
         {
@@ -260,6 +271,9 @@ namespace ActionSystem
                         }
                         return intList;
                     }
+                case ActionDefine.TypeIndex.eTypeVector4:
+                    return new Vector4(br.ReadSingle(), br.ReadSingle(), br.ReadSingle(), br.ReadSingle());
+                case ActionDefine.TypeIndex.eTypeNull:
                 case ActionDefine.TypeIndex.eTypeGameObject:
                     return null;
                 default:
