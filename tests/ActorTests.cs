@@ -46,6 +46,31 @@ namespace Tests
             Assert.Contains(controller, ui.m_TimeController);
             fight.timeScale = 2f;
             Assert.Equal(1f, animator.speed);
+            ui.timeScale = 3f;
+            Assert.Equal(3f, animator.speed);
+            UnityEngine.Object.DestroyImmediate(model);
+            UnityEngine.Object.DestroyImmediate(keeper.gameObject);
+        }
+
+        [Fact]
+        public void AModelHiddenAndShownAgainFollowsItsClockOnlyWhileShown()
+        {
+            var keeper = new GameObject("TimeKeeper").AddComponent<TimeKeeper>();
+            var fight = keeper.gameObject.AddComponent<ClockController>();
+            fight.clockID = "fight";
+            keeper.AddClock(fight);
+            var model = new GameObject("model");
+            var animator = new GameObject("body").AddComponent<Animator>();
+            animator.transform.SetParent(model.transform, false);
+
+            model.SetTimeController("fight");
+            var controller = model.GetComponent<TimeController>();
+            model.SetActive(false);
+            Assert.DoesNotContain(controller, fight.m_TimeController);
+            model.SetActive(true);
+            Assert.Contains(controller, fight.m_TimeController);
+            fight.timeScale = 2f;
+            Assert.Equal(2f, animator.speed);
             UnityEngine.Object.DestroyImmediate(model);
             UnityEngine.Object.DestroyImmediate(keeper.gameObject);
         }

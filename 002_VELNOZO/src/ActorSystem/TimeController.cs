@@ -111,21 +111,21 @@ namespace ActorSystem
 		}
 
 		/// <summary>
-		/// Enabling unregisters and disabling registers.
+		/// Enabling registers and disabling unregisters.
 		/// </summary>
 		private void OnEnable()
-		{
-			UnRegister();
-		}
-
-		private void OnDisable()
 		{
 			Register();
 		}
 
+		private void OnDisable()
+		{
+			UnRegister();
+		}
+
 		/// <summary>
 		/// Skipped when already registered or when the ID is empty, so there is never more than one
-		/// registration per controller.
+		/// registration per controller. Caches the children again, as UnRegister dropped them.
 		/// </summary>
 		public void Register()
         {
@@ -133,12 +133,13 @@ namespace ActorSystem
                 return;
 
             m_HasRegistered = true;
+            CacheChildComponent();
             TimeKeeper.OnTimeControllActive(this, true);
         }
 
         /// <summary>
         /// Besides unregistering, this restores default speeds and drops every cached component.
-        /// Later applies do nothing until CacheChildComponent runs again.
+        /// Later applies do nothing until CacheChildComponent runs again, as Register does.
         /// </summary>
         public void UnRegister()
         {
@@ -155,6 +156,7 @@ namespace ActorSystem
         {
             Reset();
             m_TimeComponent.Clear();
+            m_CachedID.Clear();
         }
 
 		public void Apply(float timeScale)
