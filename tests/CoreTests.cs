@@ -242,5 +242,14 @@ namespace Tests
             manager.RegisterShowErrorBox(1);
             Assert.Null(Record.Exception(() => Debug.LogError("boom")));
         }
+
+        [Fact]
+        public void AFormulaReducesAnOperationInAFunctionsArgument()
+        {
+            var parser = new ExpressionParser();
+            parser.AddValue("atk", 4f);
+            Assert.Equal(5f, parser.GetResult("max(2+3,1)"));
+            Assert.Equal(9f, parser.GetResult("1+max(atk*2,atk)"));
+        }
     }
 }

@@ -139,9 +139,9 @@ namespace Common
                 expression = expression.Substring(0, matchs[0].Index) + subResult.ToString(CultureInfo.InvariantCulture) + expression.Substring(matchs[0].Index + subExpression.Length);
                 return this.getOperations(expression);
             }
-            // Reached when no operator pattern matches, for example an unknown variable name
-            // alone, so the result is 0.
-            return 0f;
+            // Reached when no operator pattern matches, for example a variable name alone, which
+            // reads as its value (0 when unknown).
+            return this.getParmValue(expression);
         }
         private float getSubOpera(string expression)
         {
@@ -234,8 +234,8 @@ namespace Common
             return false;
         }
         /// <summary>
-        /// Function arguments must already be numbers or variable names; nested expressions are
-        /// reduced by GetResult before this runs.
+        /// Each argument is reduced as an operation, so max(2+3,1) gives 5; bracketed groups inside
+        /// the arguments are reduced by GetResult before this runs.
         /// </summary>
         private float GetFunResult(string expression)
         {
@@ -250,7 +250,7 @@ namespace Common
                 {
                     for (int i = 0; i < match.Count; i++)
                     {
-                        pList.Add(this.getParmValue(match[i].Value));
+                        pList.Add(this.getOperations(match[i].Value));
                     }
                     return GetFunRealResult(funName, pList);
                 }
