@@ -244,12 +244,14 @@ namespace Tests
         }
 
         [Fact]
-        public void AFormulaReducesAnOperationInAFunctionsArgument()
+        public void AFormulaReducesTheOperationsInItsBracketsAndFunctionArguments()
         {
             var parser = new ExpressionParser();
             parser.AddValue("atk", 4f);
             Assert.Equal(5f, parser.GetResult("max(2+3,1)"));
             Assert.Equal(9f, parser.GetResult("1+max(atk*2,atk)"));
+            // A power in brackets is reduced as any other bracketed group.
+            Assert.Equal(16f, parser.GetResult("(2^3)*2"));
         }
     }
 }

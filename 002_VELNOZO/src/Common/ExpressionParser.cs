@@ -17,7 +17,7 @@ namespace Common
         /// Balancing-group pattern: matches an optional name followed by an innermost parenthesised
         /// group, so nesting is resolved from the inside out.
         /// </summary>
-        private string getUnit = @"\w*(?'Open'\()[^\(^\)]+(?'-Open'\))(?(Open)(?!))";
+        private string getUnit = @"\w*(?'Open'\()[^\(\)]+(?'-Open'\))(?(Open)(?!))";
         /// <summary>
         /// The lookbehind requires an operand before the sign, so a leading minus on a number is
         /// not taken as the operator.
