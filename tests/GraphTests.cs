@@ -75,6 +75,17 @@ namespace Tests
 
             Assert.StartsWith("[1203] = '[[3,3,0,20,", config);
             Assert.Contains("[{\"id\":-1}],[{\"id\":77,\"prop\":[[1,9],[403,10],[3,12]]}]", config);
+
+            // A property change names the unit whose attribute changes.
+            var change = graph.AddNode<ChangePropAction>();
+            change.dstID = EntityPos.Left1_1;
+            change.value = 5;
+            Assert.Equal($"[16,405,5,{(int)EntityPos.Left1_1}]", change.GenConfig());
+            // A buff gives its level and its rounds.
+            var buff = graph.AddNode<AddBuffAction>();
+            buff.Level = 2;
+            buff.Round = 3;
+            Assert.StartsWith($"[{(int)fightActionType.ADD_BUFF},0,0,2,3,", buff.GenConfig());
         }
     }
 

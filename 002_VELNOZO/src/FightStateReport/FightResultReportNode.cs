@@ -170,7 +170,7 @@ namespace FightStateReport
         public override string GenConfig()
         {
             typo = fightActionType.CHANGE_PROP;
-            return $"[{(int)typo},{(int)attrType},{value}]";
+            return $"[{(int)typo},{(int)attrType},{value},{(int)dstID}]";
         }
     }
 
@@ -187,9 +187,8 @@ namespace FightStateReport
         public override string GenConfig()
         {
             typo = fightActionType.ADD_BUFF;
-            // Round is written twice and Level is never written. The field order is fixed by the
-            // reader of this config.
-            return $"[{(int)typo},{GUID},{ID},{Round},{Round},{Layer},{(int)srcID}]";
+            // The field order is fixed by the reader of this config.
+            return $"[{(int)typo},{GUID},{ID},{Level},{Round},{Layer},{(int)srcID}]";
         }
     }
 
