@@ -379,5 +379,29 @@ namespace Tests
             EasyCollider2D.Rectangle.GetProjectivePoint(new Vector2(1f, 1f), 1f, new Vector2(5f, 7f), ref projected);
             Assert.Equal(new Vector2(6f, 6f), projected);
         }
+
+        [Fact]
+        public void AnEasyColliderRectanglesForwardIsItsRightTurnedAQuarterAsItIsDrawn()
+        {
+            var rect = new EasyCollider2D.Rectangle();
+            rect.Setup(Vector3.zero, Vector2.zero, 4f, 2f, 90f);
+            // Drawn turned 90° about y, the rectangle's right is (0, -1) and its forward (1, 0).
+            Assert.Equal(0f, rect.Right().x, 4);
+            Assert.Equal(-1f, rect.Right().y, 4);
+            Assert.Equal(1f, rect.Forward().x, 4);
+            Assert.Equal(0f, rect.Forward().y, 4);
+        }
+
+        [Fact]
+        public void AnEasyColliderRectangleHitByACircleOverItsTopEdgeGivesTheOffsetAcrossThatEdge()
+        {
+            var rect = new EasyCollider2D.Rectangle();
+            rect.Setup(Vector3.zero, Vector2.zero, 4f, 2f, 0f);
+            float dst = 0f;
+            Assert.True(rect.IntersectCircle(new Vector3(1f, 0f, 1.5f), 1f, ref dst));
+            Assert.Equal(1.5f, dst);
+            Assert.True(rect.IntersectCircle(new Vector3(2.5f, 0f, 0.5f), 1f, ref dst));
+            Assert.Equal(2.5f, dst);
+        }
     }
 }

@@ -120,8 +120,8 @@ namespace EasyCollider2D
         }
         public Vector2 Forward()
         {
-            float x = Mathf.Cos(this.rad);
-            float y = Mathf.Sin(this.rad);
+            float x = Mathf.Cos(-this.rad);
+            float y = Mathf.Sin(-this.rad);
             return new Vector2(x * 0f - y * 1f, y * 0f + x * 1f);
         }
         /// <summary>
@@ -186,12 +186,12 @@ namespace EasyCollider2D
             // decided on that axis alone and dst is the offset along the other axis.
             if (distX <= halfWidth)
             {
-                dst = distX;
+                dst = distY;
                 return true;
             }
             if (distY <= halfHeight)
             {
-                dst = distY;
+                dst = distX;
                 return true;
             }
             // Corner region: a hit only if the circle reaches the nearest corner; e.g. excess 3
