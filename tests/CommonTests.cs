@@ -215,6 +215,21 @@ namespace Tests
             Assert.Equal(-1234567890123L, packet.ReadInt64());
         }
 
+        [Fact]
+        public void ASoundPlayedInTheSoundGroupTakesTheVolumeSetForItsHandle()
+        {
+            GameCore.SoundManager manager = new GameObject("sounds").AddComponent<GameCore.SoundManager>();
+            int before = manager.transform.childCount;
+            SoundGroup group = new SoundGroup();
+            AudioSource first = manager.transform.GetChild(before).GetComponent<AudioSource>();
+            group.SetVolume(0.5f);
+            int handle = group.PlaySound("sound/none.ab", "click", GameCore.SoundEffectFilter.All);
+            Assert.Equal(0.5f, first.volume);
+            group.SetVolume(handle, 0.8f);
+            Assert.Equal(0.8f, first.volume);
+            UnityEngine.Object.DestroyImmediate(manager.gameObject);
+        }
+
         static SpawnPool NewPool()
         {
             PoolSystemLocator.Provide(new SpawnPoolCreator());

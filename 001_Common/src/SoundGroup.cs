@@ -152,7 +152,7 @@ public class SoundGroup : SoundGroupBase
             var info = _mSoundList[i];
             if (info.HandleId == handleId)
             {
-                info.AudioSource.volume = info.volWeight * _mVolume;
+                info.AudioSource.volume = value;
                 return;
             }
         }
