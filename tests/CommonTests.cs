@@ -230,6 +230,25 @@ namespace Tests
             UnityEngine.Object.DestroyImmediate(manager.gameObject);
         }
 
+        [Fact]
+        public void ADepthRendererWidensItsCameraUntilItsDelayedRendererListApplies()
+        {
+            GameObject shadowed = new GameObject("shadowed");
+            shadowed.AddComponent<MeshRenderer>();
+            GameObject go = new GameObject("shadow camera");
+            go.SetActive(false);
+            MobileShadowMap.DepthRenderer depth = go.AddComponent<MobileShadowMap.DepthRenderer>();
+            depth.m_RendererListGameObject = new[] { new MobileShadowMap.DepthRenderer.DelaySetRendererListItem { gameObject = shadowed, delay = 1 } };
+            Camera camera = go.GetComponent<Camera>();
+            go.SetActive(true);
+            EngineLoop.Run(2);
+            Assert.Equal(20f, camera.orthographicSize);
+            EngineLoop.Run(4);
+            Assert.Equal(5f, camera.orthographicSize);
+            UnityEngine.Object.DestroyImmediate(go);
+            UnityEngine.Object.DestroyImmediate(shadowed);
+        }
+
         static SpawnPool NewPool()
         {
             PoolSystemLocator.Provide(new SpawnPoolCreator());

@@ -73,9 +73,13 @@ namespace MobileShadowMap
 
 
 			// The authored size and far plane are cached here so RestoreResizeCamera can return to
-			// them after MaxResizeCamera.
-			m_OrthographicSize = m_DepthCamera.orthographicSize;
-			m_FarClipPlane = m_DepthCamera.farClipPlane;
+			// them after MaxResizeCamera; in play mode Awake has cached them already, before its
+			// setters widened the camera.
+			if (!Application.isPlaying)
+			{
+				m_OrthographicSize = m_DepthCamera.orthographicSize;
+				m_FarClipPlane = m_DepthCamera.farClipPlane;
+			}
 
 
 			m_DepthCamera.clearFlags = CameraClearFlags.Depth;
@@ -136,8 +140,13 @@ namespace MobileShadowMap
 				foreach (var delaySetter in m_RendererListGameObject)
 				{
 					var rnd = delaySetter.gameObject.AddComponent<DepthRendererRenderListSetter>();
+					// On an active object AddComponent has run OnEnable already, before delay and
+					// owner were set: stop what it started and enable the setter again once they are.
+					rnd.StopAllCoroutines();
+					rnd.enabled = false;
 					rnd.delay = delaySetter.delay;
 					rnd.SetOwner(this);
+					rnd.enabled = true;
 				}
 			}
 		}
