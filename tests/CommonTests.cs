@@ -231,6 +231,26 @@ namespace Tests
         }
 
         [Fact]
+        public void ASoundGroupWithEveryChannelBusyTakesTheOneThatPlayedLongest()
+        {
+            GameCore.SoundManager manager = new GameObject("sounds").AddComponent<GameCore.SoundManager>();
+            SoundGroup group = new SoundGroup();
+            int first = group.PlaySound("sound/none.ab", "click", GameCore.SoundEffectFilter.All);
+            EngineLoop.Step();
+            int oldest = group.PlaySound("sound/none.ab", "click", GameCore.SoundEffectFilter.All);
+            EngineLoop.Step();
+            // Channel 0 plays again half a second in, channel 1 has played since 0.25 s.
+            group.StopSound(first);
+            for (int i = 0; i < 9; i++)
+            {
+                group.PlaySound("sound/none.ab", "click", GameCore.SoundEffectFilter.All);
+            }
+            int taken = group.PlaySound("sound/none.ab", "click", GameCore.SoundEffectFilter.All);
+            Assert.Equal(oldest / SoundEffectInfo.s_soundIndex_offset, taken / SoundEffectInfo.s_soundIndex_offset);
+            UnityEngine.Object.DestroyImmediate(manager.gameObject);
+        }
+
+        [Fact]
         public void ADepthRendererWidensItsCameraUntilItsDelayedRendererListApplies()
         {
             GameObject shadowed = new GameObject("shadowed");

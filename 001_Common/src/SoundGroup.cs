@@ -187,7 +187,7 @@ public class SoundGroup : SoundGroupBase
         int compare = info1.Priority - info2.Priority;
         if (compare == 0)
         {
-            return (int)(info1.Stamp - info2.Stamp);
+            return info1.Stamp.CompareTo(info2.Stamp);
         }
 
         return compare;
