@@ -215,6 +215,60 @@ namespace Tests
             Assert.Equal(-1234567890123L, packet.ReadInt64());
         }
 
+        [Fact]
+        public void ASoundPlayedInTheSoundGroupTakesTheVolumeSetForItsHandle()
+        {
+            GameCore.SoundManager manager = new GameObject("sounds").AddComponent<GameCore.SoundManager>();
+            int before = manager.transform.childCount;
+            SoundGroup group = new SoundGroup();
+            AudioSource first = manager.transform.GetChild(before).GetComponent<AudioSource>();
+            group.SetVolume(0.5f);
+            int handle = group.PlaySound("sound/none.ab", "click", GameCore.SoundEffectFilter.All);
+            Assert.Equal(0.5f, first.volume);
+            group.SetVolume(handle, 0.8f);
+            Assert.Equal(0.8f, first.volume);
+            UnityEngine.Object.DestroyImmediate(manager.gameObject);
+        }
+
+        [Fact]
+        public void ASoundGroupWithEveryChannelBusyTakesTheOneThatPlayedLongest()
+        {
+            GameCore.SoundManager manager = new GameObject("sounds").AddComponent<GameCore.SoundManager>();
+            SoundGroup group = new SoundGroup();
+            int first = group.PlaySound("sound/none.ab", "click", GameCore.SoundEffectFilter.All);
+            EngineLoop.Step();
+            int oldest = group.PlaySound("sound/none.ab", "click", GameCore.SoundEffectFilter.All);
+            EngineLoop.Step();
+            // Channel 0 plays again half a second in, channel 1 has played since 0.25 s.
+            group.StopSound(first);
+            for (int i = 0; i < 9; i++)
+            {
+                group.PlaySound("sound/none.ab", "click", GameCore.SoundEffectFilter.All);
+            }
+            int taken = group.PlaySound("sound/none.ab", "click", GameCore.SoundEffectFilter.All);
+            Assert.Equal(oldest / SoundEffectInfo.s_soundIndex_offset, taken / SoundEffectInfo.s_soundIndex_offset);
+            UnityEngine.Object.DestroyImmediate(manager.gameObject);
+        }
+
+        [Fact]
+        public void ADepthRendererWidensItsCameraUntilItsDelayedRendererListApplies()
+        {
+            GameObject shadowed = new GameObject("shadowed");
+            shadowed.AddComponent<MeshRenderer>();
+            GameObject go = new GameObject("shadow camera");
+            go.SetActive(false);
+            MobileShadowMap.DepthRenderer depth = go.AddComponent<MobileShadowMap.DepthRenderer>();
+            depth.m_RendererListGameObject = new[] { new MobileShadowMap.DepthRenderer.DelaySetRendererListItem { gameObject = shadowed, delay = 1 } };
+            Camera camera = go.GetComponent<Camera>();
+            go.SetActive(true);
+            EngineLoop.Run(2);
+            Assert.Equal(20f, camera.orthographicSize);
+            EngineLoop.Run(4);
+            Assert.Equal(5f, camera.orthographicSize);
+            UnityEngine.Object.DestroyImmediate(go);
+            UnityEngine.Object.DestroyImmediate(shadowed);
+        }
+
         static SpawnPool NewPool()
         {
             PoolSystemLocator.Provide(new SpawnPoolCreator());
