@@ -48,6 +48,7 @@ namespace PoolSystem
         internal List<Transform> _despawned = new List<Transform>();
 
         internal bool cullingActive;
+        internal Coroutine cullCoroutine;
         internal WaitForSeconds cullInstanceWait;
 
         private IAssetRef m_AssetRef;
@@ -180,7 +181,7 @@ namespace PoolSystem
             if (cullDespawned && !cullingActive && _despawned.Count > cullAbove)
             {
                 cullingActive = true;
-                spawnPool.StartCoroutine(CullDespawned());
+                cullCoroutine = spawnPool.StartCoroutine(CullDespawned());
             }
         }
 

@@ -53,7 +53,7 @@ namespace PoolSystem
 
         internal void StopCullDespawned()
         {
-                spawnPool.StopCoroutine( CullDespawned() );
+                spawnPool.StopCoroutine( cullCoroutine );
                 cullingActive = false;
         }
 
