@@ -1,6 +1,7 @@
 using Common;
 using Rendering;
 using UnityEngine;
+using XianJie;
 using Xunit;
 
 namespace Tests
@@ -148,6 +149,20 @@ namespace Tests
             camera.transform.rotation = Quaternion.identity;
             EngineLoop.Run(1);
             Assert.True(mesh.enabled);
+        }
+
+        [Fact]
+        public void FogBlocksSelectedOrClosedBeforeTheFogsFirstFrameAreDrawnIntoItsMask()
+        {
+            // Just made, as a loaded fog prefab is: its Start has not run yet. Block 1 is pixels 4 to 7 of row 0.
+            XJWarFogMask selected = new GameObject("fog").AddComponent<XJWarFogMask>();
+            selected.SelectBlocks(new[] { 1 }, 1f, Color.red);
+            XJWarFogMask closed = new GameObject("fog 2").AddComponent<XJWarFogMask>();
+            closed.SetFogState(new[] { 1 }, FogBlockState.Close);
+            EngineLoop.Run(1);
+            Assert.Equal(1f, selected.FogMask.GetPixel(4, 0).r);
+            Assert.Equal(0f, selected.FogMask.GetPixel(0, 0).r);
+            Assert.Equal(1f, closed.FogMask.GetPixel(4, 0).a);
         }
     }
 }

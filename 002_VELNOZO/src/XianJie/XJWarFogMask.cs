@@ -381,6 +381,8 @@ namespace XianJie
 
 		public void SetFogState(int[] indexs, FogBlockState state = FogBlockState.Open, float time = 0, System.Action onFinish = null)
 		{
+			// As InitFogLockList: a call before Start (the frame the fog is made) builds the mask first.
+			Init();
 			m_FadeTimer = 0;
 			m_FadeDuration = time;
 			m_Fade = false;
@@ -446,6 +448,7 @@ namespace XianJie
 
 		public void SelectBlocks(int[] indexs, float speed, Color selectColor)
 		{
+			Init();
 			Shader.SetGlobalColor(CustomShaders.ShaderHelper.propID_WarFogSelectColor, selectColor);
 			Shader.SetGlobalFloat(CustomShaders.ShaderHelper.propID_WarFogSelectLoopSpeed, speed);
 
