@@ -1,12 +1,14 @@
 using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
+using Common;
 using ConfigData;
 using EffectSystem;
 using IsoTilemapGame;
 using LuaInterface;
 using PoolSystem;
 using UnityEngine;
+using UnityEngine.Tilemaps;
 using WorldObject;
 using Xunit;
 
@@ -74,6 +76,56 @@ namespace Tests
 
             map.RemoveMapData(new Vector3Int(2, 2, 0), ground, 0f, true, HexMapLayer.Ground);
             Assert.Null(HexagonMapManagerInterface.GetMovePath(Vector3.zero, new Vector3(4f, 0f, 0f), 0, (int)HexMapLayer.Ground));
+        }
+
+        // A hex map as its prefab gives it (a ground tilemap under its grid, a camera, the surface
+        // prefab of type 0) and group 1's tile; the surface table's row 1 is passable, shown, of type 0.
+        static HexagonGameMap HexMap()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "world-tests-" + System.Guid.NewGuid().ToString("N"));
+            RawTable.Write(Path.Combine(folder, "config", "rawdata", "secretscentsurfaceconfig.data"), secretscentsurfaceconfig.MAXKEY, secretscentsurfaceconfig.CRC, 1, rows =>
+            {
+                rows.WriteInt(1); rows.WriteInt(1); rows.WriteByte(1); rows.WriteByte(0); rows.WriteInt(0); rows.WriteInt(0); rows.WriteInt(0); rows.WriteString("");
+            });
+            RawDataConfig.rootPath = folder;
+            Rendering.MaterialPropertyBlockUtlis.Initialize();
+            Singleton<HexagonMapManager>.Release();
+            var go = new GameObject("HexMap");
+            go.SetActive(false);
+            go.AddComponent<Grid>();
+            var map = go.AddComponent<HexagonGameMap>();
+            var ground = new GameObject("Ground").AddComponent<Tilemap>();
+            ground.transform.SetParent(go.transform);
+            map.mapLayerList.Add(new HexagonGameMap.HexMapLayerStruct { layer = HexMapLayer.Ground, tilemap = ground });
+            map.m_MapCamera = new GameObject("Camera").AddComponent<Camera>();
+            map.surfacePrefabArray = new[] { new GameObject("Surface").transform };
+            map.OnAfterDeserialize();
+            go.SetActive(true);
+            // As a map load does: no cells of an earlier map stay in the grid or the path finder.
+            HexagonMapManager.Instance().ClearGridData();
+            HexagonMapManager.Instance().initConfig();
+            var tile = ScriptableObject.CreateInstance<HexagonalMapDataTile>();
+            tile.m_GroupID = 1;
+            tile.cellConfigList.Add(new HexCellAttr { ID = 1, sprite = Sprite.Create(new Texture2D(1, 1), new Rect(0f, 0f, 1f, 1f), Vector2.zero) });
+            tile.OnAfterDeserialize();
+            HexagonMapManager.Instance().LoadTile(tile);
+            return map;
+        }
+
+        [Fact]
+        public void ABatchPaintedCellGetsItsWorldPointAndSurfaceAtItsOwnCellAsASinglePaintDoes()
+        {
+            HexagonGameMap map = HexMap();
+            HexagonMapManager manager = HexagonMapManager.Instance();
+            // Row 1 is shifted: the hexagonal cell (3, 1) is the grid's (2, 1).
+            var cell = new Vector3Int(3, 1, 0);
+            manager.Paint(new[] { cell }, 1, 1, HexMapLayer.Ground);
+            var cells = (Dictionary<Vector3Int, HexCellData>)typeof(HexagonMapManager).GetField("m_GridDatas", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(manager);
+            Assert.Equal(map.GetComponent<Grid>().CellToWorld(new Vector3Int(2, 1, 0)), cells[cell].worldPos);
+            HexSurfaceObject surface = map.GetSurfaceObject(cell, HexMapLayer.Ground);
+            Assert.Equal(manager.GetCellCenterWorld(cell), surface.transform.position);
+            manager.Erase(cell, HexMapLayer.Ground);
+            Assert.False(surface.gameObject.activeSelf);
         }
 
         [Fact]

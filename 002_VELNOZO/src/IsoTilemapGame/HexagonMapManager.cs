@@ -826,7 +826,7 @@ namespace IsoTilemapGame
 
                     m_GameMap.AddCellDataID(posArray[i], groupid, configid, layer);
 
-                    var worldPoint = grid.CellToWorld(posArray[i]);
+                    var worldPoint = grid.CellToWorld(cellPosArray[i]);
 
                     if (surfaceItem != null)
                         AddMapData(posArray[i], worldPoint, attr, surfaceItem.barrier, surfaceItem.allowPass, layer);
@@ -837,7 +837,7 @@ namespace IsoTilemapGame
                     {
                         if (tileInfo.sprite != null)
                         {
-                            m_GameMap.CreateSurfaceObject(prefabType, cellPosArray[i], tileInfo.sprite, layer);
+                            m_GameMap.CreateSurfaceObject(prefabType, posArray[i], tileInfo.sprite, layer);
                         }
                     }
                 }
