@@ -129,6 +129,22 @@ namespace Tests
         }
 
         [Fact]
+        public void TheMapCameraCallsBackOnceWhenItsPathEndsAndOnceWhenItIsStopped()
+        {
+            HexMap();
+            HexagonMapManager manager = HexagonMapManager.Instance();
+            int calls = 0;
+            // Two points at speed 2 over cells of size 1: about 1.7 s.
+            manager.SetCameraPosition(new[] { Vector3.zero, new Vector3(2f, 0f, 0f) }, () => calls++, 2f);
+            EngineLoop.Run(12);
+            Assert.Equal(new Vector3(2f, 0f, 0f), manager.GetCamera().transform.position);
+            Assert.Equal(1, calls);
+            manager.SetCameraPosition(new[] { Vector3.zero, new Vector3(2f, 0f, 0f) }, () => calls++, 2f);
+            manager.StopCameraMove();
+            Assert.Equal(2, calls);
+        }
+
+        [Fact]
         public void AWorldUnitFliesAlongItsWayAboveTheGroundAndLandsAtItsEnd()
         {
             NavGround();

@@ -366,13 +366,13 @@ namespace IsoTilemapGame
             float duration = m_GameMap.GetMap(HexMapLayer.Ground).layoutGrid.cellSize.magnitude * count / moveSpeed;
             // Killing the old tween fires that tween's OnKill, so its callback still runs. The new
             // tween's callback is hooked to both complete and kill, so it runs whether the move
-            // ends or is interrupted.
+            // ends or is interrupted; it runs once, as the kill after completion fires OnKill too.
             m_MapCamera.transform.DOKill();
             if (toPosArray.Length != 0)
             {
                 var tween = DoTweenHelper.DOPath(m_MapCamera.transform, toPosArray, duration, PathType.Linear, PathMode.Full3D, 10);
                 tween.SetEase(Ease.Linear);
-                var onComplete = new TweenCallback(() => { callback?.Invoke(); });
+                var onComplete = new TweenCallback(() => { var action = callback; callback = null; action?.Invoke(); });
                 tween.OnComplete(onComplete);
                 tween.OnKill(onComplete);
             }
