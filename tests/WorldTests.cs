@@ -113,7 +113,7 @@ namespace Tests
         }
 
         [Fact]
-        public void ABatchPaintedCellGetsItsWorldPointAndSurfaceAtItsOwnCellAsASinglePaintDoes()
+        public void ABatchPaintedCellGetsItsWorldPointAndSurfaceAtItsOwnCellAsASinglePaintDoesAndEitherEraseRecyclesIt()
         {
             HexagonGameMap map = HexMap();
             HexagonMapManager manager = HexagonMapManager.Instance();
@@ -125,6 +125,10 @@ namespace Tests
             HexSurfaceObject surface = map.GetSurfaceObject(cell, HexMapLayer.Ground);
             Assert.Equal(manager.GetCellCenterWorld(cell), surface.transform.position);
             manager.Erase(cell, HexMapLayer.Ground);
+            Assert.False(surface.gameObject.activeSelf);
+            manager.Paint(new[] { cell }, 1, 1, HexMapLayer.Ground);
+            Assert.True(surface.gameObject.activeSelf);
+            manager.Erase(new[] { cell }, HexMapLayer.Ground);
             Assert.False(surface.gameObject.activeSelf);
         }
 

@@ -916,6 +916,7 @@ namespace IsoTilemapGame
                 }
 
                 m_GameMap.RemoveCellDataID(posArray[i], layer);
+                m_GameMap.RecycleSurfaceObject(posArray[i], layer);
             }
 
             // The tile array is all null, so SetTiles clears every listed cell. Skipped entries
