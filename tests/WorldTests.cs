@@ -274,6 +274,24 @@ namespace Tests
         }
 
         [Fact]
+        public void TheT4MDemoActorFacesTheGroundPointItIsSentToWhenItGetsThereInOneStep()
+        {
+            NavGround();
+            var camera = new GameObject("camera") { tag = "MainCamera" }.AddComponent<Camera>();
+            camera.transform.position = new Vector3(0f, 10f, 0f);
+            camera.transform.rotation = Quaternion.Euler(90f, 0f, 0f);
+            var actor = new GameObject("actor");
+            actor.AddComponent<CharacterController>();
+            actor.AddComponent<T4MSupport.SceneNavigation.T4MDemoActor>().touchLayerMask = new LayerMask { value = 1 << SceneDefault.LAYER_NAV };
+            // The left button held on the ground 4 units to its left: at its default speed it gets there in a frame.
+            Input.mousePosition = camera.WorldToScreenPoint(new Vector3(-4f, 0f, 0f));
+            Input.SetMouseButton(0, true);
+            EngineLoop.Step();
+            Assert.Equal(-4f, actor.transform.position.x, 3);
+            Assert.Equal(-1f, actor.transform.forward.x, 3);
+        }
+
+        [Fact]
         public void TheCloneCacheReleasesFromTheNextUnlockedGroupWhenTheOneAfterTheLastIsLocked()
         {
             // The shared cache of recycled clones, releasing one item a second from one group.

@@ -91,10 +91,11 @@ namespace T4MSupport.SceneNavigation
                 if (fDist > 0.01f)
                 {
 
+                    // The direction is taken before the move, which may reach the target in one step.
+                    Vector3 dir = (m_TargetPosition - transform.position).normalized;
                     transform.position = Vector3.MoveTowards(transform.position,
                         m_TargetPosition, MoveSpeed * Time.deltaTime);
 
-                    Vector3 dir = (m_TargetPosition - transform.position).normalized;
                     // Flattened so the actor only turns around the vertical axis.
                     dir.y = 0;
                     float rotY = Mathf.Atan2(dir.x, dir.z) * Mathf.Rad2Deg;
