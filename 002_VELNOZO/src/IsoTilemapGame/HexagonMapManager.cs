@@ -366,13 +366,13 @@ namespace IsoTilemapGame
             float duration = m_GameMap.GetMap(HexMapLayer.Ground).layoutGrid.cellSize.magnitude * count / moveSpeed;
             // Killing the old tween fires that tween's OnKill, so its callback still runs. The new
             // tween's callback is hooked to both complete and kill, so it runs whether the move
-            // ends or is interrupted.
+            // ends or is interrupted; it runs once, as the kill after completion fires OnKill too.
             m_MapCamera.transform.DOKill();
             if (toPosArray.Length != 0)
             {
                 var tween = DoTweenHelper.DOPath(m_MapCamera.transform, toPosArray, duration, PathType.Linear, PathMode.Full3D, 10);
                 tween.SetEase(Ease.Linear);
-                var onComplete = new TweenCallback(() => { callback?.Invoke(); });
+                var onComplete = new TweenCallback(() => { var action = callback; callback = null; action?.Invoke(); });
                 tween.OnComplete(onComplete);
                 tween.OnKill(onComplete);
             }
@@ -826,7 +826,7 @@ namespace IsoTilemapGame
 
                     m_GameMap.AddCellDataID(posArray[i], groupid, configid, layer);
 
-                    var worldPoint = grid.CellToWorld(posArray[i]);
+                    var worldPoint = grid.CellToWorld(cellPosArray[i]);
 
                     if (surfaceItem != null)
                         AddMapData(posArray[i], worldPoint, attr, surfaceItem.barrier, surfaceItem.allowPass, layer);
@@ -837,7 +837,7 @@ namespace IsoTilemapGame
                     {
                         if (tileInfo.sprite != null)
                         {
-                            m_GameMap.CreateSurfaceObject(prefabType, cellPosArray[i], tileInfo.sprite, layer);
+                            m_GameMap.CreateSurfaceObject(prefabType, posArray[i], tileInfo.sprite, layer);
                         }
                     }
                 }
@@ -916,6 +916,7 @@ namespace IsoTilemapGame
                 }
 
                 m_GameMap.RemoveCellDataID(posArray[i], layer);
+                m_GameMap.RecycleSurfaceObject(posArray[i], layer);
             }
 
             // The tile array is all null, so SetTiles clears every listed cell. Skipped entries
