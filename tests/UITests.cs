@@ -64,6 +64,22 @@ namespace Tests
         }
 
         [Fact]
+        public void AWidgetReportsTouchDownUpAndClickEachWhenItHappens()
+        {
+            Canvas canvas = MakeCanvas();
+            RectTransform rt = MakeRect("Cell", canvas.transform, new Vector2(100f, 100f), Vector2.zero);
+            rt.gameObject.AddComponent<Image>();
+            rt.gameObject.AddComponent<TouchEvent>();
+            var widget = rt.gameObject.AddComponent<VELNOZOWidgetBase>();
+            var calls = new List<VELNOZOEvent>();
+            widget.SetTouchEvent((evt, count, w) => calls.Add(evt), VELNOZOEvent.TOUCH_DOWN_EVT | VELNOZOEvent.TOUCH_UP_EVT | VELNOZOEvent.TOUCH_CLICK_EVT);
+            EngineLoop.Step();
+
+            Click(new Vector2(400f, 300f));
+            Assert.Equal(new[] { VELNOZOEvent.TOUCH_DOWN_EVT, VELNOZOEvent.TOUCH_UP_EVT, VELNOZOEvent.TOUCH_CLICK_EVT }, calls);
+        }
+
+        [Fact]
         public void AClickerTakesTheNextTapAfterALongPressReleasedOffIt()
         {
             Canvas canvas = MakeCanvas();

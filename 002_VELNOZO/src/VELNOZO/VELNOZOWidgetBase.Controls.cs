@@ -875,8 +875,6 @@ namespace VELNOZO
             }
 
             var evt = this.GetComponentInChildren<TouchEvent>();
-            // All three touch branches assign OnPressDown, so when several flags are set only the
-            // last matching one takes effect.
             if ((flags & VELNOZOEvent.TOUCH_DOWN_EVT) == VELNOZOEvent.TOUCH_DOWN_EVT)
             {
                 evt.OnPressDown = (go) =>
@@ -886,7 +884,7 @@ namespace VELNOZO
             }
             if ((flags & VELNOZOEvent.TOUCH_UP_EVT) == VELNOZOEvent.TOUCH_UP_EVT)
             {
-                evt.OnPressDown = (go) =>
+                evt.OnPressUp = (go) =>
                 {
                     touchEVT.Invoke(VELNOZOEvent.TOUCH_UP_EVT, 1, this);
                 };
@@ -894,7 +892,7 @@ namespace VELNOZO
 
             if ((flags & VELNOZOEvent.TOUCH_CLICK_EVT) == VELNOZOEvent.TOUCH_CLICK_EVT)
             {
-                evt.OnPressDown = (go) =>
+                evt.OnClickListen = (go) =>
                 {
                     touchEVT.Invoke(VELNOZOEvent.TOUCH_CLICK_EVT, 1, this);
                 };
