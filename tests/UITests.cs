@@ -430,6 +430,22 @@ namespace Tests
         }
 
         [Fact]
+        public void AWidgetTakesAChildOfItsWindowUnderTheChildItNames()
+        {
+            var window = new GameObject("Window", typeof(RectTransform)).AddComponent<Lua.VELNOZOWindowLua>();
+            RectTransform badge = MakeRect("Badge", window.transform, new Vector2(10f, 10f), new Vector2(30f, 30f));
+            window.ChildTransformArray = new Transform[] { badge };
+            var widget = new GameObject("Widget", typeof(RectTransform)).AddComponent<VELNOZOWidgetBase>();
+            RectTransform slot = MakeRect("Slot", widget.transform, new Vector2(20f, 20f), new Vector2(50f, 0f));
+            widget.ChildTransformArray = new Transform[] { slot };
+
+            widget.SetParentWindowLua(window);
+            widget.SetChildWithParentTransform(0, 0);
+            Assert.Same(slot, badge.parent);
+            Assert.Equal(Vector3.zero, badge.localPosition);
+        }
+
+        [Fact]
         public void TheWidgetListShowsAReusedCellLastAndNoCellAfterClearing()
         {
             var list = new GameObject("List", typeof(RectTransform)).AddComponent<VELNOZOWidgetList>();

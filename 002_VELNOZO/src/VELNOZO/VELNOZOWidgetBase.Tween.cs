@@ -171,8 +171,8 @@ namespace VELNOZO
         }
 
         /// <summary>
-        /// Same move as SetSelfChildWithParentTransform, but it resets localPosition instead of
-        /// anchoredPosition. The looked-up child at index is not used for the reparenting.
+        /// Same move as SetSelfChildWithParentTransform, but under this widget's child at index, and
+        /// it resets localPosition instead of anchoredPosition.
         /// </summary>
         public void SetChildWithParentTransform(int parentIdx, int index)
         {
@@ -181,7 +181,7 @@ namespace VELNOZO
                 Transform parentTrans = mParentLua.GetChildTransform(parentIdx);
                 Transform childTrans = GetChildTransform(index);
 
-                parentTrans.SetParent(transform);
+                parentTrans.SetParent(childTrans);
                 parentTrans.localPosition = Vector3.zero;
                 parentTrans.localScale = Vector3.one;
             }
