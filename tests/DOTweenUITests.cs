@@ -164,6 +164,23 @@ namespace Tests
         }
 
         [Fact]
+        public void TipsFaderHiddenMidwayFadesInAgainAndHidesItselfWhenShownAgain()
+        {
+            GameObject tip = new GameObject("tip");
+            tip.SetActive(false);
+            VELNOZOTipsFader fader = tip.AddComponent<VELNOZOTipsFader>();
+            fader.mCanvasGroup = tip.AddComponent<CanvasGroup>();
+            tip.SetActive(true);
+            EngineLoop.Run(4);
+            tip.SetActive(false);
+            tip.SetActive(true);
+            EngineLoop.Run(2);
+            Assert.Equal(1f, fader.mCanvasGroup.alpha);
+            EngineLoop.Run(14);
+            Assert.False(tip.activeSelf);
+        }
+
+        [Fact]
         public void ToastSlidesInAtItsSpeedWaitsAndSlidesOutThenIsDestroyed()
         {
             GameObject toast = new GameObject("toast");

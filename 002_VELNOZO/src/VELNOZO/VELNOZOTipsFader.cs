@@ -17,12 +17,10 @@ namespace VELNOZO
         void OnEnable()
         {
             mCanvasGroup.alpha = 0.0f;
-            // An existing sequence is killed but kept and filled again, so steps are appended to
-            // it.
+            // An unfinished sequence from an earlier enable is killed, and a fresh one is filled.
             if (mSequence != null)
                 mSequence.Kill(false);
-            else
-                mSequence = DOTween.Sequence();
+            mSequence = DOTween.Sequence();
 
             mSequence.Append(mCanvasGroup.DOFade(1f, FadeinTime));
             // The delay comes before the fade-out, so with the defaults the hint is fully visible
