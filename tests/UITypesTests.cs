@@ -140,6 +140,50 @@ namespace Tests
             Assert.Equal(11, grid.GetAllGrid()[7].itemIndex);
         }
 
+        // The same grid built a few slots a frame, its data given while the slots are still coming.
+        [Fact]
+        public void ASlowItemGridFillsTheSlotsMadeAfterItsDataCame()
+        {
+            var slot = new GameObject("Slot", typeof(RectTransform), typeof(VELNOZOItemBase));
+            var grid = new GameObject("Grid", typeof(RectTransform)).AddComponent<VELNOZOItemGridView>();
+            grid.slotItem = slot;
+            grid.ContentRectTransform = UITests.MakeRect("Content", grid.transform, Vector2.zero, Vector2.zero);
+            grid.content = grid.ContentRectTransform.gameObject;
+            grid.CreatMode = VELNOZOItemGridView.CreatType.eCreatSlow;
+
+            grid.CreateGridsWithNum(5, 10);
+            grid.InitItemArray(new[] { new DataProp { { (int)DataPropKey.eItemID, 11 } }, new DataProp(), new DataProp(), new DataProp { { (int)DataPropKey.eItemID, 14 } } });
+            EngineLoop.Run(10);
+            Assert.Equal(10, grid.GetAllGrid().Count);
+            Assert.Equal(new[] { 11, -1, -1, 14, -1 }, grid.GetAllGrid().GetRange(0, 5).ConvertAll(i => i.itemId));
+        }
+
+        // A one-column grid that makes only the slots in its 200-high view, scrolled down to rows 5 to 7.
+        [Fact]
+        public void AVisibleOnlyItemGridFillsTheSlotsItMakesWhenScrolled()
+        {
+            var slot = new GameObject("Slot", typeof(RectTransform), typeof(VELNOZOItemBase));
+            var go = new GameObject("Grid", typeof(RectTransform));
+            go.SetActive(false);
+            var grid = go.AddComponent<VELNOZOItemGridView>();
+            grid.slotItem = slot;
+            grid.ContentRectTransform = UITests.MakeRect("Content", grid.transform, Vector2.zero, Vector2.zero);
+            grid.content = grid.ContentRectTransform.gameObject;
+            grid.ViewPort = UITests.MakeRect("View", grid.transform, new Vector2(100f, 200f), Vector2.zero);
+            grid.CreatMode = VELNOZOItemGridView.CreatType.eCreatVisible;
+            go.SetActive(true);
+
+            grid.CreateGridsWithNum(1, 10);
+            var data = new DataProp[10];
+            for (int i = 0; i < 10; i++) data[i] = new DataProp { { (int)DataPropKey.eItemID, 21 + i } };
+            grid.InitItemArray(data);
+            grid.ContentRectTransform.anchoredPosition = new Vector2(0f, 500f);
+            grid.NeedUpdateClip = true;
+            EngineLoop.Step();
+            VELNOZOItemBase sixth = grid.GetAllGrid().Find(i => i.itemIndex == 6);
+            Assert.Equal(26, sixth.itemId);
+        }
+
         // An eased bar from 0 to 53 of 100, whose eased end is a hair under 53 in floats.
         [Fact]
         public void AnEasedProgressBarEndsOnItsTargetAndReportsTheEnd()

@@ -1332,6 +1332,7 @@ namespace VELNOZO
 			{
 				foreach (var prop in mItemPropData[index])
             	{
+            		item.SetDataKeyValue(prop.Key, prop.Value);
             	}
 			}
 		}
@@ -1392,7 +1393,8 @@ namespace VELNOZO
         	if(IsNomalCreatMode()) return ;
         	for (int i = 0; i < propData.Length; i++)
 			{
-				SetDataPropArray( i, propData[i] );
+				if(i < mItemPropData.Count) mItemPropData[i] = new Dictionary<int, object>(propData[i]);
+				else mItemPropData.Add(new Dictionary<int, object>(propData[i]));
 			}
         }
         
