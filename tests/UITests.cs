@@ -347,6 +347,26 @@ namespace Tests
             Assert.Equal("HP {max}", textEx.text);
         }
 
+        // Text 40 wide at 10 a character: "abc" and the icon's two holder glyphs, the second of
+        // which wraps, so the icon takes one glyph more and goes to the next line; two canvas
+        // updates (pre-render) follow.
+        [Fact]
+        public void ALinkTextPlacesAnIconThatWrapsAtTheLineEnd()
+        {
+            var textEx = MakeRect("LinkEx", null, new Vector2(40f, 100f), Vector2.zero).gameObject.AddComponent<LinkImageTextEx>();
+            textEx.font = new Font();
+            textEx.fontSize = 20;
+            textEx.m_EmotHolderFmtx = "{1}";
+            int rebuilt = 0;
+            textEx.SetReBuildFinishAction(() => rebuilt++);
+            textEx.text = "abcquad-x-quad";
+
+            textEx.Rebuild(CanvasUpdate.PreRender);
+            textEx.Rebuild(CanvasUpdate.PreRender);
+            Assert.Equal("abc---", textEx.text);
+            Assert.Equal(1, rebuilt);
+        }
+
         [Fact]
         public void ACoolDownThatRunsOutCallsItsEndOnce()
         {

@@ -471,8 +471,9 @@ public class LinkImageTextEx : Text, IPointerClickHandler
     }
 
     /// <summary>
-    /// Same as UpdateFinalText, but it can run from inside a canvas rebuild. In that case it writes
-    /// m_Text directly so that the base.text setter does not dirty the graphic during the rebuild.
+    /// Same as UpdateFinalText, but it runs from inside the mesh build. In a canvas rebuild it writes
+    /// m_Text directly so that the base.text setter does not dirty the graphic during the rebuild;
+    /// either way the build's end clears the dirty mark, so the mesh is built again at once.
     /// </summary>
     protected void RebuidOutputText()
     {
@@ -501,10 +502,7 @@ public class LinkImageTextEx : Text, IPointerClickHandler
             base.text = finalOutput;
         }
 
-        if (m_RebuildImmediate)
-        {
-            UpdateGeometry();
-        }
+        UpdateGeometry();
     }
 
     protected override void OnPopulateMesh(VertexHelper toFill)
