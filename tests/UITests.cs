@@ -64,6 +64,22 @@ namespace Tests
         }
 
         [Fact]
+        public void AWidgetReportsTouchDownUpAndClickEachWhenItHappens()
+        {
+            Canvas canvas = MakeCanvas();
+            RectTransform rt = MakeRect("Cell", canvas.transform, new Vector2(100f, 100f), Vector2.zero);
+            rt.gameObject.AddComponent<Image>();
+            rt.gameObject.AddComponent<TouchEvent>();
+            var widget = rt.gameObject.AddComponent<VELNOZOWidgetBase>();
+            var calls = new List<VELNOZOEvent>();
+            widget.SetTouchEvent((evt, count, w) => calls.Add(evt), VELNOZOEvent.TOUCH_DOWN_EVT | VELNOZOEvent.TOUCH_UP_EVT | VELNOZOEvent.TOUCH_CLICK_EVT);
+            EngineLoop.Step();
+
+            Click(new Vector2(400f, 300f));
+            Assert.Equal(new[] { VELNOZOEvent.TOUCH_DOWN_EVT, VELNOZOEvent.TOUCH_UP_EVT, VELNOZOEvent.TOUCH_CLICK_EVT }, calls);
+        }
+
+        [Fact]
         public void AClickerTakesTheNextTapAfterALongPressReleasedOffIt()
         {
             Canvas canvas = MakeCanvas();
@@ -331,6 +347,26 @@ namespace Tests
             Assert.Equal("HP {max}", textEx.text);
         }
 
+        // Text 40 wide at 10 a character: "abc" and the icon's two holder glyphs, the second of
+        // which wraps, so the icon takes one glyph more and goes to the next line; two canvas
+        // updates (pre-render) follow.
+        [Fact]
+        public void ALinkTextPlacesAnIconThatWrapsAtTheLineEnd()
+        {
+            var textEx = MakeRect("LinkEx", null, new Vector2(40f, 100f), Vector2.zero).gameObject.AddComponent<LinkImageTextEx>();
+            textEx.font = new Font();
+            textEx.fontSize = 20;
+            textEx.m_EmotHolderFmtx = "{1}";
+            int rebuilt = 0;
+            textEx.SetReBuildFinishAction(() => rebuilt++);
+            textEx.text = "abcquad-x-quad";
+
+            textEx.Rebuild(CanvasUpdate.PreRender);
+            textEx.Rebuild(CanvasUpdate.PreRender);
+            Assert.Equal("abc---", textEx.text);
+            Assert.Equal(1, rebuilt);
+        }
+
         [Fact]
         public void ACoolDownThatRunsOutCallsItsEndOnce()
         {
@@ -411,6 +447,22 @@ namespace Tests
             for (int i = 0; i < 30; i++)
                 EngineLoop.Step();
             Assert.Equal(0.5f, bar.PregressImage.fillAmount, 3);
+        }
+
+        [Fact]
+        public void AWidgetTakesAChildOfItsWindowUnderTheChildItNames()
+        {
+            var window = new GameObject("Window", typeof(RectTransform)).AddComponent<Lua.VELNOZOWindowLua>();
+            RectTransform badge = MakeRect("Badge", window.transform, new Vector2(10f, 10f), new Vector2(30f, 30f));
+            window.ChildTransformArray = new Transform[] { badge };
+            var widget = new GameObject("Widget", typeof(RectTransform)).AddComponent<VELNOZOWidgetBase>();
+            RectTransform slot = MakeRect("Slot", widget.transform, new Vector2(20f, 20f), new Vector2(50f, 0f));
+            widget.ChildTransformArray = new Transform[] { slot };
+
+            widget.SetParentWindowLua(window);
+            widget.SetChildWithParentTransform(0, 0);
+            Assert.Same(slot, badge.parent);
+            Assert.Equal(Vector3.zero, badge.localPosition);
         }
 
         [Fact]
