@@ -118,16 +118,28 @@ namespace Tests
             Assert.Equal(1, overs);
         }
 
-        // A grid of item slots from its slot prefab, as a script fills it: seven slots in rows of
-        // five, then one data entry a slot, the first entry for the first slot.
+        // A grid of item slots from its slot prefab, its view (if any) and mode set before it wakes.
+        static VELNOZOItemGridView NewItemGrid(VELNOZOItemGridView.CreatType mode, float viewHeight = 0f)
+        {
+            var go = new GameObject("Grid", typeof(RectTransform));
+            go.SetActive(false);
+            var grid = go.AddComponent<VELNOZOItemGridView>();
+            grid.slotItem = new GameObject("Slot", typeof(RectTransform), typeof(VELNOZOItemBase));
+            grid.ContentRectTransform = UITests.MakeRect("Content", grid.transform, Vector2.zero, Vector2.zero);
+            grid.content = grid.ContentRectTransform.gameObject;
+            if (viewHeight > 0f)
+                grid.ViewPort = UITests.MakeRect("View", grid.transform, new Vector2(100f, viewHeight), Vector2.zero);
+            grid.CreatMode = mode;
+            go.SetActive(true);
+            return grid;
+        }
+
+        // A grid as a script fills it: seven slots in rows of five, then one data entry a slot,
+        // the first entry for the first slot.
         [Fact]
         public void AnItemGridKeepsTheSlotsItMakesAndGivesEachSlotItsOwnEntry()
         {
-            var slot = new GameObject("Slot", typeof(RectTransform), typeof(VELNOZOItemBase));
-            var grid = new GameObject("Grid", typeof(RectTransform)).AddComponent<VELNOZOItemGridView>();
-            grid.slotItem = slot;
-            grid.ContentRectTransform = UITests.MakeRect("Content", grid.transform, Vector2.zero, Vector2.zero);
-            grid.content = grid.ContentRectTransform.gameObject;
+            var grid = NewItemGrid(VELNOZOItemGridView.CreatType.eCreatNomal);
 
             grid.CreateGridsWithNum(5, 7);
             Assert.Equal(7, grid.GetAllGrid().Count);
@@ -144,12 +156,7 @@ namespace Tests
         [Fact]
         public void ASlowItemGridFillsTheSlotsMadeAfterItsDataCame()
         {
-            var slot = new GameObject("Slot", typeof(RectTransform), typeof(VELNOZOItemBase));
-            var grid = new GameObject("Grid", typeof(RectTransform)).AddComponent<VELNOZOItemGridView>();
-            grid.slotItem = slot;
-            grid.ContentRectTransform = UITests.MakeRect("Content", grid.transform, Vector2.zero, Vector2.zero);
-            grid.content = grid.ContentRectTransform.gameObject;
-            grid.CreatMode = VELNOZOItemGridView.CreatType.eCreatSlow;
+            var grid = NewItemGrid(VELNOZOItemGridView.CreatType.eCreatSlow);
 
             grid.CreateGridsWithNum(5, 10);
             grid.InitItemArray(new[] { new DataProp { { (int)DataPropKey.eItemID, 11 } }, new DataProp(), new DataProp(), new DataProp { { (int)DataPropKey.eItemID, 14 } } });
@@ -162,16 +169,7 @@ namespace Tests
         [Fact]
         public void AVisibleOnlyItemGridFillsTheSlotsItMakesWhenScrolled()
         {
-            var slot = new GameObject("Slot", typeof(RectTransform), typeof(VELNOZOItemBase));
-            var go = new GameObject("Grid", typeof(RectTransform));
-            go.SetActive(false);
-            var grid = go.AddComponent<VELNOZOItemGridView>();
-            grid.slotItem = slot;
-            grid.ContentRectTransform = UITests.MakeRect("Content", grid.transform, Vector2.zero, Vector2.zero);
-            grid.content = grid.ContentRectTransform.gameObject;
-            grid.ViewPort = UITests.MakeRect("View", grid.transform, new Vector2(100f, 200f), Vector2.zero);
-            grid.CreatMode = VELNOZOItemGridView.CreatType.eCreatVisible;
-            go.SetActive(true);
+            var grid = NewItemGrid(VELNOZOItemGridView.CreatType.eCreatVisible, 200f);
 
             grid.CreateGridsWithNum(1, 10);
             var data = new DataProp[10];
