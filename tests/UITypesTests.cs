@@ -224,5 +224,20 @@ namespace Tests
             EngineLoop.Run(60);
             Assert.Equal(50f, ground.TargetRoot.position.x);
         }
+
+        // A looping ground hands back the ID of the prop it wraps, and clearing it unwraps that prop.
+        [Fact]
+        public void ALoopingGroundsPropIsFoundByItsIdAndUnwrappedWhenTheGroundIsCleared()
+        {
+            var ground = new GameObject("Ground").AddComponent<VELNOZOLoop3DGroundCurve>();
+            ground.TargetRoot = new GameObject("Root").transform;
+            var manager = new GameObject("EntityManager").AddComponent<EntitySystem.EntityManager>();
+            int prop = ground.AddEntity3D(0, Vector2.one, Vector3.zero, Vector3.one, Vector3.zero, null);
+            EntitySystem.Entity entity = manager.GetEntity(prop);
+            Assert.NotNull(entity.GetComponent<VELNOZOLoop3DGroundItem>());
+            ground.RemoveAllEntity();
+            EngineLoop.Run(1);
+            Assert.Null(entity.GetComponent<VELNOZOLoop3DGroundItem>());
+        }
     }
 }

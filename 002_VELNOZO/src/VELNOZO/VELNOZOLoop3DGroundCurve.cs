@@ -286,6 +286,7 @@ namespace VELNOZO
 			
 			item.blockHalfWidth       = size.x * 0.5f;
 			item.blockHalfHeight      = size.y * 0.5f ;
+			m_Entities.Add(entity.GUID);
 			return entity.GUID;
 		}
 		
@@ -324,9 +325,8 @@ namespace VELNOZO
 			
 			item.blockHalfWidth       = size.x * 0.5f;
 			item.blockHalfHeight      = size.y * 0.5f ;
-			
-			// Always returns 0 and does not add to m_Entities, so RemoveAllEntity skips 3D props.
-			return 0;
+			m_Entities.Add(entity.GUID);
+			return entity.GUID;
 		}
 		
 		/// <summary>
