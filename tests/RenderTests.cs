@@ -1,3 +1,6 @@
+using System.Collections;
+using System.Collections.Generic;
+using CombineUtils;
 using Common;
 using Rendering;
 using UnityEngine;
@@ -163,6 +166,37 @@ namespace Tests
             Assert.Equal(1f, selected.FogMask.GetPixel(4, 0).r);
             Assert.Equal(0f, selected.FogMask.GetPixel(0, 0).r);
             Assert.Equal(1f, closed.FogMask.GetPixel(4, 0).a);
+        }
+
+        [Fact]
+        public void CombiningPartsWithoutAShaderNameBindsTheAtlasOnACopyOfThePartsMaterialAgainAfterRelease()
+        {
+            int mainTex = Shader.PropertyToID("_MainTex");
+            GameObject body = new GameObject("body");
+            var parts = new List<ISkinnedMeshRendererCombineInstance>();
+            for (int i = 0; i < 2; i++)
+            {
+                SkinnedMeshRenderer part = new GameObject("part" + i).AddComponent<SkinnedMeshRenderer>();
+                part.sharedMesh = new Mesh { vertices = new Vector3[1], uv = new Vector2[1] };
+                part.sharedMaterial = new Material(Shader.Find("Character"));
+                part.sharedMaterial.SetTexture(mainTex, new Texture2D(4, 4));
+                parts.Add(new SkinnedMeshRendererCombineInstanceDemo(new List<string>(), "", new Rect(i * 0.5f, 0f, 0.5f, 0.5f), part));
+            }
+            SkinnedMeshRendererCombiner combiner = new SkinnedMeshRendererCombiner(body);
+            combiner.tryGetBoneCallback = (string name, out Transform bone) => { bone = null; return false; };
+            var atlases = new[] { new TextureCombineAltasInfo { textureHashID = mainTex, textureSize = 8 } };
+
+            for (int run = 0; run < 2; run++)
+            {
+                combiner.Release();
+                IEnumerator combine = combiner.Combine(body.transform, parts, null, atlases);
+                while (combine.MoveNext()) { }
+
+                Material combined = combiner.m_CombinedSkinnedMeshRenderer.sharedMaterial;
+                Assert.Equal("Character", combined.shader.name);
+                Assert.Same(combiner.m_TextureAltasCache[0].texture, combined.GetTexture(mainTex));
+                Assert.NotSame(combined, parts[0].sharedMaterial);
+            }
         }
     }
 }

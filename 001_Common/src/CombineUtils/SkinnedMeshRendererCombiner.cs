@@ -138,10 +138,12 @@ namespace CombineUtils {
             m_CombinedSkinnedMeshRenderer.bones = bones_toCombine.ToArray();
             m_CombinedSkinnedMeshRenderer.rootBone = rootBone;
 
-            // Without a shader name, the renderer's existing material is changed in place. On the
-            // first run that material may be null.
+            // Without a shader name, the renderer's existing material is changed in place. When it
+            // has none (first run, or after Release), it gets a copy of the first part's material.
             if (string.IsNullOrEmpty(newMaterialShaderName) == false) {
                 m_CombinedSkinnedMeshRenderer.sharedMaterial = new Material(Shader.Find(newMaterialShaderName));
+            } else if (m_CombinedSkinnedMeshRenderer.sharedMaterial == null) {
+                m_CombinedSkinnedMeshRenderer.sharedMaterial = new Material(smrCombineInstance[0].sharedMaterial);
             }
             Material mat = m_CombinedSkinnedMeshRenderer.sharedMaterial;
 
