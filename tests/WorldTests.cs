@@ -133,6 +133,19 @@ namespace Tests
         }
 
         [Fact]
+        public void ABatchEraseThatListsAnEmptyCellSkipsItAndClearsOnlyThePaintedCellsItListsNotTheOrigin()
+        {
+            HexagonGameMap map = HexMap();
+            HexagonMapManager manager = HexagonMapManager.Instance();
+            manager.Paint(Vector3Int.zero, 1, 1, HexMapLayer.Ground);
+            manager.Paint(new Vector3Int(1, 0, 0), 1, 1, HexMapLayer.Ground);
+            manager.Erase(new[] { new Vector3Int(1, 0, 0), new Vector3Int(5, 5, 0) }, HexMapLayer.Ground);
+            Tilemap ground = map.GetMap(HexMapLayer.Ground);
+            Assert.Null(ground.GetTile(new Vector3Int(1, 0, 0)));
+            Assert.NotNull(ground.GetTile(Vector3Int.zero));
+        }
+
+        [Fact]
         public void TheMapCameraCallsBackOnceWhenItsPathEndsAndOnceWhenItIsStopped()
         {
             HexMap();

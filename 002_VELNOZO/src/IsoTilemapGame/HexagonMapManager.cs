@@ -895,9 +895,15 @@ namespace IsoTilemapGame
             var count = posArray.Length;
             TileBase[] tileArray = new TileBase[count];
             Vector3Int[] cellPosArray = new Vector3Int[count];
+            var eraseCount = 0;
             for (int i = 0; i < count; i++)
             {
                 var cellAttr = GetCellAttr(posArray[i], layer);
+                if (cellAttr == null)
+                {
+                    continue;
+                }
+
                 //   如果地表类型中,绘画物体是 非(地表物体),则移除
                 if (Application.isPlaying)
                 {
@@ -908,7 +914,7 @@ namespace IsoTilemapGame
                 }
 
                 var surfaceItem = surfaceconfig.Get(cellAttr.ID);
-                cellPosArray[i] = posArray[i].ToHexagonalOriVector();
+                cellPosArray[eraseCount++] = posArray[i].ToHexagonalOriVector();
 
                 if (surfaceItem != null)
                 {
@@ -919,8 +925,9 @@ namespace IsoTilemapGame
                 m_GameMap.RecycleSurfaceObject(posArray[i], layer);
             }
 
-            // The tile array is all null, so SetTiles clears every listed cell. Skipped entries
-            // keep the default position.
+            // The tile array is all null, so SetTiles clears every erased cell; skipped cells are left out.
+            Array.Resize(ref cellPosArray, eraseCount);
+            Array.Resize(ref tileArray, eraseCount);
             m_GameMap.GetMap(layer).SetTiles(cellPosArray, tileArray);
         }
 
