@@ -819,5 +819,49 @@ namespace Tests
             cache.Load("fight", new List<string> { "effect/fx_hit.ab" }, () => done++);
             StepUntil(() => done == 2);
         }
+
+        [Fact]
+        public void ABundleThatTwoFightsPreloadedIsUnloadedOnceTheirCachesAreCleanedAndTheBundleCacheCleared()
+        {
+            Bundle("effect/fx_hit.ab", ("Hit.prefab", """{"name": "Hit"}"""));
+            StartLoaders();
+            var cache = new AssetBundlePreLoadCache();
+            int done = 0;
+            // The first fight's preload loads the bundle; the second's finds it cached.
+            for (int fight = 1; fight <= 2; fight++)
+            {
+                cache.Load("fight", new List<string> { "effect/fx_hit.ab" }, () => done++);
+                StepUntil(() => done == fight);
+                cache.Clean();
+            }
+            EngineLoop.Run(10);
+            AssetCacheManager.Clear(false);
+            Assert.DoesNotContain("effect/fx_hit.ab", AssetBundleCacheManager.ShowLoaded());
+        }
+
+        [Fact]
+        public void AnAtlasBundlesSpriteListLoadedAsynchronouslyGivesTheAtlasSprites()
+        {
+            Bundle("ui/icons.ab", ("icons.spriteatlas", ""), ("loose.png", new Texture2D(4, 4).EncodeToPNG()));
+            StartLoaders();
+            IAssetRef bundle = null;
+            AssetLoader.PreLoadAsset(null, "ui/icons.ab", null, false, 1, (args, assetRef) => bundle = assetRef);
+            StepUntil(() => bundle != null);
+            // The stand-in reads no atlas entry: the loaded bundle's first entry is made an atlas of two sprites.
+            var atlas = new UnityEngine.U2D.SpriteAtlas();
+            var packed = (List<Sprite>)typeof(UnityEngine.U2D.SpriteAtlas).GetField("m_Sprites", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(atlas);
+            foreach (string name in new[] { "a", "b" })
+            {
+                packed.Add(Sprite.Create(new Texture2D(2, 2), new Rect(0, 0, 2, 2), new Vector2(0.5f, 0.5f)));
+                packed[packed.Count - 1].name = name;
+            }
+            var assets = (Dictionary<string, UnityEngine.Object[]>)typeof(AssetBundle).GetField("m_Assets", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(((AssetBundleRef)bundle).m_AssetBundle);
+            assets["icons.spriteatlas"] = new UnityEngine.Object[] { atlas };
+
+            Sprite[] sprites = null;
+            AssetLoader.LoadAssetAltas(null, "ui/icons.ab", false, (args, list, assetRef) => sprites = list);
+            StepUntil(() => sprites != null);
+            Assert.Equal(new[] { "a", "b" }, sprites.Select(s => s.name));
+        }
     }
 }

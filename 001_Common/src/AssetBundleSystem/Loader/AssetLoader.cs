@@ -389,8 +389,8 @@ namespace AssetBundleSystem.Loader
                         callback(args, assetBundleRef);
                         yield break;
                     }
-                    // This retain is made on a partial hit, and nothing later in this method
-                    // releases it.
+                    // A cached bundle that lacks the asset is retained here. The AutoRelease before
+                    // the callback balances it.
                     assetBundleRef.Retain();
                 }
 
@@ -421,6 +421,9 @@ namespace AssetBundleSystem.Loader
                     AssetCacheManager.CachingAsset(prefabid, assetBundleRef);
 
                 }
+                if (request != null)
+                    request.AutoRelease();
+                assetBundleRef.AutoRelease();
                 callback(args, assetBundleRef);
             }
         }
@@ -729,7 +732,7 @@ namespace AssetBundleSystem.Loader
                 }
                 else
                 {
-                    AssetBundleRequest reqAsset = holder.LoadAllAssetsAsync<Sprite>();
+                    AssetBundleRequest reqAsset = holder.LoadAllAssetsAsync();
                     yield return reqAsset;
                     var atlas = reqAsset.allAssets[0] as SpriteAtlas;
                     if (null != atlas)
@@ -739,7 +742,7 @@ namespace AssetBundleSystem.Loader
                     }
                     else
                     {
-                        asset = holder.LoadAllAssets<Sprite>();
+                        asset = reqAsset.allAssets.OfType<Sprite>().ToArray();
                     }
                 }
 
