@@ -276,6 +276,35 @@ namespace Tests
         }
 
         [Fact]
+        public void ADragonBonesActorsLoadBodyDoesNotCallTheFinishedLoadsCallbackAgain()
+        {
+            EngineLoop.Reset();
+            // An empty body table: the bodies loaded below are not in it, so LoadBody only keeps
+            // their callbacks.
+            string dir = Path.Combine(Path.GetTempPath(), "actor-tests-" + Guid.NewGuid().ToString("N"));
+            RawTable.Write(Path.Combine(dir, "config", "rawdata", "dbbodyconfig.data"), dbbodyconfig.MAXKEY, dbbodyconfig.CRC, 0, row => { });
+            Singleton<DragonBonesConfig>.Release();
+            RawDataConfig.rootPath = dir;
+            Singleton<DragonBonesConfig>.Instance().Init();
+            var actor = new GameObject("dragon").AddComponent<DragonBonesActor>();
+            // The armature that a finished body load has built.
+            typeof(DragonBonesActor).GetField("m_ArmatureComponent", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .SetValue(actor, new GameObject("armature").AddComponent<DragonBones.UnityArmatureComponent>());
+            // A stopped animation, which the finish leaves stopped.
+            actor.StopAnimationState(-1, 0f);
+            int calls = 0;
+            actor.LoadBody(-1, null, false, 1f, false, () => calls++);
+            actor.OnAllFinish();
+            Assert.Equal(1, calls);
+            // A second body load: the first load's callback has run already.
+            actor.LoadBody(-1, null, false, 1f, false, null);
+            Assert.Equal(1, calls);
+            UnityEngine.Object.DestroyImmediate(actor.gameObject);
+            Singleton<DragonBonesConfig>.Release();
+            Directory.Delete(dir, true);
+        }
+
+        [Fact]
         public void AnAirSectorColliderIsCentredWithItsCentreAndAPolygonKeepsEveryPoint()
         {
             var parent = new GameObject("air entity").transform;
