@@ -25,19 +25,29 @@ namespace Tests
             Assert.False(poses.PopPose(3));
         }
 
+        static ClockController Clock(TimeKeeper keeper, string clockID)
+        {
+            var clock = keeper.gameObject.AddComponent<ClockController>();
+            clock.clockID = clockID;
+            keeper.AddClock(clock);
+            return clock;
+        }
+
+        static Animator AnimatedBody(GameObject model)
+        {
+            var animator = new GameObject("body").AddComponent<Animator>();
+            animator.transform.SetParent(model.transform, false);
+            return animator;
+        }
+
         [Fact]
         public void AModelMovedToAnotherClockLeavesTheOldOne()
         {
             var keeper = new GameObject("TimeKeeper").AddComponent<TimeKeeper>();
-            var fight = keeper.gameObject.AddComponent<ClockController>();
-            var ui = keeper.gameObject.AddComponent<ClockController>();
-            fight.clockID = "fight";
-            ui.clockID = "ui";
-            keeper.AddClock(fight);
-            keeper.AddClock(ui);
+            var fight = Clock(keeper, "fight");
+            var ui = Clock(keeper, "ui");
             var model = new GameObject("model");
-            var animator = new GameObject("body").AddComponent<Animator>();
-            animator.transform.SetParent(model.transform, false);
+            var animator = AnimatedBody(model);
 
             model.SetTimeController("fight");
             model.SetTimeController("ui");
@@ -56,12 +66,9 @@ namespace Tests
         public void AModelHiddenAndShownAgainFollowsItsClockOnlyWhileShown()
         {
             var keeper = new GameObject("TimeKeeper").AddComponent<TimeKeeper>();
-            var fight = keeper.gameObject.AddComponent<ClockController>();
-            fight.clockID = "fight";
-            keeper.AddClock(fight);
+            var fight = Clock(keeper, "fight");
             var model = new GameObject("model");
-            var animator = new GameObject("body").AddComponent<Animator>();
-            animator.transform.SetParent(model.transform, false);
+            var animator = AnimatedBody(model);
 
             model.SetTimeController("fight");
             var controller = model.GetComponent<TimeController>();

@@ -585,13 +585,19 @@ namespace Tests
             return Box("ftyp", Encoding.ASCII.GetBytes("isom\0\0\u0002\0isom")).Concat(Box("moov", Box("mvhd", mvhd.ToArray()))).ToArray();
         }
 
-        [Fact]
-        public void AWindowsVideosPrepareOnALaterFrameAndEndAtTheLengthTheirMp4Gives()
+        // The game's writable paths point into the test folder; the engine's own path stays.
+        void InitGamePathInTestFolder()
         {
             string persistent = Application.persistentDataPath;
             Application.persistentDataPath = m_Dir;
             FileSystem.GamePath.Init();
             Application.persistentDataPath = persistent;
+        }
+
+        [Fact]
+        public void AWindowsVideosPrepareOnALaterFrameAndEndAtTheLengthTheirMp4Gives()
+        {
+            InitGamePathInTestFolder();
             File.WriteAllBytes(Path.Combine(m_Dir, "clip.mp4"), Mp4(1, 1000, 1000));
             File.WriteAllText(Path.Combine(m_Dir, "plain.mp4"), "no boxes");
             Bundle("ui/movie.ab", ("Movie.prefab", """
@@ -631,10 +637,7 @@ namespace Tests
         [Fact]
         public void ALocalVideoThatIsDownloadedFirstPreparesUnderItsOwnKey()
         {
-            string persistent = Application.persistentDataPath;
-            Application.persistentDataPath = m_Dir;
-            FileSystem.GamePath.Init();
-            Application.persistentDataPath = persistent;
+            InitGamePathInTestFolder();
             byte[] mp4 = Mp4(0, 600, 900);
             string url = Serve(new Dictionary<string, byte[]> { { "/clip.mp4", mp4 } });
             new GameObject("loader").AddComponent<WWWFileLoader>().InitFileInfoDict(new List<WWWFileLoader.FileInfo> { new WWWFileLoader.FileInfo { filePath = "clip.mp4", fileSize = mp4.Length } });
